@@ -14,6 +14,8 @@ namespace Cognex.FieldCalibrationApplication.Core
     {
         private FileStream mTraceLog;
 
+        private TextWriterTraceListener mTraceListener;
+
         private MotionControllerPluginHandler mMotionController = new MotionControllerPluginHandler();
         private VisionControllerCommCardHandler mVisionControllerCommCard = new VisionControllerCommCardHandler();
 
@@ -35,9 +37,10 @@ namespace Cognex.FieldCalibrationApplication.Core
         {
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-            mTraceLog = new FileStream(path, FileMode.Create);
+            mTraceLog = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
 
-            Trace.Listeners.Add(new TextWriterTraceListener(mTraceLog));
+            mTraceListener = new TextWriterTraceListener(mTraceLog);
+            Trace.Listeners.Add(mTraceListener);
             // Auto-flush keeps the trace file current so that copying it captures everything
             // written so far.
             Trace.AutoFlush = true;
@@ -55,6 +58,9 @@ namespace Cognex.FieldCalibrationApplication.Core
         public void shutDn()
         {
             mAutoConfigurationTool.shutDn();
+            Trace.Listeners.Remove(mTraceListener);
+            mTraceListener.Close();
+            File.Delete(mTraceLog.Name);
         }
 
         public MotionControllerPluginHandler MotionController
@@ -1333,7 +1339,11 @@ namespace Cognex.FieldCalibrationApplication.Core
         public void SaveTrace(String filename)
         {
             // The trace is copied rather than moved because the live stream keeps writing to it.
-            File.Copy(mTraceLog.Name, filename, true);
+            using (FileStream source = new FileStream(mTraceLog.Name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (FileStream destination = new FileStream(filename, FileMode.Create))
+            {
+                source.CopyTo(destination);
+            }
         }
 
         public void SaveDiagnostics(String filename, List<ICogAcqFifo> acqFifos, CogFieldCalibrateAccuracyMode accuracyMode)
@@ -1348,6 +1358,8 @@ namespace Cognex.FieldCalibrationApplication.Core
             string tempFilename;
             List<string> filesToDelete = new List<string>();
             ZipFile zipFile = new ZipFile();
+            try
+            {
 
             tempFilename = Path.Combine(tempDirectory, "Trace.log");
             SaveTrace(tempFilename);
@@ -1449,6 +1461,10 @@ namespace Cognex.FieldCalibrationApplication.Core
             }
 
             zipFile.Save(filename);
+            }
+            finally
+            {
+            zipFile.Dispose();
 
             // Temp files are deleted only after the zip is saved, since DotNetZip reads the added
             // files during Save.
@@ -1457,11 +1473,11 @@ namespace Cognex.FieldCalibrationApplication.Core
                 File.Delete(file);
             }
 
-            // The folder is removed without recursion, so it must be empty after the listed files
-            // are deleted.
+            // The folder is removed with its contents, including any file left by a failed step.
             if (Directory.Exists(tempDirectory))
             {
-                Directory.Delete(tempDirectory);
+                Directory.Delete(tempDirectory, true);
+            }
             }
         }
     }
