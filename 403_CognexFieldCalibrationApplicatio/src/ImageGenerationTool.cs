@@ -163,6 +163,9 @@ namespace Cognex.FieldCalibrationApplication.Core {
                 throw new ImageGenerationToolInvalidInputGreyScanException();
             }
 
+            mRendered = false;
+            mMelded = false;
+
             mRenderedRangeScan = new List<CogImage16Range>();
             mRenderedGreyScan = (mInputGreyScan == null) ? null : (new List<CogImage16Grey>());
 
