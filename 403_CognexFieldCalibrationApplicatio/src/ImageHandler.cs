@@ -50,6 +50,12 @@ namespace Cognex.FieldCalibrationApplication.Core {
             // Area is read in pixel space so it shares units with the sample count. The selected
             // space is changed after Run, so the histogram region keeps whatever space it had when
             // the tool ran.
+            var pixelFromClient2D = image.GetTransform("#", ".");
+            for (int i = 0; i < polygon.NumVertices; ++i) {
+                double pixelX, pixelY;
+                pixelFromClient2D.MapPoint(polygon.GetVertexX(i), polygon.GetVertexY(i), out pixelX, out pixelY);
+                polygon.SetVertex(i, pixelX, pixelY);
+            }
             polygon.SelectedSpaceName = "#";
             return numPels / polygon.Area;
         }
@@ -445,9 +451,12 @@ namespace Cognex.FieldCalibrationApplication.Core {
             double zScale = ((Cog3DTransformLinear)image.GetTransform3D(".", "#")).GetMatrix().GetElement(2, 2);
             // Threshold step in pel units: topBotHeight / 5 divided by the Z scale, rounded.
             // Example: topBotHeight 10 and zScale 0.01 give a step of 200 pels. If the product
-            // rounds to 0 or below, the threshold never falls toward minPelValue.
+            // rounds to 0 or below, no threshold step can be taken and false is returned.
             int tScale = (int)Math.Round(topBotHeight / 5.0 / zScale); // threshold step is a fifth of the top to bottom height
             Trace.WriteLine("\tminPelValue " + minPelValue + ", maxPelValue " + maxPelValue + ", zScale " + zScale + ", topBotHeight " + topBotHeight + " -> tScale " + tScale);
+            if (tScale <= 0) {
+                return false;
+            }
             // expected blob bounding box sizes
             double minFrustumTopSide = topSideLength * 1.3;
             double maxFrustumTopSide = topSideLength * 1.9;
