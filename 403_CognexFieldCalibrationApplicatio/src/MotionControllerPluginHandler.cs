@@ -229,6 +229,7 @@ namespace Cognex.FieldCalibrationApplication.Core
 			// IsPluginLoaded stays false and the plugin is not added to the list.
 			if (mPlugin.Initialize() == false)
 			{
+				mPlugin.Dispose();
 				mPlugin = null;
 				throw new MotionControllerPluginHandlerInitializeException();
 			}
