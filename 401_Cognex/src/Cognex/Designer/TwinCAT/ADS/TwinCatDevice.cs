@@ -321,11 +321,17 @@ namespace Cognex.Designer.TwinCAT.ADS
                 }
 
                 var executer = new SumSymbolRead(Client, list);
-                executer.TryRead(out object[] readValues, out AdsErrorCode[] adsErrorCodes);
+                var readResult = executer.TryRead(out object[] readValues, out AdsErrorCode[] adsErrorCodes);
 
                 for (int i = 0; i < results.Length; i++)
                 {
                     var result = results[i];
+
+                    if (readValues == null || adsErrorCodes == null)
+                    {
+                        result.Exception = new AdsErrorException(string.Format(Resource.ERRORCODE, readResult), readResult);
+                        continue;
+                    }
 
                     result.Value = readValues[i];
 
@@ -372,10 +378,16 @@ namespace Cognex.Designer.TwinCAT.ADS
 
                 try
                 {
-                    executer.TryWrite(values, out AdsErrorCode[] adsErrorCodes);
+                    var writeResult = executer.TryWrite(values, out AdsErrorCode[] adsErrorCodes);
                     // Per-item failures are reported in the results, not thrown. With no error
-                    // array, every result is returned without an exception.
-                    if (adsErrorCodes != null)
+                    // array, a failed overall code is set on every result.
+                    if (adsErrorCodes == null)
+                    {
+                        if (writeResult != AdsErrorCode.NoError)
+                            foreach (var failed in results)
+                                failed.Exception = new AdsErrorException(string.Format(Resource.ERRORCODE, writeResult), writeResult);
+                    }
+                    else
                         for (int i = 0; i < results.Length; i++)
                         {
                             var result = results[i];
