@@ -926,7 +926,7 @@ namespace Cognex.Designer.TwinCAT.ADS
                     // skip if the symbol was blacklisted and not whitelisted
                     bool isBlacklisted = blacklistedVars != null && blacklistedVars.Contains(sym.InstancePath);
                     // A blacklisted path is skipped unless the whitelist also contains it.
-                    if (isBlacklisted && whitelistedVars != null && !whitelistedVars.Contains(sym.InstancePath))
+                    if (isBlacklisted && (whitelistedVars == null || !whitelistedVars.Contains(sym.InstancePath)))
                         continue;
 
                     // blacklist symbols that exceed the size limit
