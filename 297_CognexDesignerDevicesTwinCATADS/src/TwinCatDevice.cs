@@ -185,13 +185,13 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
                 }
 
                 var reader = new SumSymbolRead(TcClient, symbols);
-                reader.TryRead(out var values, out var errCodes);
+                var readResult = reader.TryRead(out var values, out var errCodes);
 
                 for (var i = 0; i < getValueResults.Length; i++)
                 {
                     var result = getValueResults[i];
-                    result.Value = values[i];
-                    var errorCode = errCodes[i];
+                    result.Value = values?[i];
+                    var errorCode = errCodes?[i] ?? readResult;
 
                     if (errorCode != 0)
                     {
@@ -227,11 +227,11 @@ namespace Cognex.Designer.Devices.TwinCAT.ADS
                 }
 
                 var writer = new SumSymbolWrite(TcClient, symbols);
-                writer.TryWrite(valuesToWrite, out var errCodes);
+                var writeResult = writer.TryWrite(valuesToWrite, out var errCodes);
                 for (var i = 0; i < setValueResults.Length; i++)
                 {
                     var result = setValueResults[i];
-                    var errorCode = errCodes[i];
+                    var errorCode = errCodes?[i] ?? writeResult;
 
                     if (errorCode != 0)
                     {
