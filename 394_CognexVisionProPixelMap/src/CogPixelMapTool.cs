@@ -1411,13 +1411,13 @@ namespace Cognex.VisionPro.PixelMap
 				
 				// The contour is indexed by grey level, not by offset from min, so it reads the
 				// padded histogram, in which every grey level is a valid index. With min
-				// equal to max, one extra entry past min is read to give the contour a second
-				// point.
+				// equal to max, the entry past min, or zero pixels at the top level, gives the
+				// contour a second point.
 				Cog3DVect2 firstPoint = new Cog3DVect2(min, mHistogram[min]);
 				if (max == min)
 				{
 					Cog3DVect2 secondPoint;
-					secondPoint = new Cog3DVect2(min + 1, mHistogram[min + 1]);
+					secondPoint = new Cog3DVect2(min + 1, min + 1 < mHistogram.Length ? mHistogram[min + 1] : 0);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, secondPoint.X, secondPoint.Y);
 				}
 				else
@@ -1576,24 +1576,24 @@ namespace Cognex.VisionPro.PixelMap
 				contour.SelectedSpaceName = "_Histogram";
 				contour.Color = CogColorConstants.Yellow;
 				
-				// The contour reads the result histogram at index min and, when min equals max,
-				// at min + 1 if that index exists, otherwise using zero pixels.
-				Cog3DVect2 firstPoint = new Cog3DVect2(minAsDouble, histogram[min]);
+				// The contour reads the padded histogram by grey level at index min and, when min
+				// equals max, at min + 1 if that index exists, otherwise using zero pixels.
+				Cog3DVect2 firstPoint = new Cog3DVect2(minAsDouble, mHistogram[min]);
 				if (max == min)
 				{
 					Cog3DVect2 secondPoint;
-					secondPoint = new Cog3DVect2(min + 1, min + 1 < histogram.Length ? histogram[min + 1] : 0);
+					secondPoint = new Cog3DVect2(min + 1, min + 1 < mHistogram.Length ? mHistogram[min + 1] : 0);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, secondPoint.X, secondPoint.Y);
 				}
 				else
 				{
 					Cog3DVect2 lastPoint;
-					lastPoint = new Cog3DVect2(min + 1, histogram[min + 1]);
+					lastPoint = new Cog3DVect2(min + 1, mHistogram[min + 1]);
 					contour.AddLineSegment(null, CogGeneralContourVertexConstants.Start, firstPoint.X, firstPoint.Y, CogGeneralContourVertexConstants.Start, lastPoint.X, lastPoint.Y);
 					int j;
-					for (j = min + 2; j < histogram.Length && j <= max; j++)
+					for (j = min + 2; j < mHistogram.Length && j <= max; j++)
 					{
-						Cog3DVect2 curPoint = new Cog3DVect2(j, histogram[j]);
+						Cog3DVect2 curPoint = new Cog3DVect2(j, mHistogram[j]);
 						contour.AddLineSegment(null, CogGeneralContourVertexConstants.Next, 0.0, 0.0, CogGeneralContourVertexConstants.Start, curPoint.X, curPoint.Y);
 					}
 				}
