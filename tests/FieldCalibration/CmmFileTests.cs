@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Cognex.FieldCalibration.Core;
 using Cognex.FieldCalibrationApplication.Core;
@@ -34,6 +35,23 @@ namespace Tests.FieldCalibration
                 Assert.Throws<CogFieldCalibrateInvalidSubobjectFeaturesException>(() => CMMHandler.Read(file, ids, phys, model));
             }
             finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void FeaturesWrittenUnderACommaDecimalCultureAreReadBack()
+        {
+            string file = Path.GetTempFileName();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                CMMHandler.Write(file, new List<int> { 7 }, new List<List<List<double>>> { Features(0.25) },
+                    new List<List<List<double>>> { Features(0) }, "1.0");
+                var ids = new List<int>(); var phys = new List<List<List<double>>>(); var model = new List<List<List<double>>>();
+                CMMHandler.Read(file, ids, phys, model);
+                Assert.Equal(new[] { 3.25, 6, -1.5 }, phys[0][3]);
+            }
+            finally { CultureInfo.CurrentCulture = culture; File.Delete(file); }
         }
     }
 }
