@@ -339,7 +339,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Internal.Profiler
             var d = now.Subtract(TimeSpan.FromMilliseconds(_task.ExecutionTime));
 
             this._row[j++] = d.ToIso8601(true, false);
-            this._row[j++] = DateTime.Now.ToIso8601(true, false);
+            this._row[j++] = now.ToIso8601(true, false);
             // The interval runs from the previous run's start to this one's. _sequence has already
             // been post-incremented, so the first row (number 0) sees 1 and logs NaN because there
             // is no earlier start.
