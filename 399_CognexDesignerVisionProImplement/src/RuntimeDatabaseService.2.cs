@@ -33,7 +33,9 @@ namespace Cognex.Designer.VisionPro.Implementation
 			Database = _runtimeDatabaseProvider.CreateDatabase();
 			if (_register.Exists("RtDatabase") && (object)_register.GetComponent("RtDatabase") != Database)
 			{
+				var previousDatabase = _register.GetComponent("RtDatabase") as IDatabase;
 				_register.RemoveComponent("RtDatabase");
+				previousDatabase?.Disconnect();
 			}
 			_register.RegisterComponent((IApplicationComponent)Database, "RtDatabase");
 		}
