@@ -426,7 +426,7 @@ namespace Cognex.Designer.VisionPro.Implementation
                         // becomes 5 for an int property; other values must already match the type.
                         if (value is System.IConvertible)
                         {
-                            this._setter(this.obj, Convert.ChangeType(value, DataType));
+                            this._setter(this.obj, Convert.ChangeType(value, Nullable.GetUnderlyingType(DataType) ?? DataType));
                         }
                         else
                         {
