@@ -276,7 +276,7 @@ namespace Cognex.Designer.Core.Tags.Internal
                     // through unchanged and must already match the type.
                     if (value is IConvertible)
                     {
-                        setter(target, Convert.ChangeType(value, dataType, null));
+                        setter(target, Convert.ChangeType(value, Nullable.GetUnderlyingType(dataType) ?? dataType, null));
                     }
                     else
                     {
