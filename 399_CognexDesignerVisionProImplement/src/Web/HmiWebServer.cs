@@ -72,6 +72,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
         protected override void OnDisabled()
         {
             _server?.StopListening();
+            OnPropertyChanged(nameof(IsListening));
             base.OnDisabled();
         }
 
