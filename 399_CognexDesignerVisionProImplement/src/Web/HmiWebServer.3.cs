@@ -56,6 +56,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
         protected override void OnDisabled()
         {
             _webServer?.StopListening();
+            OnPropertyChanged(nameof(IsListening));
 
             base.OnDisabled();
         }
