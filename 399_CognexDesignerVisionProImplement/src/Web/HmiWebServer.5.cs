@@ -76,6 +76,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
             // Stops listening but keeps the server object, so OnEnabled can restart it without
             // recreating it; OnStop is what closes it.
             _webServer?.StopListening();
+            OnPropertyChanged(nameof(IsListening));
 
             base.OnDisabled();
         }
