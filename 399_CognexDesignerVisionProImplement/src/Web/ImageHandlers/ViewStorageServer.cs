@@ -84,7 +84,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
             var urlDefinition = "image/" + id.ToString("N");
             // When the source already holds this same url, it is returned at once and the
             // reference count is not raised again.
-            var existingUrl = this.UpdateSourceUrl(source, urlDefinition);
+            string existingUrl;
+            lock (this.syncRoot)
+                existingUrl = this.UpdateSourceUrl(source, urlDefinition);
             if (!string.IsNullOrEmpty(existingUrl))
             {
                 return existingUrl;
@@ -133,6 +135,12 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.ImageHandlers
             catch (Exception ex)
             {
                 LOGGER.DebugException("Exception creating imageView url for object", ex);
+                lock (this.syncRoot)
+                {
+                    string linked;
+                    if (!this.Storage.ContainsKey(urlDefinition) && this.sourceUrls.TryGetValue(source, out linked) && string.Equals(linked, urlDefinition))
+                        this.sourceUrls.Remove(source);
+                }
             }
             return urlDefinition;
         }
