@@ -145,7 +145,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Editing
 
             // Materialise once so the null check and the shape builder do not enumerate the
             // provider's sequence twice.
-            var graphicArray = graphics as ICogGraphicInteractive[] ?? graphics.ToArray();
+            var graphicArray = graphics as ICogGraphicInteractive[] ?? graphics?.ToArray() ?? new ICogGraphicInteractive[0];
 
             // No graphic, or a null first graphic, or no image returns null rather than throwing.
             if (graphicArray.FirstOrDefault() == null || image == null)
