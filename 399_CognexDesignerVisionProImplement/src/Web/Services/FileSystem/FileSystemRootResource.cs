@@ -30,7 +30,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.FileSystem
             }
 
             // Do not permit filter operators other than *
-            var pattern = $"^{ filter.Replace(@".", @"\.").Replace(@"*", @".*") }$";
+            var pattern = $"^{ Regex.Escape(filter).Replace(@"\*", @".*") }$";
             var regex = new Regex(pattern);
 
             return files.Where(f => regex.Match(f.Name).Success);
