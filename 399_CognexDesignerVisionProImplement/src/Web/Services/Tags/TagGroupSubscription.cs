@@ -27,6 +27,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 		private readonly IDisposable subscription;
 		private readonly List<KeyValuePair<string,string>> webValueReferences = new List<KeyValuePair<string, string>>();
 		private readonly ReaderWriterLockSlim tagDataLock = new ReaderWriterLockSlim();
+		private readonly object deliveryGate = new object();
 		private readonly ITagManager tagManager;
 		private readonly HashSet<string> pendingTagNames = new HashSet<string>();
 		private readonly ITagToWebHelper tagToWebHelper;
@@ -84,7 +85,13 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 						// batch.
 						this.sentTagNames = Enumerable.ToArray<string>(this.pendingTagNames);
 						this.pendingTagNames.Clear();
-						this.OnChanged(this.GetTagValues(this.sentTagNames));
+						Dictionary<string, object> values;
+						lock (this.deliveryGate)
+						{
+							if (this.disposed) return;
+							values = this.GetTagValues(this.sentTagNames);
+						}
+						this.OnChanged(values);
 					}
 				});
 		}
@@ -174,7 +181,10 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 			bool flag = this.tagDataLock != null;
 			if (flag)
 			{
-				this.tagDataLock.Dispose();
+				lock (this.deliveryGate)
+				{
+					this.tagDataLock.Dispose();
+				}
 			}
 		}
 
