@@ -253,7 +253,8 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
             if (value is Ref @ref)
             {
                 var reference = new KeyValuePair<string, string>(tagName, @ref.Url);
-                m_valueChangedEvents.Add(reference);
+                lock (m_valueChangedEvents)
+                    m_valueChangedEvents.Add(reference);
             }
 
             return value;
@@ -295,20 +296,23 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
         {
             m_logger.Trace("Releasing delivered tag values.");
 
-            var references = m_valueChangedEvents.ToArray();
-
-            for (var i = 0; i < references.Length; i++)
+            lock (m_valueChangedEvents)
             {
-                var reference = references[i];
-                var tagName = reference.Key;
-                var url = reference.Value;
+                var references = m_valueChangedEvents.ToArray();
 
-                // Only references for tags in the last delivery are released; references for other
-                // tags stay until their tags are delivered or removed.
-                if (m_changedTagValuesData == null || !m_changedTagValuesData.Contains(tagName)) continue;
+                for (var i = 0; i < references.Length; i++)
+                {
+                    var reference = references[i];
+                    var tagName = reference.Key;
+                    var url = reference.Value;
 
-                m_valueChangedEvents.Remove(reference);
-                m_tagToWebHelper.ReleaseWebValue(url);
+                    // Only references for tags in the last delivery are released; references for other
+                    // tags stay until their tags are delivered or removed.
+                    if (m_changedTagValuesData == null || !m_changedTagValuesData.Contains(tagName)) continue;
+
+                    m_valueChangedEvents.Remove(reference);
+                    m_tagToWebHelper.ReleaseWebValue(url);
+                }
             }
         }
 
@@ -357,18 +361,21 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags
 
         private void RemoveTagValueChanged(string tagName)
         {
-            // A copy is iterated because matching entries are removed from the list during the
-            // loop.
-            var mapToArray = new KeyValuePair<string, string>[m_valueChangedEvents.Count];
-            m_valueChangedEvents.CopyTo(mapToArray, 0);
-
-            for (var i = 0; i < mapToArray.Length; i++)
+            lock (m_valueChangedEvents)
             {
-                var value = mapToArray[i];
-                if (value.Key != tagName) continue;
-                m_valueChangedEvents.Remove(value);
-                m_logger.Debug("Releasing " + tagName + " with value: " + value.Value);
-                m_tagToWebHelper.ReleaseWebValue(value.Value);
+                // A copy is iterated because matching entries are removed from the list during the
+                // loop.
+                var mapToArray = new KeyValuePair<string, string>[m_valueChangedEvents.Count];
+                m_valueChangedEvents.CopyTo(mapToArray, 0);
+
+                for (var i = 0; i < mapToArray.Length; i++)
+                {
+                    var value = mapToArray[i];
+                    if (value.Key != tagName) continue;
+                    m_valueChangedEvents.Remove(value);
+                    m_logger.Debug("Releasing " + tagName + " with value: " + value.Value);
+                    m_tagToWebHelper.ReleaseWebValue(value.Value);
+                }
             }
         }
 
