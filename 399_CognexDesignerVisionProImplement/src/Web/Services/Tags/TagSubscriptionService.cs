@@ -157,6 +157,9 @@ namespace Cognex.Designer.VisionPro.Implementation.Web.Services.Tags {
         c.PropertyChanged -= CpuScheduler_PropertyChanged;
       }
       this.StopThread();
+      foreach (var subscription in this.Connections) {
+        this.Delete(subscription.ID);
+      }
     }
     /// <summary>
     /// Repeats the idle check every 5 s. Cancellation ends the loop, while other failures are
