@@ -260,7 +260,7 @@ TaskStartGenerator
                     }
 
                     // Have all of the references been ticked off?
-                    if (this.publishedRerenceNames.Count == this.References.Count)
+                    if (this.References.All(p => this.publishedRerenceNames.Contains(p.FullPath)))
                     {
                         this.publishedRerenceNames.Clear();
                         if (this.publishedReferenceData.Count > 0)
