@@ -60,9 +60,9 @@ namespace Cognex.Designer.Sequences.Internal
         [DataMember(Order = 3)]
         public string EventName
         {
-            // Serializes the name of the resolved event, so while no source is connected this
-            // returns null even if a name was set.
-            get { return SelectedEvent == null ? null : (string)SelectedEvent.EventName; }
+            // Serializes the name of the resolved event, or the set name while no event is
+            // resolved, so the name is kept while no source is connected.
+            get { return SelectedEvent == null ? _evenName : (string)SelectedEvent.EventName; }
             set
             {
                 // The name is kept so it can be resolved again each time the source connects.
@@ -109,8 +109,8 @@ namespace Cognex.Designer.Sequences.Internal
             if (eventArgs.Event == null)
                 return;
 
-            // Fires only when the raised event's name equals the selected event's name; with no
-            // selected event, EventName is null and nothing fires.
+            // Fires only when the raised event's name equals EventName; with no selected event
+            // and no set name, EventName is null and nothing fires.
             if (((string)eventArgs.Event.EventName).Equals(EventName))
                 NotifyTrigger();
         }
