@@ -468,10 +468,9 @@ namespace Cognex.Designer.Sequences.Internal
 
         if (item is Block block)
         {
-          // When the break script absorbed the error, errorMessage is null here, so the sequence
-          // status records Error with an empty message.
-          _blockStatus.ErrorMessage = errorMessage;
-          _blockStatus.Result = BlockResultStatus.Error;
+          // The block's own status records the copy error.
+          block.Status.ErrorMessage = ex.Message;
+          block.Status.Result = BlockResultStatus.Error;
           blockStatus.AddChildStatus(block.Status);
         }
 
