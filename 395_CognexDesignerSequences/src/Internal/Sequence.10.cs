@@ -615,10 +615,9 @@ namespace Cognex.Designer.Sequences.Internal
 				Block block = item as Block;
 				if (block != null)
 				{
-					// This runs even when errorMessage was left null, so the sequence result can
-					// be marked Error while the run still continues.
-					m_sequenceExecutionResults.ErrorMessage = errorMessage;
-					m_sequenceExecutionResults.Result = BlockResultStatus.Error;
+					// The block's own status records the copy error.
+					block.Status.ErrorMessage = e.Message;
+					block.Status.Result = BlockResultStatus.Error;
 					blockStatus.AddChildStatus(block.Status);
 				}
 				return false;
