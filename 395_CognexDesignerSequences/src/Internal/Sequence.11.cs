@@ -549,12 +549,11 @@ namespace Cognex.Designer.Sequences.Internal
                     errorMessage = e.Message;
                 }
 
-                // The sequence result is marked Error even when the script handled the failure.
-                // The message is null in that case.
+                // The block's own status records the copy error.
                 if (item is Block block)
                 {
-                    this.Status.ErrorMessage = errorMessage;
-                    this.Status.Result = BlockResultStatus.Error;
+                    block.Status.ErrorMessage = e.Message;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
 
