@@ -638,11 +638,9 @@ namespace Cognex.Designer.Sequences.Internal
                 Block block = item as Block;
                 if (block != null)
                 {
-                    // This writes into the sequence's own Status, not into blockStatus, and it
-                    // stores the message even when it is null after the script has handled the
-                    // error.
-                    this.Status.ErrorMessage = errorMessage;
-                    this.Status.Result = BlockResultStatus.Error;
+                    // The block's own status records the copy error.
+                    block.Status.ErrorMessage = e.Message;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
 
