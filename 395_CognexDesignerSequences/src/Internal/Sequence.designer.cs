@@ -868,8 +868,8 @@ namespace Cognex.Designer.Sequences.Internal
                 Block block = (item as Block);
                 if (block != null)
                 {
-                    this.executionResults.ErrorMessage = errorMessage;
-                    this.executionResults.Result = BlockResultStatus.Error;
+                    block.Status.ErrorMessage = ex.Message;
+                    block.Status.Result = BlockResultStatus.Error;
                     lock (blockStatus)
                     {
                         blockStatus.AddChildStatus(block.Status);
