@@ -356,6 +356,7 @@ namespace Cognex.Designer.Sequences.Internal
                                 results.SetCurrentPosition(block.OffsetX);
                             }
 
+                            bool executeThrew = false;
                             try
                             {
                                 if (logger.IsTraceEnabled)
@@ -368,17 +369,17 @@ namespace Cognex.Designer.Sequences.Internal
                             catch (Exception e)
                             {
                                 logger.WarnException(Strings.ExcecutionFailed + block.Handle.ShortName + Strings.ComputeScriptsFailed, e);
+                                executeThrew = true;
 
                                 if (!this.TryNotifyError(block.Handle.Name, e.Message))
                                 {
-                                    errorMessage = block.Status.ErrorMessage;
+                                    errorMessage = string.IsNullOrEmpty(block.Status.ErrorMessage) ? e.Message : block.Status.ErrorMessage;
                                 }
                             }
 
-                            // A block can fail by status without throwing. The alert script gets
-                            // one more chance here, so a block that threw may be reported to the
-                            // script twice.
-                            if (block.Status.Result == BlockResultStatus.Error && !this.TryNotifyError(block.Handle.Name, block.Status.ErrorMessage))
+                            // A block can fail by status without throwing. After a throw, the
+                            // alert script has already been told and is not run again.
+                            if (!executeThrew && block.Status.Result == BlockResultStatus.Error && !this.TryNotifyError(block.Handle.Name, block.Status.ErrorMessage))
                             {
                                 errorMessage = block.Status.ErrorMessage;
                             }
@@ -442,8 +443,9 @@ namespace Cognex.Designer.Sequences.Internal
                         logger.Trace(Strings.DebugFinishedSequence, this.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    logger.WarnException(Strings.ExecuteProcedure, e);
                 }
             }
         }
