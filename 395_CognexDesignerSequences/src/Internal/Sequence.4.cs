@@ -359,6 +359,7 @@ namespace Cognex.Designer.Sequences.Internal
                                     sequenceExecutionResults.ExecutedBlocks.Add(block);
                                     sequenceExecutionResults.SetCurrentPosition(block.OffsetX);
                                 }
+                                bool executeThrew = false;
                                 try
                                 {
                                     if (Sequence.Logger.IsTraceEnabled)
@@ -370,16 +371,16 @@ namespace Cognex.Designer.Sequences.Internal
                                 catch (Exception exception2)
                                 {
                                     Sequence.Logger.WarnException("Block " + block.Handle.ShortName + " error executing block", exception2);
+                                    executeThrew = true;
                                     if (!this.runErrorHandler(block.Handle.Name, exception2.Message))
                                     {
                                         error = exception2.Message;
                                     }
                                 }
                                 // Blocks can report failure through Status without throwing, so
-                                // the status is checked after every run. An exception that the
-                                // handler accepted can still stop the sequence here if the block's
-                                // status is Error.
-                                if (block.Status.Result == BlockResultStatus.Error && !this.runErrorHandler(block.Handle.Name, block.Status.ErrorMessage))
+                                // the status is checked after every run that did not throw; a
+                                // thrown exception has already gone to the handler.
+                                if (!executeThrew && block.Status.Result == BlockResultStatus.Error && !this.runErrorHandler(block.Handle.Name, block.Status.ErrorMessage))
                                 {
                                     error = block.Status.ErrorMessage;
                                 }
