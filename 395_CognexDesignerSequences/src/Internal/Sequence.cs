@@ -677,7 +677,13 @@ namespace Cognex.Designer.Sequences.Internal
             }
             // Reentrancy guard: if a run is still in progress, the new request is reported through
             // Triggered as an overrun and dropped, and the running status is left untouched.
-            if (this.isRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
@@ -980,6 +986,10 @@ namespace Cognex.Designer.Sequences.Internal
         private ControlRegion[] regionsOrder;
 
         private bool isRunning;
+
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
 
         private readonly ScriptObjectCollection scripts;
 
