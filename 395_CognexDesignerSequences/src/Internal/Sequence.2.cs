@@ -25,6 +25,9 @@ namespace Cognex.Designer.Sequences.Internal
         private double executionTime;
         private IControlRegion controller;
         private bool isRunning;
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
         private bool hasError;
         private PinCollection inputs;
         private PinCollection outputs;
@@ -295,7 +298,13 @@ namespace Cognex.Designer.Sequences.Internal
 
             // A call that arrives while a run is still in progress raises Triggered and returns at
             // once. It does not queue the run and does not touch status, timing or results.
-            if (this.IsRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
