@@ -325,7 +325,13 @@ namespace Cognex.Designer.Sequences.Internal
 
             // A trigger that arrives while a run is in progress is not queued; it only raises
             // Triggered and the call returns.
-            if (IsRunning)
+            bool alreadyRunning;
+            lock (runLock)
+            {
+                alreadyRunning = m_isRunning;
+                m_isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 NotifyOverrun();
                 return;
@@ -853,6 +859,9 @@ namespace Cognex.Designer.Sequences.Internal
         private double m_executionTime;
         private IControlRegion m_controller;
         private bool m_isRunning = false;
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
         private bool m_hasError = false;
         private PinCollection m_inputs = new PinCollection(PinOrientation.Left);
         private PinCollection m_outputs = new PinCollection(PinOrientation.Right);
