@@ -393,6 +393,10 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
         ExecuteBlocks(this.orderedBlocks);
     }
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ExecuteBlocks(IBlock[] sequenceBlocks)
     {
@@ -403,7 +407,13 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
         }
         // A call that arrives while a run is in progress does not wait or queue; it raises the
         // overrun event and returns, so the running pass keeps its status object.
-        if (IsRunning)
+        bool alreadyRunning;
+        lock (this.runLock)
+        {
+            alreadyRunning = this.isRunning;
+            this.isRunning = true;
+        }
+        if (alreadyRunning)
         {
             NotifyOverrun();
             return;
