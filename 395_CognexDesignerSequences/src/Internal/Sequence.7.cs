@@ -212,6 +212,10 @@ namespace Cognex.Designer.Sequences.Internal
     }
     #region Execution
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     public void Execute()
     {
       // A fresh results object is made for each run that starts; an overrun keeps the results
@@ -222,7 +226,13 @@ namespace Cognex.Designer.Sequences.Internal
 
       // When triggered again while still running, the new run is not started; listeners get a
       // Triggered event with the always-execute event instead.
-      if (IsRunning)
+      bool alreadyRunning;
+      lock (runLock)
+      {
+        alreadyRunning = _IsRunning;
+        _IsRunning = true;
+      }
+      if (alreadyRunning)
       {
         NotifyOverrun();
       }
