@@ -61,6 +61,10 @@ namespace Cognex.Designer.Sequences.Internal
         /// </summary>
         private bool isRunning;
 
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+
         /// <summary>
         /// Scripts attached to the sequence.
         /// </summary>
@@ -615,7 +619,13 @@ namespace Cognex.Designer.Sequences.Internal
             // A new trigger that arrives while a run is still in progress is not queued. It only
             // raises the overrun event and returns, and the results of the current run are left
             // untouched.
-            if (this.isRunning == true)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
