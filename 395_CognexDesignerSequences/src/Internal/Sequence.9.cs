@@ -465,6 +465,10 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 		}
 
+		// Guards the overrun check and the claim of a run, so two triggers on different threads
+		// cannot both start one.
+		private readonly object runLock = new object();
+
 		/// <summary>
 		/// Executes sequences blocks in their listed order.
 		/// </summary>
@@ -478,7 +482,13 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 
 			// sequences can no longer overrun themselves
-			if (IsRunning)
+			bool alreadyRunning;
+			lock (runLock)
+			{
+				alreadyRunning = isRunning;
+				isRunning = true;
+			}
+			if (alreadyRunning)
 			{
 				NotifyOverrun();
 				return;
