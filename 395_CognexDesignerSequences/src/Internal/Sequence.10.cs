@@ -249,6 +249,10 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 		}
 
+		// Guards the overrun check and the claim of a run, so two triggers on different threads
+		// cannot both start one.
+		private readonly object runLock = new object();
+
 		/// <summary>
 		/// Runs the blocks in position order and stops running further blocks after the first error
 		/// that no "RunsTasks" script absorbs. Always ends by running the completion script,
@@ -267,7 +271,13 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 
 			// Abort if the executable is already running
-			if (IsRunning)
+			bool alreadyRunning;
+			lock (runLock)
+			{
+				alreadyRunning = m_isRunning;
+				m_isRunning = true;
+			}
+			if (alreadyRunning)
 			{
 				NotifyOverrun();
 				return;
