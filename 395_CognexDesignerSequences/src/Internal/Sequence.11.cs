@@ -266,6 +266,10 @@ namespace Cognex.Designer.Sequences.Internal
             }
         }
 
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+
         public void Execute()
         {
             string errorMessage = null;
@@ -277,7 +281,13 @@ namespace Cognex.Designer.Sequences.Internal
             // Status is replaced by a fresh result object only after this check, so an
             // overlapping call leaves the running pass's result as Status and only raises the overrun
             // event; the running pass is not interrupted.
-            if (this.IsRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
