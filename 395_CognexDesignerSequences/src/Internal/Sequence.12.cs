@@ -28,6 +28,10 @@ namespace Cognex.Designer.Sequences.Internal
 
         private bool isRunning;
 
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+
         private double offsetX;
 
         private double offsetY;
@@ -328,7 +332,13 @@ namespace Cognex.Designer.Sequences.Internal
 
             // An overlapping call returns before Status is replaced, so the run still in progress
             // keeps writing into its own Status object.
-            if (this.IsRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 NotifyOverrun();
                 return;
