@@ -41,6 +41,10 @@ namespace Cognex.Designer.Sequences.Internal
 
     private bool isRunning;
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     private double offsetX;
 
     private double offsetY;
@@ -350,7 +354,13 @@ namespace Cognex.Designer.Sequences.Internal
 
       // An overlapping request does not queue or wait. It raises Triggered and returns, leaving
       // ProcessStatus as the results of the run still in progress.
-      if (IsRunning)
+      bool alreadyRunning;
+      lock (runLock)
+      {
+        alreadyRunning = isRunning;
+        isRunning = true;
+      }
+      if (alreadyRunning)
       {
         NotifyOverrun();
         return;
