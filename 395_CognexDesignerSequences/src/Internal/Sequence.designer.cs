@@ -41,6 +41,10 @@ namespace Cognex.Designer.Sequences.Internal
         
         private bool isRunning;
         
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+        
         private PinCollection inputPins;
         
         private PinCollection outputPins;
@@ -515,7 +519,13 @@ namespace Cognex.Designer.Sequences.Internal
                 logger.Debug("[{0}] Enter execution", this.Handle.Name);
             }
             
-            if ((this.IsRunning == true))
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
