@@ -89,9 +89,9 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            // Unknown tables are ignored silently; tableNames is only set after a successful
-            // refresh, so calling this before a connection throws.
-            if (!this.tableNames.Contains(tableName))
+            // Unknown tables are ignored silently; AvailableTables is empty until a successful
+            // refresh, so calling this before a connection returns without changes.
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -132,7 +132,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void DeleteTable(string tableName)
         {
-            if (!this.tableNames.Contains(tableName))
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -171,7 +171,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             // Copies the names first because each DeleteTable call refreshes and replaces
             // tableNames.
-            var tables = this.tableNames.ToArray();
+            var tables = this.AvailableTables.ToArray();
             for (var i = 0; i < tables.Length; i++)
             {
                 var t = tables[i];
@@ -181,7 +181,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!this.tableNames.Contains(tableName))
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }
