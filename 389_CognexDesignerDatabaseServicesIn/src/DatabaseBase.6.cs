@@ -74,7 +74,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            if (!TableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -121,7 +121,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void DeleteTable(string tableName)
         {
-            if (TableList.Contains(tableName))
+            if (AvailableTables.Contains(tableName))
             {
                 // Snapshot with ToArray because RemoveChild changes ChildComponents while it is
                 // being iterated.
@@ -154,7 +154,7 @@ namespace Cognex.Designer.Database.Services.Internal
         public void Reset()
         {
             // Copies the list first because DeleteTable refreshes TableList on each call.
-            string[] tables = TableList.ToArray();
+            string[] tables = AvailableTables.ToArray();
             foreach (string table in tables)
             {
                 DeleteTable(table);
@@ -163,7 +163,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!TableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
