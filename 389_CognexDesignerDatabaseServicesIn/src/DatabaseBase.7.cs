@@ -177,7 +177,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
 		{
 			// Only tables already known by name are changed. Unknown names are ignored silently.
-			if (tableNames.Contains(tableName) == false)
+			if (AvailableTables.Contains(tableName) == false)
 			{
 				return;
 			}
@@ -241,7 +241,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		/// <param name="tableName">Name of the table to be deleted.</param>
 		public virtual void DeleteTable(string tableName)
 		{
-			if (this.tableNames.Contains(tableName))
+			if (this.AvailableTables.Contains(tableName))
 			{
 				foreach (var query in this.ChildComponents.OfType<Query>().ToArray())
 				{
@@ -292,9 +292,9 @@ namespace Cognex.Designer.Database.Services.Internal
 		/// </summary>
 		public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
 		{
-			// tableNames is filled by connecting or synchronizing. Before that it is null, and
-			// Contains would throw here.
-			if (tableNames.Contains(tableName) == false)
+			// tableNames is filled by connecting or synchronizing. Before that AvailableTables is
+			// empty, and the request is ignored.
+			if (AvailableTables.Contains(tableName) == false)
 			{
 				return;
 			}
