@@ -119,6 +119,7 @@ namespace Cognex.Designer.Database.Services.Internal
       {
         try
         {
+          this.Connection?.Dispose();
           this.Connection = this.CreateConnection();
           this.Connection.Open();
           this.IsConnected = true;
