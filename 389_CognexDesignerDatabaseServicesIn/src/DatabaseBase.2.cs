@@ -298,6 +298,7 @@ namespace Cognex.Designer.Database.Services.Internal
       try
       {
         // after configuration, we need to re-validate.
+        this.Connection?.Dispose();
         this.Connection = this.CreateConnection();
 
         this.Connection.Open();
