@@ -209,6 +209,7 @@ namespace Cognex.Designer.Database.Services.Internal
             // true.
             try
             {
+                Connection?.Dispose();
                 Connection = CreateConnection();
                 Connection.Open();
                 IsConnected = true;
