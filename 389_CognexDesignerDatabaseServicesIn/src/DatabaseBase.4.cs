@@ -116,6 +116,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		{
 			try
 			{
+				this.Connection?.Dispose();
 				this.Connection = this.CreateConnection();
 				this.Connection.Open();
 				this.CreateTables();
