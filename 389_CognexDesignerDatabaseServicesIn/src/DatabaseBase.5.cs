@@ -103,6 +103,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             try
             {
+                this.Connection?.Dispose();
                 this.Connection = (DbConnection)this.CreateConnection();
                 this.Connection.Open();
                 this.RefreshTables();
