@@ -86,8 +86,8 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             try
             {
-                // Connection is replaced on every call and any earlier connection is not closed
-                // here; a failure from CreateConnection leaves the previous value in place.
+                // Connection is replaced on every call; any earlier connection is disposed first.
+                Connection?.Dispose();
                 Connection = CreateConnection();
                 Connection.Open();
 
