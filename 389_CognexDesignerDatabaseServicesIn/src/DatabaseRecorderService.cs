@@ -83,6 +83,8 @@ namespace Cognex.Designer.Database.Services.Internal
         public void Dispose()
         {
             DisposeTasks();
+            (ParallelRegionScheduler as IDisposable)?.Dispose();
+            ParallelRegionScheduler = null;
         }
         #endregion
 
