@@ -66,6 +66,8 @@ namespace Cognex.Designer.Database.Services.Internal
         public void Dispose()
         {
             CancelAndClear();
+            (m_parallelRegionScheduler as IDisposable)?.Dispose();
+            m_parallelRegionScheduler = null;
         }
 
         /// <summary>
