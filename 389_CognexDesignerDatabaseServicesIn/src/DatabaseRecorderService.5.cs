@@ -41,6 +41,8 @@ namespace Cognex.Designer.Database.Services.Internal
     public void Dispose()
     {
       this.Cleanup();
+      (this.ParallelRegionScheduler as IDisposable)?.Dispose();
+      this.ParallelRegionScheduler = null;
     }
 
     /// <summary>
