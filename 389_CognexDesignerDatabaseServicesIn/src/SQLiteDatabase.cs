@@ -212,6 +212,10 @@ namespace Cognex.Designer.Database.Services.Internal
                 // The consequence: an exception could happen when executing SQL commands.
 		        logger.WarnException("An exception happened when renaming SQLite table " + currentTableName, e);
 		    }
+		    finally
+		    {
+		        dbCommand.Dispose();
+		    }
         }
         #endregion Overrides
         #endregion
