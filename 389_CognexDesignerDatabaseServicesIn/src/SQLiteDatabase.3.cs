@@ -199,6 +199,10 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 _logger.WarnException(string.Concat("Unable to rename table '", currentTableName), ex);
             }
+            finally
+            {
+                dbCommand.Dispose();
+            }
         }
 
         protected override DbConnection CreateConnection()
