@@ -274,6 +274,10 @@ namespace Cognex.Designer.Database.Services.Internal
                 // logged. Callers get no exception and must not assume the rename happened.
                 logger.WarnException("Unable to change the table name in the file " + currentTableName, ex);
             }
+            finally
+            {
+                command.Dispose();
+            }
         }
 
         /// <summary>
