@@ -178,6 +178,10 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 logger.WarnException("Failed to rename table: " + currentTableName, e);
             }
+            finally
+            {
+                cmd.Dispose();
+            }
         }
 
         protected override DbConnection CreateConnection()
