@@ -216,6 +216,7 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent, IApplication
 		catch (Exception e)
 		{
 			logger.WarnException($"Error renaming database table {currentTableName}", e);
+			throw;
 		}
 	}
 
