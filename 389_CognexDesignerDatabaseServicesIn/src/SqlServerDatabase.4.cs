@@ -208,9 +208,9 @@ namespace Cognex.Designer.Database.Services.Internal
             }
             catch (Exception ex)
             {
-                // A failed rename is logged and not rethrown, so callers get no signal that the
-                // rename failed.
+                // A failed rename is logged and passed on to the caller.
                 Log.WarnException($"Failed to rename table {currentTableName}", ex);
+                throw;
             }
         }
 
