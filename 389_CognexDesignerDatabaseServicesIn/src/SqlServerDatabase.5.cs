@@ -179,6 +179,7 @@ namespace Cognex.Designer.Database.Services.Internal
             catch (Exception ex)
             {
                 Logger.WarnException(Strings.TableNotFound + currentTableName, ex);
+                throw;
             }
         }
         #endregion
