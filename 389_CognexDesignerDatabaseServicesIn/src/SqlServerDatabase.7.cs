@@ -296,9 +296,9 @@ WHERE c.object_id = OBJECT_ID(@TableName)";
             }
             catch (Exception ex)
             {
-                // A failed rename is logged as a warning and swallowed. The caller gets no signal
-                // and the table keeps its old name.
+                // A failed rename is logged as a warning and passed on to the caller.
                 m_logger.WarnException("Unable to rename table " + currentTableName, ex);
+                throw;
             }
         }
         #endregion
