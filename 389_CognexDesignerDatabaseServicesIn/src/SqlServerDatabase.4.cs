@@ -279,7 +279,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
             var identityCommand = this.Connection.CreateCommand();
             identityCommand.CommandType = CommandType.Text;
-            identityCommand.CommandText = "SELECT ISNULL(OBJECTPROPERTY(OBJECT_ID(@tableName), 'TableHasIdentity'), 0)";
+            identityCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
             AddParameter(identityCommand, "@tableName", tableName);
 
             if (this.Connection.State == ConnectionState.Closed)
@@ -287,9 +287,8 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.Connection.Open();
             }
 
-            // The identity flag applies to the whole table, so it is read once before the index
-            // loop. ISNULL turns an unknown table into 0, and Convert.ToInt32 then reads it as "no
-            // identity".
+            // A table has at most one identity column, so its name is read once before the index
+            // loop. A table without one gives null.
             var hasIdentity = identityCommand.ExecuteScalar();
 
             using (var reader = indexCommand.ExecuteReader())
@@ -320,10 +319,9 @@ namespace Cognex.Designer.Database.Services.Internal
                     current.Index.IsDescending = isDescending;
                     current.Index.IsEnabled = !isDisabled;
 
-                    // A primary key column is marked auto-increment only when the table has an
-                    // identity column. Every primary key column gets the flag, even in a composite
-                    // key.
-                    if (isPrimaryKey && Convert.ToInt32(hasIdentity) != 0)
+                    // A primary key column is marked auto-increment only when it is itself the
+                    // identity column.
+                    if (isPrimaryKey && string.Equals(Convert.ToString(hasIdentity), columnName, StringComparison.OrdinalIgnoreCase))
                     {
                         current.Index.IsAutoIncrement = true;
                     }
