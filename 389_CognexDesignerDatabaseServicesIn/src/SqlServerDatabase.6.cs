@@ -234,7 +234,7 @@ namespace Cognex.Designer.Database.Services.Internal
             command.Parameters.Add(new SqlParameter("@tableName", QuoteTableName(tableName)));
 
             newCommand.CommandType = CommandType.Text;
-            newCommand.CommandText = "SELECT OBJECTPROPERTY(OBJECT_ID(@tableName), 'TableHasIdentity')";
+            newCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
             newCommand.Parameters.Add(new SqlParameter("@tableName", QuoteTableName(tableName)));
             if (this.Connection.State == ConnectionState.Closed)
             {
@@ -265,7 +265,7 @@ namespace Cognex.Designer.Database.Services.Internal
                   currentColumn.Index.IsPrimaryKey = isPrimaryKey;
                   currentColumn.Index.IsDescending = isDescending;
                   currentColumn.Index.IsEnabled = !isDisabled;
-                  if (isPrimaryKey && Convert.ToInt32(result) != 0)
+                  if (isPrimaryKey && string.Equals(Convert.ToString(result), columnName, StringComparison.OrdinalIgnoreCase))
                   {
                      currentColumn.Index.IsAutoIncrement = true;
                   }
