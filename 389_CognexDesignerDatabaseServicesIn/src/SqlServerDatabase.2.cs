@@ -359,7 +359,7 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent, IApplication
 
 				column.Index.Name = indexName;
 				column.Index.IsUnqiue = isUnique;
-				column.Index.IsUnqiue = isUniqueConstraint;
+				column.Index.IsUnqiue = isUnique || isUniqueConstraint;
 				column.Index.IsPrimaryKey = isPrimaryKey;
 				column.Index.IsDescending = isDescending;
 				column.Index.IsEnabled = !isDisabled;
