@@ -24,7 +24,7 @@ namespace Cognex.Designer.Database.Internal
         /// Gets the name of the tables defined in the database.
         /// </summary>
         /// <returns>An array containing the names of the database tables.</returns>
-        public string[] AvailableTables => availableTables;
+        public string[] AvailableTables => availableTables ?? new string[0];
 
         /// <summary>
         /// Returns collection of tables
@@ -150,7 +150,7 @@ namespace Cognex.Designer.Database.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void DeleteTable(string tableName)
         {
-            if (!availableTables.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
                 return;
 
             var queries = this.ChildComponents.OfType<Query>().ToArray();
@@ -179,7 +179,7 @@ namespace Cognex.Designer.Database.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            if (!availableTables.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
                 return;
 
             Queries.AddColumns(connection, tableName, columnsToAdd);
@@ -195,7 +195,7 @@ namespace Cognex.Designer.Database.Internal
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, 
             Action<string, int> progress = null)
         {
-            if (!availableTables.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
                 return;
 
             if(progress != null)
@@ -292,7 +292,7 @@ namespace Cognex.Designer.Database.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reset()
         {
-            foreach (var table in availableTables.ToArray())
+            foreach (var table in AvailableTables.ToArray())
             {
                 DeleteTable(table);
             }
