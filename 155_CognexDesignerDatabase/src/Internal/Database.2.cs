@@ -14,7 +14,7 @@ namespace Cognex.Designer.Database.Internal
     {
         protected bool RestoreDataBaseIfNotFound { get; set; }
         public object Lock { get { return dataBaseLock; } }
-        public string[] AvailableTables { get { return tableList; } }
+        public string[] AvailableTables { get { return tableList ?? new string[0]; } }
         public ObservableCollection<ITableProxy> CurrentTables { get { return tables; } }
         public bool IsEditable { get { return GetIsEditable(); } }
         public DbConnection Connection { get { return connection; } }
@@ -71,7 +71,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public virtual void DeleteTable(string tableName)
         {
-            if (!tableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -100,7 +100,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            if(!tableList.Contains(tableName))
+            if(!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -111,7 +111,7 @@ namespace Cognex.Designer.Database.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!tableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -236,7 +236,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public void Reset()
         {
-            var currentTables = tableList.ToArray();
+            var currentTables = AvailableTables.ToArray();
             foreach(var tableName in currentTables)
             {
                 DeleteTable(tableName);
