@@ -27,7 +27,7 @@ namespace Cognex.Designer.Database.Internal
         {
             get
             {
-                return tableNames;
+                return tableNames ?? new string[0];
             }
         }
 
@@ -280,7 +280,7 @@ namespace Cognex.Designer.Database.Internal
 
         public void Reset()
         {
-            foreach (var table in tableNames.ToArray())
+            foreach (var table in AvailableTables.ToArray())
             {
                 DeleteTable(table);
             }
