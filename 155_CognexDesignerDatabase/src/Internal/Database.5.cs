@@ -29,7 +29,7 @@ namespace Cognex.Designer.Database.Internal
         /// </value>
         public string[] AvailableTables
         {
-            get { return tableDefinitions; }
+            get { return tableDefinitions ?? new string[0]; }
         }
 
         /// <summary>
@@ -376,7 +376,7 @@ namespace Cognex.Designer.Database.Internal
         {
             // The names are copied first because each DeleteTable call refreshes the proxies and
             // reassigns tableDefinitions while the loop is still running.
-            var originalSchema = tableDefinitions.ToArray();
+            var originalSchema = AvailableTables.ToArray();
             foreach (var tableName in originalSchema)
             {
                 DeleteTable(tableName);
