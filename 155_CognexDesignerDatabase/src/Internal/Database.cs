@@ -164,10 +164,12 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            var command = CreateCommand();
-            command.CommandType = CommandType.Text;
-            command.CommandText = string.Format(_deleteTableFormat, tableName);
-            command.ExecuteNonQuery();
+            using (var command = CreateCommand())
+            {
+                command.CommandType = CommandType.Text;
+                command.CommandText = string.Format(_deleteTableFormat, tableName);
+                command.ExecuteNonQuery();
+            }
             UpdateTables();
         }
 
