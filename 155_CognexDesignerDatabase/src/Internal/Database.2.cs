@@ -86,12 +86,14 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            var cmd = CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            // The OBJECT_ID guard is T-SQL and makes the drop a no-op when the table is already
-            // gone.
-            cmd.CommandText = string.Format("IF OBJECT_ID('{0}', 'U') IS NOT NULL DROP TABLE {0}", tableName);
-            cmd.ExecuteNonQuery();
+            using (var cmd = CreateCommand())
+            {
+                cmd.CommandType = CommandType.Text;
+                // The OBJECT_ID guard is T-SQL and makes the drop a no-op when the table is already
+                // gone.
+                cmd.CommandText = string.Format("IF OBJECT_ID('{0}', 'U') IS NOT NULL DROP TABLE {0}", tableName);
+                cmd.ExecuteNonQuery();
+            }
             UpdateTableList();
         }
         
