@@ -169,11 +169,12 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            DbCommand cmd = CreateCommand();
-
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = string.Format(Resources.DeleteTableCommand, tableName);
-            cmd.ExecuteNonQuery();
+            using (DbCommand cmd = CreateCommand())
+            {
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = string.Format(Resources.DeleteTableCommand, tableName);
+                cmd.ExecuteNonQuery();
+            }
 
             UpdateTables();
         }
