@@ -200,10 +200,12 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            var dbCommand = CreateCommand();
-            dbCommand.CommandType = CommandType.Text;
-            dbCommand.CommandText = string.Format("DROP TABLE {0}", tableName);
-            dbCommand.ExecuteNonQuery();
+            using (var dbCommand = CreateCommand())
+            {
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = string.Format("DROP TABLE {0}", tableName);
+                dbCommand.ExecuteNonQuery();
+            }
 
             UpdateTableProxies();
         }
