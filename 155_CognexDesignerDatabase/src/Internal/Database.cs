@@ -92,6 +92,7 @@ namespace Cognex.Designer.Database.Internal
         {
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
                 UpdateTables();
