@@ -41,6 +41,7 @@ namespace Cognex.Designer.Database.Internal
         {
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
                 UpdateTableList();
