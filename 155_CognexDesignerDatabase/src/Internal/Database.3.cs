@@ -150,6 +150,7 @@ namespace Cognex.Designer.Database.Internal
                 // Any failure from creating the connection, opening it or reading the table list
                 // falls through to placeholder proxies, so a missing database still gives the
                 // project its expected tables.
+                hDbConn?.Dispose();
                 hDbConn = CreateConnection();
                 hDbConn.Open();
                 CreateTableProxies();
