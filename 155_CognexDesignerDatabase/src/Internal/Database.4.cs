@@ -127,6 +127,7 @@ namespace Cognex.Designer.Database.Internal
         {
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
 
