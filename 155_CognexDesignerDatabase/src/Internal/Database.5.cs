@@ -143,6 +143,7 @@ namespace Cognex.Designer.Database.Internal
             // stays usable.
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
                 UpdateTableProxies();
