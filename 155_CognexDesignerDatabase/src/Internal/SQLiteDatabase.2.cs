@@ -102,23 +102,27 @@ namespace Cognex.Designer.Database.Internal
 
         public override DataColumn[] GetColumnList( string tableName )
         {
-            var command = this.Connection.CreateCommand();
-            command.CommandType = CommandType.Text;
-            // Single quotes in the table name are doubled so the name stays one string literal; a
-            // null name becomes an empty literal.
-            command.CommandText = "Pragma table_info('" + ( tableName ?? string.Empty ).Replace( "'", "''" ) + "')";
-            if ( this.Connection.State == ConnectionState.Closed )
-                this.Connection.Open();
-            var reader = (DbDataReader)command.ExecuteReader();
-            var dataColumns = new List<DataColumn>();
-            while ( reader.Read() )
+            using ( var command = this.Connection.CreateCommand() )
             {
-                // Column 1 of table_info holds the column name and column 2 its declared type,
-                // which is mapped to a CLR type.
-                dataColumns.Add( new DataColumn( Convert.ToString( reader.GetValue( 1 ) ),
-                                                 SqlTypeConversions.GetCLRType( Convert.ToString( reader.GetValue( 2 ) ) ), false ) );
+                command.CommandType = CommandType.Text;
+                // Single quotes in the table name are doubled so the name stays one string literal; a
+                // null name becomes an empty literal.
+                command.CommandText = "Pragma table_info('" + ( tableName ?? string.Empty ).Replace( "'", "''" ) + "')";
+                if ( this.Connection.State == ConnectionState.Closed )
+                    this.Connection.Open();
+                using ( var reader = (DbDataReader)command.ExecuteReader() )
+                {
+                    var dataColumns = new List<DataColumn>();
+                    while ( reader.Read() )
+                    {
+                        // Column 1 of table_info holds the column name and column 2 its declared type,
+                        // which is mapped to a CLR type.
+                        dataColumns.Add( new DataColumn( Convert.ToString( reader.GetValue( 1 ) ),
+                                                         SqlTypeConversions.GetCLRType( Convert.ToString( reader.GetValue( 2 ) ) ), false ) );
+                    }
+                    return dataColumns.ToArray();
+                }
             }
-            return dataColumns.ToArray();
         }
 
         public override bool GetIsTSQL()
@@ -128,17 +132,21 @@ namespace Cognex.Designer.Database.Internal
 
         public override string[] GetTableList()
         {
-            var dbCommand = (DbCommand)this.Connection.CreateCommand();
-            dbCommand.CommandType = CommandType.Text;
-            dbCommand.CommandText = "SELECT name FROM sqlite_master WHERE type='table';";
-            if ( this.Connection.State == ConnectionState.Closed )
-                this.Connection.Open();
-            var dbDataReader = (DbDataReader)dbCommand.ExecuteReader();
-            var manager = new List<string>();
-            while ( dbDataReader.Read() )
-                manager.Add( (string)dbDataReader.GetString( 0 ) );
+            using ( var dbCommand = (DbCommand)this.Connection.CreateCommand() )
+            {
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = "SELECT name FROM sqlite_master WHERE type='table';";
+                if ( this.Connection.State == ConnectionState.Closed )
+                    this.Connection.Open();
+                using ( var dbDataReader = (DbDataReader)dbCommand.ExecuteReader() )
+                {
+                    var manager = new List<string>();
+                    while ( dbDataReader.Read() )
+                        manager.Add( (string)dbDataReader.GetString( 0 ) );
 
-            return manager.ToArray();
+                    return manager.ToArray();
+                }
+            }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
