@@ -167,6 +167,10 @@ namespace Cognex.Designer.Database.Internal
             {
                 this.m_Logger.InfoException( "Failed to convert Daq Historian table" + currentTableName, ex );
             }
+            finally
+            {
+                dbCommand.Dispose();
+            }
         }       
 
         protected static string GetSafeDataSource( string dataSource )
