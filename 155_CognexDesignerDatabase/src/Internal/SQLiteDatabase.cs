@@ -131,15 +131,18 @@ namespace Cognex.Designer.Database.Internal
 			{
 				Connection.Open();
 			}
-			System.Data.Common.DbDataReader reader = command.ExecuteReader();
-			List<DataColumn> columns = new List<DataColumn>();
-			while (reader.Read())
+			using (command)
+			using (System.Data.Common.DbDataReader reader = command.ExecuteReader())
 			{
-				// Column 1 gives the name and column 2 the declared type, which is mapped to a CLR
-				// type.
-				columns.Add(new DataColumn(Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(Convert.ToString(reader.GetValue(2))), false));
+				List<DataColumn> columns = new List<DataColumn>();
+				while (reader.Read())
+				{
+					// Column 1 gives the name and column 2 the declared type, which is mapped to a CLR
+					// type.
+					columns.Add(new DataColumn(Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(Convert.ToString(reader.GetValue(2))), false));
+				}
+				return columns.ToArray();
 			}
-			return columns.ToArray();
 		}
 
 		public override string[] GetTableList()
@@ -151,13 +154,16 @@ namespace Cognex.Designer.Database.Internal
 			{
 				Connection.Open();
 			}
-			System.Data.Common.DbDataReader reader = command.ExecuteReader();
-			List<string> tables = new List<string>();
-			while (reader.Read())
+			using (command)
+			using (System.Data.Common.DbDataReader reader = command.ExecuteReader())
 			{
-				tables.Add(reader.GetString(0));
+				List<string> tables = new List<string>();
+				while (reader.Read())
+				{
+					tables.Add(reader.GetString(0));
+				}
+				return tables.ToArray();
 			}
-			return tables.ToArray();
 		}
 
 		public override void RenameTable(string currentTableName, string newTableName)
