@@ -181,6 +181,10 @@ namespace Cognex.Designer.Database.Internal
 				// it failed.
 				Logger.InfoException(RenameTableFailedMessage + currentTableName, ex);
 			}
+			finally
+			{
+				command.Dispose();
+			}
 		}
 
 		protected static string GetSafeDataSource(string dataSource)
