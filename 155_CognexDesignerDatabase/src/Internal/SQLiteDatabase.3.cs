@@ -95,15 +95,18 @@ namespace Cognex.Designer.Database.Internal
             {
                 this.Connection.Open();
             }
-            DbDataReader dbDataReader = result.ExecuteReader();
-            List<DataColumn> columns = new List<DataColumn>();
-            while (dbDataReader.Read())
+            using (result)
+            using (DbDataReader dbDataReader = result.ExecuteReader())
             {
-                columns.Add(new DataColumn(Convert.ToString(dbDataReader.GetValue(1))
-                                       ,SqlTypeConversions.GetCLRType(Convert.ToString(dbDataReader.GetValue(2)))
-                                       ,false));
+                List<DataColumn> columns = new List<DataColumn>();
+                while (dbDataReader.Read())
+                {
+                    columns.Add(new DataColumn(Convert.ToString(dbDataReader.GetValue(1))
+                                           ,SqlTypeConversions.GetCLRType(Convert.ToString(dbDataReader.GetValue(2)))
+                                           ,false));
+                }
+                return (DataColumn[])columns.ToArray();
             }
-            return (DataColumn[])columns.ToArray();
         }
 
         public override bool GetIsTSQL()
@@ -122,13 +125,16 @@ namespace Cognex.Designer.Database.Internal
             // filter is applied, so all of their names are returned.
             command.CommandText = ("SELECT name FROM  sqlite_master");
             command.CommandType = System.Data.CommandType.Text;
-            DbDataReader reader = command.ExecuteReader();
-            List<string> tableNames = new List<string>();
-            while (reader.Read())
+            using (command)
+            using (DbDataReader reader = command.ExecuteReader())
             {
-                tableNames.Add(reader.GetString(0));
+                List<string> tableNames = new List<string>();
+                while (reader.Read())
+                {
+                    tableNames.Add(reader.GetString(0));
+                }
+                return (string[])tableNames.ToArray();
             }
-            return (string[])tableNames.ToArray();
         }
 
         public override void RenameTable(string currentTableName, string newTableName)
