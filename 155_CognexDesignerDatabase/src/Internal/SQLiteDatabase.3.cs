@@ -152,6 +152,10 @@ namespace Cognex.Designer.Database.Internal
             {
                 SQLiteDatabase.Logger.InfoException("Error while renaming Db table : " + currentTableName, ex);
             }
+            finally
+            {
+                command.Dispose();
+            }
         }
 
         protected static string GetSafeDataSource(string dataSource)
