@@ -121,9 +121,9 @@ namespace Cognex.Designer.Database.Internal
                 this.Connection.Open();
             }
             DbCommand command = this.Connection.CreateCommand();
-            // sqlite_master holds indexes, views and triggers as well as tables, and no type
-            // filter is applied, so all of their names are returned.
-            command.CommandText = ("SELECT name FROM  sqlite_master");
+            // sqlite_master holds indexes, views and triggers as well as tables, so only entries
+            // of type 'table' are returned.
+            command.CommandText = ("SELECT name FROM  sqlite_master WHERE type='table'");
             command.CommandType = System.Data.CommandType.Text;
             using (command)
             using (DbDataReader reader = command.ExecuteReader())
