@@ -160,14 +160,17 @@ namespace Cognex.Designer.Database.Internal
                 Connection.Open();
             }
 
-            var reader = cmd.ExecuteReader();
-            var retVal = new List<string>();
-            while (reader.Read())
+            using (cmd)
+            using (var reader = cmd.ExecuteReader())
             {
-                retVal.Add(reader.GetString(0));
-            }
+                var retVal = new List<string>();
+                while (reader.Read())
+                {
+                    retVal.Add(reader.GetString(0));
+                }
 
-            return retVal.ToArray();
+                return retVal.ToArray();
+            }
         }
 
         public override DataColumn[] GetColumnList(string tableName)
@@ -182,17 +185,20 @@ namespace Cognex.Designer.Database.Internal
                 Connection.Open();
             }
 
-            var reader = cmd.ExecuteReader();
-            var data = new List<DataColumn>();
-            while (reader.Read())
+            using (cmd)
+            using (var reader = cmd.ExecuteReader())
             {
-                // The name is read from column 1 and the declared type from column 2 of the
-                // table_info rows.
-                data.Add(new DataColumn(
-                Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(Convert.ToString(reader.GetValue(2))), false));
-            }
+                var data = new List<DataColumn>();
+                while (reader.Read())
+                {
+                    // The name is read from column 1 and the declared type from column 2 of the
+                    // table_info rows.
+                    data.Add(new DataColumn(
+                    Convert.ToString(reader.GetValue(1)), SqlTypeConversions.GetCLRType(Convert.ToString(reader.GetValue(2))), false));
+                }
 
-            return data.ToArray();
+                return data.ToArray();
+            }
         }
 
         public override bool GetIsTSQL()
