@@ -234,6 +234,10 @@ namespace Cognex.Designer.Database.Internal
                 // whether the rename happened.
                 _logger.InfoException("Renaming table caused exception: " + currentTableName, e);
             }
+            finally
+            {
+                cmd.Dispose();
+            }
         }
     }
 }
