@@ -115,14 +115,17 @@ namespace Cognex.Designer.Database.Internal
             {
                 this.Connection.Open();
             }
-            DbDataReader dbDataReader = dbCommand.ExecuteReader();
-            List<DataColumn> list = new List<DataColumn>();
-            while (dbDataReader.Read())
+            using (dbCommand)
+            using (DbDataReader dbDataReader = dbCommand.ExecuteReader())
             {
-                DataColumn item = new DataColumn(System.Convert.ToString(dbDataReader.GetValue(1)), SqlTypeConversions.GetCLRType(System.Convert.ToString(dbDataReader.GetValue(2))), false);
-                list.Add(item);
+                List<DataColumn> list = new List<DataColumn>();
+                while (dbDataReader.Read())
+                {
+                    DataColumn item = new DataColumn(System.Convert.ToString(dbDataReader.GetValue(1)), SqlTypeConversions.GetCLRType(System.Convert.ToString(dbDataReader.GetValue(2))), false);
+                    list.Add(item);
+                }
+                return list.ToArray();
             }
-            return list.ToArray();
         }
 
         public override bool GetIsTSQL()
@@ -140,13 +143,16 @@ namespace Cognex.Designer.Database.Internal
             {
                 this.Connection.Open();
             }
-            DbDataReader dbDataReader = dbCommand.ExecuteReader();
-            List<string> list = new List<string>();
-            while (dbDataReader.Read())
+            using (dbCommand)
+            using (DbDataReader dbDataReader = dbCommand.ExecuteReader())
             {
-                list.Add(dbDataReader.GetString(0));
+                List<string> list = new List<string>();
+                while (dbDataReader.Read())
+                {
+                    list.Add(dbDataReader.GetString(0));
+                }
+                return list.ToArray();
             }
-            return list.ToArray();
         }
 
         public override void RenameTable(string currentTableName, string newTableName)
