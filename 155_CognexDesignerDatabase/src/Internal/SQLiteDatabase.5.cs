@@ -170,6 +170,10 @@ namespace Cognex.Designer.Database.Internal
                 // happened.
                 SQLiteDatabase.Log.InfoException("Failed to rename table: " + currentTableName, exception);
             }
+            finally
+            {
+                dbCommand.Dispose();
+            }
         }
 
         protected static string GetSafeDataSource(string dataSource)
