@@ -220,8 +220,7 @@ namespace Cognex.Designer.Database.Internal
             command.CommandText = "EXEC sp_rename @currentTableName, @newTableName";
             AddParameter(command, "@currentTableName", currentTableName);
             AddParameter(command, "@newTableName", newTableName);
-            // A failed rename is only logged. The caller receives no exception and cannot tell
-            // whether the table was renamed.
+            // A failed rename is logged and passed on to the caller.
             try
             {
                 command.ExecuteNonQuery();
@@ -229,6 +228,7 @@ namespace Cognex.Designer.Database.Internal
             catch (Exception ex)
             {
                 s_Logger.InfoException("Unable to rename table " + currentTableName, ex);
+                throw;
             }
         }
 
