@@ -241,9 +241,9 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception e)
             {
-                // A failed rename is only logged, so the caller gets no exception and cannot tell
-                // from this method whether the rename happened.
+                // A failed rename is logged and passed on to the caller.
                 this.logger.InfoException("[SQLSERVER-Database] Error renaming table --> " + currentTableName, e);
+                throw;
             }
         }
 
