@@ -264,9 +264,9 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception ex)
             {
-                // A failed rename is only logged, so the caller cannot tell from this method
-                // whether the table was renamed.
+                // A failed rename is logged and passed on to the caller.
                 Logger.InfoException("Failed renameing table: " + currentTableName, ex);
+                throw;
             }
         }
 
