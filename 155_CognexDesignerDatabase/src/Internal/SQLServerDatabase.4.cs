@@ -311,6 +311,7 @@ namespace Cognex.Designer.Database.Internal
       catch (Exception e)
       {
         NLoggers.Database.InfoException("Rename from UI could not be made to database: " + currentTableName, e);
+        throw;
       }
     }
 
