@@ -274,6 +274,7 @@ namespace Cognex.Designer.Database.Internal
             {
                 Logger.InfoException(Properties.Resources.RenameTableError
                     + currentTableName, ex);
+                throw;
             }
         }
 
