@@ -369,9 +369,8 @@ namespace Cognex.Designer.Database.Internal
 
                     dataColumn.Index.Name = indexName;
                     dataColumn.Index.IsUnqiue = isUnique;
-                    // This second assignment overwrites the line above, so the unique-key flag is
-                    // the value that remains.
-                    dataColumn.Index.IsUnqiue = isUniqueKey;
+                    // A unique index and a unique key both count as unique.
+                    dataColumn.Index.IsUnqiue = isUnique || isUniqueKey;
                     dataColumn.Index.IsPrimaryKey = isPrimary;
                     dataColumn.Index.IsDescending = isDescending;
                     dataColumn.Index.IsEnabled = !isDisabled;
