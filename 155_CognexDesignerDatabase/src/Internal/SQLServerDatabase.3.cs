@@ -403,7 +403,7 @@ namespace Cognex.Designer.Database.Internal
                     // The last row read for a column wins, so a column that appears in several
                     // indexes keeps the settings of the index with the highest index_id, because
                     // rows are ordered by index and key position.
-                    dc.Index.IsUnqiue = isUniqueConstraint;
+                    dc.Index.IsUnqiue = isUnique || isUniqueConstraint;
                     dc.Index.IsPrimaryKey = isPrimary;
                     dc.Index.IsDescending = isDescending;
                     dc.Index.IsEnabled = !isDisabled;
