@@ -225,7 +225,7 @@ namespace Cognex.Designer.Database.Internal
           {
             column.Index.Name = indexName;
             column.Index.IsUnqiue = isUniqueIndex;
-            column.Index.IsUnqiue = isUniqueConstraint;
+            column.Index.IsUnqiue = isUniqueIndex || isUniqueConstraint;
             column.Index.IsPrimaryKey = isPrimaryKey;
             column.Index.IsDescending = isDescending;
             column.Index.IsEnabled = !isDisabled;
