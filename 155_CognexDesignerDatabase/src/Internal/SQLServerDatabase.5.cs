@@ -208,7 +208,7 @@ namespace Cognex.Designer.Database.Internal
                     {
                         dcColumn1.Index.Name = indexName;
                         dcColumn1.Index.IsUnqiue = IsUnique;
-                        dcColumn1.Index.IsUnqiue = IsUniqueConst;
+                        dcColumn1.Index.IsUnqiue = IsUnique || IsUniqueConst;
                         dcColumn1.Index.IsPrimaryKey = IsPK;
                         dcColumn1.Index.IsDescending = IsDesc;
                         dcColumn1.Index.IsEnabled = !IsDisabled;
