@@ -319,7 +319,7 @@ namespace Cognex.Designer.Database.Internal
 
             commandSecond = Connection.CreateCommand();
             commandSecond.CommandType = CommandType.Text;
-            commandSecond.CommandText = "SELECT COUNT(*) FROM sys.identity_columns " +
+            commandSecond.CommandText = "SELECT name FROM sys.identity_columns " +
                                         "WHERE object_id = OBJECT_ID(N'[dbo].' + QUOTENAME(@tableName))";
             AddParameter(commandSecond, "@tableName", tableName);
 
@@ -328,10 +328,10 @@ namespace Cognex.Designer.Database.Internal
                 Connection.Open();
             }
 
-            // The identity count is read before the index reader opens. The two commands share one
+            // The identity column is read before the index reader opens. The two commands share one
             // connection, and only one reader can be open on it at a time unless the connection
             // allows multiple active result sets.
-            var identityCount = commandSecond.ExecuteScalar();
+            var identityColumn = commandSecond.ExecuteScalar();
 
             using (var reader = (DbDataReader)command.ExecuteReader())
             {
@@ -364,10 +364,9 @@ namespace Cognex.Designer.Database.Internal
                     dc.Index.IsDescending = isDescending;
                     dc.Index.IsEnabled = !isDisabled;
 
-                    // identityCount counts identity columns for the whole table, not for this
-                    // column. So every primary-key column is flagged auto-increment when the table
-                    // has any identity column.
-                    if (isPrimary && Convert.ToInt32(identityCount) != 0)
+                    // A table has at most one identity column; only a primary-key column that is
+                    // that column is flagged auto-increment.
+                    if (isPrimary && string.Equals(Convert.ToString(identityColumn), columnName, StringComparison.OrdinalIgnoreCase))
                     {
                         dc.Index.IsAutoIncrement = true;
                     }
