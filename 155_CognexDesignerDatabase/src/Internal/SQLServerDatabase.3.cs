@@ -363,7 +363,7 @@ namespace Cognex.Designer.Database.Internal
 
             DbCommand identityCommand = this.Connection.CreateCommand();
             identityCommand.CommandType = CommandType.Text;
-            identityCommand.CommandText = "SELECT OBJECTPROPERTY(OBJECT_ID(@TableName), 'TableHasIdentity')";
+            identityCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@TableName)";
             AddParameter(identityCommand, "@TableName", tableName);
 
             if (this.Connection.State == ConnectionState.Closed)
@@ -371,8 +371,8 @@ namespace Cognex.Designer.Database.Internal
                 this.Connection.Open();
             }
 
-            // OBJECTPROPERTY returns NULL when OBJECT_ID finds no table, and Convert.ToInt32 turns
-            // that null into 0, so a missing table yields no auto-increment flags.
+            // The name of the table's identity column, or null when it has none or the table is
+            // missing, so that no auto-increment flag is set.
             object hasIdentity = identityCommand.ExecuteScalar();
 
             using (var reader = command.ExecuteReader())
@@ -408,10 +408,9 @@ namespace Cognex.Designer.Database.Internal
                     dc.Index.IsDescending = isDescending;
                     dc.Index.IsEnabled = !isDisabled;
 
-                    // A table has at most one identity column, so every primary key column is
-                    // marked auto-increment whenever the table has an identity column, even in a
-                    // composite key.
-                    if (isPrimary && Convert.ToInt32(hasIdentity) != 0)
+                    // A table has at most one identity column; only the primary key column that is
+                    // that column is marked auto-increment.
+                    if (isPrimary && string.Equals(Convert.ToString(hasIdentity), columnName, StringComparison.OrdinalIgnoreCase))
                     {
                         dc.Index.IsAutoIncrement = true;
                     }
