@@ -189,7 +189,7 @@ namespace Cognex.Designer.Database.Internal
 
       System.Data.Common.DbCommand identityCmd = Connection.CreateCommand();
       identityCmd.CommandType = System.Data.CommandType.Text;
-      identityCmd.CommandText = "SELECT COUNT(*) FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
+      identityCmd.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
       identityCmd.Parameters.Add(new SqlParameter("@tableName", tableName));
 
       if (Connection.State == ConnectionState.Closed)
@@ -197,9 +197,9 @@ namespace Cognex.Designer.Database.Internal
         Connection.Open();
       }
 
-      // The identity count runs first, before the index reader is opened, and is read once per
+      // The identity column is read first, before the index reader is opened, and once per
       // table rather than once per index row.
-      object identityCount = identityCmd.ExecuteScalar();
+      object identityColumn = identityCmd.ExecuteScalar();
 
       System.Data.Common.DbDataReader readerIndex = null;
       try
@@ -230,10 +230,9 @@ namespace Cognex.Designer.Database.Internal
             column.Index.IsDescending = isDescending;
             column.Index.IsEnabled = !isDisabled;
 
-            // The identity count covers the whole table, so every primary-key column is marked
-            // auto-increment whenever the table has at least one identity column, whichever column
-            // that is.
-            if (isPrimaryKey && Convert.ToInt32(identityCount) != 0)
+            // Only the primary-key column that is the table's identity column is marked
+            // auto-increment.
+            if (isPrimaryKey && string.Equals(Convert.ToString(identityColumn), columnName, StringComparison.OrdinalIgnoreCase))
             {
               column.Index.IsAutoIncrement = true;
             }
