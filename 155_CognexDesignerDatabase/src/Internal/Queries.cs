@@ -299,7 +299,7 @@ namespace Cognex.Designer.Database.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InsertInto(this DbConnection sqlConnection, IDatabase database, string tableName, List<DataColumn> columns, List<List<object>> data, Action<string, int> progress = null)
         {
-            List<string> exprs = columns.Select(m => string.Concat("\"", EscapeIdentifier(m.Name), "\"")).ToList();
+            List<string> exprs = columns.Where(m => !m.Index.IsAutoIncrement).Select(m => string.Concat("\"", EscapeIdentifier(m.Name), "\"")).ToList();
             string columnNames = string.Join(", ", exprs);
 
             // Rows per one percent of progress; for 250 rows this is 2, and for fewer than 100
@@ -332,8 +332,7 @@ namespace Cognex.Designer.Database.Internal
             names = names.TrimEnd(',');
 
             string escapedTableName = EscapeIdentifier(tableName);
-            // The column list names every column, auto-increment ones included, while the values
-            // list skips them, so the counts match only when no column is auto-increment. The
+            // The column list and the values list both skip the auto-increment columns. The
             // SELECT MAX result is not read, since the command runs through ExecuteNonQuery.
             query.CommandText = $@"INSERT INTO ""{escapedTableName}"" ({columnNames}) 
                 VALUES ({names}); SELECT MAX(""Id"") FROM ""{escapedTableName}""";
