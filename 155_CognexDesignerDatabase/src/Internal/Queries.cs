@@ -179,9 +179,10 @@ namespace Cognex.Designer.Database.Internal
             query.CommandType = CommandType.Text;
             query.CommandText = "SELECT " + columnNames + " FROM \"" + EscapeIdentifier(tableName) + "\"";
 
+            DbDataReader reader = null;
             try
             {
-                DbDataReader reader = query.ExecuteReader();
+                reader = query.ExecuteReader();
 
                 // HasRows is checked only when the database is not T-SQL; in either case an empty
                 // result leaves the loop without rows and an empty list is returned.
@@ -259,9 +260,12 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception ex)
             {
-                // Any failure while querying or reading returns the rows gathered so far; the
-                // reader is closed only on the success path.
+                // Any failure while querying or reading returns the rows gathered so far.
                 Logger.InfoException("Cannot Update Select data from: " + tableName, ex);
+            }
+            finally
+            {
+                reader?.Dispose();
             }
 
             return rows;
