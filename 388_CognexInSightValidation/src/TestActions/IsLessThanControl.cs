@@ -51,7 +51,9 @@ namespace Cognex.InSight.Validation.TestActions
                     }
                     catch (OverflowException)
                     {
+                        updMax.ValueChanged -= updMax_ValueChanged;
                         updMax.Value = 0;
+                        updMax.ValueChanged += updMax_ValueChanged;
                     }
                 }
             }
