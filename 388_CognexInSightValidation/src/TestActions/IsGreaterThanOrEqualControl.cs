@@ -66,7 +66,9 @@ namespace Cognex.InSight.Validation.TestActions
 					}
 					catch (OverflowException)
 					{
+						updMax.ValueChanged -= updMax_ValueChanged;
 						updMax.Value = decimal.Zero;
+						updMax.ValueChanged += updMax_ValueChanged;
 					}
 				}
 			}
