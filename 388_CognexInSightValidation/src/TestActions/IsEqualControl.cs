@@ -167,7 +167,7 @@ namespace Cognex.InSight.Validation.TestActions
             }
             else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Boolean) != 0)
             {
-                if (IsEqualAssertion.ExpectedTagValue == null || IsEqualAssertion.ExpectedTagValue is string)
+                if (IsEqualAssertion.ExpectedTagValue == null || !(IsEqualAssertion.ExpectedTagValue is bool))
                 {
                     IsEqualAssertion.Changed -= IsEqualAssertion_Changed;
                     IsEqualAssertion.ExpectedTagValue = true;
@@ -175,8 +175,6 @@ namespace Cognex.InSight.Validation.TestActions
                 }
 
                 cboBool.SelectedIndexChanged -= cboBool_SelectedIndexChanged;
-                // This cast throws if the stored value is a non-string type other than bool,
-                // because only null and strings are replaced above.
                 cboBool.SelectedIndex = ((bool)IsEqualAssertion.ExpectedTagValue) ? 1 : 0;
                 cboBool.SelectedIndexChanged += cboBool_SelectedIndexChanged;
 
