@@ -463,11 +463,11 @@ namespace Cognex.Explorer.InSight.JobView
       if (map != null)
       {
         SolmetorCell cell = this.InSight.Results.Cells[map.Location];
-        // Strings default to Greater Than (index 3), check boxes to Is True, and anything else to
+        // Strings default to Is Match (index 4), check boxes to Is True, and anything else to
         // In Range.
         if (cell is SolmetorCellString || cell is SolmetorCellEditString)
         {
-          typeIndex = 3;
+          typeIndex = 4;
         }
         else if (cell is SolmetorCellCheckBox)
         {
