@@ -35,5 +35,22 @@ namespace Tests.Validation
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AFolderWithAFailingStepShowsTheFailIcon()
+        {
+            var info = new ValidationInfo();
+            // With no sensor the button cannot be clicked, so the step fails.
+            info.SetupActions.SetupActions.Add(new SetupActionButton { Name = "Grab", Tag = "Trigger" });
+            var tasks = new SetupTaskFolder("Setup");
+            tasks.Tasks.Add(new SetupTask("Grab"));
+
+            var result = (SetupTaskFolder)tasks.Execute(null, info.SetupActions);
+
+            Assert.False(result.Tasks[0].Success);
+            Assert.False(result.Success);
+            Assert.Equal(result.Tasks[0].Node.ImageIndex, result.Node.ImageIndex);
+            Assert.NotEqual(tasks.Node.ImageIndex, result.Node.ImageIndex);
+        }
     }
 }
