@@ -74,14 +74,13 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
       var number = 1;
       // A numeric suffix is appended until the name is unused, e.g. "Result" taken gives
       // "Result1", then "Result2".
-      while (Inputs.Any(p=> p.Key == newName)) //while a pin with the same name exists, try new name
+      while (Inputs.Any(p=> p.Key == newName.Replace(RemovedNamePart, ""))) //while a pin with the same name exists, try new name
       {
         newName = $"{name}{number}";
         number ++;
       }
 
-      // The marker is stripped after the uniqueness check, so the final name is not itself checked
-      // against existing inputs.
+      // The check compares the name without the marker, which is the name the pin gets.
       newName = newName.Replace(RemovedNamePart, "");
 
       var parentTask = Parent as SubTask;
