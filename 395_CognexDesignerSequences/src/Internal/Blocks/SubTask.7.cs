@@ -75,10 +75,9 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
                     // The inputs block goes 300 left of the leftmost block, clamped at 0. Blocks
                     // at X 400 and 900 give X 100; a block at X 200 gives X 0.
                     num = Math.Max((double) (list.Min<IProjectComponent>(p => (p as IBlock).OffsetX) - 300.0), (double) 0.0);
-                    // The Y coordinate is taken from the average of the blocks' X offsets, not
-                    // their Y offsets, with 500 as the lower bound. Blocks at X 400 and 900 give Y
-                    // 650.
-                    num2 = Math.Max(list.Average<IProjectComponent>(p => (p as IBlock).OffsetX), 500.0);
+                    // The Y coordinate is the average of the blocks' Y offsets, with 500 as the
+                    // lower bound. Blocks at Y 400 and 900 give Y 650.
+                    num2 = Math.Max(list.Average<IProjectComponent>(p => (p as IBlock).OffsetY), 500.0);
                 }
                 component = (InputsBlock) SequenceService.CreateBlock(typeof(InputsBlock), this, num, num2, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(0x150C));
                 this.AddChild(component);
