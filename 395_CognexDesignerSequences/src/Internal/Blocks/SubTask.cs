@@ -174,8 +174,15 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
 		public void ReArrange()
 		{
 			IEnumerable<IBlock> blocks = base.ChildComponents.Where((IProjectComponent p) => p is IBlock && !(p is SubTaskInOutBlock)).Select((IProjectComponent p) => p as IBlock);
-			// Max, Min and Average throw when the SubTask holds no ordinary blocks. The in/out
-			// blocks are excluded from these extents.
+			// Max, Min and Average throw when the SubTask holds no ordinary blocks, so then the
+			// in/out blocks are left where they are. They are excluded from these extents.
+			if (!blocks.Any())
+			{
+				this.GetOutputsBlock();
+				this.GetInputsBlock();
+				this.UpdateOrder();
+				return;
+			}
 			double num = blocks.Max((IBlock p) => (double)p.OffsetX);
 			double num2 = blocks.Min((IBlock p) => (double)p.OffsetX);
 			double num3 = blocks.Average((IBlock p) => (double)p.OffsetY);
