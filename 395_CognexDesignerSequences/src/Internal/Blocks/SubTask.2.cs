@@ -107,9 +107,16 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
 		public void ReArrange()
 		{
 			// Port blocks are excluded so their own offsets do not pull the bounds. With no other
-			// blocks the Max, Min and Average calls below throw, so this needs at least one
-			// contained block.
+			// blocks the Max, Min and Average calls below would throw, so the port blocks are
+			// then left where they are.
 			var blocks = ChildComponents.Where(p => p is IBlock && !(p is SubTaskInOutBlock)).Select(p => p as IBlock);
+			if (!blocks.Any())
+			{
+				GetOutputsBlock();
+				GetInputsBlock();
+				UpdateOrder();
+				return;
+			}
 			double maxOffsetX = blocks.Max(p => p.OffsetX);
 			double minOffsetX = blocks.Min(p => p.OffsetX);
 			double averageOffsetY = blocks.Average(p => p.OffsetY);
