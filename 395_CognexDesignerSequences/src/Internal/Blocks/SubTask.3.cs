@@ -117,9 +117,16 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
 
         public void ReArrange()
         {
-            // Max, Min and Average throw on an empty sequence, so this needs at least one user
-            // block.
+            // Max, Min and Average throw on an empty sequence, so with no user block the outputs
+            // and inputs blocks are left where they are.
             var p = ChildComponents.Where(component => component is IBlock && !(component is SubTaskInOutBlock)).Select(component => component as IBlock);
+            if (!p.Any())
+            {
+                GetOutputsBlock();
+                GetInputsBlock();
+                UpdateOrder();
+                return;
+            }
             var maxX = p.Max(b => b.OffsetX);
             var minX = p.Min(b => b.OffsetX);
             var avgY = p.Average(b => b.OffsetY);
