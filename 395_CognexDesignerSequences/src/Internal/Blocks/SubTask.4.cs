@@ -106,11 +106,18 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
 
         public void ReArrange()
         {
-            // Max, Min and Average throw on an empty sequence, so this needs at least one inner
-            // block besides the entry and exit blocks.
+            // Max, Min and Average throw on an empty sequence, so with no inner block besides the
+            // entry and exit blocks those blocks are left where they are.
             IEnumerable<IBlock> enumerable = from p in base.ChildComponents
                                              where !(p is SubTaskInOutBlock) && p is IBlock
                                              select p as IBlock;
+            if (!enumerable.Any())
+            {
+                this.GetOutputsBlock();
+                this.GetInputsBlock();
+                this.UpdateOrder();
+                return;
+            }
             // Unlike placement at creation, no 500 floor or 0 clamp is applied here.
             double num = enumerable.Max((IBlock p) => p.OffsetX);
             double num2 = enumerable.Min((IBlock p) => p.OffsetX);
