@@ -233,8 +233,15 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReArrange()
         {
-            // This needs at least one ordinary inner block. Max, Min and Average throw
-            // InvalidOperationException on an empty sequence.
+            // Max, Min and Average throw InvalidOperationException on an empty sequence, so with
+            // no ordinary inner block the inputs and outputs blocks are left where they are.
+            if (!ChildComponents.Any(p => !(p is SubTaskInOutBlock) && p is IBlock))
+            {
+                GetOutputsBlock();
+                GetInputsBlock();
+                UpdateOrder();
+                return;
+            }
             double maxX = ChildComponents.Where(p => !(p is SubTaskInOutBlock) && p is IBlock).Select(p =>
                 (IBlock)p).Max(b => b.OffsetX);
 
