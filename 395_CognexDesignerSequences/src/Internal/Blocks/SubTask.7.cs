@@ -115,11 +115,18 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReArrange()
         {
-            // ReArrange needs at least one ordinary child block: Max and Min throw on an empty
-            // sequence, unlike the Get*Block methods, which fall back to fixed positions.
+            // Max and Min throw on an empty sequence, so with no ordinary child block the
+            // Get*Block methods' fixed positions are kept.
             IEnumerable<IBlock> source = from p in base.ChildComponents
                 where !(p is SubTaskInOutBlock) && (p is IBlock)
                 select p as IBlock;
+            if (!source.Any<IBlock>())
+            {
+                this.GetOutputsBlock();
+                this.GetInputsBlock();
+                this.UpdateOrder();
+                return;
+            }
             double num = source.Max<IBlock>(p => p.OffsetX);
             double num_x = source.Min<IBlock>(p => p.OffsetX);
             double num_y = source.Average<IBlock>(p => p.OffsetY);
