@@ -126,6 +126,8 @@ namespace Cognex.Designer.Sequences
     public void Rename(string oldName, string newName)
     {
       var pin = this[oldName];
+      if (newName != oldName && ContainsKey(newName))
+        throw new ArgumentException("A pin with the same name already exists", "newName");
       base.Remove(oldName);
 
       pin.Name = newName;
