@@ -9,7 +9,7 @@ namespace Cognex.Designer.Sequences
   public abstract class SequenceThreadSafeConverters
   {
     /// <summary>
-    /// One static registry shared by every caller, with no locking around it.
+    /// One static registry shared by every caller; each access locks it.
     /// </summary>
     static readonly Dictionary<Type, Func<object, object>> Converters = new Dictionary<Type, Func<object, object>>();
 
@@ -31,12 +31,15 @@ namespace Cognex.Designer.Sequences
       }
 
       // A type can be registered only once; call Reset to replace its converter.
-      if (Converters.ContainsKey(type))
+      lock (Converters)
       {
-        throw new Exception("A converter for the type " + type.Assembly.GetName().Name + " has already been registered.");
-      }
+        if (Converters.ContainsKey(type))
+        {
+          throw new Exception("A converter for the type " + type.Assembly.GetName().Name + " has already been registered.");
+        }
 
-      Converters.Add(type, converterFunction);
+        Converters.Add(type, converterFunction);
+      }
     }
     /// <summary>
     /// Try to convert the given value to a thread-safe equivalent.
@@ -55,14 +58,24 @@ namespace Cognex.Designer.Sequences
       // The first converter whose type the value is assignable to wins. With several matching base
       // types, which one that is depends on dictionary enumeration order, not on how specific the
       // type is.
-      foreach (var converter in Converters)
+      Func<object, object> found = null;
+      lock (Converters)
       {
-        if (!converter.Key.IsAssignableFrom(valueType))
+        foreach (var converter in Converters)
         {
-          continue;
-        }
+          if (!converter.Key.IsAssignableFrom(valueType))
+          {
+            continue;
+          }
 
-        covertedValue = converter.Value(value);
+          found = converter.Value;
+          break;
+        }
+      }
+
+      if (found != null)
+      {
+        covertedValue = found(value);
         return true;
       }
 
@@ -74,7 +87,10 @@ namespace Cognex.Designer.Sequences
     /// </summary>
     public static void Reset()
     {
-      Converters.Clear();
+      lock (Converters)
+      {
+        Converters.Clear();
+      }
     }
   }
 }
