@@ -156,7 +156,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Helpers
                     {
                         if ((i % 2) == 0)
                         {
-                            tempArray[i] = byteArray[i + 1];
+                            tempArray[i] = i + 1 < byteArray.Length ? byteArray[i + 1] : byteArray[i];
                         }
                         else
                         {
