@@ -135,7 +135,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Helpers
             for (int i = 0; i < data.Length; i++)
             {
                 if (i % 2 == 0)
-                    result[i] = data[i + 1];
+                    result[i] = i + 1 < data.Length ? data[i + 1] : data[i];
                 else
                     result[i] = data[i - 1];
             }
