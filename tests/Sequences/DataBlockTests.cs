@@ -1,0 +1,61 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using Cognex.Designer.Core.ObjectModel.Internal;
+using Cognex.Designer.Sequences;
+using Cognex.Designer.Sequences.Internal.Blocks.Data;
+using Cognex.ServiceLocator;
+using Xunit;
+
+namespace Tests.Sequences
+{
+    /// <summary>395's data blocks run through Block.Execute, as a sequence runs them.</summary>
+    public class DataBlockTests : IDisposable
+    {
+        // A block's properties subscribe to its changes through the locator's weak event factory;
+        // no project is open here, so the locator holds only that one.
+        public DataBlockTests() => Locator.Init(new BlockServices());
+
+        public void Dispose() => Locator.Reset();
+
+        [Fact]
+        public void NewEncodeBlockEncodesAsUtf8()
+        {
+            var block = new EncodeBlock { Text = "é" };
+
+            block.Execute();
+
+            Assert.Equal(BlockResultStatus.Success, block.Status.Result);
+            Assert.Equal(Encoding.UTF8.CodePage, block.EncodingCodePage);
+            Assert.Equal(Encoding.UTF8.GetBytes("é"), block.Data);
+        }
+
+        [Fact]
+        public void FailedRunOfBlockWithoutHandleIsReportedAsError()
+        {
+            var block = new EncodeBlock();
+
+            block.Execute();
+
+            Assert.Equal(BlockResultStatus.Error, block.Status.Result);
+            Assert.IsType<InvalidOperationException>(block.Status.Exception);
+        }
+
+        class BlockServices : IServiceLocator
+        {
+            public T GetInstance<T>(string contractName = null) => (T)GetInstance(typeof(T), contractName);
+            public object GetInstance(Type type, string contractName = null) => type == typeof(IWeakEventFactory) ? new NoWeakEvents() : null;
+            public T GetInstanceOrDefault<T>(string contractName = null) => GetInstance<T>(contractName);
+            public object GetInstanceOrDefault(Type type, string contractName = null) => GetInstance(type, contractName);
+            public IEnumerable<T> GetInstances<T>(string contractName = null) => new T[0];
+            public IEnumerable GetInstances(Type type, string contractName = null) => new object[0];
+        }
+
+        class NoWeakEvents : IWeakEventFactory
+        {
+            public void AddHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
+            public void RemoveHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
+        }
+    }
+}
