@@ -89,9 +89,9 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            // Unknown tables are ignored silently; tableNames is only set after a successful
-            // refresh, so calling this before a connection throws.
-            if (!this.tableNames.Contains(tableName))
+            // Unknown tables are ignored silently; AvailableTables is empty until a successful
+            // refresh, so calling this before a connection returns without changes.
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -103,6 +103,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             try
             {
+                this.Connection?.Dispose();
                 this.Connection = (DbConnection)this.CreateConnection();
                 this.Connection.Open();
                 this.RefreshTables();
@@ -132,7 +133,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void DeleteTable(string tableName)
         {
-            if (!this.tableNames.Contains(tableName))
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -149,12 +150,15 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.RemoveChild(query);
             }
 
-            var command = (DbCommand)this.CreateCommand();
-            command.CommandType = CommandType.Text;
-            // The name is bracket-quoted with any closing bracket doubled, so names containing ']'
-            // stay a single identifier.
-            command.CommandText = string.Format(@"drop table [{0}]", tableName.Replace("]", "]]"));
-            command.ExecuteNonQuery();
+            using (var command = (DbCommand)this.CreateCommand())
+            {
+                command.CommandType = CommandType.Text;
+                // The name is bracket-quoted with any closing bracket doubled, so names containing ']'
+                // stay a single identifier.
+                command.CommandText = string.Format(@"drop table [{0}]", tableName.Replace("]", "]]"));
+                command.ExecuteNonQuery();
+            }
+
             this.RefreshTables();
         }
 
@@ -168,7 +172,7 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             // Copies the names first because each DeleteTable call refreshes and replaces
             // tableNames.
-            var tables = this.tableNames.ToArray();
+            var tables = this.AvailableTables.ToArray();
             for (var i = 0; i < tables.Length; i++)
             {
                 var t = tables[i];
@@ -178,7 +182,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!this.tableNames.Contains(tableName))
+            if (!this.AvailableTables.Contains(tableName))
             {
                 return;
             }

@@ -74,7 +74,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            if (!TableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -86,8 +86,8 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             try
             {
-                // Connection is replaced on every call and any earlier connection is not closed
-                // here; a failure from CreateConnection leaves the previous value in place.
+                // Connection is replaced on every call; any earlier connection is disposed first.
+                Connection?.Dispose();
                 Connection = CreateConnection();
                 Connection.Open();
 
@@ -121,7 +121,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public virtual void DeleteTable(string tableName)
         {
-            if (TableList.Contains(tableName))
+            if (AvailableTables.Contains(tableName))
             {
                 // Snapshot with ToArray because RemoveChild changes ChildComponents while it is
                 // being iterated.
@@ -134,10 +134,12 @@ namespace Cognex.Designer.Database.Services.Internal
                     }
                 }
 
-                DbCommand command = CreateCommand();
-                command.CommandType = CommandType.Text;
-                command.CommandText = $"DROP TABLE \"{tableName.Replace("\"", "\"\"")}\" IF EXISTS";
-                command.ExecuteNonQuery();
+                using (DbCommand command = CreateCommand())
+                {
+                    command.CommandType = CommandType.Text;
+                    command.CommandText = $"DROP TABLE \"{tableName.Replace("\"", "\"\"")}\" IF EXISTS";
+                    command.ExecuteNonQuery();
+                }
 
                 RefreshTableList();
             }
@@ -152,7 +154,7 @@ namespace Cognex.Designer.Database.Services.Internal
         public void Reset()
         {
             // Copies the list first because DeleteTable refreshes TableList on each call.
-            string[] tables = TableList.ToArray();
+            string[] tables = AvailableTables.ToArray();
             foreach (string table in tables)
             {
                 DeleteTable(table);
@@ -161,7 +163,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!TableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -485,7 +487,7 @@ namespace Cognex.Designer.Database.Services.Internal
                     continue;
                 }
 
-                var tableProxy = new ITableEntry(this, table);
+                var tableProxy = new TableProxy(this, table);
                 CurrentTables.Add(tableProxy);
 
                 if (this.Handle != null)

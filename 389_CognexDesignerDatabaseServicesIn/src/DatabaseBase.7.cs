@@ -177,7 +177,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		public virtual void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
 		{
 			// Only tables already known by name are changed. Unknown names are ignored silently.
-			if (tableNames.Contains(tableName) == false)
+			if (AvailableTables.Contains(tableName) == false)
 			{
 				return;
 			}
@@ -202,6 +202,7 @@ namespace Cognex.Designer.Database.Services.Internal
 			{
 				// When opening fails, the table list falls back to placeholder proxies built from
 				// the saved definitions, so the project still shows its expected tables.
+				this.Connection?.Dispose();
 				this.Connection = this.CreateConnection();
 				this.Connection.Open();
 				this.IsConnected = true;
@@ -240,7 +241,7 @@ namespace Cognex.Designer.Database.Services.Internal
 		/// <param name="tableName">Name of the table to be deleted.</param>
 		public virtual void DeleteTable(string tableName)
 		{
-			if (this.tableNames.Contains(tableName))
+			if (this.AvailableTables.Contains(tableName))
 			{
 				foreach (var query in this.ChildComponents.OfType<Query>().ToArray())
 				{
@@ -250,11 +251,13 @@ namespace Cognex.Designer.Database.Services.Internal
 					}
 				}
 
-				var command = this.CreateCommand();
-				command.CommandType = CommandType.Text;
+				using (var command = this.CreateCommand())
+				{
+					command.CommandType = CommandType.Text;
 
-				command.CommandText = string.Format(Constants.DeleteTableSql, tableName);
-				command.ExecuteNonQuery();
+					command.CommandText = string.Format(Constants.DeleteTableSql, tableName);
+					command.ExecuteNonQuery();
+				}
 
 				this.SynchronizeTables();
 			}
@@ -289,9 +292,9 @@ namespace Cognex.Designer.Database.Services.Internal
 		/// </summary>
 		public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
 		{
-			// tableNames is filled by connecting or synchronizing. Before that it is null, and
-			// Contains would throw here.
-			if (tableNames.Contains(tableName) == false)
+			// tableNames is filled by connecting or synchronizing. Before that AvailableTables is
+			// empty, and the request is ignored.
+			if (AvailableTables.Contains(tableName) == false)
 			{
 				return;
 			}

@@ -103,10 +103,10 @@ namespace Cognex.Designer.Database.Services.Internal
             {
                 while (reader.Read())
                 {
-                    // The result columns are read by position: 0 is the column name, 1 is the type
-                    // name, 2 is the nullability text.
-                    var name = Convert.ToString(reader[0]);
-                    var typeName = Convert.ToString(reader[1]);
+                    // The result columns are read by name: COLUMN_NAME, TYPE_NAME and the
+                    // nullability text IS_NULLABLE.
+                    var name = Convert.ToString(reader["COLUMN_NAME"]);
+                    var typeName = Convert.ToString(reader["TYPE_NAME"]);
 
                     var shortName = string.Empty;
 
@@ -131,7 +131,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
                     // SP_COLUMNS reports nullability as the text "YES" or "NO". The comparison is
                     // exact and case-sensitive.
-                    var nullable = Convert.ToString(reader[2]).Equals("YES");
+                    var nullable = Convert.ToString(reader["IS_NULLABLE"]).Equals("YES");
                     dc.IsNullable = nullable ? true : false;
 
                     columns.Add(dc);
@@ -208,9 +208,9 @@ namespace Cognex.Designer.Database.Services.Internal
             }
             catch (Exception ex)
             {
-                // A failed rename is logged and not rethrown, so callers get no signal that the
-                // rename failed.
+                // A failed rename is logged and passed on to the caller.
                 Log.WarnException($"Failed to rename table {currentTableName}", ex);
+                throw;
             }
         }
 
@@ -279,7 +279,7 @@ namespace Cognex.Designer.Database.Services.Internal
 
             var identityCommand = this.Connection.CreateCommand();
             identityCommand.CommandType = CommandType.Text;
-            identityCommand.CommandText = "SELECT ISNULL(OBJECTPROPERTY(OBJECT_ID(@tableName), 'TableHasIdentity'), 0)";
+            identityCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";
             AddParameter(identityCommand, "@tableName", tableName);
 
             if (this.Connection.State == ConnectionState.Closed)
@@ -287,9 +287,8 @@ namespace Cognex.Designer.Database.Services.Internal
                 this.Connection.Open();
             }
 
-            // The identity flag applies to the whole table, so it is read once before the index
-            // loop. ISNULL turns an unknown table into 0, and Convert.ToInt32 then reads it as "no
-            // identity".
+            // A table has at most one identity column, so its name is read once before the index
+            // loop. A table without one gives null.
             var hasIdentity = identityCommand.ExecuteScalar();
 
             using (var reader = indexCommand.ExecuteReader())
@@ -315,15 +314,14 @@ namespace Cognex.Designer.Database.Services.Internal
 
                     current.Index.Name = indexName;
                     current.Index.IsUnqiue = isUnique;
-                    current.Index.IsUnqiue = isUniqueConstraint;
+                    current.Index.IsUnqiue = isUnique || isUniqueConstraint;
                     current.Index.IsPrimaryKey = isPrimaryKey;
                     current.Index.IsDescending = isDescending;
                     current.Index.IsEnabled = !isDisabled;
 
-                    // A primary key column is marked auto-increment only when the table has an
-                    // identity column. Every primary key column gets the flag, even in a composite
-                    // key.
-                    if (isPrimaryKey && Convert.ToInt32(hasIdentity) != 0)
+                    // A primary key column is marked auto-increment only when it is itself the
+                    // identity column.
+                    if (isPrimaryKey && string.Equals(Convert.ToString(hasIdentity), columnName, StringComparison.OrdinalIgnoreCase))
                     {
                         current.Index.IsAutoIncrement = true;
                     }

@@ -14,7 +14,7 @@ namespace Cognex.Designer.Database.Internal
     {
         protected bool RestoreDataBaseIfNotFound { get; set; }
         public object Lock { get { return dataBaseLock; } }
-        public string[] AvailableTables { get { return tableList; } }
+        public string[] AvailableTables { get { return tableList ?? new string[0]; } }
         public ObservableCollection<ITableProxy> CurrentTables { get { return tables; } }
         public bool IsEditable { get { return GetIsEditable(); } }
         public DbConnection Connection { get { return connection; } }
@@ -41,6 +41,7 @@ namespace Cognex.Designer.Database.Internal
         {
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
                 UpdateTableList();
@@ -71,7 +72,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public virtual void DeleteTable(string tableName)
         {
-            if (!tableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -86,12 +87,14 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            var cmd = CreateCommand();
-            cmd.CommandType = CommandType.Text;
-            // The OBJECT_ID guard is T-SQL and makes the drop a no-op when the table is already
-            // gone.
-            cmd.CommandText = string.Format("IF OBJECT_ID('{0}', 'U') IS NOT NULL DROP TABLE {0}", tableName);
-            cmd.ExecuteNonQuery();
+            using (var cmd = CreateCommand())
+            {
+                cmd.CommandType = CommandType.Text;
+                // The OBJECT_ID guard is T-SQL and makes the drop a no-op when the table is already
+                // gone.
+                cmd.CommandText = string.Format("IF OBJECT_ID('{0}', 'U') IS NOT NULL DROP TABLE {0}", tableName);
+                cmd.ExecuteNonQuery();
+            }
             UpdateTableList();
         }
         
@@ -100,7 +103,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public void AddColumns(string tableName, IEnumerable<DataColumn> columnsToAdd)
         {
-            if(!tableList.Contains(tableName))
+            if(!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -111,7 +114,7 @@ namespace Cognex.Designer.Database.Internal
 
         public void UpdateColumns(string tableName, IEnumerable<DataColumn> newColumns, Action<string, int> progress = null)
         {
-            if (!tableList.Contains(tableName))
+            if (!AvailableTables.Contains(tableName))
             {
                 return;
             }
@@ -236,7 +239,7 @@ namespace Cognex.Designer.Database.Internal
         /// </summary>
         public void Reset()
         {
-            var currentTables = tableList.ToArray();
+            var currentTables = AvailableTables.ToArray();
             foreach(var tableName in currentTables)
             {
                 DeleteTable(tableName);

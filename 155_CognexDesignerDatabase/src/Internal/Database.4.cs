@@ -27,7 +27,7 @@ namespace Cognex.Designer.Database.Internal
         {
             get
             {
-                return tableNames;
+                return tableNames ?? new string[0];
             }
         }
 
@@ -127,6 +127,7 @@ namespace Cognex.Designer.Database.Internal
         {
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
 
@@ -169,11 +170,12 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            DbCommand cmd = CreateCommand();
-
-            cmd.CommandType = CommandType.Text;
-            cmd.CommandText = string.Format(Resources.DeleteTableCommand, tableName);
-            cmd.ExecuteNonQuery();
+            using (DbCommand cmd = CreateCommand())
+            {
+                cmd.CommandType = CommandType.Text;
+                cmd.CommandText = string.Format(Resources.DeleteTableCommand, tableName);
+                cmd.ExecuteNonQuery();
+            }
 
             UpdateTables();
         }
@@ -280,7 +282,7 @@ namespace Cognex.Designer.Database.Internal
 
         public void Reset()
         {
-            foreach (var table in tableNames.ToArray())
+            foreach (var table in AvailableTables.ToArray())
             {
                 DeleteTable(table);
             }

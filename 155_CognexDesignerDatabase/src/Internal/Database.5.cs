@@ -29,7 +29,7 @@ namespace Cognex.Designer.Database.Internal
         /// </value>
         public string[] AvailableTables
         {
-            get { return tableDefinitions; }
+            get { return tableDefinitions ?? new string[0]; }
         }
 
         /// <summary>
@@ -143,6 +143,7 @@ namespace Cognex.Designer.Database.Internal
             // stays usable.
             try
             {
+                connection?.Dispose();
                 connection = CreateConnection();
                 connection.Open();
                 UpdateTableProxies();
@@ -200,10 +201,12 @@ namespace Cognex.Designer.Database.Internal
                 }
             }
 
-            var dbCommand = CreateCommand();
-            dbCommand.CommandType = CommandType.Text;
-            dbCommand.CommandText = string.Format("DROP TABLE {0}", tableName);
-            dbCommand.ExecuteNonQuery();
+            using (var dbCommand = CreateCommand())
+            {
+                dbCommand.CommandType = CommandType.Text;
+                dbCommand.CommandText = string.Format("DROP TABLE {0}", tableName);
+                dbCommand.ExecuteNonQuery();
+            }
 
             UpdateTableProxies();
         }
@@ -376,7 +379,7 @@ namespace Cognex.Designer.Database.Internal
         {
             // The names are copied first because each DeleteTable call refreshes the proxies and
             // reassigns tableDefinitions while the loop is still running.
-            var originalSchema = tableDefinitions.ToArray();
+            var originalSchema = AvailableTables.ToArray();
             foreach (var tableName in originalSchema)
             {
                 DeleteTable(tableName);

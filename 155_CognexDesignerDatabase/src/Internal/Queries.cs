@@ -179,9 +179,10 @@ namespace Cognex.Designer.Database.Internal
             query.CommandType = CommandType.Text;
             query.CommandText = "SELECT " + columnNames + " FROM \"" + EscapeIdentifier(tableName) + "\"";
 
+            DbDataReader reader = null;
             try
             {
-                DbDataReader reader = query.ExecuteReader();
+                reader = query.ExecuteReader();
 
                 // HasRows is checked only when the database is not T-SQL; in either case an empty
                 // result leaves the loop without rows and an empty list is returned.
@@ -259,9 +260,12 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception ex)
             {
-                // Any failure while querying or reading returns the rows gathered so far; the
-                // reader is closed only on the success path.
+                // Any failure while querying or reading returns the rows gathered so far.
                 Logger.InfoException("Cannot Update Select data from: " + tableName, ex);
+            }
+            finally
+            {
+                reader?.Dispose();
             }
 
             return rows;
@@ -299,7 +303,7 @@ namespace Cognex.Designer.Database.Internal
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InsertInto(this DbConnection sqlConnection, IDatabase database, string tableName, List<DataColumn> columns, List<List<object>> data, Action<string, int> progress = null)
         {
-            List<string> exprs = columns.Select(m => string.Concat("\"", EscapeIdentifier(m.Name), "\"")).ToList();
+            List<string> exprs = columns.Where(m => !m.Index.IsAutoIncrement).Select(m => string.Concat("\"", EscapeIdentifier(m.Name), "\"")).ToList();
             string columnNames = string.Join(", ", exprs);
 
             // Rows per one percent of progress; for 250 rows this is 2, and for fewer than 100
@@ -332,8 +336,7 @@ namespace Cognex.Designer.Database.Internal
             names = names.TrimEnd(',');
 
             string escapedTableName = EscapeIdentifier(tableName);
-            // The column list names every column, auto-increment ones included, while the values
-            // list skips them, so the counts match only when no column is auto-increment. The
+            // The column list and the values list both skip the auto-increment columns. The
             // SELECT MAX result is not read, since the command runs through ExecuteNonQuery.
             query.CommandText = $@"INSERT INTO ""{escapedTableName}"" ({columnNames}) 
                 VALUES ({names}); SELECT MAX(""Id"") FROM ""{escapedTableName}""";

@@ -241,9 +241,9 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception e)
             {
-                // A failed rename is only logged, so the caller gets no exception and cannot tell
-                // from this method whether the rename happened.
+                // A failed rename is logged and passed on to the caller.
                 this.logger.InfoException("[SQLSERVER-Database] Error renaming table --> " + currentTableName, e);
+                throw;
             }
         }
 
@@ -369,9 +369,8 @@ namespace Cognex.Designer.Database.Internal
 
                     dataColumn.Index.Name = indexName;
                     dataColumn.Index.IsUnqiue = isUnique;
-                    // This second assignment overwrites the line above, so the unique-key flag is
-                    // the value that remains.
-                    dataColumn.Index.IsUnqiue = isUniqueKey;
+                    // A unique index and a unique key both count as unique.
+                    dataColumn.Index.IsUnqiue = isUnique || isUniqueKey;
                     dataColumn.Index.IsPrimaryKey = isPrimary;
                     dataColumn.Index.IsDescending = isDescending;
                     dataColumn.Index.IsEnabled = !isDisabled;

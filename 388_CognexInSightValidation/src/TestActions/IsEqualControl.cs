@@ -167,7 +167,7 @@ namespace Cognex.InSight.Validation.TestActions
             }
             else if ((IsEqualAssertion.TagType & TelvarenValidationTagType.Boolean) != 0)
             {
-                if (IsEqualAssertion.ExpectedTagValue == null || IsEqualAssertion.ExpectedTagValue is string)
+                if (IsEqualAssertion.ExpectedTagValue == null || !(IsEqualAssertion.ExpectedTagValue is bool))
                 {
                     IsEqualAssertion.Changed -= IsEqualAssertion_Changed;
                     IsEqualAssertion.ExpectedTagValue = true;
@@ -175,8 +175,6 @@ namespace Cognex.InSight.Validation.TestActions
                 }
 
                 cboBool.SelectedIndexChanged -= cboBool_SelectedIndexChanged;
-                // This cast throws if the stored value is a non-string type other than bool,
-                // because only null and strings are replaced above.
                 cboBool.SelectedIndex = ((bool)IsEqualAssertion.ExpectedTagValue) ? 1 : 0;
                 cboBool.SelectedIndexChanged += cboBool_SelectedIndexChanged;
 
@@ -210,9 +208,12 @@ namespace Cognex.InSight.Validation.TestActions
                         // Unboxing needs an int exactly; a float or string goes to the catch and
                         // leaves the selection unchanged. An index of -1 clears the selection, and
                         // larger indexes are checked against NumSelections.
-                        int iIndex = (int)IsEqualAssertion.ExpectedTagValue;
-                        if (iIndex >= -1 && iIndex < cellLb.NumSelections)
-                            cboExpectedEnum.SelectedIndex = iIndex;
+                        if (IsEqualAssertion.ExpectedTagValue != null)
+                        {
+                            int iIndex = (int)IsEqualAssertion.ExpectedTagValue;
+                            if (iIndex >= -1 && iIndex < cellLb.NumSelections)
+                                cboExpectedEnum.SelectedIndex = iIndex;
+                        }
                     }
                     catch (InvalidCastException)
                     {

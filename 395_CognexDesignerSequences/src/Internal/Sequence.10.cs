@@ -249,6 +249,10 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 		}
 
+		// Guards the overrun check and the claim of a run, so two triggers on different threads
+		// cannot both start one.
+		private readonly object runLock = new object();
+
 		/// <summary>
 		/// Runs the blocks in position order and stops running further blocks after the first error
 		/// that no "RunsTasks" script absorbs. Always ends by running the completion script,
@@ -258,9 +262,6 @@ namespace Cognex.Designer.Sequences.Internal
 		{
 			string errorMessage = null;
 
-			// A fresh result object is created before the overrun check, so an overrunning call
-			// still replaces the results of the run in progress.
-			m_sequenceExecutionResults = new SequenceExecutionResults(this);
 			if (s_logger.IsDebugEnabled)
 			{
 				s_logger.Debug("Entering Sequence Block '{0}'.", new object[]
@@ -270,11 +271,21 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 
 			// Abort if the executable is already running
-			if (IsRunning)
+			bool alreadyRunning;
+			lock (runLock)
+			{
+				alreadyRunning = m_isRunning;
+				m_isRunning = true;
+			}
+			if (alreadyRunning)
 			{
 				NotifyOverrun();
 				return;
 			}
+
+			// A fresh result object is created after the overrun check, so an overrunning call
+			// leaves the results of the run in progress untouched.
+			m_sequenceExecutionResults = new SequenceExecutionResults(this);
 
 			try
 			{
@@ -351,8 +362,9 @@ namespace Cognex.Designer.Sequences.Internal
 						s_logger.Trace("Sequence {0} execution completed.", new object[] {Handle.Name});
 					}
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					s_logger.WarnException("Failed completing execution.", e);
 				}
 			}
 		}
@@ -613,10 +625,9 @@ namespace Cognex.Designer.Sequences.Internal
 				Block block = item as Block;
 				if (block != null)
 				{
-					// This runs even when errorMessage was left null, so the sequence result can
-					// be marked Error while the run still continues.
-					m_sequenceExecutionResults.ErrorMessage = errorMessage;
-					m_sequenceExecutionResults.Result = BlockResultStatus.Error;
+					// The block's own status records the copy error.
+					block.Status.ErrorMessage = e.Message;
+					block.Status.Result = BlockResultStatus.Error;
 					blockStatus.AddChildStatus(block.Status);
 				}
 				return false;

@@ -28,6 +28,10 @@ namespace Cognex.Designer.Sequences.Internal
 
         private bool isRunning;
 
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+
         private double offsetX;
 
         private double offsetY;
@@ -321,20 +325,26 @@ namespace Cognex.Designer.Sequences.Internal
 
             Stopwatch stopwatch = new Stopwatch();
 
-            this.Status = new SequenceExecutionResults(this);
-
             if (Logger.IsDebugEnabled)
             {
                 Logger.Debug("Sequence {0}", this.Handle.Name);
             }
 
-            // An overlapping call returns right after replacing Status with a fresh result, so the
-            // run still in progress finishes by writing into that newer Status object.
-            if (this.IsRunning)
+            // An overlapping call returns before Status is replaced, so the run still in progress
+            // keeps writing into its own Status object.
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 NotifyOverrun();
                 return;
             }
+
+            this.Status = new SequenceExecutionResults(this);
 
             try
             {
@@ -431,8 +441,9 @@ namespace Cognex.Designer.Sequences.Internal
                         Logger.Trace("Sequence:{0} complete.", this.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    Logger.WarnException("Exception occurred when completing Sequence execution.", e);
                 }
             }
         }
@@ -637,11 +648,9 @@ namespace Cognex.Designer.Sequences.Internal
                 Block block = item as Block;
                 if (block != null)
                 {
-                    // This writes into the sequence's own Status, not into blockStatus, and it
-                    // stores the message even when it is null after the script has handled the
-                    // error.
-                    this.Status.ErrorMessage = errorMessage;
-                    this.Status.Result = BlockResultStatus.Error;
+                    // The block's own status records the copy error.
+                    block.Status.ErrorMessage = e.Message;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
 

@@ -41,6 +41,10 @@ namespace Cognex.Designer.Sequences.Internal
 
     private bool isRunning;
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     private double offsetX;
 
     private double offsetY;
@@ -345,21 +349,25 @@ namespace Cognex.Designer.Sequences.Internal
     {
       string errorMessage = null;
 
-      // A new results object is created for every request, including one rejected as an overrun.
-      // Status therefore always reflects the latest request.
-      ProcessStatus = new SequenceExecutionResults(this);
-
       if (log.IsDebugEnabled)
         log.Debug("Invoking sequence {0}", ((ApplicationComponent)this).Handle.Name);
 
       // An overlapping request does not queue or wait. It raises Triggered and returns, leaving
-      // ProcessStatus as the fresh results object created above, not the results of the run still
-      // in progress.
-      if (IsRunning)
+      // ProcessStatus as the results of the run still in progress.
+      bool alreadyRunning;
+      lock (runLock)
+      {
+        alreadyRunning = isRunning;
+        isRunning = true;
+      }
+      if (alreadyRunning)
       {
         NotifyOverrun();
         return;
       }
+
+      // A new results object is created for every request that actually runs.
+      ProcessStatus = new SequenceExecutionResults(this);
 
       try
       {
@@ -446,8 +454,9 @@ namespace Cognex.Designer.Sequences.Internal
           if (log.IsTraceEnabled)
             log.Trace("'{0}' checking queue", ((ApplicationComponent)this).Handle.Name);
         }
-        catch(Exception)
+        catch(Exception ex)
         {
+          log.WarnException("Exception caught while completing sequence", ex);
         }
       }
     }
@@ -683,8 +692,8 @@ namespace Cognex.Designer.Sequences.Internal
 
         if(block != null)
         {
-          ProcessStatus.ErrorMessage = errorMessage;
-          ProcessStatus.Result = BlockResultStatus.Error;
+          item.Status.ErrorMessage = ex.Message;
+          item.Status.Result = BlockResultStatus.Error;
           blockStatus.AddChildStatus(block.Status);
         }
 

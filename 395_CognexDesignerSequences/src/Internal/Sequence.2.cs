@@ -25,6 +25,9 @@ namespace Cognex.Designer.Sequences.Internal
         private double executionTime;
         private IControlRegion controller;
         private bool isRunning;
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
         private bool hasError;
         private PinCollection inputs;
         private PinCollection outputs;
@@ -208,7 +211,7 @@ namespace Cognex.Designer.Sequences.Internal
             if (destination == null) throw new ArgumentNullException(Strings.ParameterName_Destination);
             if (destinationPath == null) throw new ArgumentNullException(Strings.ParameterName_DestinationPath);
             if (!this.Blocks.Contains(source)) throw new ArgumentException(Strings.NotDescendant, Strings.ParameterName_Source);
-            if (!this.Blocks.Contains(destination)) throw new ArgumentException(Strings.DestinationNotDescendant, Strings.ParameterName_Source);
+            if (!this.Blocks.Contains(destination)) throw new ArgumentException(Strings.DestinationNotDescendant, Strings.ParameterName_Destination);
 
             var link = new SequenceLink(source, sourcePath, destination, destinationPath);
             // A destination pin takes only one incoming link, so an existing link to the same
@@ -295,7 +298,13 @@ namespace Cognex.Designer.Sequences.Internal
 
             // A call that arrives while a run is still in progress raises Triggered and returns at
             // once. It does not queue the run and does not touch status, timing or results.
-            if (this.IsRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
@@ -306,6 +315,7 @@ namespace Cognex.Designer.Sequences.Internal
                 this.IsRunning = true;
                 results = new SequenceExecutionResults();
                 this.sequenceStopwatch.Reset();
+                this.sequenceStopwatch.Start();
 
                 if (this.orderedChildren != null)
                 {
@@ -355,6 +365,7 @@ namespace Cognex.Designer.Sequences.Internal
                                 results.SetCurrentPosition(block.OffsetX);
                             }
 
+                            bool executeThrew = false;
                             try
                             {
                                 if (logger.IsTraceEnabled)
@@ -367,17 +378,17 @@ namespace Cognex.Designer.Sequences.Internal
                             catch (Exception e)
                             {
                                 logger.WarnException(Strings.ExcecutionFailed + block.Handle.ShortName + Strings.ComputeScriptsFailed, e);
+                                executeThrew = true;
 
                                 if (!this.TryNotifyError(block.Handle.Name, e.Message))
                                 {
-                                    errorMessage = block.Status.ErrorMessage;
+                                    errorMessage = string.IsNullOrEmpty(block.Status.ErrorMessage) ? e.Message : block.Status.ErrorMessage;
                                 }
                             }
 
-                            // A block can fail by status without throwing. The alert script gets
-                            // one more chance here, so a block that threw may be reported to the
-                            // script twice.
-                            if (block.Status.Result == BlockResultStatus.Error && !this.TryNotifyError(block.Handle.Name, block.Status.ErrorMessage))
+                            // A block can fail by status without throwing. After a throw, the
+                            // alert script has already been told and is not run again.
+                            if (!executeThrew && block.Status.Result == BlockResultStatus.Error && !this.TryNotifyError(block.Handle.Name, block.Status.ErrorMessage))
                             {
                                 errorMessage = block.Status.ErrorMessage;
                             }
@@ -416,8 +427,8 @@ namespace Cognex.Designer.Sequences.Internal
                 {
                     this.RunScript(Strings.PostscriptMethodName);
                     this.OnExecuteComplete();
-                    // The stopwatch is reset but never started here, so this reading depends on
-                    // code not shown.
+                    // The stopwatch is started when the run begins, so this reading covers the
+                    // run.
                     double executionTime = this.sequenceStopwatch.ElapsedMilliseconds;
 
                     if (string.IsNullOrEmpty(errorMessage))
@@ -441,8 +452,9 @@ namespace Cognex.Designer.Sequences.Internal
                         logger.Trace(Strings.DebugFinishedSequence, this.Handle.Name);
                     }
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    logger.WarnException(Strings.ExecuteProcedure, e);
                 }
             }
         }

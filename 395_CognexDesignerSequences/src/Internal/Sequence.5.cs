@@ -393,6 +393,10 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
         ExecuteBlocks(this.orderedBlocks);
     }
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void ExecuteBlocks(IBlock[] sequenceBlocks)
     {
@@ -403,7 +407,13 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
         }
         // A call that arrives while a run is in progress does not wait or queue; it raises the
         // overrun event and returns, so the running pass keeps its status object.
-        if (IsRunning)
+        bool alreadyRunning;
+        lock (this.runLock)
+        {
+            alreadyRunning = this.isRunning;
+            this.isRunning = true;
+        }
+        if (alreadyRunning)
         {
             NotifyOverrun();
             return;
@@ -727,9 +737,9 @@ public partial class Sequence : ProjectComponentContainer, IBlock, IApplicationC
             }
             if (item is Block block)
             {
-                this.status.ErrorMessage = errorMessage;
-                this.status.Exception = ex;
-                this.status.Result = BlockResultStatus.Error;
+                block.Status.ErrorMessage = ex.Message;
+                block.Status.Exception = ex;
+                block.Status.Result = BlockResultStatus.Error;
                 blockStatus.AddChildStatus(block.Status);
             }
             result = false;

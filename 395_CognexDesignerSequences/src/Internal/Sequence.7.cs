@@ -212,23 +212,33 @@ namespace Cognex.Designer.Sequences.Internal
     }
     #region Execution
 
+    // Guards the overrun check and the claim of a run, so two triggers on different threads
+    // cannot both start one.
+    private readonly object runLock = new object();
+
     public void Execute()
     {
-      // A fresh results object is made on every call, even an overrun, so Status and HasError
-      // describe only the latest call.
-      _blockStatus = new SequenceExecutionResults(this);
+      // A fresh results object is made for each run that starts; an overrun keeps the results
+      // object of the run still executing.
 
       if (Sequence._logger.IsDebugEnabled)
         Sequence._logger.Debug("Skipped executing of Sequence '{0}' because its previous execution has not completed", Handle.Name);
 
       // When triggered again while still running, the new run is not started; listeners get a
       // Triggered event with the always-execute event instead.
-      if (IsRunning)
+      bool alreadyRunning;
+      lock (runLock)
+      {
+        alreadyRunning = _IsRunning;
+        _IsRunning = true;
+      }
+      if (alreadyRunning)
       {
         NotifyOverrun();
       }
       else
       {
+        _blockStatus = new SequenceExecutionResults(this);
         string errorMessage = null;
         try
         {
@@ -272,7 +282,8 @@ namespace Cognex.Designer.Sequences.Internal
           IsRunning = false;
 
           // Everything after the run is wrapped so that a failing completion script or event
-          // handler cannot throw out of Execute; that also skips the rest of the reporting.
+          // handler cannot throw out of Execute; such a failure is logged and skips the rest of
+          // the reporting.
           try
           {
             // call script function 'onsequenceexecutecomplete'
@@ -305,8 +316,9 @@ namespace Cognex.Designer.Sequences.Internal
             if (Sequence._logger.IsTraceEnabled)
               Sequence._logger.Trace("Completed executing Sequence '{0}'", Handle.Name);
           }
-          catch (Exception)
+          catch (Exception ex)
           {
+            Sequence._logger.WarnException("Failed to complete Sequence execution", ex);
           }
         }
       }
@@ -466,10 +478,9 @@ namespace Cognex.Designer.Sequences.Internal
 
         if (item is Block block)
         {
-          // When the break script absorbed the error, errorMessage is null here, so the sequence
-          // status records Error with an empty message.
-          _blockStatus.ErrorMessage = errorMessage;
-          _blockStatus.Result = BlockResultStatus.Error;
+          // The block's own status records the copy error.
+          block.Status.ErrorMessage = ex.Message;
+          block.Status.Result = BlockResultStatus.Error;
           blockStatus.AddChildStatus(block.Status);
         }
 

@@ -61,6 +61,10 @@ namespace Cognex.Designer.Sequences.Internal
         /// </summary>
         private bool isRunning;
 
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
+
         /// <summary>
         /// Scripts attached to the sequence.
         /// </summary>
@@ -615,7 +619,13 @@ namespace Cognex.Designer.Sequences.Internal
             // A new trigger that arrives while a run is still in progress is not queued. It only
             // raises the overrun event and returns, and the results of the current run are left
             // untouched.
-            if (this.isRunning == true)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
@@ -1227,12 +1237,11 @@ namespace Cognex.Designer.Sequences.Internal
                 var block = item as Block;
                 if (block != null)
                 {
-                    // This writes to the sequence results, not to the block status. When the
-                    // script bypasses the error, the sequence ErrorMessage becomes null while
-                    // Result is set to Error.
-                    this.executionResults.ErrorMessage = errorMessage;
-                    this.executionResults.Exception = exception;
-                    this.executionResults.Result = BlockResultStatus.Error;
+                    // The failure is recorded on the block status, which is then added to the
+                    // sequence results as a child status.
+                    block.Status.ErrorMessage = exception.Message;
+                    block.Status.Exception = exception;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
 

@@ -465,6 +465,10 @@ namespace Cognex.Designer.Sequences.Internal
 			}
 		}
 
+		// Guards the overrun check and the claim of a run, so two triggers on different threads
+		// cannot both start one.
+		private readonly object runLock = new object();
+
 		/// <summary>
 		/// Executes sequences blocks in their listed order.
 		/// </summary>
@@ -472,21 +476,27 @@ namespace Cognex.Designer.Sequences.Internal
 		{
 			string errMessage = null;
 
-			// A fresh status object is created before the overrun check, so an overrun call also
-			// replaces the status of the run still in progress.
-			Status = new SequenceExecutionResults(this);
-
 			if (Logger.IsDebugEnabled)
 			{
 				Logger.Debug(Resources.StartingExecutingSequenceLogMessage, Handle.Name);
 			}
 
 			// sequences can no longer overrun themselves
-			if (IsRunning)
+			bool alreadyRunning;
+			lock (runLock)
+			{
+				alreadyRunning = isRunning;
+				isRunning = true;
+			}
+			if (alreadyRunning)
 			{
 				NotifyOverrun();
 				return;
 			}
+
+			// A fresh status object is created after the overrun check, so an overrun call leaves
+			// the status of the run still in progress alone.
+			Status = new SequenceExecutionResults(this);
 
 			try
 			{
@@ -582,8 +592,9 @@ namespace Cognex.Designer.Sequences.Internal
 						Logger.Trace(Resources.FinishedExecutingSequenceLogMessage, Handle.Name);
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					Logger.WarnException(Resources.SequenceExecutionErrorMessage, ex);
 				}
 			}
 		}
@@ -990,10 +1001,9 @@ namespace Cognex.Designer.Sequences.Internal
 
 				if (block != null)
 				{
-					// This records errorMessage, which is still null when the script handled the
-					// error.
-					Status.ErrorMessage = errorMessage;
-					Status.Result = BlockResultStatus.Error;
+					// The block's own status records the copy error.
+					block.Status.ErrorMessage = ex.Message;
+					block.Status.Result = BlockResultStatus.Error;
 
 					blockStatus.AddChildStatus(block.Status);
 				}

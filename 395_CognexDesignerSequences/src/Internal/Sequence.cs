@@ -226,9 +226,9 @@ namespace Cognex.Designer.Sequences.Internal
                 Block block = item as Block;
                 if (block != null)
                 {
-                    this.status.ErrorMessage = errorMessage;
-                    this.status.Exception = ex;
-                    this.status.Result = BlockResultStatus.Error;
+                    block.Status.ErrorMessage = ex.Message;
+                    block.Status.Exception = ex;
+                    block.Status.Result = BlockResultStatus.Error;
                     blockStatus.AddChildStatus(block.Status);
                 }
                 return false;
@@ -677,7 +677,13 @@ namespace Cognex.Designer.Sequences.Internal
             }
             // Reentrancy guard: if a run is still in progress, the new request is reported through
             // Triggered as an overrun and dropped, and the running status is left untouched.
-            if (this.isRunning)
+            bool alreadyRunning;
+            lock (this.runLock)
+            {
+                alreadyRunning = this.isRunning;
+                this.isRunning = true;
+            }
+            if (alreadyRunning)
             {
                 this.NotifyOverrun();
                 return;
@@ -980,6 +986,10 @@ namespace Cognex.Designer.Sequences.Internal
         private ControlRegion[] regionsOrder;
 
         private bool isRunning;
+
+        // Guards the overrun check and the claim of a run, so two triggers on different threads
+        // cannot both start one.
+        private readonly object runLock = new object();
 
         private readonly ScriptObjectCollection scripts;
 

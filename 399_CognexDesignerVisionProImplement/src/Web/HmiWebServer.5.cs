@@ -76,6 +76,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
             // Stops listening but keeps the server object, so OnEnabled can restart it without
             // recreating it; OnStop is what closes it.
             _webServer?.StopListening();
+            OnPropertyChanged(nameof(IsListening));
 
             base.OnDisabled();
         }
@@ -128,7 +129,7 @@ namespace Cognex.Designer.VisionPro.Implementation.Web
             {
                 _telemetryService.Track(
                     $"{ServiceName}.Start",
-                    new Dictionary<string, string> { { "Enable Https", ServerSettings.Enabled.ToString() } },
+                    new Dictionary<string, string> { { "Enable Https", ServerSettings.EnableHttps.ToString() } },
                     null);
             }
         }

@@ -75,10 +75,9 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
                     // The inputs block goes 300 left of the leftmost block, clamped at 0. Blocks
                     // at X 400 and 900 give X 100; a block at X 200 gives X 0.
                     num = Math.Max((double) (list.Min<IProjectComponent>(p => (p as IBlock).OffsetX) - 300.0), (double) 0.0);
-                    // The Y coordinate is taken from the average of the blocks' X offsets, not
-                    // their Y offsets, with 500 as the lower bound. Blocks at X 400 and 900 give Y
-                    // 650.
-                    num2 = Math.Max(list.Average<IProjectComponent>(p => (p as IBlock).OffsetX), 500.0);
+                    // The Y coordinate is the average of the blocks' Y offsets, with 500 as the
+                    // lower bound. Blocks at Y 400 and 900 give Y 650.
+                    num2 = Math.Max(list.Average<IProjectComponent>(p => (p as IBlock).OffsetY), 500.0);
                 }
                 component = (InputsBlock) SequenceService.CreateBlock(typeof(InputsBlock), this, num, num2, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(0x150C));
                 this.AddChild(component);
@@ -105,7 +104,7 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
                     // The outputs block goes 300 right of the rightmost block, with no upper
                     // clamp. Blocks at X 400 and 900 give X 1200.
                     num = list.Max<IProjectComponent>(p => ((IBlock) p).OffsetX) + 300.0;
-                    num2 = Math.Max(list.Average<IProjectComponent>(p => ((IBlock) p).OffsetX), 500.0);
+                    num2 = Math.Max(list.Average<IProjectComponent>(p => ((IBlock) p).OffsetY), 500.0);
                 }
                 component = (OutputsBlock) SequenceService.CreateBlock(typeof(OutputsBlock), this, num, num2, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(0x151C));
                 this.AddChild(component);
@@ -116,11 +115,18 @@ namespace Cognex.Designer.Sequences.Internal.Blocks
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ReArrange()
         {
-            // ReArrange needs at least one ordinary child block: Max and Min throw on an empty
-            // sequence, unlike the Get*Block methods, which fall back to fixed positions.
+            // Max and Min throw on an empty sequence, so with no ordinary child block the
+            // Get*Block methods' fixed positions are kept.
             IEnumerable<IBlock> source = from p in base.ChildComponents
                 where !(p is SubTaskInOutBlock) && (p is IBlock)
                 select p as IBlock;
+            if (!source.Any<IBlock>())
+            {
+                this.GetOutputsBlock();
+                this.GetInputsBlock();
+                this.UpdateOrder();
+                return;
+            }
             double num = source.Max<IBlock>(p => p.OffsetX);
             double num_x = source.Min<IBlock>(p => p.OffsetX);
             double num_y = source.Average<IBlock>(p => p.OffsetY);
