@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -22,7 +20,7 @@ namespace Tests.DatabaseServices
         {
             // A project component asks the service locator for the project's services; the
             // database is not part of a project here, so the locator holds none.
-            Locator.Init(new NoServices());
+            Locator.Init(new ServedInstances());
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
             var db = new SQLiteDatabase(null, null, new EnvironmentPathConverter(null)) { Filename = file };
             db.Connect();
@@ -70,7 +68,7 @@ namespace Tests.DatabaseServices
         [Fact]
         public void UpdatedTableWithAutoIncrementKeyKeepsItsRows()
         {
-            Locator.Init(new NoServices());
+            Locator.Init(new ServedInstances());
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
             var db = new SQLiteDatabase(null, null, new EnvironmentPathConverter(null)) { Filename = file };
             db.Connect();
@@ -100,7 +98,7 @@ namespace Tests.DatabaseServices
         [Fact]
         public void RecorderStartsAgainAfterValueQueuedWhileStopped()
         {
-            Locator.Init(new NoServices());
+            Locator.Init(new ServedInstances());
             string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
             var db = new SQLiteDatabase(null, null, new EnvironmentPathConverter(null)) { Filename = file };
             db.Connect();
@@ -144,16 +142,6 @@ namespace Tests.DatabaseServices
             public Recorder() : base(null, null) { }
 
             public void Stop() => OnStop();
-        }
-
-        class NoServices : IServiceLocator
-        {
-            public T GetInstance<T>(string contractName = null) => default(T);
-            public object GetInstance(Type type, string contractName = null) => null;
-            public T GetInstanceOrDefault<T>(string contractName = null) => default(T);
-            public object GetInstanceOrDefault(Type type, string contractName = null) => null;
-            public IEnumerable<T> GetInstances<T>(string contractName = null) => new T[0];
-            public IEnumerable GetInstances(Type type, string contractName = null) => new object[0];
         }
     }
 }

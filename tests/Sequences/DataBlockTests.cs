@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Text;
 using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Sequences;
@@ -15,7 +13,7 @@ namespace Tests.Sequences
     {
         // A block's properties subscribe to its changes through the locator's weak event factory;
         // no project is open here, so the locator holds only that one.
-        public DataBlockTests() => Locator.Init(new BlockServices());
+        public DataBlockTests() => Locator.Init(new ServedInstances(new NoWeakEvents()));
 
         public void Dispose() => Locator.Reset();
 
@@ -40,16 +38,6 @@ namespace Tests.Sequences
 
             Assert.Equal(BlockResultStatus.Error, block.Status.Result);
             Assert.IsType<InvalidOperationException>(block.Status.Exception);
-        }
-
-        class BlockServices : IServiceLocator
-        {
-            public T GetInstance<T>(string contractName = null) => (T)GetInstance(typeof(T), contractName);
-            public object GetInstance(Type type, string contractName = null) => type == typeof(IWeakEventFactory) ? new NoWeakEvents() : null;
-            public T GetInstanceOrDefault<T>(string contractName = null) => GetInstance<T>(contractName);
-            public object GetInstanceOrDefault(Type type, string contractName = null) => GetInstance(type, contractName);
-            public IEnumerable<T> GetInstances<T>(string contractName = null) => new T[0];
-            public IEnumerable GetInstances(Type type, string contractName = null) => new object[0];
         }
 
         class NoWeakEvents : IWeakEventFactory

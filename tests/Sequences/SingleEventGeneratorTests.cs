@@ -1,6 +1,4 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using Cognex.Designer.Core.Internal;
 using Cognex.Designer.Sequences.Internal;
 using Cognex.Designer.Serialization.Json;
@@ -16,7 +14,7 @@ namespace Tests.Sequences
         [Fact]
         public void TheEventNameIsSavedWhileTheSourceIsNotConnected()
         {
-            Locator.Init(new RegisterOnly(new Cognex.Designer.Implementation.ComponentRegister()));
+            Locator.Init(new ServedInstances(new Cognex.Designer.Implementation.ComponentRegister()));
             try
             {
                 var generator = new SingleEventGenerator { EventSource = "Camera1", EventName = "AcquisitionComplete" };
@@ -33,20 +31,6 @@ namespace Tests.Sequences
             {
                 Locator.Reset();
             }
-        }
-
-        class RegisterOnly : IServiceLocator
-        {
-            readonly IRegister register;
-
-            public RegisterOnly(IRegister register) => this.register = register;
-
-            public T GetInstance<T>(string contractName = null) => (T)GetInstance(typeof(T), contractName);
-            public object GetInstance(Type type, string contractName = null) => type == typeof(IRegister) ? register : null;
-            public T GetInstanceOrDefault<T>(string contractName = null) => (T)GetInstance(typeof(T), contractName);
-            public object GetInstanceOrDefault(Type type, string contractName = null) => GetInstance(type, contractName);
-            public IEnumerable<T> GetInstances<T>(string contractName = null) => new T[0];
-            public IEnumerable GetInstances(Type type, string contractName = null) => new object[0];
         }
     }
 }
