@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 
 namespace Tests
 {
@@ -45,6 +47,22 @@ namespace Tests
                 info.EnvironmentVariables[key] = value;
             }
             return Process.Start(info);
+        }
+
+        /// <summary>The open forms of the calling domain. The program's thread adds and removes them while a test reads
+        /// them from its own thread, so a read that meets a change is made again.</summary>
+        public static Form[] OpenForms()
+        {
+            while (true)
+            {
+                try
+                {
+                    return Application.OpenForms.Cast<Form>().ToArray();
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         public static (int ExitCode, string Output) Run(string name, string arguments, string input = null, int timeoutMs = 60000, string workingDirectory = null, params (string Name, string Value)[] environment)

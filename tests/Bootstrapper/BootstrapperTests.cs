@@ -35,7 +35,7 @@ namespace Tests.Bootstrapper
                 for (int i = 0; i < 600 && (pages == null || pages.SelectedIndex <= 0); i++)
                 {
                     Thread.Sleep(100);
-                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PageHost" && f.IsHandleCreated && f.Visible);
+                    form = ProgramRunner.OpenForms().FirstOrDefault(f => f.GetType().Name == "PageHost" && f.IsHandleCreated && f.Visible);
                     pages = form?.Controls.OfType<TabControl>().FirstOrDefault();
                 }
                 if (pages == null || pages.SelectedIndex <= 0)

@@ -46,7 +46,7 @@ namespace Tests.DisplaySamples
             for (int i = 0; i < 600 && form == null; i++)
             {
                 Thread.Sleep(100);
-                form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
+                form = ProgramRunner.OpenForms().FirstOrDefault(f => f.IsHandleCreated && f.Visible);
             }
             if (form == null)
             {

@@ -45,13 +45,13 @@ namespace Tests.VisionView
                 for (int i = 0; i < 600 && form == null; i++)
                 {
                     Thread.Sleep(100);
-                    Form[] forms = Application.OpenForms.Cast<Form>().ToArray();
+                    Form[] forms = ProgramRunner.OpenForms().ToArray();
                     started.SplashSeen |= forms.Any(f => f.GetType().Name == "SplashScreen");
                     form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && Screens(f).Length > 0);
                 }
                 if (form == null)
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Text == "VisionView").ToArray())
+                    foreach (Form open in ProgramRunner.OpenForms().Where(f => f.Text == "VisionView").ToArray())
                     {
                         open.Invoke(new Action(open.Close));
                     }

@@ -56,12 +56,12 @@ namespace Tests.WaferID
                     // The GUI first tells that its help file is missing (no help ships), and a camera whose job is not a
                     // wafer reader's says so: each notice is answered OK. The window is read only once no notice is open, as a
                     // notice's own loop may run in another thread's context, culture included.
-                    Form[] boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
+                    Form[] boxes = ProgramRunner.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm").ToArray();
                     foreach (Form box in boxes.Where(f => f.IsHandleCreated))
                     {
                         box.Invoke(new Action(box.Close));
                     }
-                    form = boxes.Length > 0 ? null : Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "WaferID_Form" && f.IsHandleCreated && f.Visible);
+                    form = boxes.Length > 0 ? null : ProgramRunner.OpenForms().FirstOrDefault(f => f.GetType().Name == "WaferID_Form" && f.IsHandleCreated && f.Visible);
                 }
                 if (form == null)
                 {
