@@ -47,7 +47,14 @@ namespace Tests.VisionView
                     Thread.Sleep(100);
                     Form[] forms = ProgramRunner.OpenForms().ToArray();
                     started.SplashSeen |= forms.Any(f => f.GetType().Name == "SplashScreen");
-                    form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && Screens(f).Length > 0);
+                    try
+                    {
+                        form = forms.FirstOrDefault(f => f.Text == "VisionView" && f.Controls.Count > 0 && Screens(f).Length > 0);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The program's thread added a screen while they were read: they are read again.
+                    }
                 }
                 if (form == null)
                 {
