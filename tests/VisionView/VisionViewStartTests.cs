@@ -45,7 +45,7 @@ namespace Tests.VisionView
                 for (int i = 0; i < 600 && form == null; i++)
                 {
                     Thread.Sleep(100);
-                    Form[] forms = ProgramRunner.OpenForms().ToArray();
+                    Form[] forms = ProgramRunner.OpenForms();
                     started.SplashSeen |= forms.Any(f => f.GetType().Name == "SplashScreen");
                     try
                     {
