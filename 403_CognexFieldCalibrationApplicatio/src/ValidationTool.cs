@@ -3,6 +3,7 @@ namespace Cognex.FieldCalibrationApplication.Core
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Xml;
@@ -568,17 +569,17 @@ namespace Cognex.FieldCalibrationApplication.Core
                 mOperator.Result.GUID.ToString() + ",";
             // The calibration columns come from Sensor3D0 overall residuals. The score below
             // compares against the Phys3D rms instead.
-            line += mOperator.Result.ResidualsSensor3D0.overall.rms.ToString() + ",";
-            line += mOperator.Result.ResidualsSensor3D0.overall.max.ToString() + ",";
-            line += mResiduals.overall.rms.ToString() + ",";
-            line += mResiduals.overall.max.ToString() + ",";
+            line += mOperator.Result.ResidualsSensor3D0.overall.rms.ToString(CultureInfo.InvariantCulture) + ",";
+            line += mOperator.Result.ResidualsSensor3D0.overall.max.ToString(CultureInfo.InvariantCulture) + ",";
+            line += mResiduals.overall.rms.ToString(CultureInfo.InvariantCulture) + ",";
+            line += mResiduals.overall.max.ToString(CultureInfo.InvariantCulture) + ",";
             if (useScore)
             {
                 // This writes the enum name, which matches the strings the XML report writes.
                 line += accuracyMode.ToString() + ",";
                 line += (ValidationTool.CalculateScore(
                             mOperator.Result.ResidualsPhys3D.rms, mResiduals.overall.rms, accuracyMode)
-                            * 100.0).ToString() + ",";
+                            * 100.0).ToString(CultureInfo.InvariantCulture) + ",";
             }
             w.WriteLine(line);
 
