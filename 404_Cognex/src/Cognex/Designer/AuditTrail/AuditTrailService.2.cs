@@ -93,6 +93,7 @@ namespace Cognex.Designer.AuditTrail
       this.SelectedTable = AuditTrailService.GetLocalizedString(96) + this.Settings.DestinationTable;
       this.SelectedUserTag = this.Settings.SelectedUsernameTag;
       this.auditTrailEnabled = this.Settings.Enabled;
+      this.ClearMonitoredTags();
       if (!this.auditTrailEnabled)
         return;
       string errorMessage;
