@@ -129,6 +129,7 @@ namespace Cognex.Designer.AuditTrail
       this.SelectedTable = Strings.TableTagPath + this.Settings.DestinationTable;
       this.SelectedUserTag = this.Settings.SelectedUsernameTag;
       this.settingsEnabled = this.Settings.Enabled;
+      this.Detach();
 
       if (!this.Settings.Enabled)
         return;
