@@ -175,8 +175,8 @@ namespace Cognex.Designer.AuditTrail
             this.SelectedTable = Settings.DestinationTable;
             this.SelectedUserTag = Settings.SelectedUsernameTag;
 
-            // _Enabled, which gates Log, follows the settings flag even when the username or table
-            // checks below fail.
+            // _Enabled, which gates Log, follows the settings flag and is cleared again when the
+            // username or table checks below fail.
             this._Enabled = this.Settings.Enabled;
             if (!this.Settings.Enabled)
                 return;
@@ -184,6 +184,7 @@ namespace Cognex.Designer.AuditTrail
             string message;
             if (!CheckUsername(out message))
             {
+                this._Enabled = false;
                 logger.Info(message);
                 return;
             }
