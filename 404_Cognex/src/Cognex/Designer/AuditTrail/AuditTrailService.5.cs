@@ -54,7 +54,7 @@ namespace Cognex.Designer.AuditTrail
             runtime.Started += this.OnRTRuntimeStateChanged;
             this.tableProxyReference = new Reference<ITableProxy>(register);
             this.trackers = new List<TagValueAuditor>();
-            runtime.Stopped += this.OnRTRuntimeStateChanged;
+            runtime.Stopped += (sender, args) => this.StopTracking();
             this.usernameTagReference = new Reference<ITag>(register);
         }
 
@@ -150,11 +150,12 @@ namespace Cognex.Designer.AuditTrail
         }
 
         /// <summary>
-        /// Runtime start and stop share this handler. Whether tracking starts depends only on the
-        /// service's Enabled state at that moment.
+        /// Runtime start uses this handler; runtime stop only stops tracking. Whether tracking starts
+        /// depends only on the service's Enabled state at that moment.
         /// </summary>
         private void OnRTRuntimeStateChanged(object sender, EventArgs args)
         {
+            this.StopTracking();
             if (this.Enabled)
             {
                 this.StartTracking();
