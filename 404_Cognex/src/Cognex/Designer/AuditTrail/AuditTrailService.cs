@@ -128,7 +128,7 @@ namespace Cognex.Designer.AuditTrail
       // for connection.
       this.SelectedTable = ResourceStrings.Gynxr1yEA(154) + this.Settings.DestinationTable;
       this.SelectedUserTag = this.Settings.SelectedUsernameTag;
-      this.loggingEnabled = this.Settings.Enabled;
+      this.loggingEnabled = false;
       if (!this.Settings.Enabled)
         return;
       string errorMsg;
@@ -137,6 +137,7 @@ namespace Cognex.Designer.AuditTrail
         AuditTrailService.Logger.Info(errorMsg);
         return;
       }
+      this.loggingEnabled = true;
       // Only tags whose AuditTag field is explicitly true are audited; null and false are skipped.
       this.auditTagsCollection = TagExtender.GetTagsWithExtension((TagExtension) new AuditTagExtension());
       foreach (IMemoryTag memoryTag in this.auditTagsCollection)
