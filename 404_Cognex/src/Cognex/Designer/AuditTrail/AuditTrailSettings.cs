@@ -21,7 +21,7 @@ namespace Cognex.Designer.AuditTrail
     /// DataContractSerializer does not run this constructor, so loaded settings keep their saved
     /// value.
     /// </summary>
-    public AuditTrailSettings() => this.SelectedUsernameTag = "ops";
+    public AuditTrailSettings() => this.SelectedUsernameTag = string.Empty;
 
     [DataMember]
     public bool Enabled
