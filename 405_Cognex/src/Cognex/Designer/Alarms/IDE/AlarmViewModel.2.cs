@@ -124,7 +124,7 @@ namespace Cognex.Designer.Alarms.IDE
             get { return name; }
             set { name = value;
                 OnPropertyChanged("Name");
-                OnPropertyChanged("ModelName");
+                OnPropertyChanged("HasNameChanged");
             }
         }
 
