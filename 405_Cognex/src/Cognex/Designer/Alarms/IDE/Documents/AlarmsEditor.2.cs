@@ -704,11 +704,11 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
                             int index = m_viewModels.Count;
                             // Inserts before the first row whose model name sorts after the new
-                            // one by ordinal compare; e.g. adding "B" to "A","C" puts it at index
-                            // 1, and a name after all rows goes at the end.
+                            // one by the same culture-aware compare used at load; e.g. adding "B"
+                            // to "A","C" puts it at index 1, and a name after all rows goes at the end.
                             for (int i = 0; i < m_viewModels.Count; i++)
                             {
-                                if (string.CompareOrdinal(m_viewModels[i].ModelName, alarm.Name) > 0)
+                                if (string.Compare(m_viewModels[i].ModelName, alarm.Name, StringComparison.CurrentCulture) > 0)
                                 {
                                     index = i;
                                     break;
