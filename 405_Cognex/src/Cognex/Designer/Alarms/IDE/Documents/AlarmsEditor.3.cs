@@ -203,7 +203,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 		protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
 		{
 			// Outside of edit mode any pending edit is dropped and the rows are reloaded from the container
-			if (args.Mode != DevEnvMode.Edit)
+			if (args.Mode != DevEnvMode.Edit && this.alarmContainer != null)
 			{
 				// Cancel before reloading, otherwise the reload would clear rows that are still in
 				// edit.
