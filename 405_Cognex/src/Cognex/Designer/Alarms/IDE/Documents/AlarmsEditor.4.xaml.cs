@@ -409,7 +409,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
          this.AlarmViewModels.Clear();
          // Rows are sorted by name once here, and later service adds are inserted in place to keep
          // that order.
-         foreach (Alarm alarm in ((ProjectComponentContainer)this.AlarmEvtService).GetAll<Alarm>().OrderBy(m => m.Name).ToList())
+         foreach (Alarm alarm in ((ProjectComponentContainer)this.AlarmEvtService).GetAll<Alarm>().OrderBy(m => m.Name, StringComparer.Ordinal).ToList())
          {
             this.AlarmViewModels.Add(new AlarmViewModel(alarm));
          }
@@ -590,6 +590,14 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             var viewmodel = (e.Row.DataContext as AlarmViewModel);
             viewmodel?.RevertToModelOrDefault();
             return;
+         }
+
+         if (e.Row.DataContext is AlarmViewModel vm && this.rowValidationRule.ValidateObject(vm).IsValid)
+         {
+            lock (this.syncRoot)
+            {
+               this.CreateOrUpdateAlarm(vm);
+            }
          }
       }
 
