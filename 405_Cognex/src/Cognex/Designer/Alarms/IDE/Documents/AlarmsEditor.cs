@@ -645,7 +645,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 			// alarms are not pushed back to the service.
 			this.isLoading = true;
 			this.alarms.Clear();
-			foreach (var alarm in this.eventserver.GetAll<Alarm>().OrderBy(m => m.Name).ToList())
+			foreach (var alarm in this.eventserver.GetAll<Alarm>().OrderBy(m => m.Name, StringComparer.Ordinal).ToList())
 			{
 				this.alarms.Add(new AlarmViewModel(alarm));
 			}
