@@ -63,6 +63,11 @@ namespace Cognex.Designer.Alarms.IDE.Search
             }
 
             // ExpressionTree may still be null here; FindErrors reports that case separately.
+            if (alarm.ExpressionData.ExpressionTree == null)
+            {
+                return new TagSearchReference[0];
+            }
+
             return this.FindWithFilter(alarm, alarm.ExpressionData.ExpressionTree, filter, this.UseReferenceSearch);
         }
 
