@@ -65,7 +65,7 @@ namespace Cognex.Designer.Alarms.IDE.Search
                 return FindReferencesInExpression(alarm, alarm.Expression, filter, UseReferenceSearch);
             }
 
-            if (alarm.ExpressionData != null)
+            if (alarm.ExpressionData != null && alarm.ExpressionData.ExpressionTree != null)
             {
                 return FindReferencesInExpression(alarm, alarm.ExpressionData.ExpressionTree, filter, UseReferenceSearch);
             }
