@@ -11,20 +11,13 @@ namespace Cognex.Designer.ProjectDiff {
     /// <summary>
     /// MainWindow
     /// </summary>
-    public class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
         
         internal System.Windows.Controls.TreeView DiffItemsTreeView;
         
         internal System.Windows.Controls.ContentControl SelectedContentControl;
         
         private bool _contentLoaded;
-
-        /// <summary>
-        /// Initializes a new instance of the MainWindow class.
-        /// </summary>
-        public MainWindow() {
-            this.InitializeComponent();
-        }
 
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "10.0.3.0")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
