@@ -122,7 +122,6 @@ namespace Diffing
                 // stays between host.Load and host.Shutdown.
                 var loader = new ToolblockLoader(Locator.Current.GetInstance<IProjectSource>(null).Current as ZipProject, Path.GetDirectoryName(path));
                 toolBlocks = loader.LoadToolblocks();
-                host.Shutdown();
             }
             catch (Exception ex)
             {
@@ -130,6 +129,15 @@ namespace Diffing
                 toolBlocks = new List<CogToolBlock>();
                 documents = new List<Document>();
                 encoding = Encoding.UTF8;
+            }
+            finally
+            {
+                // host.Load logs its own failures and leaves the host unloaded, and Shutdown
+                // needs a loaded host.
+                if (Cognex.Designer.VisionPro.Common.BootStrapper.IsInitialized)
+                {
+                    host.Shutdown();
+                }
             }
         }
         List<DiffNode> DiffDocuments(List<Document> left, List<Document> right, Encoding encoding)
