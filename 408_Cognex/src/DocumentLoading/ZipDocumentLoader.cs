@@ -31,7 +31,10 @@ namespace DocumentLoading
 
                 using (var ms = new System.IO.MemoryStream())
                 {
-                    _zipFile.GetInputStream(zipEntry).CopyTo(ms);
+                    using (var entryStream = _zipFile.GetInputStream(zipEntry))
+                    {
+                        entryStream.CopyTo(ms);
+                    }
 
                     using (System.IO.StreamReader sr = new System.IO.StreamReader(ms))
                     {
