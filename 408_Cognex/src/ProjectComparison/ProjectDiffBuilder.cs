@@ -94,14 +94,20 @@ namespace ProjectComparison
                 // Load and before Shutdown.
                 ToolBlockLoader toolBlockLoader = new ToolBlockLoader(Locator.Current.GetInstance<IProjectSource>(null).Current as ZipProject, Path.GetDirectoryName(project));
                 vppFiles = toolBlockLoader.GetToolBlocks();
-                // Shutdown runs only when loading succeeds, so the host is free before the second
-                // LoadProject call reloads it. If an exception is thrown, Shutdown is skipped.
-                context.Shutdown();
             }
             catch (Exception ex)
             {
                 failureMessage = ex.Message;
                 vppFiles = new List<CogToolBlock>();
+            }
+            finally
+            {
+                // Shutdown runs whenever the host loaded, so the host is free before the second
+                // LoadProject call reloads it. A failed context.Load leaves it unloaded.
+                if (Cognex.Designer.VisionPro.Common.BootStrapper.IsInitialized)
+                {
+                    context.Shutdown();
+                }
             }
         }
 
