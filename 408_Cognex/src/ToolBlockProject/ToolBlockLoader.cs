@@ -219,7 +219,7 @@ namespace ToolBlockProject
                 catch (Exception ex)
                 {
                     Logger.ErrorException(ex.Message, ex);
-                    return toolsList;
+                    continue;
                 }
             }
 
@@ -264,7 +264,7 @@ namespace ToolBlockProject
                 catch (Exception ex)
                 {
                     Logger.ErrorException(ex.Message, ex);
-                    return toolsList;
+                    continue;
                 }
 
             }
