@@ -50,10 +50,11 @@ namespace ToolGroupUtilities {
         /// <param name="encode"></param>
         /// <returns></returns>
         public static string GetMD5(string input, Encoding encode) {
-            MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] bytes = encode.GetBytes(input);
-            byte[] data = md5.ComputeHash(bytes);
-            return GetHexString(data);
+            using (MD5 md5 = new MD5CryptoServiceProvider()) {
+                byte[] bytes = encode.GetBytes(input);
+                byte[] data = md5.ComputeHash(bytes);
+                return GetHexString(data);
+            }
         }
 
         /// <summary>
