@@ -153,7 +153,7 @@ namespace ToolblockLoaders
                 catch (Exception ex)
                 {
                     Log.ErrorException(ex.Message, ex);
-                    return result;
+                    continue;
                 }
             }
             return result;
@@ -177,7 +177,7 @@ namespace ToolblockLoaders
                 {
                     continue; 
                 }
-                var comPath = Path.Combine(packagePath, "/" + Path.GetFileNameWithoutExtension(json), contentId);
+                var comPath = Path.Combine(packagePath, Path.GetFileNameWithoutExtension(json), contentId);
                 try
                 {
                     var toolBlock = (CogToolBlock)CogSerializer.LoadObjectFromFile(comPath);
@@ -190,7 +190,7 @@ namespace ToolblockLoaders
                 catch (Exception ex)
                 {
                     Log.ErrorException(ex.Message, ex);
-                    return null;
+                    continue;
                 }
             }
             return result;
