@@ -105,6 +105,12 @@ namespace Cognex.VisionPro.CalibFix
                 // another image type.
                 this.pLastRun_CorrectedImageMask = pLastMask.CopyBase(Cognex.VisionPro.CogImageCopyModeConstants.CopyPixels) as Cognex.VisionPro.CogImage8Grey;
             }
+
+            pLastRun_CorrectedName = other.pLastRun_CorrectedName;
+            pLastRun_UncorrectedName = other.pLastRun_UncorrectedName;
+            pLastRun_InputUncorrectedName = other.pLastRun_InputUncorrectedName;
+            pLastRun_CorrectedPelFromUncorrected = other.pLastRun_CorrectedPelFromUncorrected;
+            pLastRun_UncorrectedFromCorrected = other.pLastRun_UncorrectedFromCorrected;
         }
 
         /// <summary>
