@@ -28,18 +28,17 @@ namespace Cognex.VisionPro.CalibFix.Implementation
         }
         
         /// <summary>
-        /// Reads the native string's buffer as UTF-16 chars up to the first zero char; cag does the
-        /// same.
+        /// Reads the native string's buffer as single-byte chars up to the first zero byte.
         /// </summary>
         internal static unsafe string arb(std.basic_string_char_std_char_traits_char_std_allocator_char_* norbelorStr)
         {
-            return new string((char*)beo(norbelorStr));
+            return new string((sbyte*)beo(norbelorStr));
         }
 
         
         internal static unsafe string cag(std.basic_string_char_std_char_traits_char_std_allocator_char_* norbelorStr)
         {
-            return new string((char*)beo(norbelorStr));
+            return new string((sbyte*)beo(norbelorStr));
         }
 
         /// <summary>
