@@ -19,5 +19,12 @@ namespace Tests.Iceberg
             Assert.Equal(Language.en, converter.Convert(new CultureInfo("de")));
             Assert.Equal(Language.en, converter.Convert(new CultureInfo("nl-NL")));
         }
+
+        [Fact]
+        public void ALanguageWhoseCodeBeginsWithASupportedCodeGivesEnglish()
+        {
+            // Konkani (kok) begins with Korean's code (ko).
+            Assert.Equal(Language.en, new CultureInfoToLanguageConverter().Convert(new CultureInfo("kok-IN")));
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace Iceberg.Localization
         {
             var languageCultures = CultureInfo
                 .GetCultures(CultureTypes.SpecificCultures)
-                .Where(culture => culture.Name.StartsWith(languageCode));
+                .Where(culture => culture.Name == languageCode || culture.Name.StartsWith(languageCode + "-"));
 
             foreach (var culture in languageCultures)
             {
