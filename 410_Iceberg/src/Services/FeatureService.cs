@@ -105,7 +105,7 @@ namespace Iceberg.Services
         {
             if (!Version.TryParse(MsiTableHelper.GetPropertyValue(msiPath, "ProductVersion"), out var msiVersion))
             {
-                _logger.Error($"Unable to collect ProductVersion from {msiPath}.\n");
+                _logger?.Error($"Unable to collect ProductVersion from {msiPath}.\n");
                 msiVersion = new Version(0, 0, 0, 0);
             }
 
@@ -148,7 +148,7 @@ namespace Iceberg.Services
                 var featureId = featureToParent.Key;
                 var featureParentId = featureToParent.Value;
 
-                if (!string.IsNullOrWhiteSpace(featureParentId))
+                if (!string.IsNullOrWhiteSpace(featureParentId) && idToFeautre.ContainsKey(featureParentId))
                 {
                     idToFeautre[featureId].Parent = idToFeautre[featureParentId];
                     idToFeautre[featureParentId].SubFeatures.Add(idToFeautre[featureId]);
@@ -249,7 +249,7 @@ namespace Iceberg.Services
         {
             List<Feature> leaves = new List<Feature>();
 
-            foreach (var feature in features)
+            foreach (var feature in features.Where(x => x.Parent == null))
             {
                 leaves.AddRange(TraverseFeatureTree(feature));
             }
