@@ -517,18 +517,24 @@ namespace Iceberg.Services
 
                 var msiFileName = installationDetails.NameWithVersion + ".msi";
                 // Silent runs switch the reduced UI (/qr) to no UI (/qn).
-                var userInterfaceArguments = isSilent ? installationDetails.Arguments.Replace("/qr", "/qn") : installationDetails.Arguments;
+                var userInterfaceArguments = isSilent ? installationDetails.Arguments?.Replace("/qr", "/qn") : installationDetails.Arguments;
                 if (argumentsFromCommandLine != null)
                 {
                     userInterfaceArguments = argumentsFromCommandLine;
                 }
 
-                var executionResult = await this._starter.ExecuteProcessAsync(
-                    "msiexec",
-                    cancellationToken,
-                    $"/i \"{Path.Combine(extractedFolderPath, msiFileName)}\" /L*V \"{this._logger.CreateLogFilename("install", installerPath)}\" " + userInterfaceArguments);
-                DirectoryUtils.DeleteFolderRecursively(extractedFolderPath);
-                return executionResult == 0;
+                try
+                {
+                    var executionResult = await this._starter.ExecuteProcessAsync(
+                        "msiexec",
+                        cancellationToken,
+                        $"/i \"{Path.Combine(extractedFolderPath, msiFileName)}\" /L*V \"{this._logger.CreateLogFilename("install", installerPath)}\" " + userInterfaceArguments);
+                    return executionResult == 0;
+                }
+                finally
+                {
+                    DirectoryUtils.DeleteFolderRecursively(extractedFolderPath);
+                }
             }
 
             this._logger.Error($"Unable to execute installer {installerPath}.");
