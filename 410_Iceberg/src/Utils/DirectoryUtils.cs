@@ -19,7 +19,7 @@ namespace Iceberg.Utils
         public static void CreateDirectoryRecursively(string directory)
         {
             var newDirectory = Path.GetDirectoryName(directory);
-            if (!Directory.Exists(newDirectory))
+            if (!string.IsNullOrEmpty(newDirectory) && !Directory.Exists(newDirectory))
             {
                 CreateDirectoryRecursively(newDirectory);
             }
