@@ -22,10 +22,9 @@ namespace Iceberg.Utils
                     // This assigns the incoming collection itself, not a copy.
                     element.SubFeatures = feature.SubFeatures;
                 }
-                else
+                else if (feature.SubFeatures != null)
                 {
-                    // The incoming SubFeatures must be non-null here, because the existing entry
-                    // already has some.
+                    // Both entries have sub-features here, so they are merged one by one.
                     foreach (var subFeature in feature.SubFeatures)
                     {
                         element.SubFeatures.AddOrUpdate(subFeature);
