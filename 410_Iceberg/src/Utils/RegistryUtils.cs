@@ -105,7 +105,8 @@ namespace Iceberg.Utils
 
             try
             {
-                var currentVersionKey = _registryManager.GetOSRegistryKey();
+                using (var currentVersionKey = _registryManager.GetOSRegistryKey())
+                {
                 if (currentVersionKey == null)
                 {
                     // With no key, the defaults stay in place: "Unknown" names and build 0.
@@ -116,6 +117,7 @@ namespace Iceberg.Utils
                 _osVersionInfo.CurrentBuildNumber = Convert.ToInt32(currentVersionKey?.GetValue("CurrentBuildNumber"));
                 _osVersionInfo.ReleaseId = Convert.ToInt32(currentVersionKey?.GetValue("ReleaseId"));
                 _osVersionInfo.EditionId = Convert.ToString(currentVersionKey?.GetValue("EditionID"));
+                }
             }
             catch (Exception e)
             {
@@ -144,8 +146,11 @@ namespace Iceberg.Utils
 
                 try
                 {
-                    var registryKey = _registryManager.OpenRegistryKey(registryKeyPath);
-                    var location = registryKey?.GetValue("Location", null);
+                    object location;
+                    using (var registryKey = _registryManager.OpenRegistryKey(registryKeyPath))
+                    {
+                        location = registryKey?.GetValue("Location", null);
+                    }
                     if (location == null)
                     {
                         continue;
@@ -378,7 +383,7 @@ namespace Iceberg.Utils
         {
             // For example, "Tool 2.3.1 x64" yields "2.3.1". Names with no digits yield an empty
             // string.
-            return new Regex(@"\d+.\d+\.?\d*").Match(displayName).Value ?? string.Empty;
+            return new Regex(@"\d+\.\d+\.?\d*").Match(displayName).Value ?? string.Empty;
         }
     }
 }
