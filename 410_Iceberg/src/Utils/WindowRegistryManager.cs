@@ -28,9 +28,11 @@ namespace Iceberg.Utils
                 foreach (var registryView in registryViews)
                 {
                     RegistryKeyWrapper baseRegistryKey;
+                    RegistryKey baseKey;
                     try
                     {
-                        baseRegistryKey = new RegistryKeyWrapper(RegistryKey.OpenRemoteBaseKey(registryHive, Environment.MachineName, registryView));
+                        baseKey = RegistryKey.OpenRemoteBaseKey(registryHive, Environment.MachineName, registryView);
+                        baseRegistryKey = new RegistryKeyWrapper(baseKey);
                     }
                     catch (Exception e)
                     {
@@ -38,25 +40,28 @@ namespace Iceberg.Utils
                         continue;
                     }
 
-                    IRegistryKey subKey;
-
-                    try
+                    using (baseKey)
                     {
-                        subKey = baseRegistryKey.OpenSubKey(registryPath);
-                    }
-                    catch (Exception e)
-                    {
-                        logger.Error($"GetUninstallRegistryKeys - Exception opening Subkey @{registryHive}\\{registryPath}\n{e}");
-                        continue;
-                    }
+                        IRegistryKey subKey;
 
-                    if (subKey == null)
-                    {
-                        logger.Info($"GetUninstallRegistryKeys - Subkey is null at @{registryHive}\\{registryPath}");
-                        continue;
-                    }
+                        try
+                        {
+                            subKey = baseRegistryKey.OpenSubKey(registryPath);
+                        }
+                        catch (Exception e)
+                        {
+                            logger.Error($"GetUninstallRegistryKeys - Exception opening Subkey @{registryHive}\\{registryPath}\n{e}");
+                            continue;
+                        }
 
-                    yield return subKey;
+                        if (subKey == null)
+                        {
+                            logger.Info($"GetUninstallRegistryKeys - Subkey is null at @{registryHive}\\{registryPath}");
+                            continue;
+                        }
+
+                        yield return subKey;
+                    }
                 }
             }
         }
