@@ -296,8 +296,18 @@ namespace Iceberg.ViewModel
             SetButtonsState(false);
             Task.Factory.StartNew(async () =>
             {
-                var prerequisiteInstallationResult = await _installerService.InstallPrerequisitesAsync(false, _mainProgressSubject);
-                if (!prerequisiteInstallationResult.IsSuccessful)
+                bool prerequisitesSucceeded;
+                try
+                {
+                    var prerequisiteInstallationResult = await _installerService.InstallPrerequisitesAsync(false, _mainProgressSubject);
+                    prerequisitesSucceeded = prerequisiteInstallationResult.IsSuccessful;
+                }
+                catch (Exception)
+                {
+                    prerequisitesSucceeded = false;
+                }
+
+                if (!prerequisitesSucceeded)
                 {
                     // This result must be set before the failure action, so the finished page
                     // shows the error text.
@@ -306,7 +316,7 @@ namespace Iceberg.ViewModel
 
                 SetButtonsState(true);
 
-                _installerStateMachine.ProcessAction(prerequisiteInstallationResult.IsSuccessful
+                _installerStateMachine.ProcessAction(prerequisitesSucceeded
                     ? InstallerActions.PrerequisitesInstalled
                     : InstallerActions.PrerequisiteInstallationFailed);
             });
@@ -369,7 +379,15 @@ namespace Iceberg.ViewModel
             SetButtonsState(false);
             Task.Factory.StartNew(async () =>
             {
-                var installationSucceed = await _installerService.InstallConfigurationAsync(SelectedFeatures, InstallLocation, false, _mainProgressSubject, _progressSubject, _cancellationTokenSource.Token);
+                bool installationSucceed;
+                try
+                {
+                    installationSucceed = await _installerService.InstallConfigurationAsync(SelectedFeatures, InstallLocation, false, _mainProgressSubject, _progressSubject, _cancellationTokenSource.Token);
+                }
+                catch (Exception)
+                {
+                    installationSucceed = false;
+                }
                 // Cancellation wins over the returned value. A run that reports success after
                 // Cancel was requested is still Interrupted. Only Success leads to
                 // InstallationSuccessful; Interrupted and HasError both end in
@@ -419,8 +437,9 @@ namespace Iceberg.ViewModel
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // Trailing separators are removed; for example, "D:\Apps\Tool\" becomes
-                // "D:\Apps\Tool".
-                InstallLocation = dialog.SelectedPath.TrimEnd('/', '\\');
+                // "D:\Apps\Tool". A drive root keeps its separator.
+                var selectedPath = dialog.SelectedPath.TrimEnd('/', '\\');
+                InstallLocation = selectedPath.EndsWith(":") ? selectedPath + "\\" : selectedPath;
             }
         }
 
