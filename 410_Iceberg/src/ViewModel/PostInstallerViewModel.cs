@@ -173,6 +173,10 @@ namespace Iceberg.ViewModel
             {
                 allowedFeature.IsSelected = isSelected;
             }
+
+            FeaturesToInstall = AllowedFeatures.Where(f => f.IsSelected == true)
+                                               .Aggregate("", (current, feature) => current + $"{feature.Name}{_currentSeparator}")
+                                               .TrimEnd(_currentSeparator);
         }
 
         /// <summary>
