@@ -133,9 +133,9 @@ namespace Cognex.Controls.DataBinding
         /// <param name="value">Value to represent a null value.</param>
         public IBoundPropertySealed<TModel, TControl, TDataType, TModelType> SetNullValue(TDataType value)
         {
-            // The same value is used both for the control's null display and for what is written
-            // back to the model when the control holds that value.
-            mBinding.DataSourceNullValue = value;
+            // The value is used for the control's null display; the model's default value is what is
+            // written back to the model when the control holds that value.
+            mBinding.DataSourceNullValue = default(TModelType);
             mBinding.NullValue = value;
             return this;
         }
