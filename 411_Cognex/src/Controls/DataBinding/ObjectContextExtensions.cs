@@ -456,7 +456,12 @@ namespace Cognex.Controls.DataBinding
             list.CurrentItemChanged += delegate(object e, ListViewItemEventArgs d)
             {
                 // The cast throws if DataBoundItem is not a TListType. If the event comes with no
-                // current item, d.Item is null and this line throws.
+                // current item, d.Item is null and the action is not invoked.
+                if (d.Item == null)
+                {
+                    return;
+                }
+
                 action((TListType)d.Item.DataBoundItem);
             };
         }
@@ -511,8 +516,13 @@ namespace Cognex.Controls.DataBinding
             // CurrentRow or DataBoundItem.
             grid.CurrentRowChanged += delegate(object e, CurrentRowChangedEventArgs d)
             {
-                // A null CurrentRow makes this line throw. A DataBoundItem of the wrong type makes
+                // A null CurrentRow skips the action. A DataBoundItem of the wrong type makes
                 // the cast throw.
+                if (d.CurrentRow == null)
+                {
+                    return;
+                }
+
                 action((TListType)d.CurrentRow.DataBoundItem);
             };
         }
