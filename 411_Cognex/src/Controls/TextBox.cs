@@ -232,7 +232,7 @@ namespace Cognex.Controls
             set { base.BackColor = value; mTextBox.BackColor = value; }
         }
 
-        [DefaultValue(typeof(Font), "0x000000")]
+        [DefaultValue(typeof(Color), "0x000000")]
         public override Color ForeColor
         {
             // Reads and writes only the inner box. The base ForeColor is left unchanged.
