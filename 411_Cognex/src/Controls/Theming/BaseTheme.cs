@@ -236,8 +236,9 @@ namespace Cognex.Controls.Theming
                 borderPen = new Pen(this.mThemeData.GroupBox.BorderDisabled);
             }
 
-            // This brush and the border pen are not disposed here.
-            SolidBrush fore = this.GetTextBrush(state);
+            // This brush and the border pen are disposed when drawing ends.
+            using (borderPen)
+            using (SolidBrush fore = this.GetTextBrush(state))
             using (SolidBrush headerBackBrush = new SolidBrush(clientBackColor))
             using (StringFormat format = new StringFormat())
             {
@@ -255,8 +256,10 @@ namespace Cognex.Controls.Theming
                     rect.Height -= 1;
                     rect.Width -= 1;
 
-                    GraphicsPath path = ThemePainter.CreateRoundedRectanglePath(rect, 2.5f);
-                    graphics.DrawPath(borderPen, path);
+                    using (GraphicsPath path = ThemePainter.CreateRoundedRectanglePath(rect, 2.5f))
+                    {
+                        graphics.DrawPath(borderPen, path);
+                    }
                 }
 
                 if (!string.IsNullOrEmpty(groupbox.Text))
@@ -443,8 +446,11 @@ namespace Cognex.Controls.Theming
                         graphics.SmoothingMode = SmoothingMode.AntiAlias;
                         graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
 
-                        // This text brush is not disposed here.
-                        graphics.DrawString(text, checkBox.Font, this.GetTextBrush(state), textRect, format);
+                        // This text brush is disposed once the text is drawn.
+                        using (SolidBrush textBrush = this.GetTextBrush(state))
+                        {
+                            graphics.DrawString(text, checkBox.Font, textBrush, textRect, format);
+                        }
                     }
                 }
 
@@ -529,7 +535,10 @@ namespace Cognex.Controls.Theming
                     {
                         graphics.SmoothingMode = SmoothingMode.AntiAlias;
                         graphics.TextRenderingHint = TextRenderingHint.ClearTypeGridFit;
-                        graphics.DrawString(text, radioButton.Font, this.GetTextBrush(state), textRect, format);
+                        using (SolidBrush textBrush = this.GetTextBrush(state))
+                        {
+                            graphics.DrawString(text, radioButton.Font, textBrush, textRect, format);
+                        }
                     }
 
                     if (containsFocus)
