@@ -108,6 +108,7 @@ namespace Cognex.Controls.Theming
                 // alignment.
                 data.textBounds = ControlLayout.Align(textSize, data.textBounds, buttonTextAlign);
             }
+            stringFormat.Dispose();
 
             // For side-by-side layouts, the text is pulled up to the vertical centre of the field
             // when it sits lower, but never above the field top. Its bottom stays clipped to the
