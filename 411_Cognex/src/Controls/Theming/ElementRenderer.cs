@@ -254,7 +254,8 @@ namespace Cognex.Controls.Theming
 		private static System.Drawing.Brush CreateBrush(System.Drawing.RectangleF bounds, BorderElement border)
 		{
             // Handle solid color
-            if (!border.IsGradient || (border.IsGradient && border.OuterColor == border.OuterColor2))
+            if (!border.IsGradient || (border.IsGradient && border.OuterColor == border.OuterColor2)
+                || bounds.Width <= 0 || bounds.Height <= 0)
 			{
 				return new System.Drawing.SolidBrush(border.OuterColor);
 			}
