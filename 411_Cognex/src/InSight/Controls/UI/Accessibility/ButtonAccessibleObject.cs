@@ -129,7 +129,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 		{
 			get
 			{
-				Point topLeftLocation = Owner.PointToScreen(Owner.Location);
+				Point topLeftLocation = Owner.PointToScreen(Point.Empty);
 				Rectangle boundingRectangle = new Rectangle(topLeftLocation, Owner.Size);
 				return boundingRectangle;
 			}
