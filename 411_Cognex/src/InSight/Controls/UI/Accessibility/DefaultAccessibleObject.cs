@@ -72,7 +72,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 		{
 			get
 			{
-				Point topLeftLocation = Owner.PointToScreen(Owner.Location);
+				Point topLeftLocation = Owner.Parent != null ? Owner.Parent.PointToScreen(Owner.Location) : Owner.Location;
 				Rectangle boundingRectangle = new Rectangle(topLeftLocation, Owner.Size);
 				return boundingRectangle;
 			}
