@@ -58,13 +58,12 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             this.mParentRowAo = parentRowAo; // parent's creation has to happen before this constructor.
             this.mCell = cell;
             this.mCellElement = this.GetCellElement();
-            // The value is captured once here. Value and Description keep returning it even after
-            // the cell changes.
+            // The value is captured here for the name. Value and Description read the cell again.
             this.mCellValue = this.GetCellValue( this.mCellElement);
             this.mColumn = cell.ColumnInfo;
             this.mRow = cell.RowInfo;
-            // The name uses the column index, while the visual cell is found by its position in
-            // the row's Cells. Example: row "R", column index 2 gives "R, Cell 2". In a header row
+            // The name uses the column index, while the visual cell is found by its column.
+            // Example: row "R", column index 2 gives "R, Cell 2". In a header row
             // with text "Name" it gives "R, Cell 2 Name".
             var cellIndex = mColumn.Index;
             var headerRowValue = mParentRowAo.IsHeaderRow ? " " + mCellValue : string.Empty;
@@ -85,13 +84,15 @@ namespace Cognex.InSight.Controls.UI.Accessibility
                 return null;
             }
 
-            var cellIndex = GetCellIndex();
-
             GridCellElement cellElement = null;
-            // An index of -1 (cell not found) or one past the visual cells gives null.
-            if( 0 <= cellIndex && cellIndex < cells.Count)
+            // The visual cell showing this cell's column is used; none found gives null.
+            for( int i = 0; i < cells.Count; i++)
             {
-                cellElement = cells[cellIndex];
+                if( cells[i].ColumnInfo == mCell.ColumnInfo)
+                {
+                    cellElement = cells[i];
+                    break;
+                }
             }
 
             return cellElement;
@@ -174,7 +175,8 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             {
                 // Example: "This is the R, Cell 2 with value 'abc'". An empty value drops the
                 // "with value" part.
-                var desc = string.Format( "This is the {0}", Name) + string.Format( "{0}", string.IsNullOrEmpty(mCellValue)? string.Empty: string.Format(" with value '{0}'", mCellValue));
+                var cellValue = Value;
+                var desc = string.Format( "This is the {0}", Name) + string.Format( "{0}", string.IsNullOrEmpty(cellValue)? string.Empty: string.Format(" with value '{0}'", cellValue));
                 return desc;
             }
         }
@@ -191,7 +193,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
         {
             get
             {
-                return mCellValue;
+                return this.GetCellValue( this.GetCellElement());
             }
             set
             {
