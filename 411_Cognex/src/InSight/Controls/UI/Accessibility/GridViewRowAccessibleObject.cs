@@ -309,7 +309,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 			// failing.
 			if(rowElement != null)
 			{    
-				p = rowElement.PointToScreen(rowElement.Location);
+				p = rowElement.PointToScreen(Point.Empty);
 
 				s = rowElement.Size;
 			}
