@@ -18,6 +18,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 	class LabelElementAccessibleObject : RadControlAccessibleObject
 	{
 		private readonly RadLabelElement mOwner;
+		private readonly string mFallbackName;
 
 		/// <summary>
 		/// The object this accessibility model represents
@@ -61,7 +62,8 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 		{
 			get
 			{
-				return mOwner.AccessibleName;
+				string accessibleName = mOwner.AccessibleName;
+				return string.IsNullOrEmpty(accessibleName) ? mFallbackName : accessibleName;
 			}
 			set
 			{
@@ -102,6 +104,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 		public LabelElementAccessibleObject(RadLabelElement owner, string name) : base(owner.ElementTree.Control, name)
 		{
 			mOwner = owner;
+			mFallbackName = name;
 		}
 	}
 }
