@@ -73,7 +73,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 		{
 			get
 			{
-				Point topLeftLocation = Owner.PointToScreen(Owner.Location);
+				Point topLeftLocation = Owner.Parent != null ? Owner.Parent.PointToScreen(Owner.Location) : Owner.PointToScreen(Point.Empty);
 				Rectangle boundingRectangle = new Rectangle(topLeftLocation, Owner.Size);
 				return boundingRectangle;
 			}
