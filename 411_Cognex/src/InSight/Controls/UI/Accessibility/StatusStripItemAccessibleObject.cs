@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
@@ -118,6 +119,12 @@ namespace Cognex.InSight.Controls.UI.Accessibility
         /// </summary>
         private readonly StatusStripAccessibleObject mParent;
 
+        /// <summary>
+        /// Latest wrapper subscribed to each item, so an older wrapper's handler can be detached.
+        /// </summary>
+        private static readonly ConditionalWeakTable<RadItem, StatusStripItemAccessibleObject> sSubscribed =
+            new ConditionalWeakTable<RadItem, StatusStripItemAccessibleObject>();
+
         #endregion
 
         #region Constructor
@@ -136,7 +143,17 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             // Always handle focus events so that Window Eyes, et al
             // know we have focus.
 
-            mOwner.MouseDown += owner_MouseDown;
+            lock (sSubscribed)
+            {
+                StatusStripItemAccessibleObject aPrevious;
+                if (sSubscribed.TryGetValue(mOwner, out aPrevious))
+                {
+                    mOwner.MouseDown -= aPrevious.owner_MouseDown;
+                    sSubscribed.Remove(mOwner);
+                }
+                sSubscribed.Add(mOwner, this);
+                mOwner.MouseDown += owner_MouseDown;
+            }
         }
 
         #endregion
