@@ -128,7 +128,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             // Without a view element, the bounds are an empty rectangle at (0, 0).
             if( viewElement != null)
             {
-                position = viewElement.PointToScreen(viewElement.Location);
+                position = viewElement.PointToScreen(Point.Empty);
                 size = viewElement.Size;
             }
             return new Rectangle(position.X, position.Y, size.Width, size.Height);
