@@ -178,7 +178,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             // A page without an item element reports an empty rectangle at (0, 0).
             if( pageElement != null)
             {
-                position = pageElement.PointToScreen(pageElement.Location);
+                position = pageElement.PointToScreen(Point.Empty);
                 size = pageElement.Size;
             }
             return new Rectangle(position.X, position.Y, size.Width, size.Height);
