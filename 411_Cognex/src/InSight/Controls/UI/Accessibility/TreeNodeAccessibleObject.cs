@@ -372,8 +372,8 @@ namespace Cognex.InSight.Controls.UI.Accessibility
                     return Parent?.GetChild(GetNodeIndex() + 1);
 
                 case AccessibleNavigation.Up:
-                    // Returns mParentTree, which is null for nodes below the root level.
-                    return mParentTree;
+                    // Returns the parent tree for root nodes and the parent node otherwise.
+                    return Parent;
 
                 case AccessibleNavigation.Left:
                 case AccessibleNavigation.Previous:
