@@ -733,10 +733,9 @@ namespace Cognex.InSight.Controls.UI
             }
             else
             {
-                // A cast of -1 sets every flag bit in StripViewButtons, so the strip behaves as if
-                // all its buttons were chosen; Scroll alone is set back only while a scroll button
+                // No strip buttons are shown; Scroll alone is set back only while a scroll button
                 // is enabled.
-                element.StripButtons = (StripViewButtons)(-1);
+                element.StripButtons = StripViewButtons.None;
             }
         }
 
@@ -876,13 +875,12 @@ namespace Cognex.InSight.Controls.UI
                 }
 
                 // Restoring re-inserts the page at the index it held when it was removed.
-                // Pages.Insert can fail if the collection has since shrunk below that index, for
-                // example if 3 pages were removed and only 1 remains.
+                // If the collection has since shrunk below that index, the page is added at the end.
                 if (removedIndex > -1)
                 {
                     var pageIndex = mRemovedPages[removedIndex];
                     mRemovedPages.RemoveAt(removedIndex);
-                    Pages.Insert(pageIndex.Index, pageIndex.Page);
+                    Pages.Insert(Math.Min(pageIndex.Index, Pages.Count), pageIndex.Page);
                 }
             }
             else
