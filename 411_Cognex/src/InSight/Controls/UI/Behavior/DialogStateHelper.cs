@@ -177,7 +177,7 @@ namespace Cognex.InSight.Controls.UI.Behavior
         private DialogStateBehavior GetAppliedBehavior()
         {
             DialogStateBehavior behavior = mDialog.StateBehavior;
-            if (behavior == DialogStateBehavior.None)
+            if (behavior == DialogStateBehavior.Default)
             {
                 // Unset behavior defaults to Size for modal dialogs and SizeAndLocation for
                 // modeless ones.
