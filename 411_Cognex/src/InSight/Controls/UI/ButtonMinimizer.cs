@@ -45,7 +45,7 @@ namespace Cognex.InSight.Controls.UI
                 }
                 else
                 {
-                    Button.DisplayStyle = DisplayStyle.Text;
+                    Button.DisplayStyle = DisplayStyle.Image;
                     Button.ImageAlignment = ContentAlignment.MiddleCenter;
                     // The collapsed minimum size is a square whose side is the original minimum
                     // height. For example, 90x24 becomes 24x24.
@@ -268,7 +268,7 @@ namespace Cognex.InSight.Controls.UI
                                     // Bottom-right corners are compared in screen coordinates. A
                                     // child past the owner's corner horizontally or vertically
                                     // triggers collapse of all buttons.
-                                    var parentRight = new Point(mOwnerControl.Bounds.Right, mOwnerControl.Bounds.Bottom);
+                                    var parentRight = new Point(mOwnerControl.ClientRectangle.Right, mOwnerControl.ClientRectangle.Bottom);
                                     parentRight = mOwnerControl.PointToScreen(parentRight);
 
                                     var buttonRight = new Point(control.Bounds.Right, control.Bounds.Bottom);
