@@ -147,6 +147,7 @@ namespace Cognex.InSight.Controls.UI
 					{
 						FireSelectedColorChanged(selectedColor);
 					}
+					mSelectedColor = selectedColor;
 					mPrevious = button;
 					button.ToggleState = ToggleState.On;
 				}
@@ -219,11 +220,11 @@ namespace Cognex.InSight.Controls.UI
 		{
 			if (mPrevious != null)
 			{
-				mPrevious.ToggleState = ToggleState.Off;
 				// The veto handler removes itself on its first call, so it cancels one change
 				// only: a second click on the selected swatch, which would otherwise toggle it
 				// off.
-				mPrevious.ToggleStateChanging += button_ToggleStateChanging;
+				mPrevious.ToggleStateChanging -= button_ToggleStateChanging;
+				mPrevious.ToggleState = ToggleState.Off;
 			}
 			var button = sender as CommandBarToggleButton;
 			var tag = button.Tag as ColorTag;
