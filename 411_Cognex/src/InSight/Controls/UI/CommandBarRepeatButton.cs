@@ -24,10 +24,9 @@ namespace Cognex.InSight.Controls.UI
         public override System.Drawing.ContentAlignment ImageAlignment { get { return mButton.ImageAlignment; } set { mButton.ImageAlignment = value; } }
         public override int ImageIndex { get { return mButton.ImageIndex; } set { mButton.ImageIndex = value; } }
         /// <summary>
-        /// The setter writes to the host item, not the hosted button, so a key set here is not
-        /// passed to the button.
+        /// The key is read from and written to the hosted button.
         /// </summary>
-        public override string ImageKey { get { return mButton.ImageKey; } set { base.ImageKey = value; } }
+        public override string ImageKey { get { return mButton.ImageKey; } set { mButton.ImageKey = value; } }
         public override System.Drawing.ContentAlignment TextAlignment { get { return mButton.TextAlignment; } set { mButton.TextAlignment = value; } }
 
 
@@ -50,7 +49,10 @@ namespace Cognex.InSight.Controls.UI
             if (mButton != null && dummy != null)
             {
                 mButton.BackColor = dummy.BackColor;
-                mButton.Image = dummy.Image;
+                if (mButton.Image == null)
+                {
+                    mButton.Image = dummy.Image;
+                }
                 mButton.ForeColor = dummy.ForeColor;
                 // A transparent fill lets the command bar background show through, as it does for
                 // the standard buttons.
