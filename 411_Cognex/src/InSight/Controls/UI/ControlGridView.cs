@@ -159,6 +159,7 @@ namespace Cognex.InSight.Controls.UI
                             pnlRows.RowStyles[i] = new RowStyle(SizeType.Absolute, mRowHeight);
                         }
                     }
+                    pnlRows.Height = pnlRows.RowStyles.Cast<RowStyle>().Where(r => r.SizeType == SizeType.Absolute).Sum(r => (int)r.Height);
                     // A layout pass is only forced once a window handle exists.
                     pnlRows.ResumeLayout(IsHandleCreated);
                 }
