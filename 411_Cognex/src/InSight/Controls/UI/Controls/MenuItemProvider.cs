@@ -44,7 +44,7 @@ namespace Cognex.InSight.Controls.UI.Controls
 
 
   /// <summary>
-  /// A separator is reported with the Edit control type and with its own fixed class name and help
+  /// A separator is reported with the Separator control type and with its own fixed class name and help
   /// text.
   /// </summary>
   [ComVisible(true)]
@@ -54,7 +54,7 @@ namespace Cognex.InSight.Controls.UI.Controls
     public MenuSeperatorItemProvider(RadMenuSeparatorItem item, IRawElementProviderFragment parent)
       : base(item, parent)
     {
-      SetStaticProperty(AutomationElementIdentifiers.ControlTypeProperty.Id, ControlType.Edit.Id);
+      SetStaticProperty(AutomationElementIdentifiers.ControlTypeProperty.Id, ControlType.Separator.Id);
       SetStaticProperty(AutomationElementIdentifiers.LocalizedControlTypeProperty.Id, "menu seperator item");
       SetStaticProperty(30107, "A menu item separator");
       SetStaticProperty(AutomationElementIdentifiers.AutomationIdProperty.Id, item.Name);
