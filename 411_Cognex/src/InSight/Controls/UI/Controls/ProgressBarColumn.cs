@@ -175,13 +175,16 @@ namespace Cognex.InSight.Controls.UI.Controls
                     int? progress = value as int?;
                     if (progress != null)
                     {
-                        this.radProgressBarElement.Value1 = progress.Value;
+                        this.radProgressBarElement.Value1 = System.Math.Max(this.radProgressBarElement.Minimum,
+                            System.Math.Min(this.radProgressBarElement.Maximum, progress.Value));
                     }
                 }
             }
             catch (System.Exception e)
             {
                 System.Diagnostics.Debug.WriteLine(e);
+                this.radProgressBarElement.Text = string.Empty;
+                this.radProgressBarElement.Value1 = this.radProgressBarElement.Minimum;
             }
         }
 
