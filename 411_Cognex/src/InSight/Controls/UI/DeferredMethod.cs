@@ -95,9 +95,9 @@ namespace Cognex.InSight.Controls.UI
                     return null;
                 }
             }
-            // After disposal a call returns a plain object rather than the default value. The
-            // DeferredFunc casts would then throw InvalidCastException.
-            return new object();
+            // After disposal a call returns the default value, which Dispose has set to null. The
+            // DeferredFunc casts map a null result to the TReturn default value.
+            return mDefaultValue;
         }
 
         /// <summary>
@@ -192,8 +192,8 @@ namespace Cognex.InSight.Controls.UI
         public async Task<TReturn> Invoke()
         {
             // The cast relies on InternalInvoke returning either the delegate's result or the
-            // TReturn default value.
-            return (TReturn)await InternalInvoke();
+            // TReturn default value, with null standing for that default.
+            return (TReturn)(await InternalInvoke() ?? default(TReturn));
         }
     }
 
@@ -208,7 +208,7 @@ namespace Cognex.InSight.Controls.UI
 
         public async Task<TReturn> Invoke(TArg arg)
         {
-            return (TReturn)await InternalInvoke(arg);
+            return (TReturn)(await InternalInvoke(arg) ?? default(TReturn));
         }
     }
 
