@@ -195,6 +195,7 @@ namespace Cognex.InSight.Controls.UI.Dialogs
         // ReSharper disable once InconsistentNaming
         private void txtFilter_TextChanged(object sender, EventArgs e)
         {
+            this.timFilter.Stop();
             this.timFilter.Start();
         }
 
@@ -601,8 +602,7 @@ namespace Cognex.InSight.Controls.UI.Dialogs
             {
                 // A release only opens the dialog when the press also started with the chord, so a
                 // chord held only at release does nothing.
-                if (!this.mDragStarted || e.Button != MouseButtons.Left ||
-                    !ModifierKeys.HasFlag(Keys.Control) || !ModifierKeys.HasFlag(Keys.Alt) || !ModifierKeys.HasFlag(Keys.Shift))
+                if (!this.mDragStarted || e.Button != MouseButtons.Left)
                 {
                     return;
                 }
@@ -611,6 +611,11 @@ namespace Cognex.InSight.Controls.UI.Dialogs
                 // during the press.
                 this.mForm.Cursor = null;
                 this.mDragStarted = false;
+
+                if (!ModifierKeys.HasFlag(Keys.Control) || !ModifierKeys.HasFlag(Keys.Alt) || !ModifierKeys.HasFlag(Keys.Shift))
+                {
+                    return;
+                }
 
                 ShowDialog();
             }
@@ -644,7 +649,7 @@ namespace Cognex.InSight.Controls.UI.Dialogs
                     // A page view is stepped into through its selected page, so the search
                     // continues inside the visible tab rather than stopping at the page view.
                     var tab = child as RadPageView;
-                    if (tab != null)
+                    if (tab != null && tab.SelectedPage != null)
                     {
                         child = tab.SelectedPage;
                     }
