@@ -415,6 +415,15 @@ namespace Cognex.InSight.Controls.UI
                 a.Bounds.X = Math.Max(0.0f, a.Bounds.X);
                 amount = a.Bounds.X - amount;
                 b.Offset(overlap - (half - amount), 0.0f);
+                // b may not go past the right edge either. Whatever it could not take moves a
+                // further to the left, again not below 0.
+                float excess = b.Bounds.Right - rightEdge;
+                if (excess > 0.0f)
+                {
+                    b.Offset(-excess, 0.0f);
+                    a.Offset(-excess, 0.0f);
+                    a.Bounds.X = Math.Max(0.0f, a.Bounds.X);
+                }
                 b.Locked = true;
                 a.Locked = true;
             }
