@@ -146,12 +146,21 @@ namespace Cognex.InSight.Controls.UI
         }
 
         [Localizable(true)]
-        [DefaultValue("")]
         [Description("The text that prompts the user for a filter.")]
         public string FilterPrompt
         {
             get => mElement.FilterPrompt;
             set => mElement.FilterPrompt = value;
+        }
+
+        private bool ShouldSerializeFilterPrompt()
+        {
+            return FilterPrompt != UIControls.DefaultFilterPrompt;
+        }
+
+        private void ResetFilterPrompt()
+        {
+            FilterPrompt = UIControls.DefaultFilterPrompt;
         }
 
         /// <summary>
