@@ -175,6 +175,8 @@ namespace Telerik.WinControls.UI
         public GridViewTemplate ViewTemplate => GridView?.MasterTemplate;
         /// <summary>The group the row is shown in; the stand-in's grid does not group, so there is none.</summary>
         public DataGroup Group => null;
+        /// <summary>The row's parent row; the stand-in's grid has no groups or hierarchy, so there is none.</summary>
+        public GridViewRowInfo Parent => null;
         public bool HasChildRows() => false;
         public GridViewChildRowCollection ChildRows { get; } = new GridViewChildRowCollection();
         public void InvalidateRow() { if (Row.DataGridView != null && Row.Index >= 0) Row.DataGridView.InvalidateRow(Row.Index); }

@@ -360,12 +360,14 @@ namespace Cognex.InSight.Controls.UI
         /// <param name="info">Group row for which the key should be created.</param>
         private static string GetGroupKey(GridViewGroupRowInfo info)
         {
+            var parent = info.Parent as GridViewGroupRowInfo;
+            string prefix = parent != null ? GetGroupKey(parent) + "/" : "";
             var keys = info.Group.Key as object[];
             if (keys != null)
             {
-                return string.Join(",", keys);
+                return prefix + string.Join(",", keys);
             }
-            return "";
+            return prefix + AsString(info.Group.Key);
         }
 
         public IDisposable CaptureGroupState()
@@ -734,6 +736,9 @@ namespace Cognex.InSight.Controls.UI
             {
                 this.IsEnabled = true;
                 this.RemoveSelectionAndForceFormatting();
+                this.grid.SelectionChanging -= this.radGridView1_SelectionChanging;
+                this.grid.CellFormatting -= this.radGridView1_CellFormatting;
+                this.grid.CurrentRowChanging -= this.radGridView1_CurrentRowChanging;
                 this.grid.SelectionChanging += this.radGridView1_SelectionChanging;
                 this.grid.CellFormatting += this.radGridView1_CellFormatting;
                 this.grid.CurrentRowChanging += this.radGridView1_CurrentRowChanging;
