@@ -131,6 +131,9 @@ namespace Cognex.InSight.Controls.UI {
                     return;
                 }
                 var bytes = value.GetAddressBytes();
+                if (bytes.Length != mIpFields.Length) {
+                    return;
+                }
                 mIsBlank = false;
                 for (int i = 0; i < bytes.Length; i++) {
                     SetFieldValue(mIpFields[i], bytes[i]);
@@ -370,7 +373,6 @@ namespace Cognex.InSight.Controls.UI {
                 e.Handled = true;
             } else if (e.KeyChar == ' ') {
                 e.Handled = true;
-                SystemSounds.Beep.Play();
             }
             if (Char.IsNumber(e.KeyChar) && editor.Text.Length == 2 && editor.SelectionStart == 2) {
                 info.FocusRight();
@@ -392,7 +394,7 @@ namespace Cognex.InSight.Controls.UI {
             IpFieldInfo info = ((IpFieldInfo) editor.Tag);
             info.Clamp();
             OnIPAddressFieldChanged(new IPAddressFieldChangedEventArgs(info.Index, info.Value, true));
-            OnPropertyChanged("IpAddress", "Text");
+            OnPropertyChanged("IPAddress", "Text");
             OnTextChanged(EventArgs.Empty);
         }
 
