@@ -53,7 +53,7 @@ namespace Cognex.InSight.Controls.UI.Internal
 			var allItems = mBar.Rows.SelectMany(row => row.Strips, (row, strip) => new { row, strip })
 				.SelectMany(a => ControlExtensions.GetItems(a.strip), (a, button) => new { a, button })
 				.Where(a => !(a.button is CommandBarSeparator))
-				.Select(a => new { button = a.button, ImageIndex = mKeys.Single(k => k.Item == a.button).ImageIndex })
+				.Select(a => new { button = a.button, ImageIndex = a.button.ImageIndex })
 				.ToList();
 
 			// "Strip" the image from each button
