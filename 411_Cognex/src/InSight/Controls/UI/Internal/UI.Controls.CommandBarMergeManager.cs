@@ -166,7 +166,7 @@ namespace Cognex.InSight.Controls.UI.Internal
             var source = data.Strip;
             if (source != null && !source.IsDisposed)
             {
-                foreach (var kvp in reinsert)
+                foreach (var kvp in reinsert.OrderBy(k => k.Key))
                 {
                     RadCommandBarBaseItem item = kvp.Value;
                     index = kvp.Key;
@@ -198,7 +198,7 @@ namespace Cognex.InSight.Controls.UI.Internal
             }
             reinsert.Clear();
 
-            actionTakenResults = tempStrip.GetItems().ToArray(); // Ensure we have a new list that's separate from the collection
+            actionTakenResults = tempStrip?.GetItems().ToArray() ?? Array.Empty<RadCommandBarBaseItem>(); // Ensure we have a new list that's separate from the collection
             foreach (var item in actionTakenResults)
             {
                 if (history.Fetch(item, out type, out srcIndex, out tgtIndex))
@@ -209,7 +209,7 @@ namespace Cognex.InSight.Controls.UI.Internal
                 }
             }
 
-            foreach (var kvp in reinsert)
+            foreach (var kvp in reinsert.OrderBy(k => k.Key))
             {
                 var item = kvp.Value;
                 index = kvp.Key;
@@ -224,9 +224,8 @@ namespace Cognex.InSight.Controls.UI.Internal
                 // It's also possible to have a null tag.
                 if (item.Tag != null)
                 {
-                    // Assumes every tagged displaced item had its visibility recorded in the first
-                    // pass; a missing key throws.
-                    item.SetVisible(visibleCollection[(string)item.Tag]);
+                    // Only a displaced item whose visibility was recorded earlier has it reapplied.
+                    if (visibleCollection.TryGetValue((string)item.Tag, out bool visible)) item.SetVisible(visible);
                 }
             }
             reinsert.Clear();
