@@ -65,7 +65,7 @@ namespace Cognex.InSight.Controls.UI
               if(x != this.clientRect.X)
               {
                 x = this.clientRect.X;
-                y += currentLineHeight;
+                y += currentLineHeight + this.ItemSpacing;
                 currentLineHeight = (float)elementSize.Height;
               }
 
@@ -75,6 +75,7 @@ namespace Cognex.InSight.Controls.UI
               element.Arrange(groupRect);
               x = this.clientRect.X;
               y += elementSize.Height + this.ItemSpacing;
+              currentLineHeight = 0.0f;
             }
             else
             {
