@@ -28,7 +28,7 @@ namespace Cognex.InSight.Controls.UI
         // In horizontal layout, scrolling runs sideways, so the horizontal routine handles it.
         if(this.Orientation == Orientation.Horizontal)
         {
-          base.EnsureItemVisibleHorizontal(item);
+          this.EnsureItemVisibleHorizontal(item);
           return;
         }
 
