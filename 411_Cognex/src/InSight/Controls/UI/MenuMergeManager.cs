@@ -173,7 +173,10 @@ namespace Cognex.InSight.Controls.UI
                         var mergeItem = FindMergeItem(menuItem, target);
                         // Only the children's moves are recorded; the matched parent item itself
                         // is left unchanged.
-                        Merge(transaction, menuItem.Items, mergeItem.Items);
+                        if (mergeItem != null)
+                        {
+                            Merge(transaction, menuItem.Items, mergeItem.Items);
+                        }
                         currentTag = null;
                         break;
                     case MenuMerge.Remove:
@@ -184,6 +187,11 @@ namespace Cognex.InSight.Controls.UI
                         // Remove item at location
                         var removeItem = FindMergeItem(menuItem, target);
                         var index = FindMergeItemIndex(menuItem, target);
+                        if (index < 0)
+                        {
+                            currentTag = null;
+                            break;
+                        }
                         target.RemoveAt(index);
 
                         // Replace with new one
