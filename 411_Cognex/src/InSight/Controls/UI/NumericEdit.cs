@@ -144,10 +144,9 @@ namespace Cognex.InSight.Controls.UI
             }
 
             this.mIgnoreCursorCheck = true;
-            // The mouse position is turned into client coordinates but tested against Bounds,
-            // which are in parent coordinates, so the two rectangles differ by the control's
-            // location.
-            if (!this.Bounds.Contains(this.PointToClient(Control.MousePosition)))
+            // The mouse position is turned into client coordinates and tested against the
+            // client rectangle.
+            if (!this.ClientRectangle.Contains(this.PointToClient(Control.MousePosition)))
             {
                 this.SpinElement.ContainsMouse = false;
             }
@@ -251,7 +250,7 @@ namespace Cognex.InSight.Controls.UI
                 newValue = this.Clamp(newValue);
 
                 // Set value component (RadControl uses NumericUpDown's Update function to handle this normally...)
-                if (this.Value != newValue)
+                if (base.Value != newValue)
                 {
                     this.mValueChanging = true;
                     this.Value = newValue;
