@@ -55,7 +55,7 @@ namespace Cognex.InSight.Controls.UI
             Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             // the logic for laying out the buttons inside the table expects zero margins to be used
-            Margin = new Padding(Margin.Left, Margin.Top, 0, Margin.Bottom);
+            Margin = new Padding(0);
 
             // Both providers put their icon left of the OK button, so a message never pushes the
             // strip wider on the right.
