@@ -24,16 +24,22 @@ namespace Cognex.InSight.Controls.UI.Tools
         public static RectangleF[] MeasureText(Graphics graphics, string text, Font font, RectangleF layout, out StringFormat format)
         {
             // There is one measurable range per character. GDI+ accepts at most 32 ranges, so
-            // longer text fails.
+            // longer text is measured in batches.
             var ranges = text.Select((c, i) => new CharacterRange(i, 1)).ToArray();
             // The caller owns the returned format and must dispose it.
             format = new StringFormat();
-            format.SetMeasurableCharacterRanges(ranges);
             format.FormatFlags = StringFormatFlags.NoClip;
-            return graphics
-                .MeasureCharacterRanges(text, font, layout, format)
-                .Select(r => GetBoundsDispose(r, graphics))
-                .ToArray();
+            var result = new RectangleF[ranges.Length];
+            for (int start = 0; start < ranges.Length; start += 32)
+            {
+                format.SetMeasurableCharacterRanges(ranges.Skip(start).Take(32).ToArray());
+                var regions = graphics.MeasureCharacterRanges(text, font, layout, format);
+                for (int i = 0; i < regions.Length; i++)
+                {
+                    result[start + i] = GetBoundsDispose(regions[i], graphics);
+                }
+            }
+            return result;
         }
 
         public static void DrawImageThenText(Graphics graphics, Brush brush, Image image, string text, Font font, RectangleF layout)
