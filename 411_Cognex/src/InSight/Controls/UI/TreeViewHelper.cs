@@ -59,11 +59,12 @@ namespace Cognex.InSight.Controls.UI
                 // If the node is no longer visible, it will NEVER
                 // be drawn no matter what, because one of its
                 // parents is not visible.
-                node = current;
+                if (current.Visible)
+                    node = current;
             }
             while (current.Visible && current.Expanded && hiearchy.Count > 0);
 
-            // A hidden root is returned rather than null here, unlike the parentless case above.
+            // A hidden node is never returned; its nearest visible ancestor, or null, is returned instead.
             return node;
         }
 
@@ -145,12 +146,21 @@ namespace Cognex.InSight.Controls.UI
         /// </summary>
         public static IEnumerable<RadTreeNode> IterateNodesBetween(RadTreeNode first, RadTreeNode last)
         {
-            // The range ends before last.NextNode, so last's descendants are included. If first is
-            // not in the tree, nothing is yielded. If last has no next sibling, the range runs to
-            // the end of the tree.
+            // The range ends before the node following last's subtree, so last's descendants are
+            // included. If first is not in the tree, nothing is yielded. If neither last nor any of
+            // its ancestors has a next sibling, the range runs to the end of the tree.
+            RadTreeNode end = GetNodeAfterSubtree(last);
             return YieldAllTreeNodes(first.TreeView)
                 .SkipWhile(n => n != first)
-                .TakeWhile(n => n != last.NextNode);
+                .TakeWhile(n => n != end);
+        }
+
+        private static RadTreeNode GetNodeAfterSubtree(RadTreeNode node)
+        {
+            while (node != null && node.NextNode == null)
+                node = node.Parent;
+
+            return node == null ? null : node.NextNode;
         }
     }
 
