@@ -305,7 +305,7 @@ namespace Cognex.InSight.Controls.UI.TreeViewHelpers
           break;
 
         case NotifyCollectionChangedAction.Remove:
-          HandleItemsRemoved(changeCollector, args.NewStartingIndex, args.NewItems);
+          HandleItemsRemoved(changeCollector, args.OldStartingIndex, args.OldItems);
           break;
 
         // Every other kind of change rebuilds the whole tree.
