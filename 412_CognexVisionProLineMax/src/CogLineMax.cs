@@ -140,7 +140,7 @@ OnChanged(SfTimeout);
 }
 }
 }
-[Cognex.VisionPro.Implementation.CogFilterThresholdAttribute(Cognex.VisionPro.Implementation.CogFilterThresholdConstants.RunResults)]
+[Cognex.VisionPro.Implementation.CogFilterThresholdAttribute(Cognex.VisionPro.Implementation.CogFilterThresholdConstants.RunParameters)]
 public CogCoordinateSpaceAngle ExpectedLineNormal
 {
 get
