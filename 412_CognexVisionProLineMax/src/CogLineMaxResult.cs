@@ -67,11 +67,14 @@ namespace Cognex.VisionPro.LineMax
             mMaxError = other.mMaxError;
             mInliers = new CogLineMaxEdgePointCollection(other.mInliers);
             mNumProjectionRegions = other.mNumProjectionRegions;
-            // Each transform is copied through CogTransform2DLinear. The cast throws if the source
-            // list holds any other transform type.
+            // Linear transforms are copied through CogTransform2DLinear; any other transform type
+            // is deep-copied.
             mPixelFromClientSet = new List<ICogTransform2D>(other.mPixelFromClientSet.Count);
             for (int i = 0; i < other.mPixelFromClientSet.Count; ++i)
-                mPixelFromClientSet.Add(new CogTransform2DLinear((CogTransform2DLinear)other.mPixelFromClientSet[i]));
+            {
+                var linear = other.mPixelFromClientSet[i] as CogTransform2DLinear;
+                mPixelFromClientSet.Add(linear != null ? new CogTransform2DLinear(linear) : (ICogTransform2D)CogSerializer.DeepCopyObject(other.mPixelFromClientSet[i]));
+            }
             mLastRunSSN = other.mLastRunSSN;
         }
         #endregion Constructor
