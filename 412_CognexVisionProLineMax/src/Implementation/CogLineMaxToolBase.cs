@@ -169,7 +169,7 @@ namespace Cognex.VisionPro.LineMax.Implementation
                     var masks = new CogSerializableCollectionBase<CogMaskGraphic>();
                     foreach (var othermask in other.mImageMasks_LastRun)
                     {
-                        masks.Add(new CogMaskGraphic(othermask));
+                        masks.Add(othermask is object ? new CogMaskGraphic(othermask) : null);
                     }
                     mImageMasks_LastRun = masks;
                 }
