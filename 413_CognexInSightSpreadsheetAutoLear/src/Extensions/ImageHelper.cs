@@ -30,7 +30,10 @@ namespace Cognex.InSight.Spreadsheet.AutoLearn.ViewModels.Extensions
 
         public static BitmapImage GetImageFromInSight(this SolmetorInSight inSight, string url)
         {
-            return ConvertBitmapToBitmapImage(inSight.CogSocket.GetImageByHttp(url, null, null, null, null, null, null, "0", "0"));
+            using (var bitmap = inSight.CogSocket.GetImageByHttp(url, null, null, null, null, null, null, "0", "0"))
+            {
+                return ConvertBitmapToBitmapImage(bitmap);
+            }
         }
     }
 }
