@@ -249,9 +249,12 @@ namespace Cognex.Telvaren.Controls
 
 					if (_pushedBackgroundImage is Bitmap)
 					{
-						// A non-bitmap value leaves the previous cached pushed image in place; the
-						// non-null test in DrawControlBody still selects it.
 						_telvarenPushedBackgroundImage = TelvarenImage.CacheBitmap((Bitmap)_pushedBackgroundImage);
+					}
+					else
+					{
+						// A non-bitmap value clears the cached pushed image.
+						_telvarenPushedBackgroundImage = null;
 					}
 
 					Invalidate();
@@ -497,11 +500,12 @@ namespace Cognex.Telvaren.Controls
 				}
 
 				// After an auto-repeat has fired during this press, the release click is dropped;
-				// the flag is reset only on the next mouse down with a non-zero rate.
+				// the flag is reset once that click is consumed and on the next mouse down.
 				if (!_autoClicked)
 				{
 					ProcessClick(e);
 				}
+				_autoClicked = false;
 			}
 			finally
 			{
@@ -542,10 +546,10 @@ namespace Cognex.Telvaren.Controls
 					// click work runs.
 					Refresh();
 
+					_autoClicked = false;
+
 					if (this.AutoRepeatRate > 0)
 					{
-						_autoClicked = false;
-
 						// The timer is disposed on release, so a fresh one is created on the next
 						// press.
 						if (_autoRepeatTimer == null)
