@@ -270,14 +270,15 @@ namespace Cognex.Telvaren.Controls {
 		/// </summary>
 		[Category("Appearance"), Description("The background image associated with each button on the control.")]
 		public System.Drawing.Image ButtonBackgroundImage {
-			// The getter reports only the previous button's image, and the setter does not touch
-			// the save button.
+			// The getter reports only the previous button's image, and the setter applies the
+			// image to every button.
 			get { return _previousButton.BackgroundImage; }
 			set {
 				_freezeButton.BackgroundImage = value;
 				_previousButton.BackgroundImage = value;
 				_nextButton.BackgroundImage = value;
 				_clearButton.BackgroundImage = value;
+				_saveButton.BackgroundImage = value;
 			}
 		}
 
@@ -518,10 +519,10 @@ namespace Cognex.Telvaren.Controls {
 				try {
 					ITelvarenMultiResultsQueueService mmrq = _rq as ITelvarenMultiResultsQueueService;
 					if( mmrq != null ) {
-						// The multi-results queue is asked with the extra argument fixed at 0.
+						// The multi-results queue is asked for the camera given by CameraIndex.
 						// Both branches request 48 x 36 thumbnails for exactly the visible range.
 						_thumbnailImages = mmrq.GetThumbnailImages( _filmstrip.FirstThumbnailIndex, 
-							_filmstrip.ThumbnailsDisplayed, 0, 
+							_filmstrip.ThumbnailsDisplayed, _cameraIndex, 
 							new TelvarenVector2F( 48f, 36f ) );
 					}
 					else {
