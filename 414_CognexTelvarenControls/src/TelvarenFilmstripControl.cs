@@ -96,13 +96,13 @@ namespace Cognex.Telvaren.Controls
     private readonly int[] _shadeIndexToStatusIndex = { 3, 4, 5, 6, 5, 4, 3, 2, 1, 0, 1, 2 };     
 
     /// <summary>
-    /// The brush arrays are static and shared by all instances. A color setter on one control nulls
-    /// the array for every control, so all of them are rebuilt with that color.
+    /// The brush arrays belong to each instance. A color setter nulls the array of its own control,
+    /// so only that control is rebuilt with the new color.
     /// </summary>
-    private static ITelvarenBrush[] _telvarenPassBrushes;        // pass brushes
-    private static ITelvarenBrush[] _telvarenRejectBrushes;     // failed brushes
-    private static ITelvarenBrush[] _telvarenWarnBrushes;     // warned brushes
-    private static ITelvarenBrush[] _telvarenNoneBrushes;      // none status brushes
+    private ITelvarenBrush[] _telvarenPassBrushes;        // pass brushes
+    private ITelvarenBrush[] _telvarenRejectBrushes;     // failed brushes
+    private ITelvarenBrush[] _telvarenWarnBrushes;     // warned brushes
+    private ITelvarenBrush[] _telvarenNoneBrushes;      // none status brushes
 
     private ITelvarenImage[] _thumbnailImages;
     private ITelvarenTaskResult[] _resultsStatus;
@@ -193,9 +193,8 @@ namespace Cognex.Telvaren.Controls
               // This is the fixed region inside the colored fill. At scale 1 it is 47x39 at (dx+1,
               // 6).
               TelvarenRectangle bounds = new TelvarenRectangle(dx + 1, thumbnailY + gapSizeY + 1, _thumbnailImageWidth - 1, _thumbnailIconHeight - 1);
-              // The scaled size depends only on this fixed region, not on the image's own size. At
-              // scale 1 it always comes out as 44x36.
-              TelvarenRectangle scaledBounds = GetScaledImageBounds(bounds);
+              // The scaled size is fitted to the image's own bounds, keeping its aspect ratio.
+              TelvarenRectangle scaledBounds = GetScaledImageBounds(ib);
 
               width = scaledBounds.SizeX;
               height = scaledBounds.SizeY;
@@ -830,7 +829,7 @@ namespace Cognex.Telvaren.Controls
       {
         if (_passColor != value)
         {
-          // Nulling the shared array makes the next CreateBrushes rebuild it with the new color.
+          // Nulling the array makes the next CreateBrushes rebuild it with the new color.
           _telvarenPassBrushes = null;
           _passColor = value;
           Invalidate();
@@ -1034,7 +1033,7 @@ namespace Cognex.Telvaren.Controls
     protected override void OnPaint(ITelvarenSurface surface)
     {
       // recreate if needed
-      if (_telvarenPassBrushes == null)
+      if (_telvarenPassBrushes == null || _telvarenRejectBrushes == null || _telvarenWarnBrushes == null || _telvarenNoneBrushes == null)
         CreateBrushes();
 
       // paint base again to clear 
@@ -1509,7 +1508,7 @@ namespace Cognex.Telvaren.Controls
     {
       if (disposing)
       {
-        // Only the designer container is disposed. The static cell images and brushes outlive the
+        // Only the designer container is disposed. The static cell images outlive the
         // control.
         if (components != null)
         {
