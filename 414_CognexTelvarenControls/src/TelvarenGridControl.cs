@@ -190,6 +190,7 @@ namespace Cognex.Telvaren.Controls {
                     cell.OnColorChanged -= OnCellColorChanged;
                 }
             }
+            SelectedCell = null;
             this.rows.Clear();
             foreach (TelvarenGridRow gridRow in rows) {
                 this.rows.Add(gridRow);
@@ -319,7 +320,7 @@ namespace Cognex.Telvaren.Controls {
                     TelvarenRectangleF rect = new TelvarenRectangleF(left + HScrollValue * (-CellWidth),
                                                             top + VScrollValue * (-CellHeight),
                                                            CellWidth, CellHeight);
-                    cell.IsSelected = rect.Contains(mousePt) && !foundSelected;
+                    cell.IsSelected = rect.Contains(mousePt) && !foundSelected && mousePt.X >= CellWidth && mousePt.Y >= CellHeight;
                     if (cell.IsSelected) {
                         newSelection = cell;
                     }
@@ -479,6 +480,13 @@ namespace Cognex.Telvaren.Controls {
         protected override void Dispose(bool disposing) {
             if (disposing && components != null) {
                 components.Dispose();
+            }
+            if (disposing) {
+                foreach (TelvarenGridRow gridRow in rows) {
+                    foreach (TelvarenGridCell cell in gridRow.Cells) {
+                        cell.OnColorChanged -= OnCellColorChanged;
+                    }
+                }
             }
             base.Dispose(disposing);
         }
