@@ -80,6 +80,10 @@ namespace Cognex.Telvaren.Controls
                  // is left as is.
                  grpBounds.Height = _maxGroupBounds.Height + (_parentForm.ClientSize.Height - 480);
              }
+             else
+             {
+                 grpBounds.Y = _maxGroupBounds.Y;
+             }
          }
          else
          {
