@@ -53,7 +53,7 @@ namespace Cognex.Telvaren.Controls {
         /// </summary>
         /// <param name="disposing">This parameter should be set to true to clean up any managed resources.</param>
         protected override void Dispose(bool disposing) {
-            if (disposing) {
+            if (disposing && _view != null) {
                 _view.Invalidated -= View_Invalidated;
                 _view.Dispose();
                 _view = null;
