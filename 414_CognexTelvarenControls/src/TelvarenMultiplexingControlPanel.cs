@@ -210,9 +210,14 @@ namespace Cognex.Telvaren.Controls
         {
             if(disposing)
             {
-                // Removes the more button from Controls and unhooks its Click handler before the
-                // base disposes the remaining children.
+                // Removes the more button from Controls, unhooks its Click handler and disposes it
+                // before the base disposes the remaining children.
+                TelvarenButton moreButton = _moreButton;
                 MoreButton = null;
+                if (null != moreButton)
+                {
+                    moreButton.Dispose();
+                }
             }
             base.Dispose(disposing);
 		}
