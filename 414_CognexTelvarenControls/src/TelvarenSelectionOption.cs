@@ -51,11 +51,12 @@ namespace Cognex.Telvaren.Controls
             {
                 if (_image != value)
                 {
-                    // The cast fails for an Image that is not a Bitmap, and the cached image is
-                    // made on every change.
+                    // An Image that is not a Bitmap is copied into a Bitmap first, and the cached
+                    // image is made on every change.
                     _image = value;
                     //just in case, explicitly convert to a TELVAREN bitmap, cached
-                    _telvarenImage = Cognex.Telvaren.Imaging.Implementation.TelvarenImage.CacheBitmap((Bitmap)_image);
+                    _telvarenImage = Cognex.Telvaren.Imaging.Implementation.TelvarenImage.CacheBitmap(
+                        (_image == null || _image is Bitmap) ? (Bitmap)_image : new Bitmap(_image));
                 }
             }
         }
