@@ -175,6 +175,7 @@ namespace Cognex.Telvaren.Controls
           _maxSelections = value;
           if (_selectedIndex >= _maxSelections)
             SelectedIndex = _maxSelections - 1;
+          Invalidate();
         }
       }
     }
@@ -456,7 +457,7 @@ namespace Cognex.Telvaren.Controls
       {
         int selectedIndex = _selectedIndex;
         selectedIndex++;
-        if (selectedIndex >= NumSelections)
+        if (selectedIndex >= MaxSelections)
           selectedIndex = 0;
         this.SelectedIndex = selectedIndex;
       }
