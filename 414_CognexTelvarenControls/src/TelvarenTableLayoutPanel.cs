@@ -31,6 +31,14 @@ namespace Cognex.Telvaren.Controls
       set
       {
         _columns = value;
+        if (_workingWidths != null && value != null)
+        {
+          _workingWidths = new int[value.Length];
+          for (int i = 0; i < value.Length; i++)
+          {
+            _workingWidths[i] = value[i].Width;
+          }
+        }
         CalculateAndLayout();
       }
     }
@@ -43,6 +51,14 @@ namespace Cognex.Telvaren.Controls
       set
       {
         _rows = value;
+        if (_workingHeights != null && value != null)
+        {
+          _workingHeights = new int[value.Length];
+          for (int i = 0; i < value.Length; i++)
+          {
+            _workingHeights[i] = value[i].Height;
+          }
+        }
         CalculateAndLayout();
       }
     }
