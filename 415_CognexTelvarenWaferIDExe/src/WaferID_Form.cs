@@ -81,6 +81,7 @@ namespace Cognex.Telvaren.WaferIDExe
             }
             catch (Exception)
             {
+                online = false;
                 // Any failure in the online path falls back to the offline screen rather than
                 // ending the program.
                 waferIDScreen = new TelvarenWaferIDScreen(this.telvarenScreenContainer1);
