@@ -64,8 +64,9 @@ namespace Cognex.Designer.Controller.Profiler.Shell
 
                 return target;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _Log.Error("{0}: {1}", Target.DisplayName, ex);
                 return new ManagedTarget(Target);
             }
             finally
