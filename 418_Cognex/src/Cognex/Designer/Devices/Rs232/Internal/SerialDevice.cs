@@ -33,6 +33,7 @@ namespace Cognex.Designer.Devices.Rs232.Internal
         private int bufferSize = 4096;
         private Queue<byte[]> readBuffers;
         private int numberOfBuffers = 10;
+        private readonly object readBuffersLock = new object();
 
         public SerialDevice()
         {
@@ -149,7 +150,10 @@ namespace Cognex.Designer.Devices.Rs232.Internal
         public void Flush()
         {
             // Only the queued chunks are cleared; bytes still in the port's driver buffer remain.
-            this.readBuffers.Clear();
+            lock (this.readBuffersLock)
+            {
+                this.readBuffers.Clear();
+            }
         }
 
         [Published]
@@ -215,9 +219,12 @@ namespace Cognex.Designer.Devices.Rs232.Internal
         /// </summary>
         public byte[] ReadOldestBuffer()
         {
-            if (this.readBuffers.Any())
+            lock (this.readBuffersLock)
             {
-                return this.readBuffers.Dequeue();
+                if (this.readBuffers.Any())
+                {
+                    return this.readBuffers.Dequeue();
+                }
             }
 
             return new byte[0];
@@ -225,22 +232,24 @@ namespace Cognex.Designer.Devices.Rs232.Internal
 
         public byte[] ReadAllData()
         {
-            // The total is taken before dequeuing; if the receive handler enqueues in between, a
-            // later chunk can overrun this array, as Queue is not synchronized against the port's
-            // event thread.
-            byte[] buffer = new byte[this.readBuffers.Sum(e => e.Length)];
-
-            int offset = 0;
-            while (this.readBuffers.Any())
+            // The total is taken before dequeuing, under the same lock the receive handler uses to
+            // enqueue, so no chunk can arrive in between.
+            lock (this.readBuffersLock)
             {
-                var temp = this.readBuffers.Dequeue();
+                byte[] buffer = new byte[this.readBuffers.Sum(e => e.Length)];
 
-                Array.Copy(temp, 0, buffer, offset, temp.Length);
+                int offset = 0;
+                while (this.readBuffers.Any())
+                {
+                    var temp = this.readBuffers.Dequeue();
 
-                offset += temp.Length;
+                    Array.Copy(temp, 0, buffer, offset, temp.Length);
+
+                    offset += temp.Length;
+                }
+
+                return buffer;
             }
-
-            return buffer;
         }
 
         protected void OnDataReceived(EventArgs e)
@@ -399,18 +408,21 @@ namespace Cognex.Designer.Devices.Rs232.Internal
 
             // When the queue already holds NumberOfBuffers chunks, this chunk is logged and
             // dropped, yet the event, virtual handler, script and trigger below still run with it.
-            if (this.readBuffers.Count >= this.NumberOfBuffers)
+            lock (this.readBuffersLock)
             {
-                this.logger.Error($"[{this.Name}]Read Buffer is full.");
-            }
-            else if (data.Length > this.BufferSize)
-            {
-                this.readBuffers.Enqueue(data.Take(this.BufferSize).ToArray());
-                this.logger.Error($"[{this.Name}]BufferSize has been reached out");
-            }
-            else
-            {
-                this.readBuffers.Enqueue(data);
+                if (this.readBuffers.Count >= this.NumberOfBuffers)
+                {
+                    this.logger.Error($"[{this.Name}]Read Buffer is full.");
+                }
+                else if (data.Length > this.BufferSize)
+                {
+                    this.readBuffers.Enqueue(data.Take(this.BufferSize).ToArray());
+                    this.logger.Error($"[{this.Name}]BufferSize has been reached out");
+                }
+                else
+                {
+                    this.readBuffers.Enqueue(data);
+                }
             }
 
             this.OnDataReceived(EventArgs.Empty);
