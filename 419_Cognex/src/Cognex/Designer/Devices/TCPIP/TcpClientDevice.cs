@@ -51,6 +51,10 @@ namespace Cognex.Designer.Devices.TCPIP {
         /// </summary>
         private Queue<byte[]> _buffers;
         /// <summary>
+        /// Guards access to the queue of buffered data.
+        /// </summary>
+        private readonly object _buffersLock = new object();
+        /// <summary>
         /// The incoming data.
         /// </summary>
         private byte[] _data;
@@ -156,8 +160,10 @@ namespace Cognex.Designer.Devices.TCPIP {
         /// </summary>
         /// <returns>The specified data.</returns>
         public byte[] ReadOldestBuffer() {
-            if ( _buffers.Any() ) {
-                return _buffers.Dequeue();
+            lock ( _buffersLock ) {
+                if ( _buffers.Any() ) {
+                    return _buffers.Dequeue();
+                }
             }
 
             return new byte[0];
@@ -170,14 +176,16 @@ namespace Cognex.Designer.Devices.TCPIP {
         public byte[] ReadAllData() {
             // The total length is summed first so the result is allocated once. With an empty
             // queue this returns an empty array.
-            var data = new byte[_buffers.Sum( e => e.Length )];
-            var i = 0;
-            while ( _buffers.Any() ) {
-                var buffer = _buffers.Dequeue();
-                Array.Copy( buffer, 0, data, i, buffer.Length );
-                i += buffer.Length;
+            lock ( _buffersLock ) {
+                var data = new byte[_buffers.Sum( e => e.Length )];
+                var i = 0;
+                while ( _buffers.Any() ) {
+                    var buffer = _buffers.Dequeue();
+                    Array.Copy( buffer, 0, data, i, buffer.Length );
+                    i += buffer.Length;
+                }
+                return data;
             }
-            return data;
         }
 
         /// <summary>
@@ -185,7 +193,9 @@ namespace Cognex.Designer.Devices.TCPIP {
         /// </summary>
         [Published]
         public void Flush() {
-            _buffers.Clear();
+            lock ( _buffersLock ) {
+                _buffers.Clear();
+            }
         }
 
         /// <summary>
@@ -418,10 +428,13 @@ namespace Cognex.Designer.Devices.TCPIP {
         /// Attempts to release unmanaged resources.
         /// </summary>
         private void DestroyConnection() {
-            // When there is no live connection, only the state is cleared. NotifyDisconnected
-            // still runs, but the Disconnected script does not.
+            // When there is no live connection, the client is closed and the state is cleared.
+            // NotifyDisconnected still runs, but the Disconnected script does not.
             if ( _tcpClient == null || _tcpClient.Client == null || !_tcpClient.Connected ) {
                 _isConnected = false;
+                if ( _tcpClient != null ) {
+                    _tcpClient.Close();
+                }
                 _tcpClient = null;
                 NotifyDisconnected();
                 return;
@@ -470,24 +483,29 @@ namespace Cognex.Designer.Devices.TCPIP {
                     // A count of zero means the remote side closed the connection gracefully. No
                     // receive is posted again, so this client stops reading here.
                     tcpClient.Close();
+                    if ( tcpClient == _tcpClient ) {
+                        DestroyConnection();
+                    }
                     return;
                 }
 
                 // Add the newly received data to the buffers.
-                if ( _buffers.Count >= NumberOfBuffers ) {
-                    _logger.Error( string.Format( "{0} - The buffer queue is full; the received data is not buffered.", Name ) );
-                } else if ( count <= BufferSize ) {
-                    // The received bytes are copied out before _data is replaced below, so the
-                    // queued array stays unchanged when later receives write into the new buffer.
-                    // The queue holds at most NumberOfBuffers entries; if it is full, the data is
-                    // dropped from the queue but still raised as text and events.
-                    _buffers.Enqueue( _data.Take( count ).ToArray() );
-                } else {
-                    // BeginReceive is given _data.Length, which is BufferSize when the buffer was
-                    // made, so count is normally no larger. This branch only runs if BufferSize
-                    // changed after the receive started.
-                    _buffers.Enqueue( _data.Take( BufferSize ).ToArray() );
-                    _logger.Error( string.Format( "{0} - The received data exceeds the buffer size and was truncated.", Name ) );
+                lock ( _buffersLock ) {
+                    if ( _buffers.Count >= NumberOfBuffers ) {
+                        _logger.Error( string.Format( "{0} - The buffer queue is full; the received data is not buffered.", Name ) );
+                    } else if ( count <= BufferSize ) {
+                        // The received bytes are copied out before _data is replaced below, so the
+                        // queued array stays unchanged when later receives write into the new buffer.
+                        // The queue holds at most NumberOfBuffers entries; if it is full, the data is
+                        // dropped from the queue but still raised as text and events.
+                        _buffers.Enqueue( _data.Take( count ).ToArray() );
+                    } else {
+                        // BeginReceive is given _data.Length, which is BufferSize when the buffer was
+                        // made, so count is normally no larger. This branch only runs if BufferSize
+                        // changed after the receive started.
+                        _buffers.Enqueue( _data.Take( BufferSize ).ToArray() );
+                        _logger.Error( string.Format( "{0} - The received data exceeds the buffer size and was truncated.", Name ) );
+                    }
                 }
 
                 // The text is decoded from the full count, even when the queued copy was truncated
@@ -510,6 +528,10 @@ namespace Cognex.Designer.Devices.TCPIP {
                 // Only socket errors are caught here. Exceptions from handlers or scripts
                 // propagate out of the callback thread.
                 _logger.ErrorException( base.Handle.Name + " - Socket exception: " + exception.Message, exception );
+                tcpClient.Close();
+                if ( tcpClient == _tcpClient ) {
+                    DestroyConnection();
+                }
             }
         }
     }
