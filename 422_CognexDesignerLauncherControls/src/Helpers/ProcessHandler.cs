@@ -65,6 +65,7 @@ namespace Cognex.Designer.Launcher.Controls.Helpers
 
         public void StartClose()
         {
+            OnCloseStarted();
             m_closingTimer.Start();
         }
 
