@@ -14,7 +14,7 @@ namespace Cognex.Designer.Launcher.Controls
         /// Defaults to null, so ViewModel is null until it is set or bound.
         /// </summary>
         public static readonly DependencyProperty ViewModelProperty =
-            DependencyProperty.Register(nameof(SampleTabViewModel), typeof(SampleTabViewModel), typeof(SampleControl), new PropertyMetadata(null));
+            DependencyProperty.Register(nameof(ViewModel), typeof(SampleTabViewModel), typeof(SampleControl), new PropertyMetadata(null));
 
         public SampleControl()
         {
