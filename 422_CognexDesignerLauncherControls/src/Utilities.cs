@@ -161,6 +161,7 @@ namespace Cognex.Designer.Launcher.Controls
 			{
 				WindowHelper.SetWindowToForeground( startedProcess.MainWindowHandle );
 			}
+			startedProcess?.Dispose();
 		}
 
 		[MethodImpl( MethodImplOptions.NoInlining )]
@@ -194,7 +195,7 @@ namespace Cognex.Designer.Launcher.Controls
 			var recentProjects = new List<DirectoryInfo>();
 			try
 			{
-				var lines = File.ReadAllLines( Utilities.RecentProjectListFileName );
+				var lines = File.Exists( Utilities.RecentProjectListFileName ) ? File.ReadAllLines( Utilities.RecentProjectListFileName ) : new string[0];
 
 				foreach( var line in lines )
 				{
@@ -251,7 +252,7 @@ namespace Cognex.Designer.Launcher.Controls
 			}
 			catch( Exception exc )
 			{
-				// If the list file is missing or unreadable, ReadAllLines throws and lands here,
+				// If the list file is unreadable, ReadAllLines throws and lands here,
 				// so the default-folder scan is skipped too and an empty list is returned.
 				Logger.DebugException( "Failed to read recent project list", exc );
 			}
