@@ -64,6 +64,9 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
         [DllImport("User32.dll")]
         static extern bool SetForegroundWindow(IntPtr handle);
 
+        [DllImport("User32.dll")]
+        static extern bool DestroyIcon(IntPtr handle);
+
         /// <summary>
         /// Win32Exception from starting or activating the program is swallowed, so a failed launch
         /// leaves no error for the caller.
@@ -86,12 +89,15 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
 
                         if (this.WaitToClose)
                             processes[0].WaitForExit();
+                        processes[0].Dispose();
                         // Returns here so the attached process is not waited on a second time
                         // below.
                         return;
                     }
                     else
                     {
+                        foreach (var p in processes)
+                            p.Dispose();
                         this._actualProcess = System.Diagnostics.Process.Start(this._executableFile.FullName);
                     }
 
@@ -128,10 +134,17 @@ namespace Cognex.Designer.Launcher.Controls.ViewModel
                 g.DrawImage(orignalIconImage, new Point(0, 0));
                 g.DrawImage(serviceImage, new Rectangle(orignalIconImage.Width - 20, orignalIconImage.Height - 20, 20, 20));
                 g.Save();
+                g.Dispose();
 
                 // Replaces the associated icon with one built from the overlaid bitmap's icon
                 // handle.
-                _toolIcon = System.Drawing.Icon.FromHandle(iconWithOverlay.GetHicon());
+                IntPtr hIcon = iconWithOverlay.GetHicon();
+                using (var overlayIcon = System.Drawing.Icon.FromHandle(hIcon))
+                    _toolIcon = (System.Drawing.Icon)overlayIcon.Clone();
+                DestroyIcon(hIcon);
+                orignalIconImage.Dispose();
+                serviceImage.Dispose();
+                iconWithOverlay.Dispose();
             }
         }
 
