@@ -66,9 +66,8 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
         public override InstalledApplication CreateModel()
         {
             var installedApplication = new InstalledApplication();
-            // Guid.Parse throws on text that is not a GUID, so the blank check in ValidateProperty
-            // does not guard this; a non-blank but malformed code still throws here, and nothing
-            // is returned.
+            // Guid.Parse throws on text that is not a GUID; ValidateProperty rejects such text, so
+            // after validation passes the codes here can be parsed.
             installedApplication.ProductCode = Guid.Parse(ProductCode);
             installedApplication.UpgradeCode = Guid.Parse(UpgradeCode);
             // System.Version.Parse needs two to four numeric parts, e.g. "1.2.3", and throws on a
@@ -128,6 +127,10 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
                     {
                         errorMessage = "UpgradeCode cannot be empty.";
                     }
+                    else if (!Guid.TryParse(UpgradeCode, out _))
+                    {
+                        errorMessage = "UpgradeCode is not a valid GUID.";
+                    }
                     else
                     {
                         errorMessage = string.Empty;
@@ -137,6 +140,10 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
                     if (String.IsNullOrWhiteSpace(ProductCode))
                     {
                         errorMessage = "ProductCode cannot be empty.";
+                    }
+                    else if (!Guid.TryParse(ProductCode, out _))
+                    {
+                        errorMessage = "ProductCode is not a valid GUID.";
                     }
                     else
                     {
@@ -148,6 +155,10 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
                     {
                         errorMessage = "Version cannot be empty.";
                     }
+                    else if (!System.Version.TryParse(Version, out _))
+                    {
+                        errorMessage = "Version is not a valid version.";
+                    }
                     else
                     {
                         errorMessage = string.Empty;
@@ -157,7 +168,7 @@ namespace Cognex.Designer.Plugin.IDE.ViewModel
                     errorMessage = string.Empty;
                     break;
             }
-            // Only blank or whitespace fails; any other text passes, even if it would not parse.
+            // Blank or whitespace fails, and so does text that would not parse.
             return string.IsNullOrEmpty(errorMessage);
         }
 
