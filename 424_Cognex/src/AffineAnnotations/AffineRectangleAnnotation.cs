@@ -154,10 +154,10 @@ namespace AffineAnnotations
         private static double AvoidVerticalAngle(double a)
         {
             // Compares the normalised angle with a quarter turn within 1e-5 rad; a match is
-            // replaced by 0.01 rad short of a quarter turn, always positive, whatever the sign of
-            // the input.
+            // replaced by 0.01 rad short of a quarter turn, keeping the sign of the normalised
+            // input.
             if (Math.Abs(Math.Abs(UnitHelpers.RadianSignedNorm(a)) - (Math.PI / 2)) < 0.00001)
-                return (Math.PI / 2) - 0.01;
+                return Math.Sign(UnitHelpers.RadianSignedNorm(a)) * ((Math.PI / 2) - 0.01);
             return a;
         }
 
