@@ -257,9 +257,10 @@ namespace LineAnnotations
         private void RenderHandle(IRenderContext rc)
         {
             // With no degree of freedom the line can't be moved, so no handle is drawn.
-            // handleBounds then keeps its last value.
+            // handleBounds is then cleared.
             if (this.GetDofConstraints() == LineDOFConstants.None)
             {
+                this.handleBounds = default(OxyRect);
                 return;
             }
 
@@ -273,6 +274,7 @@ namespace LineAnnotations
             // so nothing is drawn.
             if (screenPoints.Length != 2)
             {
+                this.handleBounds = default(OxyRect);
                 return;
             }
 
