@@ -166,6 +166,8 @@ namespace Markers
                 {
                     if (this.IsLineValid())
                         currentAction = MarkerAction.Move;
+                    else
+                        canMoveAlongLine = canMoveAlongLineSegment = false;
                 }
 
                 // The event is marked handled even when no movement is allowed, so a mouse down on
