@@ -17,6 +17,7 @@ namespace ProfileChartViews
         private ISeriesRenderer m_renderer;
         private List<ProfileGraphic> m_graphics;
         private readonly Dictionary<ProfileGraphic, IEnumerable<LineSeries>> m_lineMap = new Dictionary<ProfileGraphic, IEnumerable<LineSeries>>();
+        private readonly Dictionary<ProfileGraphic, IEnumerable<LineSeries>> m_secondaryLineMap = new Dictionary<ProfileGraphic, IEnumerable<LineSeries>>();
         private bool m_renderProfileWithDiagInfo;
         private EventHandler m_invalidated;
         private EventHandler m_layoutChanged;
@@ -72,6 +73,7 @@ namespace ProfileChartViews
         {
             // The map is rebuilt on every render, so it only holds graphics from the latest call.
             m_lineMap.Clear();
+            m_secondaryLineMap.Clear();
             var lineSeries = new List<LineSeries>();
             var secondaryLine = new List<LineSeries>();
             // Split mode is read from ISplitView, which the SplitMode setter updates before
@@ -88,7 +90,7 @@ namespace ProfileChartViews
                     // The renderer is called a second time to get separate series objects for the
                     // secondary chart, because an OxyPlot series can belong to only one plot
                     // model.
-                    IEnumerable<LineSeries> profileAlertLines2 = GetRenderer().CreateProfileGraphicAlertLines(gr);
+                    IEnumerable<LineSeries> profileAlertLines2 = GetRenderer().CreateProfileGraphicAlertLines(gr)?.ToList();
 
                     // Graphics that produce no lines are skipped and get no map entry.
                     if (profileAlertLines == null || !profileAlertLines.Any()) return;
@@ -101,6 +103,7 @@ namespace ProfileChartViews
                     if (split)
                     {
                         secondaryLine.AddRange(profileAlertLines2);
+                        m_secondaryLineMap.Add(gr, profileAlertLines2);
                     }
                 });
 
@@ -117,9 +120,14 @@ namespace ProfileChartViews
         {
             if (graphic == null) return;
             // Only graphics passed to the latest RenderProfileData call are removed.
-            if (!m_graphics.Contains(graphic)) return;
+            if (m_graphics == null || !m_graphics.Contains(graphic)) return;
+            IEnumerable<LineSeries> lines;
+            if (!m_lineMap.TryGetValue(graphic, out lines)) return;
 
-            GetRenderer().RemovePlot(graphic, m_lineMap[graphic]);
+            GetRenderer().RemovePlot(graphic, lines);
+            IEnumerable<LineSeries> secondaryLines;
+            if (m_secondaryLineMap.TryGetValue(graphic, out secondaryLines))
+                GetRenderer().RemovePlot(graphic, secondaryLines);
             PlotView.RenderAllSeries(true);
             SecondaryPlotView.RenderAllSeries(true);
         }
