@@ -274,11 +274,10 @@ namespace RangeGraphicControls
 
             var lineColor = OxyColor.FromAColor(255, GetSelectableColor(MbyUhFh0Ve(), -1));
 
-            // Handles sit at screen X of data X = 0 and take their Y from the value lines. This
-            // places them along the Y direction, which suits vertical orientation.
-            var origin = Transform(0, 0);
-            var maximumHandle = new ScreenPoint(origin.X, atMaximum.Y);
-            var minimumHandle = new ScreenPoint(origin.X, atMinimum.Y);
+            // Handles sit on the value lines, centered across the plot.
+            var origin = EdgeRect.Center;
+            var maximumHandle = Orientation == Orientation.Vertical ? new ScreenPoint(origin.X, atMaximum.Y) : new ScreenPoint(atMaximum.X, origin.Y);
+            var minimumHandle = Orientation == Orientation.Vertical ? new ScreenPoint(origin.X, atMinimum.Y) : new ScreenPoint(atMinimum.X, origin.Y);
 
             // The handle at the minimum is drawn into RightEdgeRect and the handle at the maximum
             // into LeftEdgeRect.
@@ -473,7 +472,7 @@ namespace RangeGraphicControls
                     max = max + GetMinimumSpan();
                 }
             }
-            else if (max > 0 && min < 0)
+            else if (max >= 0 && min < 0)
             {
                 if (Math.Abs(max - min) < GetMinimumSpan())
                 {
