@@ -122,7 +122,8 @@ namespace Cognex.Designer.Profiler.WPF.Controls
                 // A blank or whitespace directory leaves the model's stored directory unchanged
                 // instead of clearing it.
                 var recordingDirectory = vm.ProfileRecordingDirectory.Trim();
-                if (!string.IsNullOrEmpty(recordingDirectory) && !string.IsNullOrWhiteSpace(recordingDirectory))
+                if (!string.IsNullOrEmpty(recordingDirectory) && !string.IsNullOrWhiteSpace(recordingDirectory)
+                    && recordingDirectory != DEFAULT_PROFILE_RECORDING_DIRECTORY)
                     recordingModel.ProfileRecordingDirectory = recordingDirectory;
 
                 recordingModel.ProfileRecordingCondition = vm.GetProfileRecordingCondition();
