@@ -28,6 +28,7 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
     private readonly Pen _penDefault;
     private readonly Pen _penBlue;
     private readonly IAppSyncContextProvider _dispatcher;
+    private readonly List<IResultItemViewModel> _subscribedResults = new List<IResultItemViewModel>();
 
     // ReSharper disable once UnusedParameter.Local
     private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
@@ -64,10 +65,11 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
 
           break;
 
-        // On Reset the collection normally supplies no OldItems, so the null check avoids a crash,
-        // but items that were attached stay subscribed.
+        // On Reset the collection normally supplies no OldItems, so every attached item is detached
+        // and the current items are attached again.
         case NotifyCollectionChangedAction.Reset:
-          e.OldItems?.Cast<IResultItemViewModel>().ForEach(OnResultUnmodified);
+          _subscribedResults.ToList().ForEach(OnResultUnmodified);
+          _vm?.Results.ForEach(OnResultModified);
 
           break;
 
@@ -87,6 +89,7 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
       // update adorner if any change happens
       vm.PropertyChanged += OnResultModified;
       ((ITool) vm.Tool).InputSourceChanged += OnTerminalChanged;
+      _subscribedResults.Add(vm);
     }
 
     private void OnResultUnmodified(IResultItemViewModel vm)
@@ -94,6 +97,7 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
       // update adorner if any change happens
       vm.PropertyChanged -= OnResultModified;
       ((ITool) vm.Tool).InputSourceChanged -= OnTerminalChanged;
+      _subscribedResults.Remove(vm);
     }
 
     // ReSharper disable once UnusedParameter.Local
@@ -175,7 +179,8 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
     {
       // output terminal of the selected tool
       System.Windows.Rect sta;
-      CalculatePositions(out sta, selectedVm, selectedTerminalVm);
+      if (!CalculatePositions(out sta, selectedVm, selectedTerminalVm))
+        return;
 
       // height of one item object in ListBox
       var heightOfTool = (sta.Bottom - sta.Top) / 3;
@@ -206,9 +211,9 @@ namespace Cognex.Designer.Profiler.WPF.Panels.Results
                 continue;
 
               // An item whose container is not generated, for example one scrolled out of a
-              // virtualized list, ends all drawing for this pass, not just this arrow.
+              // virtualized list, skips only this arrow.
               if (!CalculatePositions(out dest, vm1, terminalVisibilityViewModel1))
-                return;
+                continue;
 
               // Input arrows extend 9 pixels to the side and output arrows 16, so the two sets of
               // vertical segments do not overlap.
