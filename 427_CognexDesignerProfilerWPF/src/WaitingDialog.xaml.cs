@@ -101,7 +101,7 @@ namespace Cognex.Designer.Profiler.WPF
             // the dispatcher.
             if (!this.Dispatcher.CheckAccess())
             {
-                this.Dispatcher.Invoke(() => this.OnTaskCompleted(task));
+                this.Dispatcher.BeginInvoke(new Action(() => this.OnTaskCompleted(task)));
                 return;
             }
 
@@ -111,7 +111,7 @@ namespace Cognex.Designer.Profiler.WPF
             {
                 this.Faulted = true;
                 // The AggregateException is thrown from the dispatcher callback; it surfaces on
-                // the UI thread's exception handling, not to the StartAction caller.
+                // the UI thread, out of the dialog's modal loop.
                 throw task.Exception;
             }
         }
