@@ -71,11 +71,12 @@ namespace Cognex.Designer.ProjectConverter.Core
             }
 
             // Large objects are written only after every service has saved, one file each under
-            // .vose/large_objects/ named by their Path. The set is static and never cleared, so
-            // objects registered in earlier runs are written again.
+            // .vose/large_objects/ named by their Path. The set is static and is cleared once
+            // written, so the next run starts empty.
             foreach (var largeObject in LargeObjects)
                 using (var stream = file.CreateFile(string.Format(".vose/large_objects/{0}", largeObject.Path)))
                     largeObject.Serialize(stream);
+            LargeObjects.Clear();
         }
 
         /// <summary>
