@@ -78,13 +78,13 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Core.Expressions
                 return;
             }
             // The return type is worked out from the TypeIDs and passed through
-            // SystemTypeResolver. For an empty array, All() is true but First() throws. For
+            // SystemTypeResolver. An empty array gives System.Object. For
             // example, TypeIDs {A, A} resolve from A, while {A, B} give System.Object.
             Associations = AssociationStates.NullToEmpty().Select(state => state.ToTuple()).ToArray();
 
             // if all states share the same type, this is the return type;
             // otherwise we just set it to object
-            ExpectedReturnType = AssociationStates.All(state => string.Equals(state.TypeID, AssociationStates.First().TypeID))
+            ExpectedReturnType = AssociationStates.Length > 0 && AssociationStates.All(state => string.Equals(state.TypeID, AssociationStates.First().TypeID))
                 ? SystemTypeResolver.GetNewName(AssociationStates.First().TypeID)
                 : typeof(object).FullName;
         }
