@@ -10,6 +10,9 @@ using Serialization = ProjectConverter::Cognex.Designer.ProjectConverter.Core.Se
 using ProtoProjectFile = ProjectConverter::Cognex.Designer.ProjectConverter.Core.ProtoProjectFile;
 using MemoryTagState = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Core.Tags.Internal.MemoryTagState;
 using Template = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.IDE.Internal.Templating.Template;
+using ElementDescriptor = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.HMI.Internal.ElementDescriptor;
+using DataStateDictionary = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.Internal.DataStateDictionary;
+using KeyDataState = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.KeyDataState;
 
 namespace Tests.ProjectConverter
 {
@@ -150,6 +153,37 @@ namespace Tests.ProjectConverter
             Assert.Equal("parts made", (string)tag["Content"]["Comment"]);
             Assert.True((bool)tag["Content"]["IsPersistent"]);
             Assert.Contains("Load MemoryTagService", Entry(output, "cognex.project.settings.json"));
+        }
+
+        [Fact]
+        public void ChartStyleUriBecomesFolder()
+        {
+            var style = new MemoryStream();
+            ProtoBuf.Serializer.NonGeneric.Serialize(style, "Themes.Dark.xaml");
+            var chart = new ElementDescriptor { ElementTypeName = "Seshat.Controls.Chart", ElementName = "Chart1", ElementConfiguration = new DataStateDictionary() };
+            chart.ElementConfiguration.State.Add("StyleUri", new KeyDataState { Name = "StyleUri", SerializerID = "proto", TypeID = "string", Data = style.ToArray() });
+            var root = new ElementDescriptor { ElementName = "Root" };
+            root.ChildDescriptors.Add(chart);
+            var table = new ProtoProjectFile.FileDataTable
+            {
+                Entries = new[] { new ProtoProjectFile.FileEntry { Id = "ElementLibrary", FileName = "Objects/ElementLibrary.bin", FileType = "proto" } },
+            };
+            var tableXml = new MemoryStream();
+            Serialization.SerializeXml(tableXml, table);
+            var rootProto = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(rootProto, root);
+            string project = Temp(".cpj");
+            using (var zip = new ZipFile())
+            {
+                zip.AddEntry("FileDataTable.xml", tableXml.ToArray());
+                zip.AddEntry("Objects/ElementLibrary.bin", rootProto.ToArray());
+                zip.Save(project);
+            }
+
+            string output = Temp(".zip");
+            Assert.Equal(0, Run("ProjectConverter", "format:.cpj sourcePath:" + project + " destinationPath:" + output).ExitCode);
+            var element = JObject.Parse(Entry(output, "objects/Display.json"))["SubContents"][0];
+            Assert.Equal("/Dark/", (string)element["Content"]["StyleUri"]);
         }
 
         [Fact]

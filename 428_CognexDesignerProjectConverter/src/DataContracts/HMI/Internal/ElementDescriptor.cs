@@ -107,7 +107,8 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.HMI.Internal
         public object ToSerializableObject()
         {
             // The entries added below all go into this content's dictionary; each key is added
-            // once, and a duplicate key would throw.
+            // once, and a duplicate key would throw. A chart's StyleUri replaces the value read
+            // from its configuration.
             var content = new ProjectContent(ElementName, ElementTypeName, this);
 
             // Write element configuration if we need them
@@ -152,21 +153,21 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.HMI.Internal
                 {
                     // Keeps only the text between the first and last dot, with inner dots turned
                     // into slashes. For example, "a.b.c.xaml" becomes "/b/c/". Values with fewer
-                    // than two dots, or starting with a dot, add no StyleUri.
+                    // than two dots, or starting with a dot, are kept as read.
                     var firstDot = uriString.IndexOf('.');
                     var lastDot = uriString.LastIndexOf('.');
                     if (firstDot > 0 && lastDot > firstDot)
                     {
                         var rename = uriString.Substring(firstDot + 1, lastDot - firstDot - 1).Replace('.', '/');
                         uriString = "/" + rename + "/";
-                        content.Content.Add("StyleUri", uriString);
+                        content.Content["StyleUri"] = uriString;
                     }
                 }
             }
 
             // With no script data, the ElementScripts collection is written as it stands, which
             // may be null.
-            if (this.ScriptData.Length == 0)
+            if (this.ScriptData == null || this.ScriptData.Length == 0)
             {
                 content.Content.Add("Scripts", this.ElementScripts);
                 return content;
