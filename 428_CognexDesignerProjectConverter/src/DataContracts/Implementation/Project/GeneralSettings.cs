@@ -33,7 +33,7 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Implementation.Project
                 {
                     if (result.Build < 0 || result.Revision < 0)
                     {
-                        result = new Version(result.Major, result.Minor, 0, 0);
+                        result = new Version(result.Major, result.Minor, Math.Max(result.Build, 0), Math.Max(result.Revision, 0));
                     }
                     return result;
                 }
