@@ -76,7 +76,7 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Recipes
 			// unchanged.
 			if (!string.Equals(this.StoragePath, fileName, StringComparison.OrdinalIgnoreCase))
 			{
-				Logger.Warn("Invalid storage path {0} for recipe {1}", this.Name, this.StoragePath);
+				Logger.Warn("Invalid storage path {0} for recipe {1}", this.StoragePath, this.Name);
 				// Any other stored path is replaced by the derived one before the group is
 				// emitted.
 				this.StoragePath = fileName;
