@@ -10,7 +10,10 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal
     public class ScriptObjectCollection : ICustomSerializable
     {
         private static readonly NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
-        private readonly List<ScriptReference> _references = new List<ScriptReference>();
+        private List<ScriptReference> _references = new List<ScriptReference>();
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context) => _references = new List<ScriptReference>();
 
         [DataMember(Order = 1)]
         public ScriptReference[] References
