@@ -63,8 +63,13 @@ namespace Cognex.Designer.ProjectConverter
                 else
                 {
                     // An argument without a separator is stored with a null value; a second bare
-                    // copy makes Add throw before the try block, so it is not turned into exit
-                    // code 2.
+                    // copy ends the run with exit code 1, like a repeated key.
+                    if (arguments.ContainsKey(arg))
+                    {
+                        logger.Error("The argument \"{0}\" has already been set.", arg);
+                        return 1;
+                    }
+
                     arguments.Add(arg, null);
                 }
             }
