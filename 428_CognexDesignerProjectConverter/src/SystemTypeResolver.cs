@@ -25,6 +25,9 @@ namespace Cognex.Designer.ProjectConverter
 
         private static readonly Dictionary<string, string> MappingMinorNameDictionary;
 
+        [ThreadStatic]
+        private static HashSet<string> _resolvingNames;
+
         static SystemTypeResolver()
         { 
             // Keys match case-insensitively, so "INT" and "int" both resolve to Int32. The "null"
@@ -87,10 +90,11 @@ namespace Cognex.Designer.ProjectConverter
                 { "OCV.1.97", "All" }
             };
 
-            // Both events share one handler, which resolves by assembly name. The handlers are
+            // Assembly events resolve by assembly name; type events are passed on to the same path
+            // only for designer types. The handlers are
             // registered only once this class is first used, because they are attached in the
             // static constructor.
-            AppDomain.CurrentDomain.TypeResolve += CurrentDomain_TypeResolve;
+            AppDomain.CurrentDomain.TypeResolve += CurrentDomain_ResolveTypeName;
             AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_TypeResolve;
         }
 
@@ -270,10 +274,31 @@ namespace Cognex.Designer.ProjectConverter
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static Assembly CurrentDomain_TypeResolve(object sender, ResolveEventArgs args)
         {
-            _logger.Info("Resolve assembly", args.Name);
-            Assembly result = ResolveAssembly(args.Name);
-            _logger.Info("Resolved assembly", result.FullName);
+            _logger.Info("Resolve assembly {0}", args.Name);
+            if (_resolvingNames == null)
+            {
+                _resolvingNames = new HashSet<string>();
+            }
+            if (!_resolvingNames.Add(args.Name))
+            {
+                return null;
+            }
+            Assembly result;
+            try
+            {
+                result = ResolveAssembly(args.Name);
+            }
+            finally
+            {
+                _resolvingNames.Remove(args.Name);
+            }
+            _logger.Info("Resolved assembly {0}", result.FullName);
             return result;
+        }
+
+        private static Assembly CurrentDomain_ResolveTypeName(object sender, ResolveEventArgs args)
+        {
+            return IsDesignerType(args.Name, false) ? CurrentDomain_TypeResolve(sender, args) : null;
         }
     }
 }
