@@ -58,10 +58,10 @@ namespace Cognex.Explorer.Adapters
 
         private bool CanUpgrade(IAdapter a)
         {
-            // Compares against the lowest stored version in the group, so an upgrade only needs to
-            // beat the oldest entry; with versions 1.0 and 2.0 stored, 1.5 still counts as an
+            // Compares against the highest stored version in the group, so an upgrade must
+            // beat the newest entry; with versions 1.0 and 2.0 stored, 1.5 is not an
             // upgrade.
-            if (m_availableAdapters.Values.Where(a1 => a1.AdapterGroup == a.AdapterGroup).OrderBy(a1 => a1.Version).FirstOrDefault() is AdapterInfo matchingAdapterFromRepo)
+            if (m_availableAdapters.Values.Where(a1 => a1.AdapterGroup == a.AdapterGroup).OrderByDescending(a1 => a1.Version).FirstOrDefault() is AdapterInfo matchingAdapterFromRepo)
                 return a.Version > matchingAdapterFromRepo.Version;
             return false;
         }
