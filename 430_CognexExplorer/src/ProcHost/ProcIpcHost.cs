@@ -262,7 +262,10 @@ namespace Cognex.Explorer.ProcHost
 		{
 			// Throws if Start has not yet loaded an entry point, since m_EntryPoint is still null
 			// then.
-			this.m_EntryPoint.Stop();
+			this.m_Dispatcher.Invoke(delegate()
+			{
+				this.m_EntryPoint.Stop();
+			});
 			// Shutdown is queued with BeginInvoke rather than Invoke so Stop returns to its caller
 			// before the application begins to close.
 			this.m_Dispatcher.BeginInvoke(delegate()
