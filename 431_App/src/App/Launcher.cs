@@ -97,7 +97,10 @@ internal class Launcher
 	{
 		// The named event must already exist; the parent creates it, and OpenExisting throws if it
 		// does not.
-		EventWaitHandle.OpenExisting(memoryMappedFile + Texts.Get(804)).Set();
+		using (var readyEvent = EventWaitHandle.OpenExisting(memoryMappedFile + Texts.Get(804)))
+		{
+			readyEvent.Set();
+		}
 		Console.WriteLine(Texts.Get(820) + memoryMappedFile);
 	}
 
