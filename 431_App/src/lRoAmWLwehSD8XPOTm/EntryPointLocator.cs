@@ -12,7 +12,7 @@ namespace lRoAmWLwehSD8XPOTm
 		public EntryPointLocator(Cognex.Dependency.IAssemblyLoader loader)
 		{
 
-			string paramName = "arch.win.x86/Cognex.Explorer.ProcHost32/lROaMWLwehSD8XPOTm/gRoa4V3D3ZtOtimSja.cs";
+			string paramName = nameof(loader);
 			
 			
 			if (loader == null)
