@@ -1,5 +1,6 @@
 namespace Cognex.InSight.EasyBuilder.WPF.Steps.TestRun
 {
+    using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
     using Cognex.InSight.EasyBuilder.ViewModels;
@@ -14,6 +15,7 @@ namespace Cognex.InSight.EasyBuilder.WPF.Steps.TestRun
         /// </summary>
         public TestRunMainPanel()
         {
+            var stopwatch = Stopwatch.StartNew();
             // The trace scope closes when the constructor returns, so it spans
             // InitializeComponent.
             using (SolmetorTraceEzb.Info.TraceFunction())
@@ -23,7 +25,7 @@ namespace Cognex.InSight.EasyBuilder.WPF.Steps.TestRun
                 // appear more than once per instance.
                 this.Loaded += (c, d) =>
                 {
-                    SolmetorTraceEzb.Info.TraceMessage("{0}: Loaded after {1}.");
+                    SolmetorTraceEzb.Info.TraceMessage(string.Format("{0}: Loaded after {1}.", this.GetType().Name, stopwatch.Elapsed));
                 };
             }
         }
