@@ -41,9 +41,8 @@ namespace Cognex.InSight.Filmstrip.Models
 					Source = value;
 					// Derived classes may map the record path to a separate thumbnail file here.
 					UpdateThumbPath(filePath: value);
-					// Raised even when the thumbnail setter already raised it, so listeners may
-					// see it twice.
-					OnPropertyChanged(propertyName: nameof(ThumbPath));
+					// Announces the new file path to listeners.
+					OnPropertyChanged(propertyName: nameof(FilePath));
 				}
 			}
 		}
