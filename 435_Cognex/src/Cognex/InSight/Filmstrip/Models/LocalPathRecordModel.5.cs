@@ -39,12 +39,16 @@ namespace Cognex.InSight.Filmstrip.Models
         {
             String newFilePath = Path.Combine( Path.GetDirectoryName( FilePath ), newFileNameWithoutExtension + Path.GetExtension( FilePath ) );
 
-            // If the target already exists the move is skipped and the record still points at it,
-            // so an unrelated file of that name becomes this record's file.
+            // If the target already exists and the original file is gone, the file was renamed
+            // already and the record is pointed at it; a different existing file is not adopted.
             if ( false == File.Exists( newFilePath ) )
             {
                 //Only move the file if it hasn't been renamed already
                 File.Move( FilePath, newFilePath );
+            }
+            else if ( File.Exists( FilePath ) && false == String.Equals( FilePath, newFilePath, StringComparison.OrdinalIgnoreCase ) )
+            {
+                throw new IOException( "A file named " + newFilePath + " already exists." );
             }
 
             //File update done so update the filepath
