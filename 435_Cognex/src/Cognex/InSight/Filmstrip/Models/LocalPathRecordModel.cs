@@ -80,13 +80,16 @@ namespace Cognex.InSight.Filmstrip.Models {
          // Keeps the directory and the original extension, e.g. "C:\\img\\a.bmp" with "b" becomes
          // "C:\\img\\b.bmp".
          string newFileWithExtension = Path.Combine(Path.GetDirectoryName(FilePath), newFileNameWithoutExtension + Path.GetExtension(FilePath));
-         // If the target already exists, no move happens but Source still points at the existing
-         // file.
+         // If the target already exists and the original file is gone, the file was renamed
+         // already and the record is pointed at it; a different existing file is not adopted.
          if (!File.Exists(newFileWithExtension)) {
             File.Move(FilePath, newFileWithExtension);
          }
-         // Sets Source directly, so ThumbPath is not updated and no FilePath change is raised.
-         Source = newFileWithExtension;
+         else if (File.Exists(FilePath) && !string.Equals(FilePath, newFileWithExtension, StringComparison.OrdinalIgnoreCase)) {
+            throw new IOException("A file named " + newFileWithExtension + " already exists.");
+         }
+         // Goes through FilePath, so ThumbPath is updated and a FilePath change is raised.
+         FilePath = newFileWithExtension;
       }
 
       public bool Playing {
