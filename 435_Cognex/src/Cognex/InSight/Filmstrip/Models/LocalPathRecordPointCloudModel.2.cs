@@ -26,9 +26,11 @@ namespace Cognex.InSight.Filmstrip.Models
         public Task ThumbnailTask { get => _thumbnailTask; set { if (this._thumbnailTask != value) { _thumbnailTask = value; this.OnPropertyChanged("ThumbnailTask"); } } }
         public override async Task PlayAsync(IFilmstripPlayer ImagePlayer)
         {
-            // The stream is not disposed here; the player receives it open.
-            FileStream stream = new FileStream(this.Source as string, FileMode.Open, FileAccess.Read);
-            await ImagePlayer.PlayPointCloudAsync(stream);
+            // The player receives the stream open; it is disposed once playback completes.
+            using (FileStream stream = new FileStream(this.Source as string, FileMode.Open, FileAccess.Read))
+            {
+                await ImagePlayer.PlayPointCloudAsync(stream);
+            }
         }
     }
 }
