@@ -36,9 +36,11 @@ namespace Cognex.InSight.Filmstrip.Models
 
         public override async Task PlayAsync(IFilmstripPlayer ImagePlayer)
         {
-            // The stream is not disposed here, so it stays open after the player returns.
-            var fs = new FileStream(Source as string, FileMode.Open, FileAccess.Read);
-            await ImagePlayer.PlayPointCloudAsync(fs);
+            // The stream is disposed once the player returns.
+            using (var fs = new FileStream(Source as string, FileMode.Open, FileAccess.Read))
+            {
+                await ImagePlayer.PlayPointCloudAsync(fs);
+            }
         }
     }
 }
