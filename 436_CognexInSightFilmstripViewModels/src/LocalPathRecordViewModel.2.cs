@@ -83,8 +83,9 @@ namespace Cognex.InSight.Filmstrip.ViewModels
 
         private void OurModel_PropertyChanged(object object_, PropertyChangedEventArgs propertyChanged_)
         {
-            // Playback state changes the ToolTip text, so only ToolTip is re-raised here.
-            if (propertyChanged_.PropertyName.Equals("PlayingRecordBusy", StringComparison.Ordinal))
+            // Playback and recording state change the ToolTip text, so only ToolTip is re-raised here.
+            if (propertyChanged_.PropertyName.Equals("PlayingRecordBusy", StringComparison.Ordinal)
+                || propertyChanged_.PropertyName.Equals("Recording", StringComparison.Ordinal))
             {
                 OnPropertyChanged("ToolTip");
             }
@@ -211,9 +212,10 @@ namespace Cognex.InSight.Filmstrip.ViewModels
 
         private async Task CreatePointCloudThumbnail()
         {
+            FileStream stream_ = null;
             try
             {
-                var stream_ = new FileStream(OurModel.FilePath, FileMode.Open, FileAccess.Read);
+                stream_ = new FileStream(OurModel.FilePath, FileMode.Open, FileAccess.Read);
                 var refSet_ = "PointCloudThumbnail";
                 var cogRef_ = await filmstripPanel_.InSight.CogSocket.UploadPointCloudAsync(stream_, refSet_);
 
@@ -248,6 +250,10 @@ namespace Cognex.InSight.Filmstrip.ViewModels
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                stream_?.Dispose();
             }
         }
 
