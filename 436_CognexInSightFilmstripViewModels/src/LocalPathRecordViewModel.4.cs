@@ -183,7 +183,7 @@ namespace Cognex.InSight.Filmstrip.ViewModels
         {
             try
             {
-                var pointCloudStream = new FileStream(OurModel.FilePath, FileMode.Open, FileAccess.Read);
+                using var pointCloudStream = new FileStream(OurModel.FilePath, FileMode.Open, FileAccess.Read);
                 var packetTask = _panelViewModel.InSight.UploadPointCloudAndGetQuadMeshPacket(pointCloudStream, Resources.BlueFloatType);
                 var thumbImageBytes = await packetTask;
                 await PointCloudThumbnailGenerator.CreateThumbnailAsync(thumbImageBytes, FilePath);
