@@ -29,7 +29,7 @@ namespace Cognex.InSight.Runtime.ViewModels.Acq
         /// </summary>
         protected override async Task<uint?> GetEncoderCount()
         {
-            return await (m_ScannerSetting?.GetEncoderCount());
+            return m_ScannerSetting == null ? (uint?)null : await m_ScannerSetting.GetEncoderCount();
         }
 
         /// <summary>
