@@ -6,7 +6,7 @@ using System.Reactive;
 
 namespace Cognex.InSight.MiroDor.ViewModels.PropertySheets
 {
-    public class ImagesViewModel : PropertySheetChildViewModel
+    public partial class ImagesViewModel : PropertySheetChildViewModel
     {
 
         /// <summary>
