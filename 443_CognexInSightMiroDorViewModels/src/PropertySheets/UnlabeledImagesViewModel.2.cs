@@ -24,7 +24,7 @@ namespace Cognex.InSight.MiroDor.ViewModels.PropertySheets
     /// Property sheet child that shows the classifier's current image and steps it forward on
     /// request.
     /// </summary>
-    public class UnlabeledImagesViewModel : Cognex.InSight.Controls.ViewModels.PropertySheetChildViewModel
+    public partial class UnlabeledImagesViewModel : Cognex.InSight.Controls.ViewModels.PropertySheetChildViewModel
     {
         private bool enableNext;
 
