@@ -190,13 +190,14 @@ namespace RectangleAffineDisplay
 
         /// <summary>
         /// Returns the angle unchanged unless its signed norm is exactly ±π/2, in which case a
-        /// fixed constant is returned instead. Skew drags pass their result through here.
+        /// constant 0.01 short of a quarter turn, with the norm's sign, is returned instead. Skew
+        /// drags pass their result through here.
         /// </summary>
         private static double AvoidRightAngle(double angle)
         {
             if (Math.Abs(UnitHelpers.RadianSignedNorm(angle)) == Math.PI / 2)
             {
-                return 1.5607963267948965;
+                return Math.Sign(UnitHelpers.RadianSignedNorm(angle)) * 1.5607963267948965;
             }
             return angle;
         }
