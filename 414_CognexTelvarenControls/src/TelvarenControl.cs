@@ -1568,7 +1568,7 @@ namespace Cognex.Telvaren.Controls
 				Height - 2 * cornerRadius );
 			// The parent paint is skipped only when this control has an opaque back brush and the
 			// requested bounds lie wholly inside that inner rect.
-			if( this.TelvarenBackBrush == null || !innerRect.Contains( bounds ) )
+			if( this.TelvarenBackBrush == null || this.BackColor.A < 255 || !innerRect.Contains( bounds ) )
 			{
 				ITelvarenPaintBackgroundService parentPainter = this.PaintBackgroundService;
 				// This check keeps a control that resolves to itself as its own painter from
