@@ -846,7 +846,7 @@ namespace Cognex.Telvaren.Controls
 		{
 			int n = CornerRadius;
 			TelvarenRectangleF middle = new TelvarenRectangleF(-sourceOffset.X + n, -sourceOffset.Y + n, Width - n - n, Height - n - n);
-			if (TelvarenBackBrush == null || !middle.Contains(bounds))
+			if (TelvarenBackBrush == null || BackColor.A < 255 || !middle.Contains(bounds))
 			{
 				ITelvarenPaintBackgroundService parentPaintService = PaintBackgroundService;
 				if (parentPaintService != null && parentPaintService != this)
