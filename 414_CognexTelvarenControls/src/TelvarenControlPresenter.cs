@@ -238,6 +238,8 @@ namespace Cognex.Telvaren.Controls
 
          _btnDown.Click += new EventHandler( OnDownClick );
          _btnUp.Click += new EventHandler( OnUpClick );
+
+         DoLimits();
       }
       #endregion
 
