@@ -54,6 +54,8 @@ namespace Cognex.Telvaren.Controls
 
             this._btnDown.Click += OnDownClick;
             this._btnUp.Click += OnUpClick;
+
+            this.DoLimits();
         }
 
         /// <summary>
