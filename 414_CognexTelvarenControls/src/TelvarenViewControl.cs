@@ -462,7 +462,7 @@ namespace Cognex.Telvaren.Controls
 				clicks = e.Clicks;
 
 				// The modifiers captured at mouse down are passed with the following move and up
-				// events, then cleared to None after each.
+				// events, then cleared to None after the up or a move with no button pressed.
 				this.MouseModifiers = (TelvarenModifierKeys)ModifierKeys;
 
 				_view.OnMouseDown(new TelvarenVector2F(e.X, e.Y), (TelvarenMouseButtons)e.Button, clicks, MouseModifiers);
