@@ -141,7 +141,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             // Without a form element the bounds are empty at 0,0.
             if (aElement != null)
             {
-                aLocation = aElement.PointToScreen(aElement.Location);
+                aLocation = aElement.PointToScreen(Point.Empty);
                 aSize = aElement.Size;
             }           
 
