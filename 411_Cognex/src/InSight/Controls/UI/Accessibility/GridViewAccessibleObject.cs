@@ -186,7 +186,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 			// Without a GridViewElement the bounds are an empty rectangle at 0,0.
 			if(tableElement != null)
 			{
-				p = tableElement.PointToScreen(tableElement.Location);
+				p = tableElement.PointToScreen(Point.Empty);
 				s = tableElement.Size;
 			}
 			return new Rectangle(p.X, p.Y, s.Width, s.Height);
