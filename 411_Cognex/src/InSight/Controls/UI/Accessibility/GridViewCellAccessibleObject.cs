@@ -329,7 +329,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
             Size size = new Size( 0, 0);
             if( cellElement != null)
             {
-                position = cellElement.PointToScreen(cellElement.Location);
+                position = cellElement.PointToScreen(Point.Empty);
                 size = cellElement.Size;
             }
             return new Rectangle(position.X, position.Y, size.Width, size.Height);
