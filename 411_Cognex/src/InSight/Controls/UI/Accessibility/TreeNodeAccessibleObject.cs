@@ -410,7 +410,7 @@ namespace Cognex.InSight.Controls.UI.Accessibility
 
             if (aElement != null)
             {
-                aLocation = aElement.PointToScreen(aElement.Location);
+                aLocation = aElement.PointToScreen(Point.Empty);
                 aSize = aElement.Size;
             }
 
