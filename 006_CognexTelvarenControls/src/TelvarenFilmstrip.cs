@@ -283,6 +283,7 @@ namespace Cognex.Telvaren.Controls
                 _previousButton.BackgroundImage = value;
                 _nextButton.BackgroundImage = value;
                 _clearButton.BackgroundImage = value;
+                _saveButton.BackgroundImage = value;
             }
         }
 
