@@ -216,6 +216,7 @@ namespace Cognex.Telvaren.Controls
                     j.OnColorChanged -= OnCellColorChanged;
                 }
             }
+            SelectedCell = null;
             this.rows.Clear();
             foreach (TelvarenGridRow row in rows)
             {
@@ -427,7 +428,7 @@ namespace Cognex.Telvaren.Controls
                     // Only the first cell that contains the point is selected, and every other
                     // cell is deselected. A tap that misses every cell clears the selection and
                     // leaves SelectedCell null.
-                    cell.IsSelected = rect.Contains(mousePt) && !hasSelectedCell;
+                    cell.IsSelected = rect.Contains(mousePt) && !hasSelectedCell && mousePt.X >= CellWidth && mousePt.Y >= CellHeight;
                     if (cell.IsSelected)
                     {
                         selectedCell = cell;
@@ -660,6 +661,13 @@ namespace Cognex.Telvaren.Controls
             {
                 if (components != null)
                     components.Dispose();
+                foreach (TelvarenGridRow row in rows)
+                {
+                    foreach (TelvarenGridCell cell in row.Cells)
+                    {
+                        cell.OnColorChanged -= OnCellColorChanged;
+                    }
+                }
             }
             base.Dispose(disposing);
         }
