@@ -123,9 +123,12 @@ namespace Cognex.Telvaren.Controls
                     {
                         p_NewBounds.Y = _maxGroupBounds.Y;
                         // Between 480 and 600 the panel grows by every pixel over 480. For
-                        // example, height 560 adds 80. Below 480 neither height nor Y is changed
-                        // in this branch.
+                        // example, height 560 adds 80. Below 480 only Y is reset in this branch.
                         p_NewBounds.Height = _maxGroupBounds.Height + (_parentForm.ClientSize.Height - 480);
+                    }
+                    else
+                    {
+                        p_NewBounds.Y = _maxGroupBounds.Y;
                     }
                 }
             }
