@@ -34,7 +34,7 @@ namespace Cognex.Telvaren.Controls
         /// <param name="disposing">True if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && _view != null)
             {
                 _view.Invalidated -= View_Invalidated;
                 _view.Dispose();
