@@ -207,8 +207,14 @@ namespace Cognex.Telvaren.Controls
         {
             if (disposing)
             {
-                // Detaches the click handler and removes the more button from Controls.
+                // Detaches the click handler, removes the more button from Controls and disposes
+                // it.
+                TelvarenButton moreButton = _moreButton;
                 MoreButton = null;
+                if (moreButton != null)
+                {
+                    moreButton.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
