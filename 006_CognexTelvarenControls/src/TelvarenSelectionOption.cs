@@ -32,10 +32,11 @@ namespace Cognex.Telvaren.Controls
             {
                 if (_image != value)
                 {
-                    // The drawing image is rebuilt only when a different image is assigned; the
-                    // image must be a Bitmap or the cast throws.
+                    // The drawing image is rebuilt only when a different image is assigned; an
+                    // image that is not a Bitmap is copied into a Bitmap first.
                     _image = value;
-                    _telvarenImage = Cognex.Telvaren.Imaging.Implementation.TelvarenImage.CacheBitmap((Bitmap)_image);
+                    _telvarenImage = Cognex.Telvaren.Imaging.Implementation.TelvarenImage.CacheBitmap(
+                        (_image == null || _image is Bitmap) ? (Bitmap)_image : new Bitmap(_image));
                 }
             }
         }
