@@ -58,8 +58,8 @@ namespace Cognex.Designer.AuditTrail
     }
 
     /// <summary>
-    /// Writes nothing unless the last polling pass saw the settings enabled and the table reference
-    /// is connected.
+    /// Writes nothing unless the last polling pass saw the settings enabled and valid and the table
+    /// reference is connected.
     /// </summary>
     [Published]
     public void Log(string message, string action)
@@ -138,6 +138,7 @@ namespace Cognex.Designer.AuditTrail
 
       if (!this.IsSettingValid(out message))
       {
+        this.settingsEnabled = false;
         logger.Info(message);
         return;
       }
