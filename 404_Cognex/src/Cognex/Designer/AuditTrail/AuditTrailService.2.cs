@@ -32,8 +32,8 @@ namespace Cognex.Designer.AuditTrail
     [Published]
     public void Log(string message, string action)
     {
-      // Rows are only written after AcquireTagsToMonitor has enabled auditing; calls before that
-      // or while disabled are dropped silently.
+      // Rows are only written after AcquireTagsToMonitor has enabled auditing with valid settings;
+      // calls before that or while disabled are dropped silently.
       if (!this.auditTrailEnabled || !this.table.IsConnected)
         return;
       string str = string.Empty;
@@ -99,6 +99,7 @@ namespace Cognex.Designer.AuditTrail
       string errorMessage;
       if (!this.GetSelectedTableAndUserTag(out errorMessage))
       {
+        this.auditTrailEnabled = false;
         AuditTrailService.logger.Info(errorMessage);
       }
       else
