@@ -178,6 +178,7 @@ namespace Cognex.Designer.AuditTrail
             // _Enabled, which gates Log, follows the settings flag and is cleared again when the
             // username or table checks below fail.
             this._Enabled = this.Settings.Enabled;
+            this.ClearMessage();
             if (!this.Settings.Enabled)
                 return;
 
@@ -189,8 +190,7 @@ namespace Cognex.Designer.AuditTrail
                 return;
             }
 
-            // Watches are appended without clearing the list first, so each call here adds another
-            // watch for every tracked tag.
+            // The watches of an earlier call were removed above, so each tracked tag has one watch.
             objectTag = TagExtender.GetTagsWithExtension(new AllTagsExtension());
             foreach (var tag in objectTag)
             {
