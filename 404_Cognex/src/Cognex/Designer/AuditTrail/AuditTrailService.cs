@@ -43,10 +43,10 @@ namespace Cognex.Designer.AuditTrail
     {
       this.selectedTable = new Reference<ITableProxy>(register);
       this.selectedUserTag = new Reference<ITag>(register);
-      // Both events share one handler, which uses Enabled to decide whether to read settings or
-      // drop tag tracking.
+      // Runtime start drops the earlier tag tracking and, when Enabled, reads the settings again;
+      // runtime stop only drops tag tracking.
       runtime.Started += new EventHandler<EventArgs>(this.OnRuntimeStartOrStop);
-      runtime.Stopped += new EventHandler<EventArgs>(this.OnRuntimeStartOrStop);
+      runtime.Stopped += new EventHandler<EventArgs>((o, s) => this.ClearTags());
     }
 
     public string SelectedTable
@@ -108,6 +108,7 @@ namespace Cognex.Designer.AuditTrail
 
     private void OnRuntimeStartOrStop(object o, EventArgs s)
     {
+      this.ClearTags();
       if (this.Enabled)
         this.ReadSettings();
       else
