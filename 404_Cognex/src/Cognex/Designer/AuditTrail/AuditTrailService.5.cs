@@ -102,9 +102,9 @@ namespace Cognex.Designer.AuditTrail
         [Published]
         public void Log(string message, string action)
         {
-            // Writes nothing unless tracking last started with Settings.Enabled and the table
-            // address resolved. A disabled service therefore drops calls silently instead of
-            // throwing.
+            // Writes nothing unless tracking last started with Settings.Enabled and valid settings
+            // and the table address resolved. A disabled service therefore drops calls silently
+            // instead of throwing.
             if (this.enabled && this.tableProxyReference.IsConnected)
             {
                 string name = String.Empty;
@@ -221,7 +221,10 @@ namespace Cognex.Designer.AuditTrail
                     }
                 }
                 else
+                {
+                    this.enabled = false;
                     logger.Info(info);
+                }
             }
         }
 
