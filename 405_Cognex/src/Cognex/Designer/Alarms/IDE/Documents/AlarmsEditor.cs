@@ -140,7 +140,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
         {
             // Pending grid edits are dropped and rows reloaded from the service when leaving edit
             // mode. The grid is enabled only in edit mode.
-            if (args.Mode != DevEnvMode.Edit)
+            if (args.Mode != DevEnvMode.Edit && this.eventserver != null)
             {
                 this.dataGrid.CancelEdit();
                 this.ReloadItems();
