@@ -204,7 +204,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
-            if (args.Mode != DevEnvMode.Edit)
+            if (args.Mode != DevEnvMode.Edit && m_service != null)
             {
                 // Drops any edit in progress and reloads from the store, so leaving edit mode
                 // shows only what the store holds.
@@ -517,9 +517,8 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             m_isBeginningEdit = true;
             dataGrid.Focus();
             dataGrid.ScrollIntoView(dataGrid.SelectedItem);
-            // m_activeColumnIndex is a display index used here as an index into Columns; with the
-            // single column both are 0.
-            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.Columns[m_activeColumnIndex]);
+            // m_activeColumnIndex is a display index, so the column is looked up by display index.
+            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.ColumnFromDisplayIndex(m_activeColumnIndex));
             dataGrid.BeginEdit();
             m_isBeginningEdit = false;
         }
