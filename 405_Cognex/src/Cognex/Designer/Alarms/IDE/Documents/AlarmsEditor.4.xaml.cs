@@ -120,7 +120,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
       {
           // Leaving design mode throws away any edit in progress and reloads from the service. The
           // grid is also disabled, so alarms can only be edited in design mode.
-          if (args.Mode != DevEnvMode.Design)
+          if (args.Mode != DevEnvMode.Design && this.AlarmEvtService != null)
           {
               this.dataGrid.CancelEdit();
               this.HydrateDataGrid();
