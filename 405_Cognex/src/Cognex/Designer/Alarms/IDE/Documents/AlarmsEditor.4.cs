@@ -130,7 +130,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
         {
             // Leaving design mode drops any pending row edit and reloads from the project so the
             // grid matches the saved alarms. The grid is disabled outside design.
-            if (args.Mode != DevEnvMode.Design)
+            if (args.Mode != DevEnvMode.Design && this._eventService != null)
             {
                 this.dataGrid.CancelEdit();
                 this.PopulateGrid();
@@ -620,10 +620,10 @@ namespace Cognex.Designer.Alarms.IDE.Documents
                             int insertIndex = this._collection.Count;
                             for (int i = 0; i < this._collection.Count; i++)
                             {
-                                // This is an ordinal comparison, while PopulateGrid sorts with
-                                // OrderBy's default string comparer, so a mix of cases can land a
-                                // new row out of the order a full repopulate would give.
-                                if (string.CompareOrdinal(this._collection[i].ModelName, alarm.Name) > 0)
+                                // This compares as OrderBy's default string comparer does in
+                                // PopulateGrid (culture-aware), so a new row lands where a full
+                                // repopulate would put it.
+                                if (string.Compare(this._collection[i].ModelName, alarm.Name, StringComparison.CurrentCulture) > 0)
                                 {
                                     insertIndex = i;
                                     break;
