@@ -260,7 +260,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
         {
             // Leaving Create mode drops any pending edit and reloads the rows from the service.
             // The grid is only enabled in Create mode.
-            if ( args.Mode != DevEnvMode.Create )
+            if ( args.Mode != DevEnvMode.Create && this.iService != null )
             {
                 this.dataGrid.CancelEdit();
                 this.UpdateState();
@@ -544,12 +544,13 @@ namespace Cognex.Designer.Alarms.IDE.Documents
                             if ( this.FindAlarmViewModel( alarm.Name ) == null )
                             {
                                 // The insert position is the first row whose ModelName sorts after
-                                // the new name by ordinal comparison, or the end if there is none.
-                                // For example, with rows "A" and "C", "B" goes to index 1.
+                                // the new name by the culture-aware comparison UpdateState sorts
+                                // with, or the end if there is none. For example, with rows "A"
+                                // and "C", "B" goes to index 1.
                                 var alarmsSorted = this.collection.Count;
                                 for ( int viewModelIndex = 0; viewModelIndex < this.collection.Count; viewModelIndex++ )
                                 {
-                                    if ( string.CompareOrdinal( this.collection[ viewModelIndex ].ModelName, alarm.Name ) > 0 )
+                                    if ( string.Compare( this.collection[ viewModelIndex ].ModelName, alarm.Name, StringComparison.CurrentCulture ) > 0 )
                                     {
                                         alarmsSorted = viewModelIndex;
                                         break;
