@@ -134,7 +134,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
-            if (args.Mode != DevEnvMode.Edit)
+            if (args.Mode != DevEnvMode.Edit && _alarmEventService != null)
             {
                 dataGrid.CancelEdit();
                 UpdateAlarm();
@@ -643,13 +643,14 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
                             // Find the first index where the item should be inserted
                             var insertIndex = _alarmRows.Count;
-                            // Rows are kept in ordinal order of model name, and the new row goes
-                            // before the first row whose name sorts after it. For example,
+                            // Rows are kept in the culture-aware order of model name that
+                            // UpdateAlarm sorts with, and the new row goes before the first row
+                            // whose name sorts after it. For example,
                             // inserting "B" into A, C gives A, B, C; if all names sort at or
                             // before it, the row is appended.
                             for (var i = 0; i < _alarmRows.Count; i++)
                             {
-                                if (string.CompareOrdinal(_alarmRows[i].ModelName, item.Name) <= 0)
+                                if (string.Compare(_alarmRows[i].ModelName, item.Name, StringComparison.CurrentCulture) <= 0)
                                 {
                                     continue;
                                 }
@@ -726,8 +727,8 @@ namespace Cognex.Designer.Alarms.IDE.Documents
         {
             _isEnabled = true;
             _alarmRows.Clear();
-            // Initial rows are sorted with the default string comparer, while later inserts use
-            // ordinal order, so the two orders can differ for some names.
+            // Initial rows are sorted with the default string comparer, the culture-aware order
+            // that later inserts use too.
             var items = _alarmEventService.GetAll<Alarm>().OrderBy(m => m.Name).ToList();
 
             foreach (var modelItem in items)
