@@ -64,14 +64,13 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 								// Sort the list on the fly
 								int position = this.alarmVMCollection.Count;
 								// Linear scan for the first row whose model name sorts after the
-								// new name (ordinal), so the row lands in name order; with no such
+								// new name (culture-aware), so the row lands in name order; with no such
 								// row it is appended at the end.
 								for (int i = 0; i < this.alarmVMCollection.Count; i++)
 								{
-									// Ordinal comparison here, while a full reload orders by the
-									// default string order, so mixed-case names can end up ordered
-									// differently in the two paths.
-									if (string.CompareOrdinal(this.alarmVMCollection[i].ModelName, alarm.Name) > 0)
+									// The same culture-aware comparison as the default string order
+									// a full reload sorts with, so both paths give one order.
+									if (string.Compare(this.alarmVMCollection[i].ModelName, alarm.Name, StringComparison.CurrentCulture) > 0)
 									{
 										position = i;
 										break;
