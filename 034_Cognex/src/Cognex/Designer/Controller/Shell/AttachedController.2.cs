@@ -79,8 +79,9 @@ namespace Cognex.Designer.Controller.Shell
 
                 return target;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger.Error("{0}: {1}", Target.DisplayName, ex);
                 return new ManagedTarget(Target);
             }
             finally
