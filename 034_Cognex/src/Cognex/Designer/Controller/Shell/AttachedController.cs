@@ -66,8 +66,9 @@ namespace Cognex.Designer.Controller.Shell
             }
             catch (Exception exc)
             {
-                // The exception is dropped, so the shell sees a target with no icon, actions or
+                // The exception is logged, and the shell sees a target with no icon, actions or
                 // attributes.
+                logger.Error("{0}: {1}", Target.DisplayName, exc);
                 return new ManagedTarget(Target);
             }
             finally
