@@ -131,8 +131,9 @@ namespace Cognex.Designer.Controller.Profiler.Shell.ControllerTypes
                 this.FillAttributes(output.UserVisibleAttributes, this.ViewModel);
                 return output;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Logger.Error("{0}: {1}", this.Target.DisplayName, ex);
                 return new ManagedTarget(this.Target);
             }
             finally
