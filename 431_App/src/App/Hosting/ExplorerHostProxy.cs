@@ -198,9 +198,9 @@ namespace App.Hosting
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Stop()
 		{
-			// The entry point is stopped before shutdown is queued, so it gets its Stop call while
-			// the application is still running.
-			InvokeEntryPointStop(hostedEntryPoint);
+			// The entry point is stopped on the dispatcher thread that started it, before shutdown
+			// is queued, so it gets its Stop call while the application is still running.
+			dispatcher.Invoke(() => InvokeEntryPointStop(hostedEntryPoint));
 			// BeginInvoke queues shutdown instead of running it inline, so this call returns to
 			// the caller across the process boundary before the application exits. The callback is
 			// built once and cached in a static field for later calls.
