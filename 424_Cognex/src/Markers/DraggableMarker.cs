@@ -97,8 +97,8 @@ namespace Markers
         }
         protected override HitTestResult OnHitTest(HitTestArguments args)
         {
-            // hitTestArea is filled by the handle drawing, so a marker without flags keeps
-            // whatever area it last had.
+            // hitTestArea is filled by the handle drawing, and cleared for a marker without
+            // flags.
             if (this.hitTestArea.Contains(args.Point))
             {
                 return new HitTestResult(this, this.screenPointCoordinates);
@@ -112,7 +112,10 @@ namespace Markers
         {
             bool isVertexHandle = this.GetHandleFlags() != HandleDOFConstants.None;
             if (!isVertexHandle)
+            {
+                this.hitTestArea = default(OxyRect);
                 return;
+            }
 
             var color = OxyColor.FromAColor(255, this.Color);
             o6BFll14v4(ref hitTestArea, rc, this.screenPointCoordinates, color);
