@@ -54,6 +54,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                             pnlRows.RowStyles[i] = new RowStyle(SizeType.Absolute, this.rowHeight);
                         }
                     }
+                    pnlRows.Height = pnlRows.RowStyles.Cast<RowStyle>().Where(r => r.SizeType == SizeType.Absolute).Sum(r => (int)r.Height);
                     pnlRows.ResumeLayout(true);
                 }
             }
