@@ -111,8 +111,6 @@ namespace WgwSfMKHTG7JAsMOKg
 				var extractor = new ToolblockLoader(Locator.Current.GetInstance<IProjectSource>().Current as ZipProject,
 					Path.GetDirectoryName(path));
 				toolList = extractor.LoadToolblocks();
-
-				reporter.Write();
 			}
 			catch (Exception exception)
 			{
@@ -120,6 +118,14 @@ namespace WgwSfMKHTG7JAsMOKg
 				// An empty tool list on failure lets the comparison go on, and every tool on the
 				// other side is then reported as added or removed.
 				toolList = new List<CogToolBlock>();
+			}
+			finally
+			{
+				// A failed reporter.Load leaves the host unloaded.
+				if (Cognex.Designer.VisionPro.Common.BootStrapper.IsInitialized)
+				{
+					reporter.Write();
+				}
 			}
 		}
 
