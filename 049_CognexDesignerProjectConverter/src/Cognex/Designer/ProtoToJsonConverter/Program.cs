@@ -45,8 +45,14 @@ namespace Cognex.Designer.ProtoToJsonConverter
                 int indexOfSeparator = argString.IndexOfAny(new [] { ':', '=' });
                 if (indexOfSeparator < 0)
                 {
-                    // A flag without a separator is added with a null value; repeating it throws
-                    // ArgumentException, which is outside the try block.
+                    // A flag without a separator is added with a null value; repeating it ends
+                    // with exit code 1, like a repeated name.
+                    if (parsedArgs.ContainsKey(argString))
+                    {
+                        Log.Error("Ambiguous argument: {0}", argString);
+                        return 1;
+                    }
+
                     parsedArgs.Add(argString, null);
                     continue;
                 }
