@@ -81,7 +81,7 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Implementation.Project
 
                 if (v.Revision < 0)
                 {
-                    v = new Version(v.Major, v.Minor, 0, 0);
+                    v = new Version(v.Major, v.Minor, v.Build, 0);
                 }
 
                 return v;
