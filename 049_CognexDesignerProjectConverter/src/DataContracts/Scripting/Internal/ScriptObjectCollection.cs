@@ -13,9 +13,15 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal
         /// The list is owned here; References hands out copies, so changing the returned array does
         /// not change the collection.
         /// </summary>
-        private readonly List<ScriptReference> _scriptReferences;
+        private List<ScriptReference> _scriptReferences;
 
         public ScriptObjectCollection()
+        {
+            _scriptReferences = new List<ScriptReference>();
+        }
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
         {
             _scriptReferences = new List<ScriptReference>();
         }
