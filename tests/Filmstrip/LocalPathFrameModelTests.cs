@@ -1,3 +1,4 @@
+using System.IO;
 using Cognex.Filmstrip;
 using Cognex.InSight.Filmstrip.Models;
 using Xunit;
@@ -18,6 +19,32 @@ namespace Tests.Filmstrip
             Assert.Equal("016", frame.Name);
             Assert.Equal(3u, frame.Counter);
             Assert.Equal(new[] { "/records/016_2024-01-05_09-30-12.4_00003.bmp" }, frame.GetFileNames());
+        }
+
+        /// <summary>Renaming a record to the name of another file in its folder leaves it on its own file.</summary>
+        [Fact]
+        public void RecordRenamedToAnotherFilesNameKeepsItsOwnFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var own = Path.Combine(folder, "a.bmp");
+                var other = Path.Combine(folder, "b.bmp");
+                File.WriteAllText(own, "a");
+                File.WriteAllText(other, "b");
+                var record = new LocalPathRecordImageModel(own);
+
+                Assert.Throws<IOException>(() => record.Rename("b"));
+
+                Assert.Equal(own, record.FilePath);
+                Assert.Equal("a", File.ReadAllText(own));
+                Assert.Equal("b", File.ReadAllText(other));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

@@ -38,13 +38,16 @@ namespace Cognex.InSight.Filmstrip.Models
             var ext = Path.GetExtension(FilePath);
             var newFilePath = Path.Combine(path, newFileNameWithoutExtension + ext);
 
-            // If a file with the new name already exists, the move is skipped but Source still
-            // points at that existing file, so the model then tracks a different file.
+            // If a file with the new name already exists and the original file is gone, the file
+            // was renamed already and the model is pointed at it; a different existing file is not
+            // adopted.
             if (!File.Exists(newFilePath))
                 File.Move(FilePath, newFilePath);
+            else if (File.Exists(FilePath) && !string.Equals(FilePath, newFilePath, StringComparison.OrdinalIgnoreCase))
+                throw new IOException("A file named " + newFilePath + " already exists.");
 
-            // Source is set directly, so no FilePath change notification is raised after a rename.
-            Source = newFilePath;
+            // Goes through FilePath, so a FilePath change notification is raised after a rename.
+            FilePath = newFilePath;
         }
 
         private bool isPlaying;
