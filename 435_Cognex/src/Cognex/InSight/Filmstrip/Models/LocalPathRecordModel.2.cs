@@ -92,15 +92,18 @@ namespace Cognex.InSight.Filmstrip.Models
 			var folder = Path.GetDirectoryName(path: FilePath);
 			var extension = Path.GetExtension(path: FilePath);
 			var fn = Path.Combine(path1: folder, path2: $"{newFileNameWithoutExtension}{extension}");
-			// If a file of the new name already exists, nothing is moved but the model is still
-			// pointed at that existing file.
+			// If a file of the new name already exists and the original file is gone, the file was
+			// renamed already and the model is pointed at it; a different existing file is not adopted.
 			if (!File.Exists(fn))
 			{
 				File.Move(sourceFileName: FilePath, destFileName: fn);
 			}
-			// Source is set directly, so ThumbPath is not updated and no change notification is
-			// raised.
-			Source = fn;
+			else if (File.Exists(FilePath) && !string.Equals(FilePath, fn, StringComparison.OrdinalIgnoreCase))
+			{
+				throw new IOException(message: $"A file named {fn} already exists.");
+			}
+			// Goes through FilePath, so ThumbPath is updated and a FilePath change is raised.
+			FilePath = fn;
 		}
 
 		/// <summary>
