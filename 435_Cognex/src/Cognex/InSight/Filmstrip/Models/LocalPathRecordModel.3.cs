@@ -49,12 +49,14 @@ namespace Cognex.InSight.Filmstrip.Models
         {
             // Keeps the directory and extension, so "a" for "C:\x\old.png" gives "C:\x\a.png".
             string newPath = Path.Combine(Path.GetDirectoryName(this.FilePath), newFileNameWithoutExtension + Path.GetExtension(this.FilePath));
-            // If the target already exists, nothing is moved but Source still points at the new
-            // path.
+            // If the target already exists and the original file is gone, the file was renamed
+            // already and the record is pointed at it; a different existing file is not adopted.
             if (!File.Exists(newPath))
                 File.Move(this.FilePath, newPath);
-            // Sets Source directly, so ThumbPath is not updated and no FilePath change is raised.
-            this.Source = newPath;
+            else if (File.Exists(this.FilePath) && !string.Equals(this.FilePath, newPath, System.StringComparison.OrdinalIgnoreCase))
+                throw new IOException("A file named " + newPath + " already exists.");
+            // Goes through FilePath, so ThumbPath is updated and a FilePath change is raised.
+            this.FilePath = newPath;
         }
 
         /// <summary>
