@@ -51,8 +51,8 @@ namespace Cognex.InSight.Filmstrip.Models
                 throw new IOException( "A file named " + newFilePath + " already exists." );
             }
 
-            //File update done so update the filepath
-            Source = newFilePath;
+            //File update done so update the filepath; the FilePath setter raises its change
+            FilePath = newFilePath;
         }
 
         public bool Playing
