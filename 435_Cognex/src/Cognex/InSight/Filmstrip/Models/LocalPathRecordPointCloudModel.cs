@@ -48,8 +48,11 @@ namespace Cognex.InSight.Filmstrip.Models
         {
             // If Source is not a string, the path is null and FileStream throws
             // ArgumentNullException.
-            FileStream fileStream = new FileStream(Source as string, FileMode.Open, FileAccess.Read);
-            await ImagePlayer.PlayPointCloudAsync(fileStream);
+            // The stream is disposed once the player returns.
+            using (FileStream fileStream = new FileStream(Source as string, FileMode.Open, FileAccess.Read))
+            {
+                await ImagePlayer.PlayPointCloudAsync(fileStream);
+            }
         }
     }
 }
