@@ -116,8 +116,12 @@ namespace Cognex.Filmstrip
             var ext = System.IO.Path.GetExtension(Path);
             var newPath = System.IO.Path.Combine(dir, newFileNameWithoutExtension + ext);
 
+            // An existing file of the new name is taken only when this file is gone, i.e. it was
+            // renamed already (acquisitions may share one file); a different file is not adopted.
             if (!File.Exists(newPath))
                 File.Move(Path, newPath);
+            else if (File.Exists(Path) && !string.Equals(Path, newPath, StringComparison.OrdinalIgnoreCase))
+                throw new IOException("A file named " + newPath + " already exists.");
 
             Path = newPath;
             CustomData?.Rename(newFileNameWithoutExtension);
