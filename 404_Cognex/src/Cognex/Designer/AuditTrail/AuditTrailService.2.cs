@@ -32,8 +32,8 @@ namespace Cognex.Designer.AuditTrail
     [Published]
     public void Log(string message, string action)
     {
-      // Rows are only written after AcquireTagsToMonitor has enabled auditing; calls before that
-      // or while disabled are dropped silently.
+      // Rows are only written after AcquireTagsToMonitor has enabled auditing with valid settings;
+      // calls before that or while disabled are dropped silently.
       if (!this.auditTrailEnabled || !this.table.IsConnected)
         return;
       string str = string.Empty;
@@ -93,11 +93,13 @@ namespace Cognex.Designer.AuditTrail
       this.SelectedTable = AuditTrailService.GetLocalizedString(96) + this.Settings.DestinationTable;
       this.SelectedUserTag = this.Settings.SelectedUsernameTag;
       this.auditTrailEnabled = this.Settings.Enabled;
+      this.ClearMonitoredTags();
       if (!this.auditTrailEnabled)
         return;
       string errorMessage;
       if (!this.GetSelectedTableAndUserTag(out errorMessage))
       {
+        this.auditTrailEnabled = false;
         AuditTrailService.logger.Info(errorMessage);
       }
       else

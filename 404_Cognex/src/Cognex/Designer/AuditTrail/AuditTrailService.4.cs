@@ -175,21 +175,22 @@ namespace Cognex.Designer.AuditTrail
             this.SelectedTable = Settings.DestinationTable;
             this.SelectedUserTag = Settings.SelectedUsernameTag;
 
-            // _Enabled, which gates Log, follows the settings flag even when the username or table
-            // checks below fail.
+            // _Enabled, which gates Log, follows the settings flag and is cleared again when the
+            // username or table checks below fail.
             this._Enabled = this.Settings.Enabled;
+            this.ClearMessage();
             if (!this.Settings.Enabled)
                 return;
 
             string message;
             if (!CheckUsername(out message))
             {
+                this._Enabled = false;
                 logger.Info(message);
                 return;
             }
 
-            // Watches are appended without clearing the list first, so each call here adds another
-            // watch for every tracked tag.
+            // The watches of an earlier call were removed above, so each tracked tag has one watch.
             objectTag = TagExtender.GetTagsWithExtension(new AllTagsExtension());
             foreach (var tag in objectTag)
             {

@@ -54,7 +54,7 @@ namespace Cognex.Designer.AuditTrail
             runtime.Started += this.OnRTRuntimeStateChanged;
             this.tableProxyReference = new Reference<ITableProxy>(register);
             this.trackers = new List<TagValueAuditor>();
-            runtime.Stopped += this.OnRTRuntimeStateChanged;
+            runtime.Stopped += (sender, args) => this.StopTracking();
             this.usernameTagReference = new Reference<ITag>(register);
         }
 
@@ -102,9 +102,9 @@ namespace Cognex.Designer.AuditTrail
         [Published]
         public void Log(string message, string action)
         {
-            // Writes nothing unless tracking last started with Settings.Enabled and the table
-            // address resolved. A disabled service therefore drops calls silently instead of
-            // throwing.
+            // Writes nothing unless tracking last started with Settings.Enabled and valid settings
+            // and the table address resolved. A disabled service therefore drops calls silently
+            // instead of throwing.
             if (this.enabled && this.tableProxyReference.IsConnected)
             {
                 string name = String.Empty;
@@ -150,11 +150,12 @@ namespace Cognex.Designer.AuditTrail
         }
 
         /// <summary>
-        /// Runtime start and stop share this handler. Whether tracking starts depends only on the
-        /// service's Enabled state at that moment.
+        /// Runtime start uses this handler; runtime stop only stops tracking. Whether tracking starts
+        /// depends only on the service's Enabled state at that moment.
         /// </summary>
         private void OnRTRuntimeStateChanged(object sender, EventArgs args)
         {
+            this.StopTracking();
             if (this.Enabled)
             {
                 this.StartTracking();
@@ -220,7 +221,10 @@ namespace Cognex.Designer.AuditTrail
                     }
                 }
                 else
+                {
+                    this.enabled = false;
                     logger.Info(info);
+                }
             }
         }
 

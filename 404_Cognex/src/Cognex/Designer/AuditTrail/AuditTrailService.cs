@@ -43,10 +43,10 @@ namespace Cognex.Designer.AuditTrail
     {
       this.selectedTable = new Reference<ITableProxy>(register);
       this.selectedUserTag = new Reference<ITag>(register);
-      // Both events share one handler, which uses Enabled to decide whether to read settings or
-      // drop tag tracking.
+      // Runtime start drops the earlier tag tracking and, when Enabled, reads the settings again;
+      // runtime stop only drops tag tracking.
       runtime.Started += new EventHandler<EventArgs>(this.OnRuntimeStartOrStop);
-      runtime.Stopped += new EventHandler<EventArgs>(this.OnRuntimeStartOrStop);
+      runtime.Stopped += new EventHandler<EventArgs>((o, s) => this.ClearTags());
     }
 
     public string SelectedTable
@@ -108,6 +108,7 @@ namespace Cognex.Designer.AuditTrail
 
     private void OnRuntimeStartOrStop(object o, EventArgs s)
     {
+      this.ClearTags();
       if (this.Enabled)
         this.ReadSettings();
       else
@@ -128,7 +129,7 @@ namespace Cognex.Designer.AuditTrail
       // for connection.
       this.SelectedTable = ResourceStrings.Gynxr1yEA(154) + this.Settings.DestinationTable;
       this.SelectedUserTag = this.Settings.SelectedUsernameTag;
-      this.loggingEnabled = this.Settings.Enabled;
+      this.loggingEnabled = false;
       if (!this.Settings.Enabled)
         return;
       string errorMsg;
@@ -137,6 +138,7 @@ namespace Cognex.Designer.AuditTrail
         AuditTrailService.Logger.Info(errorMsg);
         return;
       }
+      this.loggingEnabled = true;
       // Only tags whose AuditTag field is explicitly true are audited; null and false are skipped.
       this.auditTagsCollection = TagExtender.GetTagsWithExtension((TagExtension) new AuditTagExtension());
       foreach (IMemoryTag memoryTag in this.auditTagsCollection)

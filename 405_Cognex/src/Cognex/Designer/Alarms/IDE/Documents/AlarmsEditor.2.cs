@@ -204,7 +204,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
         protected override void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
         {
-            if (args.Mode != DevEnvMode.Edit)
+            if (args.Mode != DevEnvMode.Edit && m_service != null)
             {
                 // Drops any edit in progress and reloads from the store, so leaving edit mode
                 // shows only what the store holds.
@@ -517,9 +517,8 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             m_isBeginningEdit = true;
             dataGrid.Focus();
             dataGrid.ScrollIntoView(dataGrid.SelectedItem);
-            // m_activeColumnIndex is a display index used here as an index into Columns; with the
-            // single column both are 0.
-            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.Columns[m_activeColumnIndex]);
+            // m_activeColumnIndex is a display index, so the column is looked up by display index.
+            dataGrid.CurrentCell = new DataGridCellInfo(dataGrid.SelectedItem, dataGrid.ColumnFromDisplayIndex(m_activeColumnIndex));
             dataGrid.BeginEdit();
             m_isBeginningEdit = false;
         }
@@ -704,11 +703,11 @@ namespace Cognex.Designer.Alarms.IDE.Documents
 
                             int index = m_viewModels.Count;
                             // Inserts before the first row whose model name sorts after the new
-                            // one by ordinal compare; e.g. adding "B" to "A","C" puts it at index
-                            // 1, and a name after all rows goes at the end.
+                            // one by the same culture-aware compare used at load; e.g. adding "B"
+                            // to "A","C" puts it at index 1, and a name after all rows goes at the end.
                             for (int i = 0; i < m_viewModels.Count; i++)
                             {
-                                if (string.CompareOrdinal(m_viewModels[i].ModelName, alarm.Name) > 0)
+                                if (string.Compare(m_viewModels[i].ModelName, alarm.Name, StringComparison.CurrentCulture) > 0)
                                 {
                                     index = i;
                                     break;

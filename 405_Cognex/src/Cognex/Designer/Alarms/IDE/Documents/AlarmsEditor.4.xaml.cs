@@ -120,7 +120,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
       {
           // Leaving design mode throws away any edit in progress and reloads from the service. The
           // grid is also disabled, so alarms can only be edited in design mode.
-          if (args.Mode != DevEnvMode.Design)
+          if (args.Mode != DevEnvMode.Design && this.AlarmEvtService != null)
           {
               this.dataGrid.CancelEdit();
               this.HydrateDataGrid();
@@ -409,7 +409,7 @@ namespace Cognex.Designer.Alarms.IDE.Documents
          this.AlarmViewModels.Clear();
          // Rows are sorted by name once here, and later service adds are inserted in place to keep
          // that order.
-         foreach (Alarm alarm in ((ProjectComponentContainer)this.AlarmEvtService).GetAll<Alarm>().OrderBy(m => m.Name).ToList())
+         foreach (Alarm alarm in ((ProjectComponentContainer)this.AlarmEvtService).GetAll<Alarm>().OrderBy(m => m.Name, StringComparer.Ordinal).ToList())
          {
             this.AlarmViewModels.Add(new AlarmViewModel(alarm));
          }
@@ -590,6 +590,14 @@ namespace Cognex.Designer.Alarms.IDE.Documents
             var viewmodel = (e.Row.DataContext as AlarmViewModel);
             viewmodel?.RevertToModelOrDefault();
             return;
+         }
+
+         if (e.Row.DataContext is AlarmViewModel vm && this.rowValidationRule.ValidateObject(vm).IsValid)
+         {
+            lock (this.syncRoot)
+            {
+               this.CreateOrUpdateAlarm(vm);
+            }
          }
       }
 
