@@ -116,8 +116,8 @@ namespace Cognex.ProfileDisplay {
 			var display = e as ProfileDisplay;
 			if (display == null)
 				return;
-			// A null profile is ignored here, so the series already shown stay on the plot.
-			if (!(o.NewValue is ProfileModel))
+			// A null profile clears the series already shown; with nothing shown there is nothing to do.
+			if (!(o.NewValue is ProfileModel) && display.PlotModel.Series.Count == 0)
 				return;
 			display.UpdatePlotModel();
 			display.PlotModel.InvalidatePlot(true);
@@ -398,9 +398,9 @@ namespace Cognex.ProfileDisplay {
 
 		private void HandleNear_MouseDown(object sender, OxyMouseDownEventArgs e) {
 			isDraggingNearHandler = true;
-			// The depth under the pointer at mouse-down is kept so that Escape can restore it. The
-			// value comes from the pointer position, not from the stored ZRoiNear setting.
-			roiValueBeforeDrag = PlaneNear.InverseTransform(e.Position).Y;
+			// The depth at mouse-down is kept so that Escape can restore it. The value comes from
+			// the stored ZRoiNear setting, not from the pointer position.
+			roiValueBeforeDrag = ((ISetting<double>)Roi.ZRoiNear).Value;
 			Cursor = Cursors.SizeNS;
 			// Marking the event handled stops the left-button PanAt binding from panning while the
 			// handle is dragged.
@@ -409,7 +409,7 @@ namespace Cognex.ProfileDisplay {
 
 		private void HandleFar_MouseDown(object sender, OxyMouseDownEventArgs e) {
 			isDraggingFarHandler = true;
-			roiValueBeforeDrag = PlaneFar.InverseTransform(e.Position).Y;
+			roiValueBeforeDrag = ((ISetting<double>)Roi.ZRoiFar).Value;
 			Cursor = Cursors.SizeNS;
 			e.Handled = true;
 		}
