@@ -55,6 +55,7 @@ namespace Cognex.OpcService
                     catch (Exception ex)
                     {
                         Console.WriteLine("An error occurred while installing the service:\n" + ex);
+                        return 1;
                     }
                     return 0;
                 }
@@ -73,6 +74,7 @@ namespace Cognex.OpcService
                     catch (Exception ex)
                     {
                         Console.WriteLine("An error occurred while uninstalling the service:\n" + ex);
+                        return 1;
                     }
                     return 0;
                 }
@@ -296,6 +298,16 @@ namespace Cognex.OpcService
                 // Releases OnStart even when startup threw. Otherwise the service start would
                 // hang.
                 _ServerInitialized.Set();
+                // A server that was made is released. Its Dispose may be the step that threw, and a
+                // second throw must not leave this handler.
+                try
+                {
+                    if (_Server != null)
+                        _Server.Dispose();
+                }
+                catch (Exception)
+                {
+                }
                 // Cleared so that OnStop skips disconnecting clients from a server that never
                 // started.
                 _Server = null;

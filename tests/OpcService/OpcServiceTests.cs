@@ -88,6 +88,17 @@ namespace Tests.OpcService
             Assert.Equal(1, code);
             Assert.Contains("An error occurred while starting the service:", output);
         }
+
+        // Nor is there an installer: /install and /uninstall report the error and end with 1.
+        [Theory]
+        [InlineData("/install", "installing")]
+        [InlineData("/uninstall", "uninstalling")]
+        public void InstallWithoutInstallerFails(string command, string step)
+        {
+            var (code, output) = ProgramRunner.Run("OpcService", command);
+            Assert.Equal(1, code);
+            Assert.Contains("An error occurred while " + step + " the service:", output);
+        }
         // The OPC server's channel client (part 255) on a camera's OPC channel (the InSightHost stand-in on a loopback
         // address), as the configuration's tag browser makes it: it logs on, and its parser reports each cell the camera
         // names as an OPC tag, with the cell and its value.
