@@ -334,7 +334,8 @@ namespace OPCSample
 
 			try
 			{
-				// The flag is cleared before anything else so that a failed or missing connection
+				try { if ( m_bServerConnected && m_oServer != null ) m_oServer.Disconnect(); } catch (Exception) { }
+				// The flag is cleared before the new server is created so that a failed or missing connection
 				// makes later refreshes skip browsing.
 				m_bServerConnected = false;
                 m_oServer = new OPCAutomation.OPCServerClass();
@@ -456,7 +457,7 @@ namespace OPCSample
 							// Gather Real Time Data
 							lvItem.SubItems.Add( ConvertAccessRightsToString(oItem.AccessRights));
 							lvItem.SubItems.Add( ConvertDataTypeToString(oItem.CanonicalDataType));
-							lvItem.SubItems.Add( value.ToString() );
+							lvItem.SubItems.Add( Convert.ToString(value) );
 							lvItem.SubItems.Add( ConvertQualityToString(Convert.ToInt16(quality)));
 							// The timestamp goes through a string, so parsing uses the current
 							// culture. ToLocalTime treats the resulting unspecified-kind time as
@@ -530,7 +531,7 @@ namespace OPCSample
                 case (int)OPCQuality.OPCQualityBad: 
                     strConvert = "Bad"; 
                     break;
-                case 2: 
+                case (int)OPCQualityStatus.OPCStatusNotConnected: 
                     strConvert = "Bad - Lost Connection"; 
                     break;
 				case (int)OPCQualityStatus.OPCStatusConfigError: 
@@ -579,8 +580,8 @@ namespace OPCSample
 			}
 			catch (Exception )
 			{
-				// No shutdown of the server is supplied in the event of an exception,
-				// That happens only on shutdown of the program on unhandled exceptions.
+				// On an exception the recorded connection is closed before the server is released.
+				try { if ( m_bServerConnected && m_oServer != null ) m_oServer.Disconnect(); } catch (Exception) { }
 				m_bServerConnected = false;
 				m_oServer = null;
 				// This reconnects from scratch with a new server object.
@@ -611,6 +612,7 @@ namespace OPCSample
 			}
 			catch (Exception exc)
 			{
+				try { if ( m_bServerConnected && m_oServer != null ) m_oServer.Disconnect(); } catch (Exception) { }
 				m_bServerConnected = false;
 				m_oServer = null;
 				ConnectToCognexOPCServer();

@@ -18,7 +18,7 @@ namespace OPCAutomation
 
     public enum OPCQualityStatus
     {
-        OPCStatusConfigError = 4, OPCStatusDeviceFailure = 12, OPCStatusSensorFailure = 16, OPCStatusLastKnown = 20,
+        OPCStatusConfigError = 4, OPCStatusNotConnected = 8, OPCStatusDeviceFailure = 12, OPCStatusSensorFailure = 16, OPCStatusLastKnown = 20,
         OPCStatusCommFailure = 24, OPCStatusOutOfService = 28,
     }
 
