@@ -318,13 +318,13 @@ namespace RegFix
 
             // Doubling is used only if it fits under the free estimate. Otherwise the store grows
             // by half the gap, so with the numbers above, 1000 is not below 900, and the store
-            // becomes 500 + 0.5 * (900 - 500) = 700 pages.
+            // becomes 500 + 0.5 * (900 - 500) = 700 pages. With no gap the division stays as it is.
             if (iStorePagesTwice < iAvailable)
             {
                 // store twice available
                 SetSystemMemoryDivision(iStorePagesTwice);
             }
-            else
+            else if (iAvailable > iStorePages)
             {
                 // store extra available
                 uint iSizeExtra = (uint)(iStorePages + 0.5 * (iAvailable - iStorePages));
