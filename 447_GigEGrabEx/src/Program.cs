@@ -119,7 +119,6 @@ namespace GigEGrabEx
                     grabber.Disconnect(false);
                 }
                 Console.WriteLine("Exception thrown {0}", ex.Message);
-                Console.WriteLine("Exception thrown {0}", ex.Message);
             }
 
             Console.WriteLine("Press any key to exit.");
