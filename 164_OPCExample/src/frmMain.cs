@@ -746,10 +746,21 @@ namespace OPCExample
 		/// Connects to every registered server whose name contains PARTIAL_SERVER_NAME, then
 		/// rebuilds both lists. If several servers match, each connect replaces the previous one,
 		/// so the last match wins. If none match, nothing connects and both lists stay as they
-		/// were.
+		/// were. A connection still open is closed first, also when its server is gone.
 		/// </summary>
 		private void ConnectToCognexOPCServer()
 		{
+			if (this.m_bServerConnected)
+			{
+				this.m_bServerConnected = false;
+				try
+				{
+					this.m_oServer.Disconnect();
+				}
+				catch (COMException)
+				{
+				}
+			}
 			this.m_oServer = new OPCServerClass();
 			object servers = RuntimeHelpers.GetObjectValue(this.m_oServer.GetOPCServers(""));
 			// The bounds are read from the array rather than assumed, because the returned array
@@ -862,7 +873,7 @@ namespace OPCExample
 							item.Read(Convert.ToInt16(1), out value, out quality, out timeStamp);
 							listViewItem.SubItems.Add(this.ConvertAccessRightsToString(item.AccessRights));
 							listViewItem.SubItems.Add(this.ConvertDataTypeToString(item.CanonicalDataType));
-							listViewItem.SubItems.Add(value.ToString());
+							listViewItem.SubItems.Add(Convert.ToString(value));
 							listViewItem.SubItems.Add(this.ConvertQualityToString(Conversions.ToShort(quality)));
 							listViewItem.SubItems.Add(Conversions.ToString(Conversions.ToDate(timeStamp)));
 						}
@@ -948,7 +959,7 @@ namespace OPCExample
 			case 0:
 				result = "Bad";
 				break;
-			case 2:
+			case 8:
 				result = "Bad - Lost Connection";
 				break;
 			case 4:
@@ -1004,10 +1015,7 @@ namespace OPCExample
 			catch (COMException ex)
 			{
 				ProjectData.SetProjectError(ex);
-				// The flag is cleared before reconnecting. That way ConnectToServer takes the
-				// fresh-connect path and never calls Disconnect on the dropped server.
-				this.m_bServerConnected = false;
-				this.m_oServer = null;
+				// This closes the connection still open and connects again.
 				this.ConnectToCognexOPCServer();
 				ProjectData.ClearProjectError();
 			}
@@ -1061,8 +1069,6 @@ namespace OPCExample
 			catch (COMException ex)
 			{
 				ProjectData.SetProjectError(ex);
-				this.m_bServerConnected = false;
-				this.m_oServer = null;
 				this.ConnectToCognexOPCServer();
 				ProjectData.ClearProjectError();
 			}
