@@ -100,6 +100,20 @@ namespace Tests.OPC
         }
 
         [Fact]
+        public void TagWithoutValueIsListedWithTheOthers()
+        {
+            StartServer().SetItem("CamA.Result", null);
+            // An error box would wait for a click: it is closed, and the list is checked.
+            using (var boxes = new Timer { Interval = 300, Enabled = true })
+            {
+                boxes.Tick += (o, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                Sensors.SetSelected(0, true);
+            }
+            Assert.Equal(3, Tags.Items.Count);
+            Assert.Equal(new[] { "CamA.Result", "Read/Write", "", "", "Good" }, Row(1));
+        }
+
+        [Fact]
         public void ConnectingAgainDisconnectsFirst()
         {
             StartServer();
