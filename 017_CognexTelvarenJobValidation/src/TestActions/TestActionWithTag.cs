@@ -133,9 +133,9 @@ namespace Cognex.Telvaren.JobValidation.TestActions
             {
                 TelvarenTrace.TraceWarning(string.Format("GetCurrentTagValue: Unable to read tag {0}: {1}", this.Tag, e));
 
-                // Because the constraint requires error to be set, here we force error
-                // to false.  It should never get tested because the value returned is null.
-                error = false;
+                // Because the constraint requires error to be set, here we set error
+                // to true so the caller knows the read failed and the value returned is null.
+                error = true;
             }
 
             return null;
