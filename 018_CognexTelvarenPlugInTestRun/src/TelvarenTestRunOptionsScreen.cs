@@ -130,7 +130,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 
         /// <summary>
         /// Returns null when the name is accepted, or otherwise a message to show. It rejects
-        /// parent references, backslashes, drive colons, wildcards, Windows invalid path characters
+        /// parent references, slashes, drive colons, wildcards, Windows invalid path characters
         /// and names longer than 255 characters.
         /// </summary>
         private string LogName_Validator(string location)
@@ -138,11 +138,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             // No relative paths, folders or drive letters
             if (location.IndexOf("..") != -1 ||
                 location.IndexOf("\\") != -1 ||
+                location.IndexOf('/') != -1 ||
                 location.IndexOf(':') != -1
             )
                 return Strings.ImageNameContainsInvalidChars;
             // No wildcards either
-            if (location.IndexOf('*') != -1)
+            if (location.IndexOf('*') != -1 || location.IndexOf('?') != -1)
                 return Strings.ImageNameContainsInvalidChars;
             // No invalid path characters per Windows
             foreach (char c in Path.GetInvalidPathChars())
