@@ -142,7 +142,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 // Systems added since the last initialisation start as not repaired.
                 bool[] newRepairedInfo = _testRepaired;
                 _testRepaired = new bool[_valInfo.Count];
-                newRepairedInfo.CopyTo(_testRepaired, 0);
+                Array.Copy(newRepairedInfo, _testRepaired, Math.Min(newRepairedInfo.Length, _testRepaired.Length));
             }
             catch (Exception ex)
             {
@@ -152,6 +152,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 // On failure the group's connections are dropped, Validate stays off and the LED
                 // shows a fault in orange. Done stays enabled so the user can still leave.
                 _systemConnections.Clear();
+                _valInfo.Clear();
                 _systemGroup.ClearConnections();
                 btnValidate.Enabled = false;
                 btnDone.Enabled = true;
@@ -314,6 +315,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 catch (Exception ex)
                 {
                     Cognex.Telvaren.TelvarenApplication.LogCriticalException("ExecuteValidation", ex);
+                    _validating = false;
+                    _abortValidation = false;
+                    btnValidate.Text = Strings.Start;
+                    btnValidate.TelvarenButtonImage = TelvarenImage.CacheBitmap(Resources.TestRunStart);
+                    btnValidate.Enabled = true;
+                    btnDone.Enabled = true;
                 }
             }
         }
@@ -531,6 +538,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                             }
                             else
                             {
+                                bool addedSomething = false;
                                 foreach (TelvarenValidationResult result in _valInfo[_systemIndex].Results)
                                 {
                                     TelvarenValidationResult valResult = result;
@@ -538,6 +546,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                                     {
                                         continue;
                                     }
+                                    addedSomething = true;
 
                                     // This pass depends on the list built by the clearing pass.
                                     // Header rows, text rows and shown results must be counted in
@@ -570,6 +579,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                                         }
                                     }
 
+                                    itemIndex++;
+                                }
+
+                                // Count the text row the clearing pass added for a system with nothing shown.
+                                if (!addedSomething && _detailLevel == DetailLevel.AllFail)
+                                {
                                     itemIndex++;
                                 }
                             }
@@ -1276,8 +1291,9 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            TelvarenMessageBox.Show(this, ex.Message, null, MessageBoxButtons.OK);
                         }
 
                         // Tell user to run tests again.  Too many things can be affected by
