@@ -50,10 +50,10 @@ using System;
                 }
                 // ensure that success is always in attribute, so consumer doesn't check for presence
                 string msgText = String.Format("<event type =\"TestRun\" success=\"{1}\">\r\n  <value>{0}</value>\r\n </event>",
-                    msg,
+                    System.Security.SecurityElement.Escape(msg),
                     success);
 
-                // The message is inserted into the XML as it stands, and success is written as the
+                // The message is XML-escaped before it is inserted, and success is written as the
                 // bool's text. Any send or connection failure is swallowed, so a test run never
                 // fails because of auditing.
                 msgGenerator.SendAuditMessage(msgText);
