@@ -199,8 +199,8 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             try
             {
                 int numberToSave = __NumToSaveChoices[optNumberToSave.Value];
-                // With None selected, the name and location controls are disabled. OK is still
-                // governed by the location check below.
+                // With None selected, the name and location controls are disabled and OK is
+                // allowed without a location.
                 bool enable = numberToSave != 0;
                 lblLogName.Enabled = txtLogName.Enabled = btnEditLogName.Enabled = enable;
                 lblLogLocation.Enabled = txtLogLocation.Enabled = btnEditLocation.Enabled = enable;
@@ -222,9 +222,9 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 else
                 {
                     txtLogLocation.Text = _settings.SaveLogNetworkLocation;
-                    // For a network target, OK stays disabled until a location is set. The
-                    // removable target always allows OK.
-                    btnOk.Enabled = !string.IsNullOrEmpty(txtLogLocation.Text);
+                    // For a network target with saving on, OK stays disabled until a location is
+                    // set. The removable target always allows OK.
+                    btnOk.Enabled = !enable || !string.IsNullOrEmpty(txtLogLocation.Text);
                 }
 
                 txtLogName.Text = _settings.SaveLogBaseFileName;
