@@ -164,7 +164,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
         string mode = this._resultToRepair.ExpectedOutcome != TelvarenValidationStatus.Failed ?
                                 this._repairableAction.GetActionText(_valService) :
                                 this._repairableAction.GetActionNotText(_valService);
-        if (_resultToRepair.Description.ToLower().Contains(trimmedDescription.ToLower()))
+        if (_resultToRepair.Description.ToLower().Contains(mode.ToLower()))
         {
           failReason = string.Format(Strings.Testing_0, trimmedDescription);
         }
