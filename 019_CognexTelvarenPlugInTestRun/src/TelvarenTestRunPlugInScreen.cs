@@ -329,6 +329,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				catch (Exception ex)
 				{
 					TelvarenApplication.LogCriticalException("ExecuteValidation", ex);
+					_abortValidation = false;
+					_validating = false;
+					btnValidate.Text = Strings.Start;
+					btnValidate.TelvarenButtonImage = TelvarenImage.CacheBitmap(Resources.TestRunStart);
+					btnValidate.Enabled = true;
+					btnDone.Enabled = true;
 				}
 			}
 		}
@@ -346,7 +352,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 			Application.DoEvents();
 			e.Abort = _abortValidation;
 
-			btnValidate.Enabled = true;
+			btnValidate.Enabled = !_abortValidation;
 		}
 
 		private void UpdateStatusLED(TelvarenValidationStatus newStatus)
@@ -545,11 +551,14 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 							}
 							else
 							{
+								bool firstResultItemInFolder = false;
+
 								foreach (TelvarenValidationResult result in _valInfo[_systemIndex].Results)
 								{
 									if (ShouldBeShown(result))
 									{
 										bool viewIsNull = (lstDetails.Items[rowIndex] == null);
+										firstResultItemInFolder = true;
 										// Rows inside the selected range are the inserted detail
 										// lines, not results; jumping to the range end and then
 										// incrementing skips them so rowIndex stays aligned with
@@ -574,6 +583,11 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 										}
 										rowIndex++;
 									}
+								}
+
+								if (!firstResultItemInFolder && (_detailLevel == DetailLevel.AllFail))
+								{
+									rowIndex++;
 								}
 							}
 						}
@@ -714,7 +728,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 							TelvarenColor foreColor = TelvarenColors.DarkGreen;
 							TelvarenColor backColor = TelvarenColors.LightGray;
 
-							ITelvarenSystem system = _systemConnections[0].ConnectedSystem;
+							ITelvarenSystem system = _systemConnections[_systemIndex].ConnectedSystem;
 							ITelvarenVisionValidationService service = system.GetService(typeof(ITelvarenVisionValidationService)) as ITelvarenVisionValidationService;
 
 							List<string> linesToAdd = new List<string>();
