@@ -69,6 +69,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
       get {
         if (!base.Enabled || SysGroup == null)
         {
+          _enabled = false;
           return false;
         }
         // Reset on every read so the cached value always reflects the last evaluation; SetContext
