@@ -274,10 +274,13 @@ namespace Cognex.VisionView.Common
             else
             {
                 ThrowIfDisposed();
-                foreach (TelvarenSystemConnection system in systems)
+                lock (_connectionList)
                 {
-                    _connectionList.Add(new ImageSaveSystemConnection(this,
-                        system));
+                    foreach (TelvarenSystemConnection system in systems)
+                    {
+                        _connectionList.Add(new ImageSaveSystemConnection(this,
+                            system));
+                    }
                 }
             }
         }
@@ -325,11 +328,14 @@ namespace Cognex.VisionView.Common
 
             CleanupSaveActions();
 
-            foreach (ImageSaveSystemConnection conn in _connectionList)
+            lock (_connectionList)
             {
-                conn.Dispose();
+                foreach (ImageSaveSystemConnection conn in _connectionList)
+                {
+                    conn.Dispose();
+                }
+                _connectionList.Clear();
             }
-            _connectionList.Clear();
 
             _saveImageStreamService.DisconnectStorageLocation();            
         }
@@ -342,9 +348,12 @@ namespace Cognex.VisionView.Common
         {
             _saveImageStreamService.DisconnectStorageLocation();
             _closeConnectionTimer.Change(-1, -1);
-            foreach (ImageSaveSystemConnection conn in _connectionList)
+            lock (_connectionList)
             {
-                conn.RequireInitialization();
+                foreach (ImageSaveSystemConnection conn in _connectionList)
+                {
+                    conn.RequireInitialization();
+                }
             }
         }
 
