@@ -808,7 +808,7 @@ namespace Cognex.VisionView.Common
             get { return _saveImageDomain; }
             set 
             {
-                if (_saveImageDomain != null)
+                if (value != null)
                 {
                     _saveImageDomain = value;
                 }
