@@ -56,7 +56,7 @@ namespace Cognex.Telvaren.PlugIn.Embedded.ExternalImages
 
          // The factory is handed over rather than a fixed list, so a new filtered listing is built
          // each time the user changes location in the dialog.
-         TelvarenFolderEntryWithLocation value = new TelvarenFolderEntryWithLocation(plugin.LocationStore, new TelvarenFolderEntryWithLocation.TelvarenFolderEntryListServiceFactory(this.CreateFilteredFolderEntryListService), settings.EnableSettingForOperator);
+         TelvarenFolderEntryWithLocation value = new TelvarenFolderEntryWithLocation(plugin.LocationStore, new TelvarenFolderEntryWithLocation.TelvarenFolderEntryListServiceFactory(this.CreateFilteredFolderEntryListService), settings != null && settings.EnableSettingForOperator);
          TelvarenEditableValue<TelvarenFolderEntryWithLocation> editloc = new TelvarenEditableValue<TelvarenFolderEntryWithLocation>(null, value, null, null, null, null);
 
          ITelvarenServiceProvider container = this.ScreenContainer;
