@@ -429,9 +429,10 @@ namespace Cognex.Telvaren.PlugIn.Embedded.Focus
 				{
 					ITelvarenServiceProvider screen = ScreenContainer.CurrentScreen;
 					ITelvarenEditService edit = screen == null ? null : screen.GetService(typeof(ITelvarenEditService)) as ITelvarenEditService;
-					// Busy stays true on this return, since no edit session was started.
+					// Busy is cleared on this return, since no edit session was started.
 					if (edit == null)
 					{
+						Busy = false;
 						return;
 					}
 					int current = FocusService.CurrentFocusPosition;
