@@ -2498,6 +2498,9 @@ namespace Cognex.Telvaren.VisionView.Controls.Properties
         if (Resources.SaveJob == null)
           flag = false;
 
+        if (Resources.SaveJobAs == null)
+          flag = false;
+
         if (Resources.ScrollDown == null)
           flag = false;
 
