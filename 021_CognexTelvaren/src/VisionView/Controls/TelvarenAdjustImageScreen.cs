@@ -99,9 +99,11 @@ namespace Cognex.Telvaren.VisionView.Controls
                         if (zoomPan != null)
                         {
                             TelvarenZoomPanSettings zps;
-                            _ZoomPanSettings.TryGetValue(sys.SystemInformation.Address.ToString(), out zps);
-                            zoomPan.SetZoomPanSettings(zps.ROISize, zps.Offset, zps.ZoomMode);
-                            zoomPan.RaiseApplyZoomPanSettings();
+                            if (_ZoomPanSettings.TryGetValue(sys.SystemInformation.Address.ToString(), out zps) && zps != null)
+                            {
+                                zoomPan.SetZoomPanSettings(zps.ROISize, zps.Offset, zps.ZoomMode);
+                                zoomPan.RaiseApplyZoomPanSettings();
+                            }
                         }
                         ITelvarenFlipRotateSettingsService flipRotate = sys.GetService(typeof(ITelvarenFlipRotateSettingsService)) as ITelvarenFlipRotateSettingsService;
                         if (flipRotate != null)
@@ -508,7 +510,10 @@ namespace Cognex.Telvaren.VisionView.Controls
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception x)
+                {
+                    TelvarenTrace.TraceError("Copying or saving system settings: " + x.Message);
+                }
             }
         }
 
