@@ -116,15 +116,18 @@ namespace Cognex.Telvaren.VisionView.Controls
 				_locations.SaveCurrentFolder(this._folderEntryListProvider.CurrentFolder);
 			}
 
+			TelvarenFileLocation.LocationType previousLocation = _locations.CurrentLocation.Location;
 			_locations.CurrentLocation.Location = (selLocation.SelectedIndex == 0 ? TelvarenFileLocation.LocationType.Local : TelvarenFileLocation.LocationType.Net);
-			_folderEntryListProvider = _CreateFolderEntryListProviderFor(_locations.CurrentLocation);
+			ITelvarenFolderEntryListService provider = _CreateFolderEntryListProviderFor(_locations.CurrentLocation);
 
 			// With no provider the old list controller remains, still bound to the previous
-			// location's list.
-			if (_folderEntryListProvider == null)
+			// location's list, so the previous location is kept as well.
+			if (provider == null)
 			{
+				_locations.CurrentLocation.Location = previousLocation;
 				return;
 			}
+			_folderEntryListProvider = provider;
 
 			// A provider reporting an error is not navigated; the controller below still shows its
 			// contents.
