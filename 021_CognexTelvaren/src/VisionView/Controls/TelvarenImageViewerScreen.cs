@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -35,6 +36,7 @@ namespace Cognex.Telvaren.VisionView.Controls
         /// </summary>
         private static readonly TelvarenEditableImage __editImage = new TelvarenEditableImage(null);
         private bool _errorWhileLoading;
+        private readonly List<TelvarenSystemConnectionView> _connectionViews = new List<TelvarenSystemConnectionView>();
         #endregion Fields
 
         #region Constructor
@@ -58,7 +60,9 @@ namespace Cognex.Telvaren.VisionView.Controls
 
             btnSetting.Visible = _settings.EnableSettingForOperator;
             this.lblPanelTitle.Text = Strings.ImageViewer + "\n" +
-                          ((ITelvarenNamedItem)_systemGroup.Connections[0].ConnectedSystem).BrowseName;
+                          (_systemGroup.Connections[0].ConnectedSystem != null
+                              ? ((ITelvarenNamedItem)_systemGroup.Connections[0].ConnectedSystem).BrowseName
+                              : Strings.NotConnected);
             _systemGroup.Connections[0].ConnectedSystemStateChanged += TelvarenImageViewerScreen_ConnectedSystemStateChanged;
             _systemGroup.Connections[0].ConnectedSystemChanged += TelvarenImageViewerScreen_ConnectedSystemChanged;
 
@@ -269,8 +273,9 @@ namespace Cognex.Telvaren.VisionView.Controls
                 {
                     // A connection view can replace its child views later. The handler re-applies
                     // the disabling whenever that happens.
-                    if (view is TelvarenSystemConnectionView)
+                    if (view is TelvarenSystemConnectionView && !_connectionViews.Contains(view as TelvarenSystemConnectionView))
                     {
+                        _connectionViews.Add(view as TelvarenSystemConnectionView);
                         (view as TelvarenSystemConnectionView).ViewsUpdated += TelvarenAdjustImageScreen_ViewsUpdated;
                     }
 
@@ -461,6 +466,11 @@ namespace Cognex.Telvaren.VisionView.Controls
             }
 
             _plugin.BrowserAction.ActionCompleted -= BrowserActionOnActionCompleted;
+            foreach (var connectionView in _connectionViews)
+            {
+                connectionView.ViewsUpdated -= TelvarenAdjustImageScreen_ViewsUpdated;
+            }
+            _connectionViews.Clear();
             base.OnClosed();
         }
 
