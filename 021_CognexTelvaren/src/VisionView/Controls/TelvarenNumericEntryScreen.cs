@@ -58,7 +58,7 @@ namespace Cognex.Telvaren.VisionView.Controls
             _max = Math.Round(Math.Max(min, max), _decimalPlaces);
             _step = Math.Round(Math.Abs(step), _decimalPlaces);
             _buffer = null;
-            Number = number;
+            _number = number;
             // _activeNumber is the committed value that Clear, Backspace-to-empty and failed
             // validation return to.
             _activeNumber = number;
