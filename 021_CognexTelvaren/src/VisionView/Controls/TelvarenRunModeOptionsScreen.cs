@@ -1128,6 +1128,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 									// the same name only marks it as startup. A false result shows
 									// the failure text.
 									TelvarenMessageBox.Show(this, ((!startup || (same ? SetAsStartup(newJobName) : LoadSelectedJob(newJobName, true, false))) ? string.Format(Strings.SaveJobCompleted, _termForJob.ToLower()) : string.Format(Strings.UnableToSaveJob, _termForJob.ToLower())), null, MessageBoxButtons.OK);
+									BindServices();
 								});
 							}
 						}
@@ -1168,11 +1169,11 @@ namespace Cognex.Telvaren.VisionView.Controls
 			string text3 = name2;
 			if (!string.IsNullOrEmpty(text))
 			{
-				if (!text2.EndsWith(text))
+				if (!text2.EndsWith(text, StringComparison.OrdinalIgnoreCase))
 				{
 					text2 += text;
 				}
-				if (!text3.EndsWith(text))
+				if (!text3.EndsWith(text, StringComparison.OrdinalIgnoreCase))
 				{
 					text3 += text;
 				}
