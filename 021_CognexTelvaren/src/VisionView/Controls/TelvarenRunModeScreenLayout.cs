@@ -191,8 +191,8 @@ namespace Cognex.Telvaren.VisionView.Controls
             // one sub-screen clears it in the result.
             TelvarenOperatorControls controlOptions = _adjustImageControls & _jobControls & _operatorControls;
             
-            // The checkboxes and filmstrip toggles can only clear bits, never set them. A feature
-            // that was off in every copy stays off even if its box is checked.
+            // Every copy has these bits set, so each checkbox and filmstrip toggle alone decides
+            // whether its feature stays on.
             if (!chkJobControl.Checked)
             {
                 controlOptions &= ~TelvarenOperatorControls.FastJobSetup;
