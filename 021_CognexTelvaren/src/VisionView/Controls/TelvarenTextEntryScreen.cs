@@ -447,13 +447,13 @@ namespace Cognex.Telvaren.VisionView.Controls
                     // previous caller's rules.
                     __textEntryScreen._textValidator = null;
 
-                    if (result == TelvarenDialogResult.OK)
+                    if (result == TelvarenDialogResult.OK || result == TelvarenDialogResult.Continue)
                     {
                         text = __textEntryScreen.Text;
                     }
                     if (onClosed != null)
                     {
-                        onClosed(result, __textEntryScreen.Text);
+                        onClosed(result, text);
                     }
                 }
                 catch (Exception ex)
@@ -930,6 +930,10 @@ namespace Cognex.Telvaren.VisionView.Controls
 
         private void InitTelvarenDisplay(ITelvarenImage image)
         {
+            if (_isFullDisplay)
+            {
+                RestoreDisplay();
+            }
             if (image != null)
             {
                 _imageShown = true;
@@ -1030,11 +1034,11 @@ namespace Cognex.Telvaren.VisionView.Controls
             // With an image, only half the height deficit is taken from the keyboard, and the
             // image area absorbs the rest. For example, with Height 600 and an image 200 high:
             // total = 480 + 205 = 685, delta = 85, diameter = 42.
-            int diameter = _imageShown ? deltaHeight / 2 : deltaHeight;
+            int diameter = Math.Max(_imageShown ? deltaHeight / 2 : deltaHeight, 0);
 
-            // A zero or negative deficit leaves the rows at their last size. Nothing here restores
-            // them once the screen grows again.
-            if (diameter > 0)
+            // A zero or negative deficit needs no shrink, so the rows return to their design
+            // sizes once the screen grows again.
+            if (__resources != null)
             {
                 // Each of the five rows gives up a fifth of the shrink. With diameter 42 that is 8
                 // pixels per row, so the row tops move up by 0, 8, 16, 24 and 32.
