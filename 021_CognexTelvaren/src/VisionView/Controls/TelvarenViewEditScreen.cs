@@ -93,8 +93,10 @@ namespace Cognex.Telvaren.VisionView.Controls {
       // returns null if there is none, and then the nudge controls are removed.
       _graphicsView = FindGraphicsView(view);  // first graphics view, if any
       _activeHandle = SelectedHandle;
-      if (_activeHandle != null)
+      if (_activeHandle != null) {
         _activeHandle.HandleMoved += _activeHandle_HandleMoved;
+        _activeHandleParameters = _activeHandle.GetParameters();
+      }
       if (_graphicsView != null) {
         _graphicsView.SelectedHandleChanged += _graphicsView_SelectedHandleChanged;
         // The handle's bounds are set here from FrameBounds. A later selection change sets them
@@ -316,7 +318,7 @@ namespace Cognex.Telvaren.VisionView.Controls {
         btnZoomPan.Top = btnNudgeNW.Top;
       else
         btnZoomPan.Top = nedFeedback1.Bottom + btnNudgeW.Top - btnNudgeNW.Bottom;
-      grpNudgeButtons.Height = btnZoomPan.Bottom - grpNudgeButtons.Top + grpNudgeButtons.Border.TotalSize;
+      grpNudgeButtons.Height = btnZoomPan.Bottom + grpNudgeButtons.Border.TotalSize;
       btnNudgeNW.Enabled = btnNudgeNW.Visible = (dir & TelvarenCardinalDirections.NorthWest) != 0;
       btnNudgeN.Enabled = btnNudgeN.Visible = (dir & TelvarenCardinalDirections.North) != 0;
       btnNudgeNE.Enabled = btnNudgeNE.Visible = (dir & TelvarenCardinalDirections.NorthEast) != 0;
@@ -354,7 +356,7 @@ namespace Cognex.Telvaren.VisionView.Controls {
 
     void UpdateFeedback() {
       _activeHandleParameters = _activeHandle != null ? _activeHandle.GetParameters() : null;
-      if (_activeHandleParameters != null) {
+      if (_activeHandleParameters != null && _activeHandleParameters.Length > 0) {
         // This refreshes values and ranges without rebuilding the fields. The fields chosen match
         // the layout picked in UpdateNudgeButtons.
         if (_activeHandleParameters.Length == 1) {
