@@ -952,6 +952,8 @@ namespace Cognex.Telvaren.VisionView.Controls
                     {
                         _bReturnToRunModeInProgress = false;
                         _returnToRunModeTimer.Duration = TimeSpan.Zero;
+                        _returnToRunModeTimer.TimeoutExpired -= _returnToRunModeTimer_TimeoutExpired;
+                        _returnToRunModeTimer.Dispose();
                         _returnToRunModeTimer = null;
                         ShowRuntimeView();
                     }
@@ -1663,9 +1665,13 @@ namespace Cognex.Telvaren.VisionView.Controls
                 // Handlers are removed before the plug-ins and system manager shut down, so no
                 // event reaches a half-disposed view.
                 TelvarenApplication.CultureChanged -= new EventHandler(TelvarenApplication_CultureChanged);
+                _beginConnectTimer.Enabled = false;
+                _beginConnectTimer.Tick -= new EventHandler(BeginConnectTimer_Tick);
+                _beginConnectTimer.Dispose();
                 if (_connectionManager != null)
                 {
                     _connectionManager.Dispose();
+                    _connectionManager = null;
                 }
                 TelvarenUserInterfaceMonitor.KeyDown -= new KeyEventHandler(TelvarenUserInterfaceMonitor_KeyDown);
                 // Plug-ins shut down before the system manager.
