@@ -21,7 +21,7 @@ namespace Cognex.Telvaren.VisionView.Controls
         private TelvarenVisionViewSettings _settings = new TelvarenVisionViewSettings();
         private int _intensity = 70;
         private int _dimIntensity = 10;
-        private int _timeout = 30; // minutes
+        private int _timeout = 30 * 60; // seconds, then minutes once loaded
         private int _initIntensity = 50;
         private int _initDimIntensity = 50;
         private int _initTimeout = 30;
