@@ -304,6 +304,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                                             if (TelvarenDialogResult.OK == rslt)
                                             {
                                                 txtDomainName.Text = text;
+                                                VerifyIPFields();
                                             }
                                         });
             }
