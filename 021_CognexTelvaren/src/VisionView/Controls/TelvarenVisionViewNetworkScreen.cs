@@ -40,8 +40,8 @@ namespace Cognex.Telvaren.VisionView.Controls
             _closePresenter = new TelvarenOKCancelPresenter(this, btnOk, btnCancel,
                 true /*esc also triggers cancel */);
 
-            // Report-only mode is chosen once, here: if no network control service exists, every
-            // editing control is disabled in SetControlValues.
+            // Report-only mode is chosen once, here: if no network control service or no network
+            // service exists, every editing control is disabled in SetControlValues.
             _reportOnly = TelvarenPlatformServices.GetService<INetworkControlService>() == null;
             _networkService = TelvarenPlatformServices.GetService<INetworkService>();
 
@@ -50,6 +50,11 @@ namespace Cognex.Telvaren.VisionView.Controls
             // device values.
             if (_networkService != null)
                 NetworkInterface = _networkService.CreatePrimaryNetworkInterface();
+            else
+            {
+                _reportOnly = true;
+                SetControlValues();
+            }
 
             _alignmentPresenter = new TelvarenGroupAlignmentPresenter(this, grpNetwork, false,true);
 
@@ -125,7 +130,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 
         private void VerifyIPFields()
         {
-            if (IsDisposed)
+            if (IsDisposed || _networkInterface == null)
                 return;
 
             bool dataValid = true;
@@ -274,6 +279,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 grp.Border = TelvarenBorder.CreateEmpty();
                 grp.BackColor = TelvarenColors.Empty;
                 grp.Controls.Add(chk);
+                chk.Click += chkPlugIn_Click;
             }
             else
             {
