@@ -101,7 +101,8 @@ namespace Cognex.Telvaren.VisionView.Controls
         private void UpdateControlsFromSettings()
         {
             // Update the startup grouping checkbox
-            chkRestoreOnStartup.Checked = _settings.RestoreViewsOnRun;
+            if (_settings != null)
+                chkRestoreOnStartup.Checked = _settings.RestoreViewsOnRun;
 
             // Set the U/I for disabling/enabling.
             btnBackupToUSB.Enabled = btnRestoreFromUSB.Enabled = TelvarenPlatformServices.GetService<IBackupService>() != null;
