@@ -556,9 +556,10 @@ namespace Cognex.Telvaren.VisionView.Controls
       }
       finally
       {
-        // The screen is re-enabled even if detection throws. The Run caption colour is restored by
-        // the Settings refresh above.
+        // The screen is re-enabled even if detection throws, and the Run caption colour is
+        // restored here.
         Enabled = true;
+        lblRun.ForeColor = btnRun.ForeColor;
       }
     }
 
