@@ -706,10 +706,11 @@ namespace Cognex.Telvaren.VisionView.Controls
                     // The emulator test uses the chosen entry's SystemType. For a non-emulator
                     // entry, or one with a null SystemType, only the address decides the match.
                     if (systemInfo.SystemType is not null
-                      && systemInfo.SystemType.IsEmulator
-                      && detectedInfo.URL == systemInfo.URL)
+                      && systemInfo.SystemType.IsEmulator)
                     {
-                        return true;
+                        if (detectedInfo.URL == systemInfo.URL)
+                            return true;
+                        continue;
                     }
                     if (String.Compare(detectedInfo.Address,
                       systemInfo.Address.ToLower(), true) == 0)
