@@ -140,7 +140,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 if (optScreenResolution.Enabled && _displayResolutions[optScreenResolution.Value] != _initialResolution)
                     restartRequired = true;
 
-                if (optTouchScreen.Enabled && _touchProtocols[optTouchScreen.Value] != _initialTouch)
+                if (optTouchScreen.Enabled && (_touchProtocols[optTouchScreen.Value] == Strings.None ? "None" : _touchProtocols[optTouchScreen.Value]) != _initialTouch)
                     restartRequired = true;
 
                 // confirm dialog, restart warning and cancel if by Telvaren otherwise allow cancel
@@ -178,7 +178,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 
                 // The value is compared again here because this method can also be reached from
                 // the calibrate path.
-                string displayResolution = _displayResolutions[optScreenResolution.Value];
+                string displayResolution = optScreenResolution.Enabled ? _displayResolutions[optScreenResolution.Value] : _initialResolution;
 
                 if (_initialResolution != displayResolution)
                 {
@@ -188,7 +188,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                     displayService.SetDisplayResolution(displayResolution, 150);
                 }
 
-                string touchProtocol = _touchProtocols[optTouchScreen.Value];
+                string touchProtocol = optTouchScreen.Enabled ? _touchProtocols[optTouchScreen.Value] : _initialTouch;
 
                 // Turns the localized "None" text back into the literal value the touch service
                 // reported, so that it matches _initialTouch and the service gets a name it knows.
@@ -332,7 +332,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 if (optScreenResolution.Enabled && _displayResolutions[optScreenResolution.Value] != _initialResolution)
                     return true;
 
-                if (optTouchScreen.Enabled && _touchProtocols[optTouchScreen.Value] != _initialTouch)
+                if (optTouchScreen.Enabled && (_touchProtocols[optTouchScreen.Value] == Strings.None ? "None" : _touchProtocols[optTouchScreen.Value]) != _initialTouch)
                     return true;
 
                 return false;
