@@ -96,6 +96,12 @@ namespace Cognex.Telvaren.VisionView.Controls
 				// the controllers stop responding to this screen.
 				SetZoomPanActive(ZoomPanFlags.Disabled);
 
+				foreach (TelvarenSystemConnectionView connectionView in this._connectionViews)
+				{
+					connectionView.ViewsUpdated -= new EventHandler(this.TelvarenAdjustImageScreen_ViewsUpdated);
+				}
+				this._connectionViews.Clear();
+
 				this._zoomPanViewHandle.Set(null);
 
 				if (this._systemGroup != null)
@@ -369,11 +375,17 @@ namespace Cognex.Telvaren.VisionView.Controls
 				if (!(view is TelvarenZoomPanView))
 				{
 					// Connection views can rebuild their children later; the handler runs this
-					// pass again on the new children. It is added again on each pass over the same
-					// view.
+					// pass again on the new children. It is attached once per view and removed at
+					// dispose.
 					if (view is TelvarenSystemConnectionView)
 					{
-						(view as TelvarenSystemConnectionView).ViewsUpdated += new EventHandler(this.TelvarenAdjustImageScreen_ViewsUpdated);
+						TelvarenSystemConnectionView connectionView = view as TelvarenSystemConnectionView;
+						connectionView.ViewsUpdated -= new EventHandler(this.TelvarenAdjustImageScreen_ViewsUpdated);
+						connectionView.ViewsUpdated += new EventHandler(this.TelvarenAdjustImageScreen_ViewsUpdated);
+						if (!this._connectionViews.Contains(connectionView))
+						{
+							this._connectionViews.Add(connectionView);
+						}
 					}
 
 					isEnabled = false;
@@ -751,6 +763,7 @@ namespace Cognex.Telvaren.VisionView.Controls
 		private ITelvarenZoomPanSettingsService[] _zoomPanSettings;
 		private TelvarenZoomPanSettings[] _validZoomPanSettings;
 		private TelvarenReferenceHandle<ITelvarenView> _zoomPanViewHandle = new TelvarenReferenceHandle<ITelvarenView>();
+		private List<TelvarenSystemConnectionView> _connectionViews = new List<TelvarenSystemConnectionView>();
 		private Cursor _baseCursor = Cursor.Current;
 
 		/// <summary>
