@@ -174,9 +174,9 @@ namespace Cognex.Telvaren.PlugIn.Embedded.RemoteSubnet
                                 try
                                 {
                                     if (add)
-                                        result = RouteTable.AddRoute(subNet.SubnetAddress, subNet.SubnetMask, subNet.GatewayAddress);
+                                        result = RouteTable.AddRoute(subNet.MaskedSubnetAddress, subNet.SubnetMask, subNet.GatewayAddress);
                                     else
-                                        result = RouteTable.DeleteRoute(subNet.SubnetAddress, subNet.SubnetMask);
+                                        result = RouteTable.DeleteRoute(subNet.MaskedSubnetAddress, subNet.SubnetMask);
                                 }
                                 catch
                                 {
