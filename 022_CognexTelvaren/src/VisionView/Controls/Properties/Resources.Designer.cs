@@ -2776,6 +2776,9 @@ namespace Cognex.Telvaren.VisionView.Controls.Properties {
             if ((SaveJob == null)) {
                 success = false;
             }
+            if ((SaveJobAs == null)) {
+                success = false;
+            }
             if ((ScrollDown == null)) {
                 success = false;
             }
