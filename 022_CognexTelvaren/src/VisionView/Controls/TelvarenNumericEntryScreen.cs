@@ -257,9 +257,9 @@ namespace Cognex.Telvaren.VisionView.Controls
                 if (_numberValidator != null)
                 {
                     // The validator receives the displayed text, not the parsed double. Any
-                    // non-null return, including an empty string, counts as failure.
+                    // non-empty return counts as failure.
                     string msg = _numberValidator(this.txtEntry.Text);
-                    if (msg != null)
+                    if (!string.IsNullOrEmpty(msg))
                     {
                         TelvarenMessageBox.Show(this, Strings.InvalidEntry, msg, System.Windows.Forms.MessageBoxButtons.OK, null);
                         succeeded = false;
@@ -352,7 +352,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 _activeNumber = Number;
                 // Each step is reported at once with Apply, so the caller sees intermediate values
                 // before the screen closes. _applyChanges is set only by Show.
-                _applyChanges(TelvarenDialogResult.Apply, _activeNumber);
+                if (_applyChanges != null) _applyChanges(TelvarenDialogResult.Apply, _activeNumber);
             }
             catch (Exception ex)
             {
@@ -370,7 +370,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                     Number = Math.Max(_min, _activeNumber - _step);
                 }
                 _activeNumber = Number;
-                _applyChanges(TelvarenDialogResult.Apply, _activeNumber);
+                if (_applyChanges != null) _applyChanges(TelvarenDialogResult.Apply, _activeNumber);
             }
             catch (Exception ex)
             {
