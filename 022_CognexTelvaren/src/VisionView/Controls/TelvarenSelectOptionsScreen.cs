@@ -225,7 +225,7 @@ namespace Cognex.Telvaren.VisionView.Controls
                 // Keys.Escape, so the cast lets HandleKeyPress share one switch with the arrow
                 // keys.
                 Keys key = ( Keys )e.KeyChar;
-                e.Handled = HandleKeyPress( key );
+                e.Handled = ( key == Keys.Return || key == Keys.Escape ) && HandleKeyPress( key );
             }
             catch ( Exception ex )
             {
