@@ -150,9 +150,10 @@ namespace Cognex.Telvaren.VisionView.Controls
       int nHeightDiff = nNewHeight - Height;
 
       var nUsableHeightDiff = _imageShown ? nHeightDiff / 2 : nHeightDiff;
+      nUsableHeightDiff = Math.Max(0, nUsableHeightDiff);
 
       // only shrink keyboard refrain.
-      if (nUsableHeightDiff > 0)
+      if (nUsableHeightDiff >= 0)
       {
         int nKeyHeightChange = nUsableHeightDiff / 5;
 
@@ -595,6 +596,8 @@ namespace Cognex.Telvaren.VisionView.Controls
     //manage the image.
     private void InitTelvarenDisplay(Cognex.Telvaren.Imaging.ITelvarenImage image)
     {
+      if (_isFullDisplay)
+        RestoreDisplay();
       if (image != null)
       {
         _imageShown = true;
