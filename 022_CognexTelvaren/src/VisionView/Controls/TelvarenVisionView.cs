@@ -554,6 +554,7 @@ namespace Cognex.Telvaren.VisionView.Controls
             this.StatusMessage = Strings.EnteringSetupMode ;
 
             this.CloseRuntimeView();
+            this.CloseSetupView();
 
             _setupView = new TelvarenVisionViewSetupScreen();
             _setupView.Settings = TelvarenVisionViewSettings.CurrentSettings;
@@ -975,9 +976,13 @@ namespace Cognex.Telvaren.VisionView.Controls
             {
                 TelvarenApplication.CultureChanged -= new EventHandler(TelvarenApplication_CultureChanged);
 
+                _beginConnectTimer.Enabled = false;
+                _beginConnectTimer.Dispose();
+
                 if (_connectionManager is not null)
                 {
                     _connectionManager.Dispose();
+                    _connectionManager = null;
                 }
 
                 TelvarenUserInterfaceMonitor.KeyDown -= new KeyEventHandler(TelvarenUserInterfaceMonitor_KeyDown);
@@ -1033,9 +1038,11 @@ namespace Cognex.Telvaren.VisionView.Controls
 
                     // Don't leave the return-to-run timer going...
                     _bReturnToRunModeInProgress = false;
-                    // The duration is set to zero and the field nulled before ShowRuntimeView. The
-                    // timer is not disposed or unhooked here.
+                    // The duration is set to zero, the timer unhooked and disposed, and the field
+                    // nulled before ShowRuntimeView.
                     _returnToRunModeTimer.Duration = new TimeSpan(0);
+                    _returnToRunModeTimer.TimeoutExpired -= _returnToRunModeTimer_TimeoutExpired;
+                    _returnToRunModeTimer.Dispose();
                     _returnToRunModeTimer = null;
                     this.ShowRuntimeView();
                 }
