@@ -231,6 +231,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 				}
 
 				_system = value;
+				sensorInfo = null;
 				_inSight = (_system != null) ? (SolmetorInSight)_system.GetService(typeof(SolmetorInSight)) : null;
 				if (_inSight != null)
 				{
@@ -2279,13 +2280,13 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 			// x Status Test (0,1,?), analyze result here, generate relevant messages
 
 			if( sendStatus != 0 &&
-				this.ValidateWaferSensorIsPre340() == false &&
-				!command.StartsWith("GetConfigMark") &&
-				!command.StartsWith("GetConfigEnable") &&
-				!command.StartsWith("GetConfigName") &&
-				!command.StartsWith("GetConfigRegionRow") &&
-				!command.StartsWith("GetConfigMatchString") &&
-				!command.StartsWith("GetConfigStrokeThickness") )
+				!( this.ValidateWaferSensorIsPre340() &&
+				( command.StartsWith("GetConfigMark") ||
+				command.StartsWith("GetConfigEnable") ||
+				command.StartsWith("GetConfigName") ||
+				command.StartsWith("GetConfigRegionRow") ||
+				command.StartsWith("GetConfigMatchString") ||
+				command.StartsWith("GetConfigStrokeThickness") ) ) )
 			{
 				throw new NativeModeCommandFailedException( command, sendStatus );
 			}
@@ -2684,14 +2685,14 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
 
 				ArrayList invaldConfigIndexes = new ArrayList();
 				int configIndex;
-                // Probes up to 50 configs. The first Invalid mark ends the scan as valid, since it
+                // Probes up to 50 configs. The first Invalid mark ends the scan, since it
                 // marks the end of the defined configs or a read failure.
                 for (configIndex = 0; configIndex < 50; configIndex++)
 				{
 					EnumerationItem markType = GetConfigMark(configIndex);
 					if (markType == EnumerationItem.Invalid)
 					{
-						return true;
+						break;
 					}
 
 					if ( !configs.Contains(markType) )
