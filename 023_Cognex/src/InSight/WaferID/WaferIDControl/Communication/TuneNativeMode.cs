@@ -196,6 +196,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Communication
                 using (StringReader reader = new StringReader(response))
                 {
                     XmlTextReader xmlReader = new XmlTextReader(reader);
+                    xmlReader.XmlResolver = null;
 
                     // The response type must derive from NativeModeStatusResponse, or the cast
                     // below fails.
