@@ -96,11 +96,13 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 		#region IDisposable Members
 
 		/// <summary>
-		/// Only the checkbox handler is detached; the sensor event subscriptions stay attached.
+		/// Detaches the checkbox handler and the sensor event subscriptions.
 		/// </summary>
 		public void Dispose()
 		{
 			checkBox.CheckStateChanged -= new EventHandler(checkbox_CheckedChanged);
+			sensor.StateChanged -= new SolmetorStateChangedEventHandler(sensor_StateChanged);
+			sensor.FileLoadCompleted -= new SensorConnection.FileLoadCompletedEventHandler(sensor_FileLoadCompleted);
 		}
 
 		#endregion
