@@ -16,6 +16,8 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 
         private CopyFilterForm gui;
 
+        private readonly CopyFilterForm dialog;
+
         private readonly string[] filterNames;
 
         private int fromFilterIndex;
@@ -35,6 +37,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
             int fromFilter)
         {
             this.gui = gui;
+            this.dialog = gui;
             this.filterNames = filterNames;
             this.fromFilterIndex = fromFilter;
 
@@ -67,6 +70,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
         {
             // Reset so that a cancelled dialog returns null even when the controller is reused.
             this.copyFilterData = null;
+            this.gui = this.dialog;
             // Selecting the only item raises SelectedIndexChanged, which fills the Copy To list
             // before the dialog appears.
             this.gui.CopyFromListBox.SelectedIndex = 0;
