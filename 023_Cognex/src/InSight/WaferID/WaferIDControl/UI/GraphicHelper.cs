@@ -240,6 +240,8 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 						}
 					}
 
+					image2.Dispose();
+
 					graphics.DrawImage(bitmap, 0, 0);
 				}
 			}
@@ -330,7 +332,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 					// Adding 4π keeps the index positive. This snaps the first sample to the next
 					// 10 degree step above min, so the endpoints themselves are covered by the
 					// corners.
-					float index = ((min + 4*(float) System.Math.PI)+step)/step;
+					float index = (float) System.Math.Floor(((min + 4*(float) System.Math.PI)+step)/step);
 					min = index*step - 4*(float) System.Math.PI;
 					
 					for (float a = min; a <= max; a += step){
