@@ -96,10 +96,12 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
 		#region IDisposable Members
 
 		/// <summary>
-		/// Only the text box handler is removed; the sensor event subscriptions stay attached.
+		/// The text box handler and the sensor event subscriptions are removed.
 		/// </summary>
 		public void Dispose()
 		{
+			sensor.StateChanged -= new SolmetorStateChangedEventHandler(sensor_StateChanged);
+			sensor.FileLoadCompleted -= new SensorConnection.FileLoadCompletedEventHandler(sensor_FileLoadCompleted);
 			// detach from the text box
 			textBox.TextChanged -= new EventHandler(textBox_TextChanged);
 		}
