@@ -350,8 +350,9 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
                 client.ReadFileFromInSight(data, path);
             }
 
-            // The returned stream is left at the end of the data, so callers must rewind it before
-            // reading.
+            // The returned stream is rewound to the start of the data, so callers can read it
+            // directly.
+            data.Position = 0;
             return data;
         }
 
