@@ -93,7 +93,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
 				}
 						
 				// Start values are crossed by the first item; with no items the loop below runs
-				// nothing and the text is "2147483647 - -2147483648".
+				// nothing and the text is empty.
 				int minValue = Int32.MaxValue;
 				int maxValue = Int32.MinValue;
 				
@@ -103,7 +103,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.Utility
 					maxValue = Math.Max( this[i].Value, maxValue );
 				}
 
-				if ( IsRangeContinuous( minValue, maxValue ) )
+				if ( this.Count > 0 && IsRangeContinuous( minValue, maxValue ) )
 				{
 					// For example values 1, 2, 3 give "1 - 3"; values 1, 3, 4 give "1, 3, 4" in
 					// list order.
