@@ -67,12 +67,11 @@ namespace Cognex.Telvaren.WaferID.UI
             textBounds.Y = point.Y;
             textBounds.Width = e.Bounds.Width - textBounds.X;
             textBounds.Height = size.Height;
-            var format = new StringFormat() 
+            using (var format = new StringFormat() 
             { 
                 LineAlignment = StringAlignment.Center, 
                 Trimming = StringTrimming.EllipsisCharacter 
-            };
-
+            })
             using(var brush = new SolidBrush(textColor))
                 e.Graphics.DrawString(e.Item.Text, e.Item.Font, brush, textBounds, format);
         }
