@@ -395,6 +395,7 @@ namespace Cognex.Telvaren.WaferID.UI
 				UpdateFilterTuneCheckBox();
 				UpdateTuneLightCheckBox();
 			}
+			dlg.Dispose();
 		}
 
 		public TelvarenWaferGUIController(TelvarenWaferGUI control, SensorConnection connection, ITelvarenSystem system, Cognex.InSight.Controls.Display.SolmetorInSightDisplay display, SetTitleBar titleBarDelegate, bool showFileTab) : this()
