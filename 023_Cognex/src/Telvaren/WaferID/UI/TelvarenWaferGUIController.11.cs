@@ -191,6 +191,13 @@ namespace Cognex.Telvaren.WaferID.UI {
                 _control.ConfigurationListBox.KeyPress -= new System.Windows.Forms.KeyPressEventHandler(ConfigurationListBox_KeyPress);
                 copyConfigContextMenu.Popup -= new EventHandler(CopyConfigContextMenu_Popup);
                 _control.FtpWindowButton.Click -= new EventHandler(FtpWindowButton_Click);
+                _control.CharHeightTextBox.GotFocus -= new System.EventHandler(CharSizeNumeric_GotFocus);
+                _control.CharWidthTextBox.GotFocus -= new System.EventHandler(CharSizeNumeric_GotFocus);
+                _control.CharHeightTextBox.LostFocus -= new System.EventHandler(CharSizeNumeric_LostFocus);
+                _control.CharWidthTextBox.LostFocus -= new System.EventHandler(CharSizeNumeric_LostFocus);
+                _control.MainTabs.DragDrop -= new DragEventHandler(MainTabs_DragDrop);
+                _control.MainTabs.DragEnter -= new DragEventHandler(MainTabs_DragEnter);
+                _control.FilterDataGridView.CellContentClick -= new DataGridViewCellEventHandler(FilterDataGridView_CellContentClick);
                 
                 if (_control.ImageView != null)
                 {
@@ -312,6 +319,7 @@ namespace Cognex.Telvaren.WaferID.UI {
                 SolmetorInSight InSightConnection = _connection.InSight;
                 if (InSightConnection == null)
                 {
+                    AllowZoomRegistryUpdates = true;
                     return false;
                 }
                 // The file list request goes out before the tabs are filled.
