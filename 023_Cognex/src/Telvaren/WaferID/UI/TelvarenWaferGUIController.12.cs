@@ -260,10 +260,15 @@ namespace Cognex.Telvaren.WaferID.UI
                     // changes, so earlier drawing on it is kept between partial updates.
                     if (BaseImage == null || BaseImage.Width != _connection.Results.Image.Width || BaseImage.Height != _connection.Results.Image.Height)
                     {
+                        if (BaseImage != null)
+                        {
+                            BaseImage.Dispose();
+                        }
                         BaseImage = new Bitmap(_connection.Results.Image.Width, _connection.Results.Image.Height);
                         using (Graphics g = Graphics.FromImage(BaseImage))
+                        using (Bitmap resultBitmap = _connection.Results.Image.ToBitmap())
                         {
-                            g.DrawImage(_connection.Results.Image.ToBitmap(), new Point());
+                            g.DrawImage(resultBitmap, new Point());
                         }
                     }
 
@@ -273,7 +278,10 @@ namespace Cognex.Telvaren.WaferID.UI
                         // there has been a filter apply as well as when tuning.
                         if (tuning == false)
                         {
-                            g.DrawImage(_connection.Results.Image.ToBitmap(), new Point());
+                            using (Bitmap resultBitmap = _connection.Results.Image.ToBitmap())
+                            {
+                                g.DrawImage(resultBitmap, new Point());
+                            }
                         }
 
                         // Draw the filtered image (if it is there)
@@ -305,7 +313,11 @@ namespace Cognex.Telvaren.WaferID.UI
                                 // filtered image, starting at its origin; its position is applied
                                 // when drawing.
                                 RectangleF clipBounds = new RectangleF(0.0f, 0.0f, r1.Width, r1.Height);
-                                Bitmap clip = (Bitmap)imageG.Image.ToBitmap().Clone(clipBounds, System.Drawing.Imaging.PixelFormat.DontCare);
+                                Bitmap clip;
+                                using (Bitmap source = imageG.Image.ToBitmap())
+                                {
+                                    clip = (Bitmap)source.Clone(clipBounds, System.Drawing.Imaging.PixelFormat.DontCare);
+                                }
                                 PointF[] pts = new PointF[3];
                                 Bitmap curvedImage;
                                 // With no curve and no angle the clip is drawn as is and pts[0] is
@@ -328,6 +340,11 @@ namespace Cognex.Telvaren.WaferID.UI
                                     PointF adjustedLocation = new PointF((float) (r1.Location.Column - pts[0].X),
                                         (float) (r1.Location.Row - pts[0].Y));
                                     g.DrawImage(curvedImage, adjustedLocation);
+                                    curvedImage.Dispose();
+                                    if (!ReferenceEquals(curvedImage, clip))
+                                    {
+                                        clip.Dispose();
+                                    }
                                 }
                             }
                         }
@@ -626,8 +643,13 @@ namespace Cognex.Telvaren.WaferID.UI
 
         private void UpdateGUICharSize(SensorConnection.CharSize sz)
         {
+            UpdateGUICharSize(sz, SelectedConfigIndex);
+        }
+
+        private void UpdateGUICharSize(SensorConnection.CharSize sz, int config)
+        {
             TelvarenFlexRegion readRegion = _control.ReadRegion;
-            SolmetorGraphicRegion charRegionG = Region.GetRegion(_connection.GetConfigRegion(SelectedConfigIndex));
+            SolmetorGraphicRegion charRegionG = Region.GetRegion(_connection.GetConfigRegion(config));
             PointF charCenter = GraphicHelper.ComputeCenter(charRegionG);
             // The character size box is centred on the centre of the configured region, for
             // example a centre of (300, 200) and a 40 by 60 size give a top-left of (280, 170),
@@ -649,7 +671,7 @@ namespace Cognex.Telvaren.WaferID.UI
             }
 
             UpdateGUIReadRegion(_connection.GetConfigRegion(configNumber), configNumber);
-            UpdateGUICharSize(_connection.GetConfigCharSize(configNumber));
+            UpdateGUICharSize(_connection.GetConfigCharSize(configNumber), configNumber);
         }
         #endregion
 
