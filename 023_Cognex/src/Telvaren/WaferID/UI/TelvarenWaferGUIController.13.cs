@@ -404,10 +404,10 @@ namespace Cognex.Telvaren.WaferID.UI
 			{
 				float scale = this._control.MainView.Scale;
 				// This is the inverse of SyncViewScrollBars. The value is mapped to the range -0.5
-				// to 0.5 of the frame size, and the other axis offset is kept.
+				// to 0.5 of the image size, and the other axis offset is kept.
 				float relative = vScrollBar.Value / (vScrollBar.Maximum - 9f);
 				relative -= 0.5f;
-				float offY = relative * this._control.MainView.FrameBounds.SizeY;
+				float offY = relative * (float)this._control.ImageView.Image.Bounds.SizeY;
 				Cognex.Telvaren.Geometry.TelvarenVector2F offset = new Cognex.Telvaren.Geometry.TelvarenVector2F(this._control.ImageView.Offset.X, offY);
 				Cognex.Telvaren.Geometry.TelvarenVector2F zoom = new Cognex.Telvaren.Geometry.TelvarenVector2F(scale, 1f);
 				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Manual, zoom, offset);
@@ -422,7 +422,7 @@ namespace Cognex.Telvaren.WaferID.UI
 				float scale = this._control.MainView.Scale;
 				float relative = hScrollBar.Value / (hScrollBar.Maximum - 9f);
 				relative -= 0.5f;
-				float offX = relative * this._control.MainView.FrameBounds.SizeX;
+				float offX = relative * (float)this._control.ImageView.Image.Bounds.SizeX;
 				Cognex.Telvaren.Geometry.TelvarenVector2F offset = new Cognex.Telvaren.Geometry.TelvarenVector2F(offX, this._control.ImageView.Offset.Y);
 				Cognex.Telvaren.Geometry.TelvarenVector2F zoom = new Cognex.Telvaren.Geometry.TelvarenVector2F(scale, 1f);
 				this._control.ImageView.SetViewZoomPanSettings(TelvarenZoomMode.Manual, zoom, offset);
