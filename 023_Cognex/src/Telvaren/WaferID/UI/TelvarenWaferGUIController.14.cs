@@ -85,18 +85,21 @@ namespace Cognex.Telvaren.WaferID.UI {
 
             try {
                 _connection.SetLiveAcquisition(liveMode);
-                // Leaving live mode grabs one image, but only when a valid wafer job is loaded. In
-                // every other case live acquisition is set to true, including the case of leaving
-                // live mode with no valid job.
+                // Leaving live mode grabs one image, but only when a valid wafer job is loaded.
+                // Entering live mode sets live acquisition to true.
                 if (!liveMode && _connection.ValidWaferJob) {
                     do_Acquire(SelectedConfigIndex);
                 }
-                else {
+                else if (liveMode) {
                     _connection.SetLiveAcquisition(true);
                 }
             }
-            catch {
+            catch (Exception ex) {
                 ExpandImageButton_Click(sender, e);
+                _control.FocusMetricControl.Visible = !liveMode;
+                SetAllGuiItems_EnabledState();
+                MessageBox.Show(ex.Message);
+                return;
             }
             SetAllGuiItems_EnabledState();
             //toggle the button text
@@ -567,10 +570,10 @@ namespace Cognex.Telvaren.WaferID.UI {
             }
             
             /// <summary>
-            /// Gives the row index at which a new operation is inserted after the current one. An
-            /// expanded row skips its parameter rows, for example row 4 with 3 params gives 8. A
-            /// collapsed operation row gives the row after it. The result is -1 at the end of the
-            /// grid.
+            /// Gives the row index just past the operation that follows the selected row, where Down
+            /// moves the selected operation. An expanded operation takes in its parameter rows: with
+            /// row 4 expanded over 3 parameter rows and a collapsed operation at row 8, the result
+            /// is 9. The result is -1 when no operation follows.
             /// </summary>
             public int GetNextOpInsertIndex() {
                 int idx = this.selectedRowIndex;
