@@ -80,6 +80,7 @@ namespace Cognex.Telvaren.WaferID.UI
             #region methods, IDisposable
             private delegate void HandleErrorOnThread(System.Exception exception);
         private delegate void HandleUpdateGui(NativeModeTuneConfigResponse response, bool accept);
+            private Exception error2;
         public void Dispose()
             {
                 // Setting the kill flag first lets both the outer and the UI-wait loops in
@@ -87,7 +88,10 @@ namespace Cognex.Telvaren.WaferID.UI
                 KILL_TuneThread = true;
                 // Emptying the queue stops the worker from starting another sensor call once it
                 // wakes.
-                currentOperations.Clear();
+                lock (nextOperations)
+                {
+                    nextOperations.Clear();
+                }
                 waitForUItoUpdate = false;
                 // Wakes the worker if it is blocked in WaitOne so it can see the kill flag and
                 // leave the loop.
@@ -153,7 +157,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 {
                     GrabNextOperations();
 
-                    while (currentOperations.Count > 0)
+                    while (currentOperations.Count > 0 && !KILL_TuneThread)
                     {
                         TuneOperation operation = (TuneOperation)currentOperations[0];
                         currentOperations.RemoveAt(0);
@@ -370,8 +374,17 @@ namespace Cognex.Telvaren.WaferID.UI
 
                     // The response and accept flag are stored in fields that start_notify reads
                     // when the notification is delivered.
-                    response2 = (NativeModeTuneConfigResponse)arguments[0];
-                    accept2 = (bool)arguments[1];
+                    Exception error = arguments[0] as Exception;
+                    if (error != null)
+                    {
+                        error2 = error;
+                        response2 = null;
+                    }
+                    else
+                    {
+                        response2 = (NativeModeTuneConfigResponse)arguments[0];
+                        accept2 = (bool)arguments[1];
+                    }
 
                     EventArgs a = new EventArgs();
 
@@ -392,7 +405,13 @@ namespace Cognex.Telvaren.WaferID.UI
             {
                 // A null response only acknowledges a UI update, so the worker's wait loop can go
                 // on without a new result.
-                if (response2 != null)
+                if (error2 != null)
+                {
+                    Exception error = error2;
+                    error2 = null;
+                    controller.ErrorOnThread(error);
+                }
+                else if (response2 != null)
                   controller.UpdateFromThread(response2, accept2);
                 else
                     controller.UiUpdated = true;
