@@ -282,6 +282,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 if (this._control.FilterOperationsCount == 0)
                 {
                     this._control.DeleteOperationButton.Enabled = false;
+                    this._control.FilterDataGridView.SelectionChanged += this.FilterDataGridView_SelectionChanged;
                 }
                 else
                 {
@@ -551,7 +552,7 @@ namespace Cognex.Telvaren.WaferID.UI
             int max = (int)this.operationDefaults[opTableIdx, col + 1];
             
             int idx = 0;
-            for (int i = min; i <= (max - min); ++i) // set default value for combo box
+            for (int i = min; i <= max; ++i) // set default value for combo box
             {
                 if (i == newVal)
                     break;
