@@ -424,7 +424,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 // Width is converted to an integer here, so fractional widths are rounded, unlike
                 // the height handler.
                 int w = Convert.ToInt32(_control.CharWidthTextBox.Value);
-                int h = Convert.ToInt32(_control.CharHeightTextBox.Value);
+                double h = Convert.ToDouble(_control.CharHeightTextBox.Value);
                 if (w > _control.CharWidthTextBox.Maximum)
                 {
                     w = Convert.ToInt32(_control.CharWidthTextBox.Maximum);
@@ -715,7 +715,7 @@ namespace Cognex.Telvaren.WaferID.UI
 
                     // A selected checksum whose text contains "SEMI" makes the notated pattern end
                     // in "CS" in place of its last two positions.
-                    bool withChecksum = _control.ChecksumComboBox.SelectedItem.ToString().Contains("SEMI");
+                    bool withChecksum = _control.ChecksumComboBox.SelectedItem != null && _control.ChecksumComboBox.SelectedItem.ToString().Contains("SEMI");
                     string testValue2 = CreateFullyNotatedFieldingString(response, withChecksum, threshold.Value, ' ');
                     response = TryFieldingString(config, testValue2);
                     // If the notated pattern no longer passes, it is rebuilt from the new response
