@@ -185,6 +185,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 SolmetorInSight insight = _connection.InSight;
                 if (insight == null)
                 {
+                    _control.BaudComboBox.SelectedIndexChanged += new System.EventHandler(this.BaudComboBox_SelectedIndexChanged);
                     return;
                 }
 
@@ -611,6 +612,8 @@ namespace Cognex.Telvaren.WaferID.UI
                 SolmetorInSight insight = _connection.InSight;
                 if (insight == null)
                 {
+                    _control.DataModeComboBox.SelectedIndexChanged += new EventHandler(DataModeComboBox_SelectedIndexChanged);
+                    _control.FixedInputLengthCheckBox.CheckStateChanged += new System.EventHandler(FixedInputLengthCheckBox_CheckedChanged);
                     return;
                 }
 
@@ -854,7 +857,7 @@ namespace Cognex.Telvaren.WaferID.UI
                 case 3: theString = "ETX"; break;
                 case 4: theString = "EOT"; break;
                 case 5: theString = "ENQ"; break;
-                case 6: theString = "ACQ"; break;
+                case 6: theString = "ACK"; break;
                 case 7: theString = "BEL"; break;
                 case 8: theString = "BS"; break;
                 case 9: theString = "TAB"; break;
