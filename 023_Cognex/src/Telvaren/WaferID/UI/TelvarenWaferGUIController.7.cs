@@ -310,28 +310,26 @@ namespace Cognex.Telvaren.WaferID.UI
                 float bestConfigScore = -1.0f;
                 float tmpConfigScore = 0.0f;
 
-                // Configuration ids run 0 to 49. idxEnabledConfigs counts only enabled ids so it
-                // matches the position in the recovery list, which holds enabled entries only.
+                // Configuration ids run 0 to 49. idxEnabledConfigs counts only enabled, named ids so it
+                // matches the position in the recovery list, which holds those entries only.
                 for (int id = 0; id < 50; id++)
                 {
                     BoolReference enabled = _connection.GetConfigEnabled(id);
                     if (enabled != null && enabled.Value)
                     {
                         string configName = _connection.GetConfigName(id);
-                        // An enabled configuration with a null name is not listed but still
-                        // advances idxEnabledConfigs, so later list positions can then be off by
-                        // one.
+                        // An enabled configuration with a null name is not listed and does not
+                        // advance idxEnabledConfigs, so later list positions stay in step.
                         if (configName != null)
                         {
                             _control.RecoveryConfigListBox.Items.Add(configName);
+                            idxEnabledConfigs++;
                         }
 
                         if (FirstEnabledConfig < 0)
                         {
                             FirstEnabledConfig = id;
                         }
-
-                        idxEnabledConfigs++;
 
                         NativeModeReadConfigResponses configResult = _connection.GetConfigResult(id);
                         NativeModeReadConfigResponse result = GetResponse(configResult, id);
@@ -344,7 +342,7 @@ namespace Cognex.Telvaren.WaferID.UI
                             {
                                 bestConfigScore = tmpConfigScore;
                                 bestConfigIndex = id;
-                                _control.RecoveryConfigListBox.SelectedIndex = idxEnabledConfigs;
+                                _control.RecoveryConfigListBox.SelectedIndex = configName != null ? idxEnabledConfigs : -1;
                             }
                         }
                     }
@@ -465,9 +463,8 @@ namespace Cognex.Telvaren.WaferID.UI
             // Display switch configuration...
             int configIndex = -1;
             // Looks the selected name up among the first 50 configuration list entries; with equal
-            // names the last match wins. The loop indexes 50 entries without checking the list
-            // count.
-            for (int i = 0; i < 50; i++)
+            // names the last match wins. The loop stops at the list count.
+            for (int i = 0; i < 50 && i < _control.ConfigurationListBox.Items.Count; i++)
             {
                 if (_control.ConfigurationListBox.Items[i].Text == configName)
                     configIndex = i;
@@ -496,8 +493,10 @@ namespace Cognex.Telvaren.WaferID.UI
                 float value = lightPower.Value;
                 _control.PowerHScrollBar.ValueChanged -= new EventHandler(PowerHScrollBar_ValueChanged);
                 // Power is converted to scroll bar steps the same way as in
-                // CopyManualRetrySettingsToGUI, with no range check here.
-                _control.PowerHScrollBar.Value = (int)(value / Convert.ToSingle(ValueRanges.LightPower.Increment));
+                // CopyManualRetrySettingsToGUI, and is set only when within the bar range.
+                int newValue = (int)(value / Convert.ToSingle(ValueRanges.LightPower.Increment));
+                if (newValue >= _control.PowerHScrollBar.Minimum && newValue <= _control.PowerHScrollBar.Maximum)
+                    _control.PowerHScrollBar.Value = newValue;
                 _control.PowerHScrollBar.ValueChanged += new EventHandler(PowerHScrollBar_ValueChanged);
 
                 _control.PowerLabel2.Text = ControlStrings.LightPowerFormat(value.ToString("F", CultureInfo.InvariantCulture));
@@ -608,8 +607,9 @@ namespace Cognex.Telvaren.WaferID.UI
 
 
         /// <summary>
-        /// Adds one list item per named configuration among ids 0 to 49 and returns the first
-        /// enabled id. The FreePass flag lets the check set below pass the ItemCheck gate.
+        /// Adds one list item per named configuration among ids 0 to 49, after an empty item for
+        /// each unnamed id before it, and returns the first enabled id. The FreePass flag lets the
+        /// check set below pass the ItemCheck gate.
         /// </summary>
         public int LoadConfigNameFromCamera()
         {
@@ -621,9 +621,9 @@ namespace Cognex.Telvaren.WaferID.UI
                 {
                     string cameraConfigName = _connection.GetConfigName(configId);
 
-                    // Unnamed ids are skipped, so list positions then no longer match configId and
-                    // Items[configId] below may name a different item or be out of range; that
-                    // exception is swallowed by the catch.
+                    // Unnamed ids are skipped, and the next named id first fills their places with
+                    // empty items, so list positions match configId and Items[configId] below names
+                    // the item just added.
                     if (String.IsNullOrEmpty(cameraConfigName))
                         continue;
 
@@ -636,6 +636,8 @@ namespace Cognex.Telvaren.WaferID.UI
 
                     ListViewItem lvitem = new ListViewItem();
                     lvitem.Text = cameraConfigName;
+                    while (_control.ConfigurationListBox.Items.Count < configId)
+                        _control.ConfigurationListBox.Items.Add(String.Empty);
                     _control.ConfigurationListBox.Items.Add(lvitem);
 
                     if (enabledField == TelvarenCondition.True)
