@@ -23,9 +23,9 @@ namespace Cognex.Telvaren.WaferID.UI
         private void CopyConfigContextMenu_Popup(object sender, EventArgs e)
         {
             // The live-acquisition flag is read first; a null reference counts as not live.
-            BoolReference liveAcq = _connection.GetLiveAcquisition();
+            BoolReference liveAcq = (_connection != null) ? _connection.GetLiveAcquisition() : null;
             bool live = (liveAcq != null) ? liveAcq.Value : false;
-            Cognex.InSight.SolmetorInSightSecurityAccess satisfiedAccess = _connection.Access;
+            Cognex.InSight.SolmetorInSightSecurityAccess satisfiedAccess = (_connection != null) ? _connection.Access : Cognex.InSight.SolmetorInSightSecurityAccess.None;
             // Copying is offered only when the sensor is soft-offline, a valid wafer job is
             // loaded, no security access is required, no graphic is being edited, live acquisition
             // is off and tuning is not running.
@@ -288,6 +288,7 @@ namespace Cognex.Telvaren.WaferID.UI
 
             if (index < 0 || index > maximumSelectedLightModeIndex)
             {
+                this._control.ModeComboBox.SelectedIndexChanged += new EventHandler(this.ModeComboBox_SelectedIndexChanged);
                 return;
             }
 
@@ -659,6 +660,8 @@ namespace Cognex.Telvaren.WaferID.UI
 
             if (this._connection == null)
             {
+                this._control.PowerValue.ValueChanged += new EventHandler(this.PowerValue_Changed);
+                this._control.PowerNumericScrollBar.ValueChanged += new EventHandler(this.PowerNumericScrollBar_ValueChanged);
                 return;
             }
 
