@@ -799,7 +799,7 @@ namespace Cognex.Telvaren.WaferID.UI
             // sees the session as active.
             if (tuning == false)
             {
-                this.tuning = true;
+                TuneStarted();
             }
 
             SetAllGuiItems_EnabledState();
