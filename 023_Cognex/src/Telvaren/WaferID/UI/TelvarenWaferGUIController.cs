@@ -526,7 +526,11 @@ namespace Cognex.Telvaren.WaferID.UI
                         fixing = true;
                     }
                     else
-                        sb.Append(split[i]);
+                    {
+                        string digits = Regex.Replace(split[i], "[^0-9]", "");
+                        if (digits != split[i]) fixing = true;
+                        sb.Append(digits);
+                    }
                 }
             }
             str = sb.ToString();
@@ -666,11 +670,10 @@ namespace Cognex.Telvaren.WaferID.UI
                     int new_val = 0;
                     try
                     {
-                        // Unlike the op-row path, only OverflowException is caught. Other parse
-                        // failures propagate to the caller.
+                        // As in the op-row path, any parse failure leaves the value at 0.
                         new_val = System.Convert.ToInt32(str);
                     }
-                    catch (OverflowException) {  /* already set to 0 */ }
+                    catch (Exception) {  /* already set to 0 */ }
                     str = ForceValToRange(lbound, hbound, new_val).ToString();
                 }
             }
