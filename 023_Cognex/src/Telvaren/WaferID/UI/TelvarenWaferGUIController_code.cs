@@ -58,9 +58,9 @@ namespace Cognex.Telvaren.WaferID.UI
         {
           if (sensor.Type == SolmetorHostType.InSightSensor || sensor.Type == SolmetorHostType.Mobile || sensor.Type == SolmetorHostType.Serial)
           {
-            // The flag starts true, so the version branches below never hide a camera; only the
-            // model-number check can clear it.
-            bool displayCamera = true;
+            // The flag starts false, so only a camera that passes the version branches below is
+            // shown; the model-number check can still clear it.
+            bool displayCamera = false;
             if (sensor.Version.Major > 3) 
             {
               displayCamera = true;
@@ -376,9 +376,9 @@ namespace Cognex.Telvaren.WaferID.UI
         int i = 0;
         do
         {
-          if (allSysInfo[i].Address.IndexOf(ipaddr) > -1) 
+          ethernetSettings = allSysInfo[i].ConnectionSettings as TelvarenEthernetSettings;
+          if (ethernetSettings != null && ethernetSettings.IpAddress == ipaddr) 
           {
-            ethernetSettings = allSysInfo[i].ConnectionSettings as TelvarenEthernetSettings;
             foundit = true;
             retval = ethernetSettings.HostName;
           }
