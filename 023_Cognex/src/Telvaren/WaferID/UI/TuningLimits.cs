@@ -410,6 +410,11 @@ namespace Cognex.Telvaren.WaferID.UI
                 // Called explicitly because the handler is detached. It recomputes the count from
                 // the clamped size, so 2 steps over 0.05 to 127 become 126.95 / 20 = 6.
                 LightPowerStepSizeUpDown_ValueChanged(sender, e);
+            } else if ( newValue < (float)LightPowerStepSizeUpDown.Minimum ) {
+                // A count too large for the range rounds the size to 0, so the smallest size is
+                // taken and the count recomputed from it: 100 steps over 10 to 10.10 become 2.
+                LightPowerStepSizeUpDown.Value = LightPowerStepSizeUpDown.Minimum;
+                LightPowerStepSizeUpDown_ValueChanged(sender, e);
             } else { 
                 LightPowerStepSizeUpDown.Value = Math.Min((decimal)newValue, LightPowerStepSizeUpDown.Maximum);
             }
