@@ -462,7 +462,10 @@ namespace Cognex.Telvaren.WaferID.Controls
 		{
 			// Keeps FileName in step with what the user types.
 			FileName = FileNameComboBox.Text;
-			this.textBox1.Text = DirectoryPath + "\\" + FileName;			
+			if( DirectoryPath != null && ( DirectoryPath.EndsWith("\\") || DirectoryPath.EndsWith("/") ) )
+				this.textBox1.Text = DirectoryPath + FileName;
+			else
+				this.textBox1.Text = DirectoryPath + "\\" + FileName;			
 		}
 		#endregion
 
@@ -480,7 +483,7 @@ namespace Cognex.Telvaren.WaferID.Controls
 				if( fts == null ) throw new Exception( "No Extension" );
 				// Appends the filter without its asterisk unless the name already ends with it,
 				// ignoring case: "job" with "*.cmf" becomes "job.cmf", "JOB.CMF" is unchanged.
-				if( !FileName.ToUpper().EndsWith( fts.filter.Replace("*","").ToUpper() ) ) FileName += fts.filter.Replace("*","");
+				if( FileName == null || !FileName.ToUpper().EndsWith( fts.filter.Replace("*","").ToUpper() ) ) FileName += fts.filter.Replace("*","");
 			}
 
 			// Close
@@ -650,8 +653,8 @@ namespace Cognex.Telvaren.WaferID.Controls
 			// "C:\Data\a.cmf" gives "C:\Data", "\a.cmf" and ".cmf".
 			_directoryName = fullPath.Substring( 0, fullPath.LastIndexOf( "\\" ) );
 			_name = fullPath.Substring( fullPath.LastIndexOf( "\\" ) );
-			// With no dot after the first character, Extension stays null.
-			if(fullPath.LastIndexOf(".")>0)
+			// With no dot in the file name, Extension stays null.
+			if(fullPath.LastIndexOf(".")>fullPath.LastIndexOf("\\"))
 				_extension = fullPath.Substring(fullPath.LastIndexOf("."));
 			
 			_fullPath = fullPath;
@@ -668,8 +671,8 @@ namespace Cognex.Telvaren.WaferID.Controls
 		{
 			_directoryName = dirPath;
 			_name = fileName;
-			// The file name must contain a dot; the extension includes it, e.g. ".bmp".
-			_extension = fileName.Substring( fileName.LastIndexOf( "." ) );
+			// The extension includes the dot, e.g. ".bmp"; a name without a dot gives an empty one.
+			_extension = fileName.LastIndexOf( "." ) >= 0 ? fileName.Substring( fileName.LastIndexOf( "." ) ) : string.Empty;
 			
 			// Avoids a doubled separator when the directory already ends in one.
 			if( dirPath.EndsWith("\\") || dirPath.EndsWith("/") )
@@ -761,6 +764,8 @@ namespace Cognex.Telvaren.WaferID.Controls
 			DisplayName = Path.GetFileName( FullPath );
 			if( DisplayName == null || DisplayName == "" )
 				DisplayName = Path.GetDirectoryName( FullPath );
+			if( DisplayName == null || DisplayName == "" )
+				DisplayName = FullPath;
 		}
 
 		/// <summary>
@@ -928,13 +933,14 @@ namespace Cognex.Telvaren.WaferID.Controls
 			{
 				serializer = new System.Xml.Serialization.XmlSerializer(typeof(FileDialogSettings));
 				// The file goes one level above UserAppDataPath, leaving out its last path
-				// segment. Failures only show a message box.
+				// segment. Failures show a message box and return false.
 				writer = new StreamWriter(Application.UserAppDataPath.Substring(0,Application.UserAppDataPath.LastIndexOf("\\")) + "\\WIDView.explorer.config",false);
 				serializer.Serialize(writer, this );
 			}
 			catch(Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+				return false;
 			}
 			finally
 			{
