@@ -38,7 +38,7 @@ namespace Cognex.Telvaren.WaferID.Controls
 		{
 			_directoryName	= dirPath.Replace( "telvaren-isp://", "ftp://" );
 			_name			= fileName;
-			_extension		= fileName.Substring( fileName.LastIndexOf( "." ) );
+			_extension		= fileName.LastIndexOf( "." ) < 0 ? "" : fileName.Substring( fileName.LastIndexOf( "." ) );
 
 			// The check is made on dirPath, but the path is built from the rewritten directory.
 			if( dirPath.EndsWith("\\") || dirPath.EndsWith("/") )
