@@ -65,6 +65,7 @@ namespace Cognex.Telvaren.WaferID.Controls
             _model = SystemInfo.Model;
             _serialNumber = SystemInfo.SerialNumber;
             _softwareVersion = SystemInfo.SoftwareVersion;
+            _systemType = SystemInfo.TypeInformation;
             _exists = true;
             _fullPath = _address;
             _subPath = subPath;
@@ -260,6 +261,8 @@ namespace Cognex.Telvaren.WaferID.Controls
                 {
                 }
 
+                try
+                {
                 if (ftp.Connected)
                 {
                     foreach (TelvarenFile cnxfile in ftp.GetFileList(_subPath))
@@ -274,7 +277,11 @@ namespace Cognex.Telvaren.WaferID.Controls
                     }
                 }
 
-                ftp.Disconnect();
+                }
+                finally
+                {
+                    ftp.Disconnect();
+                }
 
                 return filenames;
 
@@ -315,6 +322,8 @@ namespace Cognex.Telvaren.WaferID.Controls
             }
 
 
+            try
+            {
             if (ftp.Connected)
             {
 
@@ -328,7 +337,11 @@ namespace Cognex.Telvaren.WaferID.Controls
             }
 
 
-            ftp.Disconnect();
+            }
+            finally
+            {
+                ftp.Disconnect();
+            }
             return filenames;
         }
 
@@ -371,6 +384,8 @@ namespace Cognex.Telvaren.WaferID.Controls
             }
 
 
+            try
+            {
             if (ftp.Connected)
             {
 
@@ -396,7 +411,11 @@ namespace Cognex.Telvaren.WaferID.Controls
                 }
             }
 
-            ftp.Disconnect();
+            }
+            finally
+            {
+                ftp.Disconnect();
+            }
 
             return filenames;
 
