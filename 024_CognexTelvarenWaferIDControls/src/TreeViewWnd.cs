@@ -358,10 +358,6 @@ namespace Cognex.Telvaren.WaferID.Controls
                 return (int)imageIndexEnum.USB;
             else if (location.FullPath.StartsWith(@"\\"))
                 return (int)imageIndexEnum.NetworkShare;
-            else
-                {
-                    MessageBox.Show("Show the correct icon");
-                }
 
             if (location.FullPath.StartsWith("telvaren"))
               return (int)imageIndexEnum.Wafer;
@@ -421,7 +417,7 @@ namespace Cognex.Telvaren.WaferID.Controls
             }
             catch (Exception x)
             {
-                x.Message.ToString();
+                MessageBox.Show(x.Message);
             }
         }
 
