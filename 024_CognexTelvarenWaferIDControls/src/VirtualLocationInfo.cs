@@ -124,6 +124,7 @@ namespace Cognex.Telvaren.WaferID.Controls
                         if (f.Extension.ToUpper() == s.Replace("*", "").ToUpper())
                         {
                             filenames.Add(new RealFileLocationInfo(f.DirectoryName, f.Name));
+                            break;
                         }
                     }
                 }
