@@ -181,10 +181,13 @@ namespace Cognex.ColorGradientEditor
             // Tick marks are 12 units wide and start 9 units left of the axis, so they overlap it
             // by a quarter of their width.
             double tickWidth = tickElementWidth / 4, tickLineWidth = axisX - tickElementWidth + tickWidth;
-            // Repeated addition of the step can drift, so the last tick may be skipped or labels
-            // may show long decimals.
-            for (double tickValue = tickMinimum; tickValue <= tickMaximum; tickValue += tickStep)
+            // Each tick is computed from its index and rounded to the step's decimal places, so
+            // no error accumulates and labels stay short.
+            double tickCount = Math.Round((tickMaximum - tickMinimum) / tickStep);
+            int tickDecimals = Math.Max(0, Math.Min(15, (int)-Math.Floor(Math.Log10(tickStep))));
+            for (int tickIndex = 0; tickIndex <= tickCount; tickIndex++)
             {
+                double tickValue = Math.Round(tickMinimum + tickIndex * tickStep, tickDecimals);
                 // Maps ScaleStart to the top and ScaleEnd to the bottom, so a reversed scale draws
                 // descending values. Snapped ticks outside the range fall above or below the
                 // control.
