@@ -160,7 +160,8 @@ namespace Cognex.ColorGradientEditor
     private void OnCaliperRemoved(object sender, EventArgs e)
     {
       CaliperBase caliper = (CaliperBase)sender;
-      int index = calipers.IndexOf(caliper);
+      UpdateAdapterColors();
+      int index = calipers.OrderBy(item => item.GetStop().Offset).ToList().IndexOf(caliper);
       ColorGradientSubject.Colors.RemoveAt(index);
       RemoveCaliper(caliper);
 
@@ -253,7 +254,7 @@ namespace Cognex.ColorGradientEditor
     private static Color GetColorAt(double offset, IList<GradientStop> gradientStops)
     {
       List<GradientStop> sorted = gradientStops.OrderBy(stop => stop.Offset).ToList();
-      GradientStop previous = gradientStops.First();
+      GradientStop previous = sorted.First();
       foreach (GradientStop stop in sorted)
       {
         if (stop.Offset >= offset)
@@ -593,6 +594,7 @@ namespace Cognex.ColorGradientEditor
         ColorPickerDialog dialog = new ColorPickerDialog(stop.Color);
         dialog.ShowDialog();
         stop.Color = dialog.Color;
+        SetColor(dialog.Color);
         marker.Fill = new SolidColorBrush(stop.Color);
       }
 
