@@ -44,7 +44,7 @@ namespace Cognex.Controller.Emulator.Overlord
                 OverlordCommandArgument nextArgument = new OverlordCommandArgument();
                 var nextArgToken = OverlordCommandArgument.FindPart(command, new [] {' ', '='});
                 nextArgument.ArgumentKey = nextArgToken;
-                command = command.Remove(0, nextArgToken.Length);
+                command = command.Remove(0, Math.Max(nextArgToken.Length, 1));
                 // A trailing key at the end of the string gets no value.
                 if (command.Length > 0 && nextArgToken.Length > 0)
                 {
