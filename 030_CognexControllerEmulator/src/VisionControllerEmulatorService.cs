@@ -31,6 +31,7 @@ namespace Cognex.Controller.Emulator
         private readonly NetworkUtilities _networkUtilities;
         private readonly IEmulatorSettings _emulatorSettings;
         private Process _process;
+        private bool _exitHandled;
         private string _emulatorDirectory;
 
         #region Service Identifier
@@ -85,10 +86,14 @@ namespace Cognex.Controller.Emulator
                 try
                 {
                     // Kill throws Win32Exception if the process is already exiting or access is
-                    // denied. That is ignored so the rest still get killed.
+                    // denied, and InvalidOperationException if it has already exited. Both are
+                    // ignored so the rest still get killed.
                     process.Kill();
                 }
                 catch (Win32Exception)
+                {
+                }
+                catch (InvalidOperationException)
                 {
                 }
             }
@@ -213,6 +218,8 @@ namespace Cognex.Controller.Emulator
                 _identifier = _networkUtilities.GetMacAddress(_overlordConfig.ControllerIP).Replace(":", "-");
                 StartEmulatorProcess(_overlordConfigFile, _sysinfoFile);
                 base.Start(emulatorConfigFileName);
+                if (_process.HasExited)
+                    _process_Exited(_process, EventArgs.Empty);
             }
         }
 
@@ -242,6 +249,7 @@ namespace Cognex.Controller.Emulator
             if (_process == null)
                 return;
             var processHasExitedCompletely = new AutoResetEvent(false);
+            var process = _process;
             // The normal exit handler is removed first, so a stop the user asked for is not
             // reported as an unexpected exit.
             _process.Exited -= _process_Exited;
@@ -262,6 +270,7 @@ namespace Cognex.Controller.Emulator
             catch
             {
             }
+            process.Dispose();
             //Try to notify the ui that the emulator process is shutting down
             try
             {
@@ -293,6 +302,8 @@ namespace Cognex.Controller.Emulator
         private void StartEmulatorProcess(string overlordConfigFile, string sysinfoFile)
         {
             //Create instance of process to wait for.
+            _process?.Dispose();
+            _exitHandled = false;
             _process = new Process();
             
             //Setup the process
@@ -323,7 +334,10 @@ namespace Cognex.Controller.Emulator
                 if (String.IsNullOrWhiteSpace(e.Data)) return;
                 // Stderr lines are kept so the exit handler can report them with the exit code.
                 // They are cleared after each exit.
-                _errorsReceived.AppendLine(e.Data);
+                lock (_errorsReceived)
+                {
+                    _errorsReceived.AppendLine(e.Data);
+                }
                 OnStatusChanged(e.Data);
                 Logger.Error(e.Data);
             };
@@ -340,11 +354,18 @@ namespace Cognex.Controller.Emulator
 
         private void _process_Exited(object sender, EventArgs e)
         {
-            // The IsRunning check drops exits that happen while stopping or before startup.
-            if (!IsRunning)
-                return;
-            OnProcessExited(_process.ExitCode, _errorsReceived.ToString());
-            _errorsReceived.Clear();
+            // The IsRunning check drops exits that happen while stopping. An exit before startup
+            // is reported by Start once the flag is set.
+            string errors;
+            lock (_errorsReceived)
+            {
+                if (!IsRunning || _exitHandled)
+                    return;
+                _exitHandled = true;
+                errors = _errorsReceived.ToString();
+                _errorsReceived.Clear();
+            }
+            OnProcessExited(_process.ExitCode, errors);
             Logger.Info("Emulator process is shutting down.");
             _process.Exited -= _process_Exited;
             OnStatusChanged("Emulator process has shut down");
