@@ -219,12 +219,11 @@ namespace Cognex.DataMan.SDK
 										Events.SystemDiscoveredEventArgs systemFoundArgs =
 											new Events.SystemDiscoveredEventArgs(connectParams);
 											
-										// Raised while the port is still open; the handler runs
-										// before the port is closed and the scan moves on.
+										// The port is closed before the event is raised so the
+										// handler can open it to connect; the scan then moves on.
+										_serialPort.Close();
 										_innerNotifier.OnNotify(systemFoundArgs, true);
 										
-										//Close the port and move on to the next port.
-										_serialPort.Close();
 										// Stops trying slower rates once a device answers, so each
 										// port is reported at most once, at the fastest rate that
 										// replied.
@@ -265,10 +264,10 @@ namespace Cognex.DataMan.SDK
 			#region Members
 
 			/// <summary>
-			/// Static, so every NetworkDiscoverer shares one list and constructing a new one clears
-			/// the duplicates seen by any other instance.
+			/// Addresses already reported by this discoverer; locked because packets arrive on the
+			/// listener thread.
 			/// </summary>
-			private static List<string> _addresses = new List<string>();
+			private List<string> _addresses = new List<string>();
 			private Cognex.Telvaren.Net.Implementation.TelvarenCogNamerListener _listener = null;
 			private Cognex.Telvaren.ComponentModel.Implementation.TelvarenEventNotifier _innerNotifier = null;
 
@@ -296,7 +295,10 @@ namespace Cognex.DataMan.SDK
 			public void Refresh()
 			{
 				//Clear the found device list and refresh...
-				_addresses.Clear();
+				lock (_addresses)
+				{
+					_addresses.Clear();
+				}
 
 				_listener.Refresh();
 			}
@@ -314,10 +316,9 @@ namespace Cognex.DataMan.SDK
 				{
 					//This expression matches at least one sequence of one or two characters followed by a dash.
 					System.Text.RegularExpressions.Match debug = System.Text.RegularExpressions.Regex.Match(formattedString, "([^\\-]{1,2}\\-){1,}");
-					// Groups.Count is fixed by the pattern, so this branch is always taken and the
-					// colon form below is never reached; a string with no dash gives zero captures
-					// and fails the count of five.
-					if (debug.Groups.Count > 1)
+					// Taken only when the string contains a dash; otherwise the colon form below is
+					// checked.
+					if (debug.Success)
 					{
 						//If it matched dashes properly, make sure there are exactly 5.
 						if (debug.Groups[1].Captures.Count != 5)
@@ -363,6 +364,8 @@ namespace Cognex.DataMan.SDK
 					//Make sure the gateway is valid...
 					defaultGatewayAddress = (strGateway.Length > 0) ?
 						 ValidateIPAddress(strGateway) : IPAddress.Any;
+					if (defaultGatewayAddress == null)
+						throw new System.FormatException("Invalide Gateway.");
 				}
 
 				try
@@ -489,9 +492,15 @@ namespace Cognex.DataMan.SDK
 					connectParams.Address = args.Device.IPAddress.ToString();
 					// Discovery packets can arrive repeatedly for the same host; only the first
 					// packet per IP address since the last Refresh raises an event.
-					if (_addresses.Contains(connectParams.Address) == false)
+					bool isNew;
+					lock (_addresses)
 					{
-						_addresses.Add(connectParams.Address);
+						isNew = _addresses.Contains(connectParams.Address) == false;
+						if (isNew)
+							_addresses.Add(connectParams.Address);
+					}
+					if (isNew)
+					{
 
 						Events.SystemDiscoveredEventArgs systemFoundArgs =
 							new Events.SystemDiscoveredEventArgs(
