@@ -250,7 +250,7 @@ namespace Cognex.DataMan.SDK
             /// <summary>
             /// List of addresses already discovered.
             /// </summary>
-            private static List<string> _addresses = new List<string>();
+            private List<string> _addresses = new List<string>();
 
             /// <summary>
             /// Network discovery and configuration service.
@@ -286,7 +286,10 @@ namespace Cognex.DataMan.SDK
             public void Refresh()
             {
                 //Clear addresses, so next receive event will be an actual system discovered event
-                _addresses.Clear();
+                lock (_addresses)
+                {
+                    _addresses.Clear();
+                }
 
                 //Refresh the system discoverer
                 _listener.Refresh();
@@ -316,7 +319,7 @@ namespace Cognex.DataMan.SDK
                     // The pattern counts groups of one or two characters each followed by a dash,
                     // and a full MAC address has five of them.
                     Match m = Regex.Match(strMac, @"([^\-]{1,2}\-){1,}");
-                    if (m.Groups.Count > 1)
+                    if (m.Success)
                     {
                         if (m.Groups[1].Captures.Count != 5)
                         {
@@ -326,7 +329,7 @@ namespace Cognex.DataMan.SDK
                     else
                     {
                         m = Regex.Match(strMac, @"([^\:]{1,2}\:){1,}");
-                        if (m.Groups.Count > 1)
+                        if (m.Success)
                         {
                             if (m.Groups[1].Captures.Count == 5)
                             {
@@ -373,6 +376,10 @@ namespace Cognex.DataMan.SDK
                     // This will cause any device on that subnet to route there packets through
                     // that device.
                     ipGateway = strGateway.Length > 0 ? ValidateIPAddress(strGateway) : IPAddress.Any;
+                    if (ipGateway == null)
+                    {
+                        throw new FormatException("Invalid Gateway.");
+                    }
                 }
 
                 try
@@ -488,11 +495,19 @@ namespace Cognex.DataMan.SDK
                     DataManConnectionParams _params = new DataManConnectionParams();
                     _params.Address = args.Device.IPAddress.ToString();
 
-                    // If the address wasn't already discovered...
-                    if (!_addresses.Contains(_params.Address))
+                    bool isNew;
+                    lock (_addresses)
                     {
-                        _addresses.Add(_params.Address);
+                        isNew = !_addresses.Contains(_params.Address);
+                        if (isNew)
+                        {
+                            _addresses.Add(_params.Address);
+                        }
+                    }
 
+                    // If the address wasn't already discovered...
+                    if (isNew)
+                    {
                         // ... send a systemdiscovered event
                         SystemDiscoveredEventArgs e = new SystemDiscoveredEventArgs(
                             new DataManConnectionParams(_params.Address,
