@@ -94,6 +94,16 @@ namespace Cognex.Designer.Controller.Utilities
 
         public void Dispose()
         {
+            if (this.Controllers != null)
+            {
+                foreach (T controller in this.Controllers.Values)
+                {
+                    controller.Release();
+                }
+
+                this.Controllers.Clear();
+            }
+
             this.DisposeServices();
         }
 
@@ -221,7 +231,7 @@ namespace Cognex.Designer.Controller.Utilities
                 // Entries that fail to parse come back null from GetRemoteSubnet and are dropped
                 // by this filter, so a bad address skips one subnet rather than failing the whole
                 // list. The cast throws if the attribute is not a string.
-                remoteSubnets.AddRange(JsonConvert.DeserializeObject<RemoteSubnetSerialized[]>((string)remoteSubnetsSerialized).Where(s => s != null).Select(s => s.GetRemoteSubnet()));
+                remoteSubnets.AddRange(JsonConvert.DeserializeObject<RemoteSubnetSerialized[]>((string)remoteSubnetsSerialized).Select(s => s?.GetRemoteSubnet()).Where(s => s != null));
             }
 
             string firmwareFolder = FirmwareFolder;
@@ -240,7 +250,8 @@ namespace Cognex.Designer.Controller.Utilities
                     || this.Options.BackupFolder != backupFolder
                     || this.Options.FirmwareFolder != firmwareFolder
                     || this.Options.LogFolder != logFolder
-                    || this.Options.UserCredentials.Equals(credential)
+                    || this.Options.UserCredentials.UserName != credential.UserName
+                    || this.Options.UserCredentials.Password != credential.Password
                     || this.Options.Subnets.Count != remoteSubnets.Count
                     || this.Options.Subnets.Except(remoteSubnets, new RemoteSubnetComparer()).Any())
                 {
@@ -252,7 +263,6 @@ namespace Cognex.Designer.Controller.Utilities
             // network service are only ever created together here.
             if (this.SdkFactory == null)
             {
-                this.SdkFactory = new Factory();
                 var path = backupFolder;
                 // Both folders are created if missing before they are handed to the factory in
                 // SetOptions.
@@ -265,6 +275,8 @@ namespace Cognex.Designer.Controller.Utilities
                 {
                     Directory.CreateDirectory(path);
                 }
+
+                this.SdkFactory = new Factory();
 
                 this.Options = new OptionsViewModel
                 {
@@ -350,12 +362,19 @@ namespace Cognex.Designer.Controller.Utilities
                 try
                 {
                     // The network service is disposed before the factory that created it. If
-                    // either call throws, the exception is swallowed and the references after it
-                    // are left set.
-                    this.NetworkService.Dispose();
-                    this.NetworkService = null;
-                    this.SdkFactory.Dispose();
-                    this.SdkFactory = null;
+                    // either call throws, the exception is swallowed; both references are still
+                    // cleared and the factory is still disposed.
+                    try
+                    {
+                        this.NetworkService?.Dispose();
+                    }
+                    finally
+                    {
+                        this.NetworkService = null;
+                        Factory factory = this.SdkFactory;
+                        this.SdkFactory = null;
+                        factory.Dispose();
+                    }
                 }
                 catch (Exception)
                 {
