@@ -37,7 +37,7 @@ namespace Cognex.Designer.Editor
                 PluginSettings.Add(settingName, result);
             }
 
-            return result;
+            return result ?? new T();
         }
 
         public static void SaveAllSettings()
@@ -96,7 +96,7 @@ namespace Cognex.Designer.Editor
             catch (IOException e)
             {
                 Logger.WarnException($"{typeof(EnvironmentSettings).Name} instance is not available.", e);
-                return new T();
+                return default(T);
             }
         }
 
