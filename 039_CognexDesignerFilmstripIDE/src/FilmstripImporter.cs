@@ -113,6 +113,7 @@ namespace Cognex.Designer.Filmstrip.IDE
 		public string[] Import(string zipPath, string tempDirectory)
 		{
 			string[] importedFilePaths = Array.Empty<string>();
+			this._importing?.Invoke(this, EventArgs.Empty);
 			WaitingDialog.StartAction(delegate
 			{
 				try
