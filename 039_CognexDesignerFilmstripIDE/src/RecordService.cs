@@ -66,14 +66,32 @@ namespace Cognex.Designer.Filmstrip.IDE
 
 		protected override void OnStart()
 		{
+			if (_frameCreator == null || _resultProviderFactory == null)
+			{
+				return;
+			}
+			Sequences.CollectionChanged -= OnSequencesChanged;
+			ProjectSource.ProjectChanged -= OnProjectChanged;
+			ProjectSource.ProjectChanging -= OnProjectChanging;
+			ProjectSource.NewProjectCreating -= OnProjectChanging;
+			ProjectSource.NewProjectCreated -= OnProjectChanged;
+			Sequences.CollectionChanged += OnSequencesChanged;
+			ProjectSource.ProjectChanged += OnProjectChanged;
+			ProjectSource.ProjectChanging += OnProjectChanging;
+			ProjectSource.NewProjectCreating += OnProjectChanging;
+			ProjectSource.NewProjectCreated += OnProjectChanged;
+			SynchronizeProviders();
 		}
 
 		protected override void OnStop()
 		{
-			// Project event subscriptions are not removed here, so a later ProjectChanged still
-			// calls SynchronizeProviders.
-			RemoveAllProviders();
+			// Project event subscriptions are removed here and restored in OnStart.
 			Sequences.CollectionChanged -= OnSequencesChanged;
+			ProjectSource.ProjectChanged -= OnProjectChanged;
+			ProjectSource.ProjectChanging -= OnProjectChanging;
+			ProjectSource.NewProjectCreating -= OnProjectChanging;
+			ProjectSource.NewProjectCreated -= OnProjectChanged;
+			RemoveAllProviders();
 		}
 
 		protected override string GetServiceName()
