@@ -61,26 +61,30 @@ namespace Cognex.Designer.Filmstrip.IDE
       add
       {
         var handler = this.changed;
+        EventHandler comparand;
         EventHandler newHandler;
         do
         {
-          newHandler = (EventHandler)Delegate.Combine(handler, value);
-          handler = System.Threading.Interlocked.CompareExchange(ref this.changed, newHandler, handler);
+          comparand = handler;
+          newHandler = (EventHandler)Delegate.Combine(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange(ref this.changed, newHandler, comparand);
         }
-        while (handler != newHandler);
+        while ((object)handler != comparand);
       }
 
       // Same compare-and-swap loop as add, so a concurrent add is never lost by a remove.
       remove
       {
         var handler = this.changed;
+        EventHandler comparand;
         EventHandler newHandler;
         do
         {
-          newHandler = (EventHandler)Delegate.Remove(handler, value);
-          handler = System.Threading.Interlocked.CompareExchange(ref this.changed, newHandler, handler);
+          comparand = handler;
+          newHandler = (EventHandler)Delegate.Remove(comparand, value);
+          handler = System.Threading.Interlocked.CompareExchange(ref this.changed, newHandler, comparand);
         }
-        while (handler != newHandler);
+        while ((object)handler != comparand);
       }
     }
 
@@ -106,10 +110,11 @@ namespace Cognex.Designer.Filmstrip.IDE
           e.NewItems.OfType<IAcquisitionBlock>().ForEach(this.Add);
           break;
         // A reset carries no item lists, so every block is unhooked; blocks still present after
-        // the reset are not re-added here.
+        // the reset are then hooked again.
         case NotifyCollectionChangedAction.Reset:
           this.Clear();
           this.acquisitionBlockList.Clear();
+          (this.task as ProjectComponentContainer).ChildComponents.OfType<IAcquisitionBlock>().ForEach(this.Add);
           break;
         case NotifyCollectionChangedAction.Remove:
           e.OldItems.OfType<IAcquisitionBlock>().ForEach(this.Remove);
@@ -152,18 +157,19 @@ namespace Cognex.Designer.Filmstrip.IDE
       // The list is rebuilt from the task's current children, not from the tracked list; duplicate
       // names across blocks collapse into one source.
       var sources = (this.task as ProjectComponentContainer).ChildComponents.OfType<IAcquisitionBlock>().SelectMany(block => block.AcquisitionDeviceNames).Distinct().Select(this.DeviceNameToAcquisitionDevice).Where(d => d != null).Select(
-        d => new AcquisitionSource(d.Name, d.ProductFamilyName, d.ModelName, d.Port)).ToArray();
+        d => new AcquisitionSource(d.Name, d.ProductFamilyName, d.ModelName, d.Port)).OrderBy(source => source.Port).ToArray();
 
-      // The new array is compared with the stored sorted value before sorting itself, so two lists
-      // that differ only in order still count as a change and raise the event.
-      if (this.value != null && sources.SequenceEqual(this.value))
+      // The new array is sorted before it is compared with the stored sorted value, field by field,
+      // so two lists that differ only in order do not count as a change.
+      Func<IAcquisitionSource, object> fields = source => new { source.Name, source.ProductFamilyName, source.ModelName, source.Port };
+      if (this.value != null && sources.Select(fields).SequenceEqual(this.value.Select(fields)))
       {
         // The value has not changed, so there is no actual update.
         return;
       }
 
-      // The sort is deferred and runs again every time Value is enumerated.
-      this.Value = sources.OrderBy(source => source.Port);
+      // The already sorted array is stored as the value.
+      this.Value = sources;
 
       // The delegate is copied first so that a concurrent remove cannot null it between the check
       // and the call.
