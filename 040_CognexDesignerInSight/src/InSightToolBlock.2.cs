@@ -210,7 +210,7 @@ namespace Cognex.Designer.InSight
                         // camera's current sheet name to the newly built name.
                         if (!string.IsNullOrEmpty(this.InSight.CogSocket.Sheet.Name))
                         {
-                            this.InSight.CogSocket.RenameSheetAsync(this.InSight.CogSocket.Sheet.Name, this.SheetName);
+                            this.InSight.CogSocket.RenameSheetAsync(this.InSight.CogSocket.Sheet.Name, this.SheetName).GetAwaiter().GetResult();
                             // The sheet keeps the block name as it is, dots included, while the
                             // sheet name itself uses the underscored form.
                             this.InSight.CogSocket.Sheet.BlockName = base.Handle.Name;
