@@ -278,8 +278,8 @@ namespace Cognex.Designer.InSight
                             // set; otherwise the sheet already on the camera is kept.
                             if (isLocked)
                             {
-                                DownloadSheetNow();
-                                isLoaded = true;
+                                if (DownloadSheetNow())
+                                    isLoaded = true;
                             }
                             inSightDevice.CogSocket.Sheet.SheetBlockName
                                     = Handle.Name;
