@@ -139,7 +139,13 @@ namespace Cognex.Designer.InSight
                 if ((this.InSight?.Results != null) && (this.InSight.State != SolmetorInSightState.Offline))
                 {
                     // The table is cleared before re-registering so RegisterTag's duplicate check
-                    // does not skip cells that are still present.
+                    // does not skip cells that are still present; the tags it held are removed
+                    // from the host first so they are not registered twice.
+                    foreach (InSightTag oldTag in objectTable.Values.OfType<InSightTag>().ToList())
+                    {
+                        Host.Tags.RemoveTag(oldTag.Handle);
+                        Host.Register.RemoveComponent(oldTag);
+                    }
                     objectTable.Clear();
                     foreach (SolmetorCell c in this.InSight.Results.Cells)
                     {
