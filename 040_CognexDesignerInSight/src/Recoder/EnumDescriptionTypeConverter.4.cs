@@ -11,6 +11,15 @@ namespace Cognex.Designer.InSight.Recoder
 	public class EnumDescriptionTypeConverter : EnumConverter
 	{
 		/// <summary>
+		/// Initializes a new instance of the <see cref="EnumDescriptionTypeConverter"/> class.
+		/// </summary>
+		/// <param name="type">The enumeration type.</param>
+		public EnumDescriptionTypeConverter(Type type)
+			: base(type)
+		{
+		}
+
+		/// <summary>
 		/// Converts an enum value to a string, taking DescriptionAttributes into account.
 		/// </summary>
 		/// <param name="context">The context.</param>
