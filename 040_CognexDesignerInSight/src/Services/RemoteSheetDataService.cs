@@ -68,8 +68,8 @@ namespace Cognex.Designer.InSight.Services
     public void SetEncryptedSheetData(
 Int32 cameraIndex, string sheetName, string encryptedPassword, string encryptedData) 
     {
-      // Blocks until the post finishes; errors are logged inside, so this returns normally even
-      // when the write failed.
+      // Blocks until the post finishes; errors are logged inside and then passed on to the
+      // caller.
       this.SetEncryptedSheetDataAsync(cameraIndex, sheetName, encryptedPassword, encryptedData).Wait();
     }
 
@@ -92,6 +92,7 @@ Int32 cameraIndex, string sheetName, string encryptedPassword, string encryptedD
       catch (Exception ex)
       {
         this.logger.ErrorException("Set sheet encrypted data failed.", ex);
+        throw;
       }
     }
   }
