@@ -98,7 +98,7 @@ namespace Cognex.Designer.InSight.Tags
                 // ShowImageFromUrl, so both qualified and bare names match.
                 var function = _functionManager.Functions.FirstOrDefault(f =>
                 {
-                    if (f.Handle.Parent != display.Handle)
+                    if (display == null || f.Handle.Parent != display.Handle)
                         return false;
                     return f.Name?.Split('.').LastOrDefault() is "ShowImageFromUrl";
                 });
