@@ -102,6 +102,7 @@ namespace Cognex.Designer.InSight.Tags
                 // Looks for a function owned by the display whose last dotted name segment equals
                 // Constants.ShowPage; the first match wins.
                 var function = _functionManager.Functions.FirstOrDefault(f =>
+                    display != null &&
                     ReferenceEquals(f.Handle.Parent, display.Handle) &&
                     f.Name != null &&
                     f.Name.Split('.').LastOrDefault() == Constants.ShowPage);
@@ -110,7 +111,7 @@ namespace Cognex.Designer.InSight.Tags
                 // the short name.
                 EditGraphicInfo editableGraphic = GetEditableGraphics().FirstOrDefault(c => c.Text == Handle.Name);
 
-                if (editableGraphic != null)
+                if (editableGraphic != null && function != null)
                 {
                     // The first argument of the function receives the graphic's URL; with no
                     // arguments the key is null.
