@@ -122,7 +122,7 @@ namespace Cognex.Designer.InSight.Tags
                 // with its position as a string, e.g. ["Low", "0"], ["High", "1"].
                 for (int i = 0; i < listBox.NumSelections; i++)
                     items.Add(new string[] { (string)listBox.Items[i], i.ToString() });
-                selectionBox.Content = new Cognex.Designer.Database.TableData(new string[] { Resources.InSightMenuItemItemIndex, Resources.InSightMenuItemItemName }, items.ToArray());
+                selectionBox.Content = new Cognex.Designer.Database.TableData(new string[] { Resources.InSightMenuItemItemName, Resources.InSightMenuItemItemIndex }, items.ToArray());
                 if (!addCaption)
                     FormatControl(selectionBox);
                 int value = listBox.Value;
