@@ -60,7 +60,7 @@ namespace Cognex.Designer.InSight.Tags
         ((global::Cognex.Designer.WebHMI.WebElement) display).Height = 480.0;
         ExpressionData expressionData = new ExpressionData()
         {
-          Expression = "InSight.GetSpreadsheetCellValue(\"" + this.Handle.Name
+          Expression = "InSight.GetSpreadsheetCellValue(\"" + this.Handle.Name + "\")"
         };
         ((global::Cognex.Designer.WebHMI.WebElement) display).AddBinding("BINDING_PROPERTY", expressionData);
         // The title is restyled only when a display exists. Without one, the label stays with its
