@@ -24,6 +24,7 @@ namespace Cognex.Designer.InSight.Devices.ImageUpload
         public string Password { get; set; }
 
         [PublishedAttribute]
+        [DataMember]
         public int Port { get; set; }
 
         /// <summary>
