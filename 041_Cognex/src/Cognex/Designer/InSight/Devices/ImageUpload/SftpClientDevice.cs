@@ -18,7 +18,7 @@ namespace Cognex.Designer.InSight.Devices.ImageUpload
         /// </summary>
         protected override string GetUID()
         {
-            return String.Format(Resources.FTP, UserName, RemoteAddress, PortNumber);
+            return String.Format("sftp://{0}@{1}:{2}", UserName, RemoteAddress, PortNumber);
         }
     }
 }
