@@ -15,6 +15,7 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
         /// Gets or sets the ip address.
         /// </summary>
         /// <value>The ip address.</value>
+        [DataMember]
         [ScriptAlias("js", "ipAddress")]
         public string IpAddress { get; set; }
 
@@ -22,6 +23,7 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
         /// Gets or sets the client identifier.
         /// </summary>
         /// <value>The client identifier.</value>
+        [DataMember]
         [ScriptAlias("js", "clientId")]
         public int ClientId { get; set; }
     }
