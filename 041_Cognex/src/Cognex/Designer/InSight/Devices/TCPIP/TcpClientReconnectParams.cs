@@ -12,15 +12,19 @@ namespace Cognex.Designer.InSight.Devices.TCPIP
         /// and buffer layout.
         /// </summary>
         [Published]
+        [DataMember]
         public string RemoteAddress { get; set; }
 
         [Published]
+        [DataMember]
         public int Port { get; set; }
 
         [Published]
+        [DataMember]
         public int BufferSize { get; set; }
 
         [Published]
+        [DataMember]
         public int NumberOfBuffers { get; set; }
     }
 }
