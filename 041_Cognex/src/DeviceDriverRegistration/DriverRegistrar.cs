@@ -17,8 +17,8 @@ namespace DeviceDriverRegistration
       SystemTypeResolver.Add(Cognex.Designer.InSight.Devices.AssemblyReference.Get);
       // The backslash nests the TCP/IP category under Communications in the catalog path.
       string categoryName = Resources.Communications + "\\" + Resources.TCP_IP;
-      DriverAssociations.AddDriverAssociation(categoryName, "Client", "Basic Connection", typeof (TcpServerDevice), (DriverConnectionOptions) null);
-      DriverAssociations.AddDriverAssociation(categoryName, "Server", "Basic Connection", typeof (TcpClientDevice), (DriverConnectionOptions) null);
+      DriverAssociations.AddDriverAssociation(categoryName, "Client", "Basic Connection", typeof (TcpClientDevice), (DriverConnectionOptions) null);
+      DriverAssociations.AddDriverAssociation(categoryName, "Server", "Basic Connection", typeof (TcpServerDevice), (DriverConnectionOptions) null);
       string categoryName1 = Resources.Communications + "\\" + Resources.FTP;
       // The FTP and SFTP entries share one category and are told apart only by display name.
       DriverAssociations.AddDriverAssociation(categoryName1, "FTP Connection", "Basic Connection", typeof (FtpClientDevice), (DriverConnectionOptions) null);
