@@ -56,9 +56,8 @@ namespace Cognex.Designer.InSight.IDE.Actions {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override bool CanExecute(object obj) {
-            // With no wrapped action the command stays enabled, and executing it then calls
-            // through a null reference.
-            return m_solmetorAction == null || m_solmetorAction.Enabled;
+            // With no wrapped action the command is disabled.
+            return m_solmetorAction != null && m_solmetorAction.Enabled;
         }
 
         protected string SolmetorActionPath {
@@ -82,8 +81,8 @@ namespace Cognex.Designer.InSight.IDE.Actions {
                 // HasFlag passes when every flag of the document's visibility is also set on this
                 // action.
                 if (target != null && ActionVisibility.HasFlag(target.ActionVisibility)) {
-                    // Any exception here, including a failed cast of the reflected property, is
-                    // swallowed, leaving visibility and the wrapped action as they were.
+                    // Any exception here, including a failed cast of the reflected property, hides
+                    // the command and clears the wrapped action.
                     m_solmetorAction = GetSolmetorAction(target);
                     UpdateAction(m_solmetorAction);
                     IsVisible = true;
@@ -91,6 +90,8 @@ namespace Cognex.Designer.InSight.IDE.Actions {
                     IsVisible = false;
                 }
             } catch (Exception) {
+                m_solmetorAction = null;
+                IsVisible = false;
             }
         }
 
