@@ -61,10 +61,9 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
 
                 if (this.resultCellAddress_ != SolmetorCellLocation.Invalid && !this.AddResultTag())
                 {
-                    // The cell could not be used, so fall back to no selection; the recursive set
-                    // stops at once because the new value is Invalid and the early return skips
-                    // clearing.
-                    this.ResultCellAddress = SolmetorCellLocation.Invalid;
+                    // The cell could not be used, so fall back to no selection; the field is set
+                    // directly so the rejected cell, which was left untouched, is not cleared.
+                    this.resultCellAddress_ = SolmetorCellLocation.Invalid;
                 }
             }
         }
