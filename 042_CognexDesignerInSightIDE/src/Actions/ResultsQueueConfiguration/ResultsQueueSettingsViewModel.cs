@@ -250,8 +250,8 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
       // opens on the existing selection; when it is invalid, the picker starts from
       // SolmetorCellLocation.Invalid.
       var referenceRanges = await new PropertySheetDisplayProvider(this.display).ChooseCellReferences(new SolmetorCellRange(location), location, true, false);
-      // A null or empty result clears the cell but skips validation, so Error keeps its earlier
-      // value until the queue setting is changed again.
+      // A null or empty result clears the cell and validates again, so Error reports the missing
+      // cell when a results mode is selected.
       if (referenceRanges != null && referenceRanges.Length != 0)
       {
         var canBeResult = this.model.CanCellBeInspectionResult(referenceRanges[0]);
@@ -271,6 +271,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
       else
       {
         this.SetResultCell(SolmetorCellLocation.Invalid);
+        this.ValidateSelectedResultCell();
       }
     }
 
@@ -316,6 +317,7 @@ namespace Cognex.Designer.InSight.IDE.Actions.ResultsQueueConfiguration
       private set
       {
         this.error = value;
+        this.RaisePropertyChangedEvent(new PropertyChangedEventArgs("Error"));
       }
     }
 
