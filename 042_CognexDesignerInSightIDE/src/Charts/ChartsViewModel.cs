@@ -305,7 +305,7 @@ namespace Cognex.Designer.InSight.IDE.Charts
         /// Selects the chart that belongs to the current cell of the display.
         /// </summary>
         /// <returns>
-        /// True if a different chart was selected, otherwise false.
+        /// True if a chart of the current cell was selected, otherwise false.
         /// </returns>
         private bool CheckCurrentCellChartShowing()
         {
@@ -320,9 +320,8 @@ namespace Cognex.Designer.InSight.IDE.Charts
 
             for (var index = 0; index < this.Charts.Count; index++)
             {
-                // Skips charts in other cells and the chart already selected; with two charts in
-                // one cell the first match wins.
-                if (this.Charts[index].CellLocation != currentCell || this.SelectedChartIndex == index)
+                // Skips charts in other cells; with two charts in one cell the first match wins.
+                if (this.Charts[index].CellLocation != currentCell)
                 {
                     continue;
                 }
