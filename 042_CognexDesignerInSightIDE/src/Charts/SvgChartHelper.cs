@@ -131,9 +131,12 @@ namespace Cognex.Designer.InSight.IDE.Charts
 			{
 				return dictionary;
 			}
-			// Unlike the IsChartView check, a null Record or Layers here is not guarded and throws
-			// outside the try block.
-			object[] layers = view.Record.Layers;
+			// As in the IsChartView check, a null Record or Layers yields no charts.
+			object[] layers = view.Record?.Layers;
+			if (layers == null)
+			{
+				return dictionary;
+			}
 			foreach (object obj in layers)
 			{
 				SolmetorCogSvgLayer solmetorCogSvgLayer = obj as SolmetorCogSvgLayer;
@@ -187,12 +190,12 @@ namespace Cognex.Designer.InSight.IDE.Charts
 				XmlDocument xmlDocument = new XmlDocument();
 				xmlDocument.LoadXml(svg);
 				XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager(xmlDocument.NameTable);
-				xmlNamespaceManager.AddNamespace(string.Empty, "http://www.w3.org/2000/svg");
+				xmlNamespaceManager.AddNamespace("svg", "http://www.w3.org/2000/svg");
 				xmlNamespaceManager.AddNamespace("cog", "http://www.cognex.com");
 				// Returns the first cog:title child of the root svg element; any parse or query
 				// failure yields an empty string.
 				XmlNodeList xmlNodeList = xmlDocument.SelectNodes("/svg:svg/cog:title", xmlNamespaceManager);
-				return xmlNodeList?[0]?.Value;
+				return xmlNodeList?[0]?.InnerText;
 			}
 			catch (Exception arg)
 			{
