@@ -150,7 +150,7 @@ namespace Cognex.Designer.InSight.Controls
 								UriBuilder builder = new UriBuilder(service.HttpRootUrl)
 								{
 									Path = solmetorImage.Url,
-									Query = string.Format("h={0}&w={1}&crop=false&inp=false&O=0", width, height)
+									Query = string.Format("h={0}&w={1}&crop=false&inp=false&O=0", height, width)
 								};
 
 								Url = builder.ToString();
@@ -183,6 +183,11 @@ namespace Cognex.Designer.InSight.Controls
 					{
 						IRemoteConnection conn = (IRemoteConnection) service.GetSocket(urlParts[0], true);
 
+						if (conn == null)
+						{
+							return;
+						}
+
 						// The first part of the view's URL is the service name of the connection.
 						// The view record's layers hold the images to render.
 						string url = value.Url;
@@ -198,7 +203,7 @@ namespace Cognex.Designer.InSight.Controls
 							int width = layer.Width / 8;
 							int height = layer.Height / 8;
 
-							string query = string.Format("h={0}&w={1}&crop=false&inp=false&O=0", width, height);
+							string query = string.Format("h={0}&w={1}&crop=false&inp=false&O=0", height, width);
 
 							UriBuilder builder = new UriBuilder(service.HttpRootUrl);
 
