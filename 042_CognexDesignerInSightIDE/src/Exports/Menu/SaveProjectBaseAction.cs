@@ -25,7 +25,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
         private readonly ILogger _logger;
         private readonly IProjectSource _projectSource;
         /// <summary>
-        /// Null until a failed save; nothing here sets it to true.
+        /// Null until the first save; set after each save.
         /// </summary>
         private bool? wasLastExecutionSuccessful;
 
@@ -121,8 +121,12 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
                 errorWindow.ErrorMessage = string.Format(Resources.OneOrMoreErrorsOccurredWhileSavingPleaseReview + Resources.AndManuallyRevertToAPreviousVersionIfRequired);
 
                 this._windowManager.ShowCenteredDialog(errorWindow);
-                // Only failure is recorded; a successful save leaves the previous value unchanged.
+                // A failed save is recorded as unsuccessful.
                 this.WasLastExecutionSuccessful = false;
+            }
+            else
+            {
+                this.WasLastExecutionSuccessful = true;
             }
         }
     }
