@@ -91,16 +91,16 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
                 return;
 
             // With no project location the user is asked for one; if the dialog is cancelled
-            // nothing is saved, yet deployment below still runs.
+            // nothing is saved and the action stops.
             if (projectSource.ProjectPath == null)
             {
                 var newProject = new NewProjectViewModel(controller.Info, connectionService, remoteAuthentication);
                 bool? dialogResult = ViewDialog.ShowDialog(newProject, ResourcesStrings.NewProject);
 
-                if (dialogResult == true)
-                {
-                    projectSource.Save(newProject.ProjectUri);
-                }
+                if (dialogResult != true)
+                    return;
+
+                projectSource.Save(newProject.ProjectUri);
             }
 
             // Deployment and the mode switch run inside the waiting dialog. Test mode is entered
