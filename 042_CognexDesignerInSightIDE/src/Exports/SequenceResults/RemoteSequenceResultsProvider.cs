@@ -37,7 +37,7 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
 			}
 			else
 			{
-				// Only attached when not yet running; Dispose does not detach it.
+				// Only attached when not yet running; Dispose detaches it.
 				modeProvider.ModeChanged += OnModeChanged;
 			}
 			((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).NameChanged += OnSequenceNameChanged;
@@ -143,6 +143,8 @@ namespace Cognex.Designer.InSight.IDE.Exports.SequenceResults
 
 		public void Dispose()
 		{
+			modeProvider.ModeChanged -= OnModeChanged;
+			((Cognex.Designer.Core.Handle)((Cognex.Designer.Core.ObjectModel.ApplicationComponent)sequence).Handle).NameChanged -= OnSequenceNameChanged;
 			Unsubscribe();
 		}
 	}
