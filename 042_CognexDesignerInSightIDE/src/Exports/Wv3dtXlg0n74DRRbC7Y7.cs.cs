@@ -30,9 +30,9 @@ namespace Cognex.Designer.InSight.IDE.Exports
     }
 
     /// <summary>
-    /// Returns the live list without taking the lock, so readers see later changes made by
+    /// Returns a copy of the list taken under the lock, so readers do not see later changes made by
     /// HistoryEnque.
     /// </summary>
-    public IEnumerable<Type> History => (IEnumerable<Type>) this.history;
+    public IEnumerable<Type> History { get { lock (this.syncRoot) return (IEnumerable<Type>) this.history.ToList<Type>(); } }
   }
 }
