@@ -63,9 +63,9 @@ namespace Cognex.Designer.InSight.IDE.Exports
     }
 
     /// <summary>
-    /// CodeBase is a URI string, not a plain file path, so the directory returned here keeps that
-    /// URI form.
+    /// Location is a plain file path, so the directory returned here is a plain file system
+    /// directory.
     /// </summary>
-    private string GetAssemblyDirectory() => Path.GetDirectoryName(typeof (HelpSystem).Assembly.CodeBase);
+    private string GetAssemblyDirectory() => Path.GetDirectoryName(typeof (HelpSystem).Assembly.Location);
   }
 }
