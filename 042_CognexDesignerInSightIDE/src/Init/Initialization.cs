@@ -87,9 +87,10 @@ namespace Cognex.Designer.InSight.IDE.Init
                 ((SequenceService)((IRegister)Host.Register).GetComponent("SequenceService"))).ChildComponents,
                 sheetBlockName);
 
-            // If no task matched, sheetTask is null and this cast throws, so the dialog cannot be
-            // built without a matching task.
-            InSightToolBlock task = findRemoteTask(((ProjectComponentContainer)sheetTask).ChildComponents, sheetBlockName);
+            // If no task matched, sheetTask is null and no tool block is looked up.
+            InSightToolBlock task = sheetTask == null
+                ? null
+                : findRemoteTask(((ProjectComponentContainer)sheetTask).ChildComponents, sheetBlockName);
 
             IRemoteConnection remoteConnection =
                 Locator.Current
