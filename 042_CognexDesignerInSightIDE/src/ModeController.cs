@@ -286,7 +286,7 @@ namespace Cognex.Designer.InSight.IDE
         .Replace("\"", "\\\"");
 
       Application.Current.Dispatcher.Invoke(new Action(() =>
-        this.testModeEditor.TestHost.Execute(string.Format("updateTag(\"{0} \",\"{1}\"), null, true", tagName, serializedValue))));
+        this.testModeEditor.TestHost.Execute(string.Format("updateTag(\"{0}\",\"{1}\", null, true)", tagName, serializedValue))));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
