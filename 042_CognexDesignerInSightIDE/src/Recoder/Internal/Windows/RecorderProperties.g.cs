@@ -116,7 +116,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows {
                     this.RefreshRemoteDevicesList();
                     this.ViewModel.SelectedDevice = (proj as Cognex.Designer.InSight.Devices.ImageUpload.FtpDevice);
                 }
-                catch (System.ArgumentException argEx) {
+                catch (System.Exception argEx) {
                     System.Windows.MessageBox.Show(argEx.Message, Cognex.Designer.InSight.IDE.Properties.Resources.Error, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
                 }
             }
