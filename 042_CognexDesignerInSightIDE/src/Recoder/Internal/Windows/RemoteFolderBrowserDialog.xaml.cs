@@ -56,13 +56,13 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
             var rcs = ServiceLocator.Locator.Current.GetInstance<IRemoteConnectionService>();
             m_Connection = rcs.GetDefaultConnection();
             
-            // Without a connection the dialog is closed before the controls exist; the rest of the
-            // constructor still runs on a null connection.
+            // Without a connection the controls are not created and the dialog closes with a false
+            // result as soon as it is shown.
             if (m_Connection == null)
             {
                 m_log.Error("Connection is null");
-                DialogResult = false;
-                Close();
+                CloseWithFalseResult();
+                return;
             }
 
             InitializeComponent();
@@ -112,7 +112,7 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
             var result = WindowManager.ShowCenteredDialog(dlg);
             if (result.GetValueOrDefault(false))
             {
-                string path = SelectedPath + @"\" + dlg.UserInput;
+                string path = (SelectedPath == @"\" ? string.Empty : SelectedPath) + @"\" + dlg.UserInput;
 
                 // create folder
                 try
@@ -148,6 +148,21 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
         {
             DialogResult = true;
             Close();
+        }
+
+        /// <summary>
+        /// Closes the dialog with a false result, waiting until it is shown if needed.
+        /// </summary>
+        private void CloseWithFalseResult()
+        {
+            if (IsLoaded)
+            {
+                DialogResult = false;
+            }
+            else
+            {
+                Loaded += (sender, args) => DialogResult = false;
+            }
         }
 
         /// <summary>
@@ -227,9 +242,8 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
                     m_log.ErrorException("Malformed path on the remote device", ex);
                     // A failure under any folder closes the whole dialog with a false result
                     // rather than showing a partial tree.
-                    DialogResult = false;
-                    Close();
-                    return;
+                    CloseWithFalseResult();
+                    throw;
                 }
 
                 // Only folders that have children recurse, so the whole remote tree is loaded up
