@@ -87,7 +87,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
                     newTagName = GenerateUniqueName(usedTagNames, cell.GetTagBaseName(this.InSight));
                 }
 
-                if (newTagName != null)
+                if (!string.IsNullOrEmpty(newTagName))
                 {
                     // The new name is recorded at once so that later cells in the same range
                     // cannot generate a duplicate.
@@ -184,7 +184,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             var images = this.PublishImageCells(selectedRange, page, position, publishRelatedImageCell);
 
             // Write the cells below the images.
-            int imageHeight = (images.Count + 1) / 2 * 520;
+            int imageHeight = (images.Count + 1) / 2 * 530;
             Point cellPosition = new Point(position.X, position.Y + imageHeight);
 
             this.PublishNamedCells(selectedRange, page, cellPosition, spacing, cellWidth, cellHeight);
@@ -280,8 +280,9 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
                         position.Y + spacing + ((extraCell.Location.Row - selectedRange.Row - emptyRows) * (cellHeight + spacing)));
                     ConvertObjectToHmiControls(attachedTag, page, cellPosition, cellSize);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    TracePlugIn.Error.TraceException(ex);
                 }
             }
         }
