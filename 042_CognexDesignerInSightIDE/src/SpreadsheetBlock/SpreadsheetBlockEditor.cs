@@ -905,6 +905,10 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
           .ContinueWith( t => Dispatcher.Invoke( new Func<bool>( SpreadsheetEditor.Display.Focus ) ) )
           .ContinueWith( t => Dispatcher.Invoke( () => componentRunner.Dispose() ) );
       }
+      else
+      {
+        componentRunner.Dispose();
+      }
     }
 
     private void OnDisplayStateChanged(object sender, SolmetorDisplayStateChangedEventArgs args)
