@@ -323,7 +323,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
             // disposes the old one. Setup mode keeps whatever provider is already in place.
             if (this.mSpreadsheetBlock is not null)
             {
-                this.ResultsProvider = mResultProviderFactory.CreateResultsProviderFor(this.mSpreadsheetBlock);
+                this.ResultsProvider = (IBlockResultsProvider)mResultProviderFactory.CreateResultsProviderFor(this.mSpreadsheetBlock);
             }
             else
             {
@@ -729,7 +729,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
                     elementName = cell.Name;
                     if (String.IsNullOrEmpty(elementName))
                     {
-                        elementName = SpreadsheetBlock.Spreadsheet.GetUniqueTagName(names, CellExtensions.GetOutputBaseName(cell, SpreadsheetEditor.InSight));
+                        elementName = ((Spreadsheet)SpreadsheetBlock.Spreadsheet).GetUniqueTagName(names, CellExtensions.GetOutputBaseName(cell, SpreadsheetEditor.InSight));
                         names.Add(elementName);
                     }
 
