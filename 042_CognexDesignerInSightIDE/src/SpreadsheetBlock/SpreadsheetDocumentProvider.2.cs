@@ -10,7 +10,7 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
     /// Exported under the interface type so composition discovers this provider.
     /// </summary>
     [Export(typeof(IDocumentProvider))]
-    public class SpreadsheetDocumentProvider : DocumentProvider<InSightToolBlock>
+    public partial class SpreadsheetDocumentProvider : DocumentProvider<InSightToolBlock>
     {
         protected override EditorContent GetPropertyEdit()
         {
