@@ -50,10 +50,10 @@ namespace Cognex.Designer.InSight.IDE.SpreadsheetBlock
 			{
 				if (!display.RunMode && display.InSight != null)
 				{
-					if (this.InSight.State == SolmetorInSightState.Connected)
+					if (display.InSight.State == SolmetorInSightState.Connected)
 					{
 						// Run the sheet to make sure things are up to date for the UI
-						this.InSight.CogSocket.Sheet.GetLatestSheetResult();
+						display.InSight.CogSocket.Sheet.GetLatestSheetResult();
 					}
 				}
 			}
