@@ -282,7 +282,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
 		{
 			// Each matching cell is returned with its position and expression properties.
 			var result = await _InSight.CogSocket.Sheet.QueryCells(AcqCommandCellExpression, new[] { PositionProperty, ExpressionProperty });
-			var list = result.Select(c => new ValueTuple<SolmetorCellLocation, IEnumerable<string>>(new SolmetorCellLocation((string) c[ExpressionProperty]), ((object[]) c[PositionProperty]).Cast<string>()));
+			var list = result.Select(c => new ValueTuple<SolmetorCellLocation, IEnumerable<string>>(new SolmetorCellLocation((string) c[PositionProperty]), ((object[]) c[ExpressionProperty]).Cast<string>()));
 			return list;
 		}
 	}
