@@ -62,7 +62,7 @@ namespace Cognex.Designer.InSight.IDE.ViewModels.Acquisition
             if (m_strExpression != "0")
             {
                 m_fCellChanged = true;
-                await m_InSight.CogSocket.Sheet.PutCellExpressionAsync(m_Cell, "0");
+                await m_InSight.CogSocket.Sheet.PutCellExpressionAsync(m_Cell, m_strExpression);
                 // This copy is taken after the new expression is written, so Redo can paste the
                 // result back without evaluating it again.
                 m_NewCellData = m_InSight.CogSocket.Sheet.CopyCells(new SolmetorCellRange(m_Cell));
