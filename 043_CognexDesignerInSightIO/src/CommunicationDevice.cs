@@ -46,6 +46,7 @@ namespace Cognex.Designer.InSight.IO
     [ImportingConstructor]
     public CommunicationDevice(IDesignerHost host) : base(host)
     {
+      RegisterScriptPoints();
     }
 
     #endregion
@@ -55,8 +56,8 @@ namespace Cognex.Designer.InSight.IO
     private static readonly ILogger Logger = LogManager.GetLogger(typeof(CommunicationDevice));
     private readonly IRemoteConnectionService remoteConnectionService;
     private readonly IComponentFactory componentFactory;
-    private readonly List<ScriptablePoint> scriptPoints;
-    private List<PrioHostNotificationHandler> hostNotificationHandlers;
+    private readonly List<ScriptablePoint> scriptPoints = new List<ScriptablePoint>();
+    private List<PrioHostNotificationHandler> hostNotificationHandlers = new List<PrioHostNotificationHandler>();
     private List<Cognex.Designer.Devices.IO.IOLineDescriptor> ioLineDescriptors;
     private IEventCollection eventCollection;
     private EventHandler<PrecisionIOEventsChangedEventArgs> eventsChanged;
@@ -960,7 +961,7 @@ namespace Cognex.Designer.InSight.IO
         componentFactory.DeleteComponent(removedEvent.Component);
       }
 
-      OnEventsChanged(new PrecisionIOEventsChangedEventArgs() { EventCause = PrioEventChangeCause.Added });
+      OnEventsChanged(new PrecisionIOEventsChangedEventArgs() { EventCause = PrioEventChangeCause.Removed });
     }
 
     private void evt_Changed(object sender, LineChangedEventArgs e)
