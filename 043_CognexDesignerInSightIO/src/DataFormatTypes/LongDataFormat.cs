@@ -28,7 +28,7 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
         public override void VerifyDataBounds(object valueToSet)
         {
             // Rejects doubles outside the Int64 range before they are converted.
-            if ((double)valueToSet > long.MaxValue || (double)valueToSet < long.MinValue)
+            if ((double)valueToSet >= (double)long.MaxValue || (double)valueToSet < long.MinValue)
             {
                 throw new InvalidOperationException(ResourceExtensions.GetLocalizedText("ArgumentOutOfRangeExceptionMessage"));
             }
