@@ -46,7 +46,7 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
         /// </summary>
         public override void VerifyDataBounds(object valueToSet)
         {
-            if ((double)valueToSet > UInt64.MaxValue || (double)valueToSet < UInt64.MinValue)
+            if ((double)valueToSet >= UInt64.MaxValue || (double)valueToSet < UInt64.MinValue)
             {
                 throw new System.InvalidOperationException(Properties.Resources.DataBoundsError);
             }
