@@ -5,9 +5,9 @@ namespace Cognex.Designer.InSight.IO
 {
 	public class GlobalConstants
     {
-        public static readonly List<PrioBankConstants> DefaultInputBanks;
+        public static readonly List<PrioBankConstants> DefaultInputBanks = new List<PrioBankConstants>() { PrioBankConstants.InputBank0 };
 
-        public static readonly List<PrioBankConstants> DefaultOutputBanks;
+        public static readonly List<PrioBankConstants> DefaultOutputBanks = new List<PrioBankConstants>() { PrioBankConstants.OutputBank0 };
 
         /// <summary>
         /// Fixed identifier; anything that finds the communication device by this string must use
