@@ -208,7 +208,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
 				//////////////////////////////////////////////////////////////
 				// Adds Offset to Acquisition category.
 				//////////////////////////////////////////////////////////////
-				if (this.ForceRefresh == true || ReadOffsetSupported(this.acquisitionSettings) == true)
+				if (ReadOffsetSupported(this.acquisitionSettings) == true)
 				{
 					if (this.ForceRefresh == false &&
 						this.Offset >= ((int[])this.acquisitionSettings.OffsetRange)[0] &&
@@ -258,9 +258,10 @@ namespace Cognex.Designer.InSight.Multicam.Device
 				//////////////////////////////////////////////////////////////
 				// Adds Orientation to Acquisition category.
 				//////////////////////////////////////////////////////////////
-				if (this.ForceRefresh == true || this.acquisitionSettings.IsOrientationSupported == true)
+				if (this.acquisitionSettings.IsOrientationSupported == true)
 				{
-					if (this.acquisitionSettings.OrientationValues.ContainsKey(((int)this.Orientation).ToString()))
+					if (this.ForceRefresh == false &&
+						this.acquisitionSettings.OrientationValues.ContainsKey(((int)this.Orientation).ToString()))
 					{
 						if (!this.IsRunning)
 						{
