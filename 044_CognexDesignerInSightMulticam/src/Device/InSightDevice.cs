@@ -297,7 +297,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                 // Custom properties are rebuilt only on the step from the disconnected state to
                 // any other state; a failure here is logged and the connection handling below
                 // still runs.
-                if ((SolmetorInSightState == 0) && (InSight.State != 0))
+                if ((SolmetorInSightState == 0) && (InSight != null) && (InSight.State != 0))
                 {
                     try
                     {
@@ -309,8 +309,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
                     }
                 }
 
-                // The null check comes after the rebuild step above, which already reads
-                // InSight.State, so it only guards the state copy and notifications that follow.
+                // This null check guards the state copy and notifications that follow.
                 if (this.InSight == null) return;
                 // The state is stored before branching so that the next state change can detect a
                 // fresh connection.
