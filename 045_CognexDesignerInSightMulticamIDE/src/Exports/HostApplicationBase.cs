@@ -255,8 +255,10 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
                     while (!pwMatches);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                WrapServiceLoadException(ex);
+                return;
             }
 
             StartServices();
