@@ -95,7 +95,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             var valueString = new DefaultJsonSerializer().SerializeObject(value);
             // Strips "I:1." before "I:" so the longer prefix is removed whole; then dots and
             // spaces become underscores, so "I:1.Cam A.x" becomes "Cam_A_x".
-            var updateTagValue = valueString.Replace("I:1.", "").Replace("I:", "").Replace(".", "_").Replace(" ", "_");
+            var updateTagId = id.Replace("I:1.", "").Replace("I:", "").Replace(".", "_").Replace(" ", "_");
 
             var testModeDocument = _testModeDocument as TestModeDocument;
             if (testModeDocument == null)
@@ -113,7 +113,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
                     return;
                 }
 
-                webTestHostDocument.UpdateLocalTag(id, updateTagValue);
+                webTestHostDocument.UpdateLocalTag(updateTagId, valueString);
             });
         }
 
