@@ -187,7 +187,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
 			{
 				// Spreadsheet block editors cannot be closed by the user; they may close only
 				// while the host application is shutting down.
-				return !_hostApplication.IsShuttingDown;
+				return _hostApplication.IsShuttingDown;
 			}
 			return true;
 		}
