@@ -96,7 +96,16 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors
         {
             if (args.PropertyName == "MasterDevice")
             {
+                var previousComponents = this.availableComponents;
                 this.BindData();
+
+                if (previousComponents != null)
+                {
+                    foreach (var item in previousComponents)
+                    {
+                        item.Disconnect();
+                    }
+                }
             }
         }
 
@@ -200,7 +209,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors
 
                 // Assumes SelectedItem is a ComponentItem; EditorLoaded sets the dummy entry when
                 // nothing matched, so the item is normally non-null after loading.
-                if (e.Handle.Name == ((ComponentItem)this.Editor.SelectedItem).ComponentName)
+                if (this.Editor.SelectedItem != null && e.Handle.Name == ((ComponentItem)this.Editor.SelectedItem).ComponentName)
                 {
                     this.Editor.SelectedItem = DummyComponent;
                 }
@@ -224,6 +233,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors
                 if (toRemove != null)
                 {
                     this.availableComponents.Remove(toRemove);
+                    toRemove.Disconnect();
                 }
             }), e);
         }
@@ -247,9 +257,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors
                 var itemToAdd = new ComponentItem(cea.Handle, this.displayShortName);
                 // Inserts before the first entry whose display name sorts after the new one,
                 // ignoring case, to keep the list ordered. For example, adding "Cam2" to [dummy,
-                // "Cam1", "Cam3"] places it before "Cam3". The dummy entry is compared too, so an
-                // added name sorting after "DummyComponent" lands after it.
-                var followingItem = this.availableComponents.FirstOrDefault((ce) => string.Compare(ce.DisplayName, itemToAdd.DisplayName, StringComparison.InvariantCultureIgnoreCase) > 0);
+                // "Cam1", "Cam3"] places it before "Cam3". The dummy entry is skipped, so it stays
+                // first.
+                var followingItem = this.availableComponents.FirstOrDefault((ce) => ce != DummyComponent && string.Compare(ce.DisplayName, itemToAdd.DisplayName, StringComparison.InvariantCultureIgnoreCase) > 0);
 
                 if (followingItem != null)
                 {
