@@ -60,16 +60,19 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
                 if (addCaption)
                 {
                     nameLabel = m_webElementCreator.CreateElement<CjsLabelProxy>(page, position);
-                    nameLabel.Text = componentTag.Handle.ShortName;
-                    // The prefix keeps the caption's requested name apart from the value control's
-                    // name. The value control asks for the bare ShortName, and both go through the
-                    // unique-name step.
-                    m_webElementCreator.SetUniqueElementName(page, nameLabel, $"{namePrefix}{componentTag.Handle.ShortName}");
-                    m_webElementCreator.LoadControl(page, nameLabel);
-                    webElements.Add(nameLabel);
-                    // Point is a struct, so this shift only moves the local copy. The tag control
-                    // lands right after the caption, and the caller's point is left unchanged.
-                    position.X += nameLabel.Width;
+                    if (nameLabel != null)
+                    {
+                        nameLabel.Text = componentTag.Handle.ShortName;
+                        // The prefix keeps the caption's requested name apart from the value control's
+                        // name. The value control asks for the bare ShortName, and both go through the
+                        // unique-name step.
+                        m_webElementCreator.SetUniqueElementName(page, nameLabel, $"{namePrefix}{componentTag.Handle.ShortName}");
+                        m_webElementCreator.LoadControl(page, nameLabel);
+                        webElements.Add(nameLabel);
+                        // Point is a struct, so this shift only moves the local copy. The tag control
+                        // lands right after the caption, and the caller's point is left unchanged.
+                        position.X += nameLabel.Width;
+                    }
                 }
 
                 // always show a read/write control for writable tags, show a label for read-only tags
