@@ -93,9 +93,10 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
 					Target = loadFunction.Name,
 					ParameterValues = new SortedDictionary<string, object>()
 				};
-				// The button passes the picker's current value as the parameter. This relies on
-				// the picker having been created, because recipeElement is read here.
-				loadRecipeElement.AddBinding("ClickCommand.Parameter", new ExpressionData { Expression = string.Format("${0}.{1}", recipeElement.Handle.Name, "Value") });
+				// The button passes the picker's current value as the parameter, when the
+				// picker was created.
+				if (recipeElement != null)
+					loadRecipeElement.AddBinding("ClickCommand.Parameter", new ExpressionData { Expression = string.Format("${0}.{1}", recipeElement.Handle.Name, "Value") });
 			}
 			elementCreator.SetUniqueElementName(page, loadRecipeElement, string.Format("Load{0}", fileRecipeGroup.Handle.Name));
 			elementCreator.LoadControl(page, loadRecipeElement);
