@@ -4,6 +4,7 @@ using Cognex.Designer.InSight.Multicam.IDE.Init.Interfaces;
 using System;
 using System.Composition;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Cognex.Designer.InSight.Multicam.IDE.Init
@@ -33,22 +34,32 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Init
         {
             async Task<bool> AwaitDevicesInitializedWithTimeout()
             {                
-                // Wait(Timeout) blocks a thread-pool thread rather than the caller, and returns
-                // false once Timeout passes while a device is still offline; polling itself is not
-                // cancelled.
-                return await Task.Run(() => WaitForAllDevicesConnectedAsync().Wait(Timeout));
+                // Returns false once Timeout passes while a device is still offline; polling is
+                // cancelled at that point.
+                using (var cts = new CancellationTokenSource(Timeout))
+                {
+                    try
+                    {
+                        await WaitForAllDevicesConnectedAsync(cts.Token);
+                        return true;
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        return false;
+                    }
+                }
             }
             return await AwaitDevicesInitializedWithTimeout();
         }
 
-        private async Task WaitForAllDevicesConnectedAsync()
+        private async Task WaitForAllDevicesConnectedAsync(CancellationToken token)
         {
             // With no connected IInSightDevice children, All returns true, so the loop ends at
             // once.
             while (!deviceService.ChildComponents.OfType<IInSightDevice>().All(d => d.IsConnected))
             {
                 // Checks again every 100 ms until every device reports it is connected.
-                await Task.Delay(100);
+                await Task.Delay(100, token);
             }
         }
     }
