@@ -41,10 +41,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal {
                 files.AddRange(this.moduleRegister.FindComponents<InSightToolBlock>().Select(t => t.FullPath()));
             }
             if (view is SpreadsheetUserView) {
-                // FirstOrDefault followed by FullPath without a null check assumes at least one
-                // tool block exists in spreadsheet view.
+                // Spreadsheet view opens the first tool block, if at least one tool block exists.
                 files.AddRange(new List<string> {
-                            this.moduleRegister.FindComponents<InSightToolBlock>().FirstOrDefault().FullPath()});
+                            this.moduleRegister.FindComponents<InSightToolBlock>().FirstOrDefault()?.FullPath()}.Where(p => p != null));
             }
             // Only the first web page flagged as default is added; a null path means no default
             // page.
@@ -63,9 +62,8 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal {
         
         public OpenDocuments ForceRequiredDocumentOpened(IUserView view, OpenDocuments documents) {
             if (view is SpreadsheetUserView) {
-                // First throws when no tool block exists, so the null check below only covers a
-                // null FullPath result.
-                string path = this.moduleRegister.FindComponents<InSightToolBlock>().First()?.FullPath();
+                // A null path means no tool block exists or its FullPath result is null.
+                string path = this.moduleRegister.FindComponents<InSightToolBlock>().FirstOrDefault()?.FullPath();
                 if (path == null) {
                     return documents;
                 }
