@@ -15,9 +15,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Internal
         {
             get
             {
-                // CodeBase is a file URI rather than a plain path, so the directory keeps the URI
-                // form.
-                return Path.GetDirectoryName(typeof(HelpSystem).Assembly.CodeBase);
+                // CodeBase is a file URI rather than a plain path, so it is converted to a local
+                // path first.
+                return Path.GetDirectoryName(new System.Uri(typeof(HelpSystem).Assembly.CodeBase).LocalPath);
             }
         }
 
