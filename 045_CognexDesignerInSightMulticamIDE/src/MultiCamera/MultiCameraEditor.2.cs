@@ -66,6 +66,7 @@ public partial class MultiCameraEditor : DocumentEditor, IRunModeAllowed, ITaskF
         {
             // This registration holds a reference to the editor, so OnClose must remove it with
             // the same handler.
+            dependencyPropertyDescriptor.RemoveValueChanged(_itemsControl, UpdateDisplayHostCollectionAndSelectedItem);
             dependencyPropertyDescriptor.AddValueChanged(_itemsControl, UpdateDisplayHostCollectionAndSelectedItem);
         }
     }
