@@ -74,6 +74,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.MultiCamera
             {
                 // The handler re-embeds the displays whenever the Devices binding supplies a new
                 // collection, not only on first load.
+                dependencyPropertyDescriptor.RemoveValueChanged(_itemsControl, RefreshDisplays);
                 dependencyPropertyDescriptor.AddValueChanged(_itemsControl, RefreshDisplays);
             }
         }
