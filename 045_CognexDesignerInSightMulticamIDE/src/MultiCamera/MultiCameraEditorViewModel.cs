@@ -1226,7 +1226,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.MultiCamera
 
                 // A single display that is not ready, or that is in live mode, blocks run mode;
                 // with no displays, run mode is allowed.
-                for (int i = 0; i < displays.Length; i++)
+                for (int i = 0; displays != null && i < displays.Length; i++)
                 {
                     display = displays[i];
                     if (display.State != SolmetorDisplayState.Ready)
