@@ -83,8 +83,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
                     }
 
                     // This blocks on an HTTP download per image. If the server returns no image,
-                    // nothing is written, yet the path is still added to the burst below.
+                    // nothing is written and the path is not added to any burst.
                     SaveImageToDisk(((SolmetorInSight)imagePin.Item2.InSight).CogSocket, imagePin.Item1, path);
+                    if (!File.Exists(path))
+                    {
+                        continue;
+                    }
 
                     // Bursts are matched on the device port against CameraIndex. An image from a
                     // camera with no burst is saved to disk but left out of the frame.
