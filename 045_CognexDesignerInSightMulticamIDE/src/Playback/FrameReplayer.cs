@@ -50,13 +50,24 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 			}
 
             // Wait for all file substitutions before continuing.
-            Task.WhenAll(tasks).Wait();
+            try
+            {
+                Task.WhenAll(tasks).Wait();
+            }
+            catch
+            {
+                foreach (var t in tasks.Where(t => t.Status == TaskStatus.RanToCompletion).Select(t => t.Result))
+                {
+                    t.Images.ForEach(t.Device.InSight.CogSocket.Acq.ReleaseImageAsync);
+                }
+                throw;
+            }
 
             m_socket.Post(DsRemoting.NotificationMethodName + sequence.Handle.Name + DsRemoting.BeginAcqMethodPostfix).Wait();
 
             // Reading Result is safe here because WhenAll has already completed every task. A
-            // failed load surfaces as an AggregateException from the Wait above, before any image
-            // is released.
+            // failed load surfaces as an AggregateException from the Wait above, after the images
+            // already created have been released.
             foreach (var t in tasks.Select(t => t.Result))
             {
                 // Temporary images are released only after the begin-acquisition notification has
@@ -78,6 +89,8 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 
 			var loadedImagesInfo = new List<string>();
             // Placeholder images are skipped, so a burst of only placeholders posts an empty list.
+            try
+            {
             foreach (var image in burst.Images.Where(image => !image.IsPlaceholder))
 			{
 				// The bitmap is disposed after each image is created, which keeps the file
@@ -97,6 +110,13 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Playback
 			}
 
             await socket.Post(string.Format(DsRemoting.AddImageMethodName, device.Name), loadedImagesInfo);
+            }
+            catch
+            {
+                // Images already created on the camera for this burst are released before failing.
+                loadedImagesInfo.ToArray().ForEach(device.InSight.CogSocket.Acq.ReleaseImageAsync);
+                throw;
+            }
             var substImages = new SubstitutiveImages();
             substImages.Device = device;
             substImages.Images = loadedImagesInfo.ToArray();
