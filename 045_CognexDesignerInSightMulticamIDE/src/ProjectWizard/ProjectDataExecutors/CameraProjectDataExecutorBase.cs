@@ -107,7 +107,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutor
 
                 AddBlocks(cameraData.Select(x => x.Id));
 
-                await WaitForInitialization();
+                await WaitForInSight();
 
                 // Done!
                 isOk = true;
@@ -202,9 +202,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutor
         protected void MakeVerticalSpaceOnPage(WebPage page, double spaceHeight, bool onTopOfThePage)
         {
             // Grows the page so the lowest element plus the new space and a margin fits; for a
-            // bottom edge at 600 and 130 of space the page becomes at least 740. WebElements must
-            // not be empty, or Max throws.
-            var requiredHeight = (int)Math.Ceiling(spaceHeight + page.WebElements.Max(e => e.Y + e.Height) + Margin);
+            // bottom edge at 600 and 130 of space the page becomes at least 740. An empty page
+            // counts its lowest element as 0.
+            var requiredHeight = (int)Math.Ceiling(spaceHeight + page.WebElements.Select(e => e.Y + e.Height).DefaultIfEmpty(0.0).Max() + Margin);
 
             if (page.Height < requiredHeight)
             {
@@ -276,8 +276,13 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutor
                     return;
                 }
 
-                // Each sensor unsubscribes on its first state change, so only that first change is
-                // counted and a later Online report is ignored.
+                // Each sensor unsubscribes once it reports Online, so it is counted only once and
+                // intermediate states are ignored.
+                if (e.State != SolmetorInSightState.Online)
+                {
+                    return;
+                }
+
                 sensor.StateChanged -= handler;
 
                 if (e.State == SolmetorInSightState.Online)
@@ -286,9 +291,9 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ProjectDataExecutor
                 }
 
                 // The task completes only once every subscribed sensor has reported Online; a
-                // sensor that reports any other state counts as handled but not as initialized, so
-                // with one such sensor this task never completes. With no tool blocks registered,
-                // count stays 0 and no handler ever fires, so the task also never completes.
+                // sensor that reports any other state is not yet counted and keeps waiting for
+                // Online. With no tool blocks registered, count stays 0 and no handler ever fires,
+                // so the task also never completes.
                 if (initializedCount == count)
                 {
                     tcs.SetResult(null);
