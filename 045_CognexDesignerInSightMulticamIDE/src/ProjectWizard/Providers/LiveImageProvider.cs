@@ -146,16 +146,24 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Providers
         {
             try
             {
-                WebClient webClient = new WebClient();
-                // Any failure while opening or decoding returns null instead of throwing, so
-                // callers must handle a null bitmap.
-                Stream imageStream = webClient.OpenRead(url);
-                Bitmap bitmap = new Bitmap(imageStream);
+                using (WebClient webClient = new WebClient())
+                {
+                    // Any failure while opening or decoding returns null instead of throwing, so
+                    // callers must handle a null bitmap.
+                    using (Stream imageStream = webClient.OpenRead(url))
+                    {
+                        Bitmap bitmap;
+                        using (Bitmap source = new Bitmap(imageStream))
+                        {
+                            bitmap = new Bitmap(source);
+                        }
 
-                imageStream.Flush();
-                imageStream.Close();
+                        imageStream.Flush();
+                        imageStream.Close();
 
-                return bitmap;
+                        return bitmap;
+                    }
+                }
             }
             catch
             {
@@ -196,7 +204,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.Providers
         /// <returns>The brightness.</returns>
         private double GetBrightness(Bitmap bitmap)
         {
-            int brightness = 0;
+            long brightness = 0;
 
             for (int x = 0; x < bitmap.Width; x++)
             {
