@@ -58,11 +58,12 @@ namespace Cognex.Designer.InSight.Multicam.IDE.ProjectWizard.ViewModels
                 }
                 else
                 {
-                    // In single mode the first attached camera in enumeration order is selected;
-                    // with no attached camera the selection stays as it is.
+                    // In single mode the first attached camera in enumeration order is selected and
+                    // all others are deselected; with no attached camera the selection stays as it is.
                     var selectedCamera = this.Cameras.FirstOrDefault(c => c.IsAttached);
                     if (selectedCamera != null)
                     {
+                        this.Cameras.Where(c => c != selectedCamera).ForEach(c => c.IsSelected = false);
                         selectedCamera.IsSelected = true;
                     }
                 }
