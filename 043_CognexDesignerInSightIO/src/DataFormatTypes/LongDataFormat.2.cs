@@ -20,8 +20,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
         public override byte[] ConvertToByteArray(object value)
         {
             // The value must be a boxed double. BitConverter writes the bytes in the machine's
-            // native order, little-endian on typical Windows hosts. A double above long.MaxValue
-            // can pass the bounds check and then give an unspecified result when cast.
+            // native order, little-endian on typical Windows hosts. A double outside the long range
+            // gives an unspecified result when cast, so VerifyDataBounds has to run first.
             return BitConverter.GetBytes((long)((double)value));
         }
 
@@ -60,8 +60,8 @@ namespace Cognex.Designer.InSight.IO.DataFormatTypes
         public override void VerifyDataBounds(object valueToSet)
         {
             // This constant is long.MaxValue as a double, which rounds up to 2^63, so 2^63 itself
-            // passes the check. The lower bound stops at -2^63, which is long.MinValue.
-            if ((double)valueToSet > 9.22337203685477579E18D || (double)valueToSet < -9.22337203685477579E18D)
+            // is out of range. The lower bound stops at -2^63, which is long.MinValue.
+            if ((double)valueToSet >= 9.22337203685477579E18D || (double)valueToSet < -9.22337203685477579E18D)
             {
                 throw new InvalidOperationException(Properties.Resources._64bitSignedInteger);
             }
