@@ -195,12 +195,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
                 lblLogName.Enabled = txtLogName.Enabled = btnEditLogName.Enabled = enable;
                 lblLogLocation.Enabled = txtLogLocation.Enabled = btnEditLocation.Enabled = enable;
 
-                // OK stays disabled while no network location is set. A removable target always
-                // allows OK.
+                // With saving on, OK stays disabled while no network location is set. None and a
+                // removable target always allow OK.
                 if (_settings.SaveLogToRemovableStorage == false)
                 {
                     txtLogLocation.Text = _settings.SaveLogNetworkLocation;
-                    this.btnOk.Enabled = !string.IsNullOrEmpty(txtLogLocation.Text);
+                    this.btnOk.Enabled = !enable || !string.IsNullOrEmpty(txtLogLocation.Text);
                 }
                 else
                 {
