@@ -128,17 +128,17 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 
         /// <summary>
         /// Returns an error message for a rejected name, or null to accept it. It rejects "..",
-        /// backslashes, colons, '*' and any invalid path character, so the name cannot leave the
+        /// slashes, colons, '*', '?' and any invalid path character, so the name cannot leave the
         /// chosen folder or act as a wildcard.
         /// </summary>
         private string LogName_Validator(string location)
         {
-            if ((location.IndexOf("..") != -1) || (location.IndexOf("\\") != -1) || (location.IndexOf(':') != -1))
+            if ((location.IndexOf("..") != -1) || (location.IndexOf("\\") != -1) || (location.IndexOf('/') != -1) || (location.IndexOf(':') != -1))
             {
                 return Strings.ImageNameContainsInvalidChars;
             }
 
-            if (location.IndexOf('*') != -1)
+            if ((location.IndexOf('*') != -1) || (location.IndexOf('?') != -1))
             {
                 return Strings.ImageNameContainsInvalidChars;
             }
