@@ -207,11 +207,11 @@ namespace Cognex.DataMan.SDK
 										_params.Speed = _serialPort.BaudRate;                                                    
 										SystemDiscoveredEventArgs args = new
 											SystemDiscoveredEventArgs(_params);
-										// The port is closed after the notification has been sent,
-										// and the break stops any further baud rates from being
-										// tried on this port.
-										_innerNotifier.OnNotify(args, true);
+										// The port is closed before the notification is sent, so the
+										// handler can open it to connect, and the break stops any
+										// further baud rates from being tried on this port.
 										_serialPort.Close();
+										_innerNotifier.OnNotify(args, true);
 										break;
 									}
 								}
