@@ -54,7 +54,7 @@ namespace Cognex.InSight.Emulator
                 OverlordCommandArgument arg = new OverlordCommandArgument();
                 var part = OverlordCommandArgument.FindPart(command, new[] { ' ', '=' });
                 arg.ArgumentKey = part;
-                command = command.Remove(0, part.Length);
+                command = command.Remove(0, System.Math.Max(part.Length, 1));
                 string value = null;
                 if (command.Length > 0 && part.Length > 0)
                 {
