@@ -338,7 +338,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             // Read the flag after DoEvents so that a Stop click handled just now aborts at this
             // step.
             e.Abort = _abortValidation;
-            btnValidate.Enabled = true;
+            btnValidate.Enabled = !_abortValidation;
         }
 
         /// <summary>
