@@ -122,6 +122,11 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports.TypeEditors
                 // name are offered; the dummy entry stays only if GetIncluded accepts its display
                 // name.
                 this.availableComponents = new ObservableCollection<ComponentItem>(components.Where(component => this.multiCameraBlock.GetIncluded(component.DisplayName)));
+
+                foreach (var component in components.Except(this.availableComponents))
+                {
+                    component.Disconnect();
+                }
             }
             else
             {
