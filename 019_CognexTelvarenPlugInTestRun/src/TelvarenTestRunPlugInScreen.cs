@@ -152,7 +152,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				// Repair flags are carried over when the screen reinitialises after a reconnect,
 				// so closing still offers to save jobs repaired earlier; the flags are indexed by
 				// system position.
-				oldValue.CopyTo(_testRepaired, 0);
+				Array.Copy(oldValue, _testRepaired, Math.Min(oldValue.Length, _testRepaired.Length));
 			}
 			catch (Exception ex)
 			{
@@ -160,6 +160,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				// enabled so the screen can still be left.
 				TelvarenApplication.LogCriticalException("InitializeValidation", ex);
 				this._systemConnections.Clear();
+				this._valInfo.Clear();
 				this._systemGroup.ClearConnections();
 				btnValidate.Enabled = false;
 				btnDone.Enabled = true;
@@ -1319,8 +1320,9 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 								}
 							}
 						}
-						catch
+						catch (Exception ex)
 						{
+							TelvarenMessageBox.Show(this, ex.Message, null, MessageBoxButtons.OK, null);
 						}
 
 						// After a repair the shown results no longer match the job, so the
