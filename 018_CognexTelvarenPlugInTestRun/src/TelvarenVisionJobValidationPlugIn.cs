@@ -99,7 +99,10 @@ namespace Cognex.Telvaren.PlugIn.TestRun
             {
                 // Enabled should not be true unless the Visible criteria is also true.
                 if (!base.Enabled || SysGroup == null)
+                {
+                    _enabled = false;
                     return false;
+                }
 
                 // _enabled is reset on every read; it stays true only while a connection
                 // qualifies, and SetContext relies on the last value read.
