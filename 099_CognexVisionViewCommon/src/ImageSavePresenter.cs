@@ -237,9 +237,12 @@ namespace Cognex.VisionView.Common
             else
             {
                 ThrowIfDisposed();
-                foreach (TelvarenSystemConnection sys in systems)
+                lock (_connectionList)
                 {
-                    _connectionList.Add(new ImageSaveSystemConnection(this, sys));
+                    foreach (TelvarenSystemConnection sys in systems)
+                    {
+                        _connectionList.Add(new ImageSaveSystemConnection(this, sys));
+                    }
                 }
             }
         }
@@ -277,11 +280,14 @@ namespace Cognex.VisionView.Common
             _backgroundWorker.CancelAsync();
             _backgroundReady.WaitOne();
             CleanupSaveActions();
-            foreach (ImageSaveSystemConnection sys in _connectionList)
+            lock (_connectionList)
             {
-                sys.Dispose();
+                foreach (ImageSaveSystemConnection sys in _connectionList)
+                {
+                    sys.Dispose();
+                }
+                _connectionList.Clear();
             }
-            _connectionList.Clear();
             _saveImageStreamService.DisconnectStorageLocation();
         }
         
@@ -289,9 +295,12 @@ namespace Cognex.VisionView.Common
         {
             _saveImageStreamService.DisconnectStorageLocation();
             _closeConnectionTimer.Change(-1, -1);
-            foreach (ImageSaveSystemConnection sys in _connectionList)
+            lock (_connectionList)
             {
-                sys.RequireInitialization();
+                foreach (ImageSaveSystemConnection sys in _connectionList)
+                {
+                    sys.RequireInitialization();
+                }
             }
         }
 
