@@ -814,7 +814,7 @@ namespace Cognex.VisionView.Common {
         public string SaveImageDomain
         {
             get { return _saveImageDomain; }
-            set { _saveImageDomain = ((_saveImageDomain == null) ? _saveImageDomain : value); }
+            set { _saveImageDomain = ((value == null) ? _saveImageDomain : value); }
         }
 
         private bool IsSaveImageNetworkLocationFtp
