@@ -11,6 +11,8 @@ namespace Cognex.Designer.InSight.Recoder {
    /// </summary>
    public class EnumDescriptionTypeConverter : EnumConverter
    {
+      public EnumDescriptionTypeConverter(Type type) : base(type) { }
+
       #region Overrides
 
       /// <summary>
