@@ -16,6 +16,8 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
     /// </summary>
     public class EnumDescriptionTypeConverter : EnumConverter
     {
+        public EnumDescriptionTypeConverter(Type type) : base(type) { }
+
         #region Public Methods
         public override object ConvertTo(
             ITypeDescriptorContext context,

@@ -12,6 +12,8 @@ namespace Cognex.Designer.VisionPro.Internal.Blocks.ImageRecorder
     /// </summary>
     public class EnumDescriptionTypeConverter : EnumConverter
     {
+        public EnumDescriptionTypeConverter(Type type) : base(type) { }
+
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
         {
             if (destinationType != typeof(string))
