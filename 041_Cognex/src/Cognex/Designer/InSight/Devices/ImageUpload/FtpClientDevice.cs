@@ -14,7 +14,7 @@ namespace Cognex.Designer.InSight.Devices.ImageUpload
     {
         protected override string GetUID()
         {
-            return String.Format(Resources.FTPClient, UserName, RemoteAddress, PortNumber);
+            return String.Format("ftp://{0}@{1}:{2}", UserName, RemoteAddress, PortNumber);
         }
     }
 }
