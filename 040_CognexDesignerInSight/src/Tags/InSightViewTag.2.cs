@@ -94,7 +94,7 @@ namespace Cognex.Designer.InSight.Tags
 
                 var data = new ExpressionData
                 {
-                    Expression = "%Handle.<" + Handle.Name
+                    Expression = "%Handle.<" + Handle.Name + ">.Value%"
                 };
 
                 display.AddBinding("Value", data);
