@@ -43,6 +43,8 @@ namespace Cognex.Designer.InSight.Multicam.IDE.HMIConverters
 			if (app != null)
 			{
 				var showPageElement = elementCreator.CreateElement<CjsButtonProxy>(page, position);
+				if (showPageElement == null)
+					return elements.ToArray();
 				showPageElement.Text = app.Handle.ShortName;
 
 				// Takes the first function whose last dotted segment is ShowPage. If there is
