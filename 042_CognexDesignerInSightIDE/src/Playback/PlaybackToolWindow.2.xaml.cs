@@ -269,7 +269,7 @@ namespace Cognex.Designer.InSight.IDE.Playback
 
 			// At least one of the dropped files must be a valid playback image.
 			bool retVal = false;
-			for (int i = 0; i < filenames.Length; i++)
+			for (int i = 0; filenames != null && i < filenames.Length; i++)
 			{
 				String filename = filenames[i];
 				if (IsValidImageExtension(filename) == true)
@@ -312,6 +312,10 @@ namespace Cognex.Designer.InSight.IDE.Playback
 			String[] retVal = null;
 
 			Stream stream = e.Data.GetData(DataFormats.Text) as Stream;
+			if (stream == null)
+			{
+				return retVal;
+			}
 			Byte[] rawFilenameBytes = new Byte[512];
 			// Only the first 512 bytes of the text stream are read. The name is taken from offset
 			// 76 up to the first zero byte, one byte per character.
