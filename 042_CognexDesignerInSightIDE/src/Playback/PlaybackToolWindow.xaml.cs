@@ -92,8 +92,10 @@ namespace Cognex.Designer.InSight.IDE.Playback
 		private void OnPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			// The press point is stored for the drag threshold check, and the move handler is
-			// attached only while the button is down. It is removed again on button up.
+			// attached only while the button is down. Any earlier one is removed first, since a drag
+			// takes the button release, and it is removed again on button up.
 			_dragInfo = e.GetPosition(null);
+			(sender as System.Windows.Controls.Image)?.RemoveHandler(UIElement.PreviewMouseMoveEvent, new MouseEventHandler(OnPreviewMouseMove));
 			(sender as System.Windows.Controls.Image)?.AddHandler(UIElement.PreviewMouseMoveEvent, new MouseEventHandler(OnPreviewMouseMove));
 		}
 
