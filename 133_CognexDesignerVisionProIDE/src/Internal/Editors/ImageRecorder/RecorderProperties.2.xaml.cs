@@ -78,8 +78,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
                     var deviceService = Cognex.ServiceLocator.Locator.Current.GetInstance<DeviceService>();
                     deviceService.AddChild(pj);
                     // A device that failed to connect is reported by rethrowing its stored
-                    // exception; only an ArgumentException is caught below, any other type leaves
-                    // this handler.
+                    // exception, which is shown below.
                     var conn = deviceService.Connections.GetDeviceConnectionState(((IDevice)pj).UID);
 
                     if (conn != null && !conn.IsConnected)
@@ -94,7 +93,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
                     // Left null when the created object is not an IRemoteRecorder.
                     ViewModel.SelectedRemoteDevice = pj as IRemoteRecorder;
                 }
-                catch (System.ArgumentException ex)
+                catch (System.Exception ex)
                 {
                     System.Windows.MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
