@@ -106,7 +106,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
 
                 ViewModel.SelectedRemoteDevice = newDevice as IRemoteRecorder;
             }
-            catch (ArgumentException ex)
+            catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Properties.Resources.Error, MessageBoxButton.OK, MessageBoxImage.Error);
             }
