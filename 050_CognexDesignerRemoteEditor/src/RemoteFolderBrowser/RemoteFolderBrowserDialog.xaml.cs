@@ -117,7 +117,7 @@ namespace Cognex.Designer.Remote.Editor.RemoteFolderBrowser
         var name = inputPopup.UserInput;
         // Worked example: SelectedPath "/a" and name "new" give "/a/new". The extra "/" prefix
         // below turns this into "//a/new", the same form the tree tags use.
-        var fullPath = this.SelectedPath + @"/" + name;
+        var fullPath = (this.SelectedPath == "/" ? string.Empty : this.SelectedPath) + @"/" + name;
         try
         {
           // Wait blocks the UI thread until the device answers. A failure surfaces as an exception
