@@ -133,6 +133,8 @@ namespace Cognex.Telvaren.VisionView.Controls
                     _liveAcquisitionService.LiveAcquisitionPossibleChanged -= new EventHandler(LiveAcquisitionService_LiveAcquisitionPossibleChanged);
                     _liveAcquisitionService = null;
                 }
+                foreach (TelvarenSystemConnectionView connectionView in _connectionViews)
+                    connectionView.ViewsUpdated -= new EventHandler(TelvarenAdjustImageScreen_ViewsUpdated);
                 if (_systemGroup != null)
                 {
                     _systemGroup.ServicesChanged -= new EventHandler(SystemGroup_ServicesChanged);
@@ -196,6 +198,8 @@ namespace Cognex.Telvaren.VisionView.Controls
                 grpRotate.Enabled = grpRotate.Active = false;
 
             //Setup the view
+            foreach (TelvarenSystemConnectionView connectionView in _connectionViews)
+                connectionView.ViewsUpdated -= new EventHandler(TelvarenAdjustImageScreen_ViewsUpdated);
             _connectionViews.Clear();
             _flipRotateControllers = null;
             // With more than one connection, the "ImageOnly" layout is used. A single connection
