@@ -400,11 +400,11 @@ namespace Cognex.Telvaren.WaferID.Controls
                         foreach (string s in types)
                         {
                             // Compares without case after stripping "*", so "*.BMP" matches
-                            // "a.bmp". A file is added once for each pattern it matches, so a
-                            // filter that repeats a pattern lists the file repeatedly.
+                            // "a.bmp". A file is added once, at its first matching pattern.
                             if (ext.ToUpper() == s.Replace("*", "").ToUpper())
                             {
                                 filenames.Add(new SensorFileLocationInfo(_address + "/" + _subPath, cnxfile.Name));
+                                break;
                             }
                         }
                     }
