@@ -882,13 +882,14 @@ namespace Cognex.Telvaren.WaferID.Controls
 				{
 					// Matches the file extension, ignoring case, against each ';'-separated entry
 					// with its asterisk removed: "*.jpg;*.BMP" matches "a.JPG" and "b.bmp". A file
-					// matching several entries is added once per match.
+					// is added once, at its first matching entry.
 					foreach	( string n in extensions )
 					{
 						if( infFile.Extension.ToUpper() == n.Replace("*","").ToUpper() )
 						{
 							RealFileLocationInfo subDirInfo = new RealFileLocationInfo( infFile.DirectoryName, infFile.Name );
 							items.Add( subDirInfo );
+							break;
 						}
 					}
 				}
