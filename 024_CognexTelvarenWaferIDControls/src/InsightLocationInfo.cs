@@ -19,13 +19,13 @@ namespace Cognex.Telvaren.WaferID.Controls
 		/// <param name="fullPath"></param>
 		public SensorFileLocationInfo( string fullPath )
 		{
-			// The path must contain both a backslash and a dot. Only the directory part has its
-			// scheme rewritten to ftp; FullPath keeps the path as given, and the name keeps its
-			// leading separator.
+			// The path must contain a backslash; a name without a dot has an empty extension.
+			// Only the directory part has its scheme rewritten to ftp; FullPath keeps the path as
+			// given, and the name keeps its leading separator.
 			_directoryName	= fullPath.Substring( 0, fullPath.LastIndexOf( "\\" ) );
 			_directoryName	= _directoryName.Replace("telvaren-isp://", "ftp://" );
 			_name			= fullPath.Substring( fullPath.LastIndexOf( "\\" ) );
-			_extension		= fullPath.Substring( fullPath.LastIndexOf( "." ) );
+			_extension		= fullPath.LastIndexOf( "." ) < fullPath.LastIndexOf( "\\" ) ? "" : fullPath.Substring( fullPath.LastIndexOf( "." ) );
 			_fullPath		= fullPath;
 		}
 
