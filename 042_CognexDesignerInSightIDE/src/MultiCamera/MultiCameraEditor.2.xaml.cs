@@ -33,6 +33,7 @@ namespace Cognex.Designer.InSight.IDE.MultiCamera
             var descriptor = DependencyPropertyDescriptor.FromProperty(ItemsControl.ItemsSourceProperty, typeof(ItemsControl));
             if (descriptor != null)
             {
+                descriptor.RemoveValueChanged(_itemsControl, OnItemsSourceChanged);
                 descriptor.AddValueChanged(_itemsControl, OnItemsSourceChanged);
             }
         }
