@@ -64,6 +64,7 @@ namespace Cognex.Designer.InSight.IDE.MultiCamera
 					typeof(ItemsControl));
 			if (descriptor != null)
 			{
+				descriptor.RemoveValueChanged(_itemsControl, new EventHandler(doItemsLoaded));
 				descriptor.AddValueChanged(_itemsControl, new EventHandler(doItemsLoaded));
 			}
 		}
