@@ -332,7 +332,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
 			for (var i = 0; i < 4; i++)
 			{
-				address += maskBytes[i] == 255 ? addressBytes[i].ToString() : "0";
+				address += (addressBytes[i] & maskBytes[i]).ToString();
 				if (i != 3)
 					address += ".";
 			}
