@@ -256,8 +256,11 @@ namespace Cognex.Telvaren.VisionView.Controls
 			try
 			{
                 // Enter and Escape arrive here as characters; their char codes match the Keys
-                // values, so the cast routes them to the same handler.
-                HandleKeyPress((Keys)e.KeyChar);
+                // values, so the cast routes them to the same handler. Other characters, such as
+                // '&' and '(' whose codes equal Up and Down, are not keys of this screen.
+                Keys key = (Keys)e.KeyChar;
+                if (key == Keys.Enter || key == Keys.Escape)
+                    HandleKeyPress(key);
 				e.Handled = true;
 			}
 			catch (Exception ex)
