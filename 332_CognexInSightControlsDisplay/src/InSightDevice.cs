@@ -264,8 +264,7 @@ namespace Cognex.InSight.Controls.Display
     }
 
     /// <summary>
-    /// The returned stream is left positioned at its end after the read, so callers must rewind it
-    /// before reading.
+    /// The returned stream is rewound to the start of the data, so callers can read it directly.
     /// </summary>
     public Stream ReadFile(ISolmetorExplorer explorer, string path)
     {
@@ -274,6 +273,7 @@ namespace Cognex.InSight.Controls.Display
       {
         client.ReadFileFromInSight(stream, path);
       }
+      stream.Position = 0;
       return stream;
     }
 
