@@ -92,9 +92,9 @@ namespace Cognex.Telvaren.VisionView.Controls
             _step = Math.Round(Math.Abs(step), _decimalPlaces);
             _buffer = null;
 
-            // _min and _max must be assigned before this, because the setter range-checks against
-            // them. An out-of-range start value leaves _number at whatever it held before.
-            this.Number = number;
+            // The start value is taken as given, even outside [_min, _max]; only typed values
+            // are range-checked.
+            _number = number;
             _activeNumber = number;
 
             _numberValidator = validator;

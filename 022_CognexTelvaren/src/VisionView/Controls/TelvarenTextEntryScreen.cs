@@ -285,10 +285,10 @@ namespace Cognex.Telvaren.VisionView.Controls
         {
           // It's important to clear the reference to the validator to avoid memory leaks.
           __textEntryScreen._textValidator = null;
-          if (result == TelvarenDialogResult.OK)
+          if (result == TelvarenDialogResult.OK || result == TelvarenDialogResult.Continue)
             text = __textEntryScreen.Text;
           if (onClosed != null)
-            onClosed(result, __textEntryScreen.Text);
+            onClosed(result, text);
         }
         catch (Exception ex) { TelvarenApplication.LogCriticalException("ShowScreen", ex); }
       });
