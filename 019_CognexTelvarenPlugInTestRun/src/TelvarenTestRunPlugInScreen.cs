@@ -152,7 +152,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				// Repair flags are carried over when the screen reinitialises after a reconnect,
 				// so closing still offers to save jobs repaired earlier; the flags are indexed by
 				// system position.
-				oldValue.CopyTo(_testRepaired, 0);
+				Array.Copy(oldValue, _testRepaired, Math.Min(oldValue.Length, _testRepaired.Length));
 			}
 			catch (Exception ex)
 			{
@@ -160,6 +160,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				// enabled so the screen can still be left.
 				TelvarenApplication.LogCriticalException("InitializeValidation", ex);
 				this._systemConnections.Clear();
+				this._valInfo.Clear();
 				this._systemGroup.ClearConnections();
 				btnValidate.Enabled = false;
 				btnDone.Enabled = true;
@@ -329,6 +330,12 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 				catch (Exception ex)
 				{
 					TelvarenApplication.LogCriticalException("ExecuteValidation", ex);
+					_abortValidation = false;
+					_validating = false;
+					btnValidate.Text = Strings.Start;
+					btnValidate.TelvarenButtonImage = TelvarenImage.CacheBitmap(Resources.TestRunStart);
+					btnValidate.Enabled = true;
+					btnDone.Enabled = true;
 				}
 			}
 		}
@@ -346,7 +353,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 			Application.DoEvents();
 			e.Abort = _abortValidation;
 
-			btnValidate.Enabled = true;
+			btnValidate.Enabled = !_abortValidation;
 		}
 
 		private void UpdateStatusLED(TelvarenValidationStatus newStatus)
@@ -545,11 +552,14 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 							}
 							else
 							{
+								bool firstResultItemInFolder = false;
+
 								foreach (TelvarenValidationResult result in _valInfo[_systemIndex].Results)
 								{
 									if (ShouldBeShown(result))
 									{
 										bool viewIsNull = (lstDetails.Items[rowIndex] == null);
+										firstResultItemInFolder = true;
 										// Rows inside the selected range are the inserted detail
 										// lines, not results; jumping to the range end and then
 										// incrementing skips them so rowIndex stays aligned with
@@ -574,6 +584,11 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 										}
 										rowIndex++;
 									}
+								}
+
+								if (!firstResultItemInFolder && (_detailLevel == DetailLevel.AllFail))
+								{
+									rowIndex++;
 								}
 							}
 						}
@@ -714,7 +729,7 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 							TelvarenColor foreColor = TelvarenColors.DarkGreen;
 							TelvarenColor backColor = TelvarenColors.LightGray;
 
-							ITelvarenSystem system = _systemConnections[0].ConnectedSystem;
+							ITelvarenSystem system = _systemConnections[_systemIndex].ConnectedSystem;
 							ITelvarenVisionValidationService service = system.GetService(typeof(ITelvarenVisionValidationService)) as ITelvarenVisionValidationService;
 
 							List<string> linesToAdd = new List<string>();
@@ -1305,8 +1320,9 @@ namespace Cognex.Telvaren.PlugIn.TestRun
 								}
 							}
 						}
-						catch
+						catch (Exception ex)
 						{
+							TelvarenMessageBox.Show(this, ex.Message, null, MessageBoxButtons.OK, null);
 						}
 
 						// After a repair the shown results no longer match the job, so the

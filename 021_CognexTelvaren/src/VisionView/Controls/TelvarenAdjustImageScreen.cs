@@ -99,9 +99,11 @@ namespace Cognex.Telvaren.VisionView.Controls
                         if (zoomPan != null)
                         {
                             TelvarenZoomPanSettings zps;
-                            _ZoomPanSettings.TryGetValue(sys.SystemInformation.Address.ToString(), out zps);
-                            zoomPan.SetZoomPanSettings(zps.ROISize, zps.Offset, zps.ZoomMode);
-                            zoomPan.RaiseApplyZoomPanSettings();
+                            if (_ZoomPanSettings.TryGetValue(sys.SystemInformation.Address.ToString(), out zps) && zps != null)
+                            {
+                                zoomPan.SetZoomPanSettings(zps.ROISize, zps.Offset, zps.ZoomMode);
+                                zoomPan.RaiseApplyZoomPanSettings();
+                            }
                         }
                         ITelvarenFlipRotateSettingsService flipRotate = sys.GetService(typeof(ITelvarenFlipRotateSettingsService)) as ITelvarenFlipRotateSettingsService;
                         if (flipRotate != null)
@@ -131,6 +133,8 @@ namespace Cognex.Telvaren.VisionView.Controls
                     _liveAcquisitionService.LiveAcquisitionPossibleChanged -= new EventHandler(LiveAcquisitionService_LiveAcquisitionPossibleChanged);
                     _liveAcquisitionService = null;
                 }
+                foreach (TelvarenSystemConnectionView connectionView in _connectionViews)
+                    connectionView.ViewsUpdated -= new EventHandler(TelvarenAdjustImageScreen_ViewsUpdated);
                 if (_systemGroup != null)
                 {
                     _systemGroup.ServicesChanged -= new EventHandler(SystemGroup_ServicesChanged);
@@ -194,6 +198,8 @@ namespace Cognex.Telvaren.VisionView.Controls
                 grpRotate.Enabled = grpRotate.Active = false;
 
             //Setup the view
+            foreach (TelvarenSystemConnectionView connectionView in _connectionViews)
+                connectionView.ViewsUpdated -= new EventHandler(TelvarenAdjustImageScreen_ViewsUpdated);
             _connectionViews.Clear();
             _flipRotateControllers = null;
             // With more than one connection, the "ImageOnly" layout is used. A single connection
@@ -508,7 +514,10 @@ namespace Cognex.Telvaren.VisionView.Controls
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception x)
+                {
+                    TelvarenTrace.TraceError("Copying or saving system settings: " + x.Message);
+                }
             }
         }
 

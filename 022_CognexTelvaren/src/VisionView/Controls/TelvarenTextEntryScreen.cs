@@ -150,9 +150,10 @@ namespace Cognex.Telvaren.VisionView.Controls
       int nHeightDiff = nNewHeight - Height;
 
       var nUsableHeightDiff = _imageShown ? nHeightDiff / 2 : nHeightDiff;
+      nUsableHeightDiff = Math.Max(0, nUsableHeightDiff);
 
       // only shrink keyboard refrain.
-      if (nUsableHeightDiff > 0)
+      if (nUsableHeightDiff >= 0)
       {
         int nKeyHeightChange = nUsableHeightDiff / 5;
 
@@ -284,10 +285,10 @@ namespace Cognex.Telvaren.VisionView.Controls
         {
           // It's important to clear the reference to the validator to avoid memory leaks.
           __textEntryScreen._textValidator = null;
-          if (result == TelvarenDialogResult.OK)
+          if (result == TelvarenDialogResult.OK || result == TelvarenDialogResult.Continue)
             text = __textEntryScreen.Text;
           if (onClosed != null)
-            onClosed(result, __textEntryScreen.Text);
+            onClosed(result, text);
         }
         catch (Exception ex) { TelvarenApplication.LogCriticalException("ShowScreen", ex); }
       });
@@ -595,6 +596,8 @@ namespace Cognex.Telvaren.VisionView.Controls
     //manage the image.
     private void InitTelvarenDisplay(Cognex.Telvaren.Imaging.ITelvarenImage image)
     {
+      if (_isFullDisplay)
+        RestoreDisplay();
       if (image != null)
       {
         _imageShown = true;
