@@ -112,7 +112,7 @@ namespace Cognex.Designer.InSight.Common
 
                 ComputerInfo computerInfo = new ComputerInfo();
 
-                logger.Info(string.Format("Application: {0} x64, System Local Cult: {1}", computerInfo.OSFullName, computerInfo.InstalledUICulture.IetfLanguageTag) + string.Format(", OSVersion:{0}{1}", Environment.Is64BitOperatingSystem ? "64bit" : "32bit", computerInfo.OSVersion));
+                logger.Info(string.Format("OS: {0}, System Local Cult: {1}", computerInfo.OSFullName, computerInfo.InstalledUICulture.IetfLanguageTag) + string.Format(", OSVersion:{0}{1}", Environment.Is64BitOperatingSystem ? "64bit" : "32bit", computerInfo.OSVersion));
                 // Integer division truncates, so 17,179,869,184 bytes of physical memory logs as
                 // 16384MB.
                 logger.Info(string.Format("{0} CPU,{1}MB", Environment.ProcessorCount, computerInfo.TotalPhysicalMemory / 1024 / 1024), Cognex.Diagnostics.Logging.LogLevel.Always);
