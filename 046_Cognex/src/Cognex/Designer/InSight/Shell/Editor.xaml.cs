@@ -60,7 +60,7 @@ namespace Cognex.Designer.InSight.Shell
             // bootstrap initialization.
             BootStrapper.Initialize(Cognex.Designer.InSight.Multicam.IDE.Exports.SystemInformation.SystemAssemblies.Concat(new[] { this.GetType().Assembly }).ToArray());
 
-            _logFolderPath = Path.Combine(AppHost.GetService<IApplicationUserFolders>().GetPublicUserDataFolder(), "\\Cognex\\Logs");
+            _logFolderPath = Path.Combine(AppHost.GetService<IApplicationUserFolders>().GetPublicUserDataFolder(), "Cognex\\Logs");
             // Each camera writes to its own log name, built from the target's display name.
             BootStrapper.SetupLogging(_logFolderPath, "Insight_" + SelectedTargets[0].DisplayName);
             s_log = LogManager.GetLogger<Editor>();
@@ -105,7 +105,7 @@ namespace Cognex.Designer.InSight.Shell
             }
             else
             {
-                Dispatcher.Invoke(() => base.OnSaveChanges());
+                Dispatcher.Invoke(() => OnSaveChanges());
             }
         }
 
@@ -129,6 +129,8 @@ namespace Cognex.Designer.InSight.Shell
                 {
                     Locator.Current.GetInstance<IHostApplication>().Shutdown();
                 }
+                AppDomain.CurrentDomain.UnhandledException -= OnUnhandledException;
+                Dispatcher.UnhandledException -= OnDispatcherUnhandledException;
             }
         }
 
