@@ -82,9 +82,12 @@ This application has not been qualified by QA. Use at your own risk.
                     }
 
                     Console.WriteLine("Do you want to continue? [y/n]");
-                    // A closed input stream returns null, which never matches, so the question is
-                    // repeated.
+                    // A closed input stream returns null, which is treated as a cancel.
                     response = Console.ReadLine()?.ToLower();
+                    if (response == null)
+                    {
+                        Environment.Exit((int) ExitCodes.Canceled);
+                    }
                 }
             }
 
@@ -270,8 +273,14 @@ This application has not been qualified by QA. Use at your own risk.
                 processorAffinitySetting.CustomAssignments = new ProcessorAffinitySetting.CustomProcessAffinity[0];
             }
 
-            // A file containing only "null" deserializes to null and throws here; an omitted
-            // DefaultCoreAssignment also throws.
+            // A file containing only "null", or one that omits DefaultCoreAssignment, is reported
+            // as an invalid config.
+            if (processorAffinitySetting == null || processorAffinitySetting.DefaultCoreAssignment == null)
+            {
+                PrintError("Invalid config file: DefaultCoreAssignment is missing.");
+                Environment.Exit((int) ExitCodes.InvalidConfig);
+            }
+
             if (processorAffinitySetting.DefaultCoreAssignment.Length !=
                 ProcessorLockedThreadHelper.PhysicalCoreCount)
             {
