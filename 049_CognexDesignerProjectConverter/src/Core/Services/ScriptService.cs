@@ -78,27 +78,31 @@ public class ScriptService : IApplicationService, ICustomSerializable
 			int handle = int.Parse(keyDataState.Name);
 			try
 			{
-				// A definition that fails to read is logged and left out of _scripts. A later
-				// GetScript for that handle then throws KeyNotFoundException.
+				// A definition that fails to read is logged and stored as null, so GetScript for
+				// that handle returns null.
 				IScriptDefinition value = (IScriptDefinition)keyDataState.GetValue();
 				_scripts.Add(handle, value);
 			}
 			catch (Exception exception)
 			{
 				_logger.Error(exception, "Failed to read script at handle " + keyDataState.Name);
+				if (!_scripts.ContainsKey(handle))
+				{
+					_scripts.Add(handle, null);
+				}
 			}
 		}
 		_appScripts = file.LoadObject<ScriptObjectCollection>("AppScripts");
 		// The default startup scripts are added when they are missing. They have no handle, so
 		// they resolve through handle 0 and serialize with a null definition.
-		if (!_appScripts.References.Any((ScriptReference s) => string.Equals(s.Name, "On Load")))
+		if (!_appScripts.References.NullToEmpty().Any((ScriptReference s) => string.Equals(s.Name, "On Load")))
 		{
 			_appScripts.Add(new ScriptReference
 			{
 				Name = "On Load"
 			});
 		}
-		if (!_appScripts.References.Any((ScriptReference s) => string.Equals(s.Name, "On Init Vpp")))
+		if (!_appScripts.References.NullToEmpty().Any((ScriptReference s) => string.Equals(s.Name, "On Init Vpp")))
 		{
 			_appScripts.Add(new ScriptReference
 			{
