@@ -41,8 +41,12 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Core
                 {
                     _content = new byte[length];
 
-                    // A single Read call is relied on to fill the whole buffer.
-                    source.Read(_content, 0, _content.Length);
+                    // Read is repeated until the whole buffer is filled or the stream ends.
+                    var offset = 0;
+                    int read;
+                    while (offset < _content.Length &&
+                           (read = source.Read(_content, offset, _content.Length - offset)) > 0)
+                        offset += read;
 
                     return;
                 }
