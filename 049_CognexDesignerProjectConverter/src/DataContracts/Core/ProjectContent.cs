@@ -88,7 +88,7 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Core
                 // instead of being stored under the property's content name.
                 if (typeof(DataStateDictionary).IsAssignableFrom(property.PropertyType))
                 {
-                    foreach (var entry in ((DataStateDictionary) value).State.NullToEmpty())
+                    foreach (var entry in (((DataStateDictionary) value)?.State).NullToEmpty())
                     {
                         var key = entry.Key;
 
