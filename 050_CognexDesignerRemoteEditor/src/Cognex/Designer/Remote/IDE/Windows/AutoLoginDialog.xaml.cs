@@ -32,7 +32,8 @@ namespace Cognex.Designer.Remote.IDE.Windows
         {
             // An empty user name leaves the dialog open instead of closing it; Cancel and the
             // close box still return false.
-            DialogResult = !string.IsNullOrEmpty(Username);            
+            if (!string.IsNullOrEmpty(Username))
+                DialogResult = true;
         }
     }
 }
