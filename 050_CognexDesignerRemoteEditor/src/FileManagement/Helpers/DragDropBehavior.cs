@@ -243,17 +243,23 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
       switch (inObject)
       {
         case UIElement element:
-          element.Drop += (sender, args) =>
-          {
-            // Drop hands the command the raw data object, not DragEnterOverExitArgs. There is no
-            // refusal callback at this stage.
-            GetDropCommand(element)
-              .Execute(args.Data);
-
-            args.Handled = true;
-          };
+          element.Drop -= Element_Drop;
+          element.Drop += Element_Drop;
           break;
       }
+    }
+
+    private static void
+    Element_Drop(
+      object sender,
+      DragEventArgs args)
+    {
+      // Drop hands the command the raw data object, not DragEnterOverExitArgs. There is no
+      // refusal callback at this stage.
+      GetDropCommand((UIElement)sender)
+        ?.Execute(args.Data);
+
+      args.Handled = true;
     }
     #endregion //DropCommand
 
@@ -269,10 +275,10 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
       {
         if (ido.GetDataPresent(DataFormats.FileDrop))
         {
-          // Only FileDrop data held as a MemoryStream is inspected. Null data, other formats or
-          // other payload types all return None.
+          // Only FileDrop data is inspected, using its preferred drop effect held as a
+          // MemoryStream. Null data, other formats or other payload types all return None.
           if (
-            ido.GetData(DataFormats.FileDrop) is MemoryStream
+            ido.GetData("Preferred DropEffect") is MemoryStream
             s)
           {
             byte[] buff = new byte[4];
