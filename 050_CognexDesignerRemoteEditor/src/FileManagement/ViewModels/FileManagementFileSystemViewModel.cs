@@ -55,7 +55,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
             ProjectDirectoryFactoryProvider factoryProvider,
             IFileSystemManagerFactory fileSystemManagerFactory,
             bool rootOnly = false)
-        : base(info, rootFolders, credentials, factoryProvider, fileSystemManagerFactory)
+        : base(info, rootFolders, credentials, factoryProvider, fileSystemManagerFactory, rootOnly)
         {
             _rootFolders = rootFolders;
         }
