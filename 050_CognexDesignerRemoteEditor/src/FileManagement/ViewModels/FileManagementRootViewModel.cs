@@ -200,6 +200,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 
                     if (dataObject.GetDataPresent(typeof(List<Uri>)))
                     {
+                        result = true;
                         foreach (var item in (dataObject.GetData(typeof(List<Uri>)) as List<Uri>))
                         {
                             result &= HandleFileDrop(item, FullPath, isRemote);
@@ -228,7 +229,10 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                             {
                                 try
                                 {
-                                    Directory.Delete(item, true);
+                                    if (File.Exists(item))
+                                        File.Delete(item);
+                                    else
+                                        Directory.Delete(item, true);
                                 }
                                 catch (System.Exception ex)
                                 {
@@ -377,8 +381,12 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
             }
             else if (destination.IsFile)
             {
-                // CopyDirectory copies the source folder into a new subfolder of the destination.
-                CopyDirectory(sourceLocalPath, destination.LocalPath);
+                // A file is copied into the destination; CopyDirectory copies a source folder into a
+                // new subfolder of it.
+                if (File.Exists(sourceLocalPath))
+                    File.Copy(sourceLocalPath, Path.Combine(destination.LocalPath, Path.GetFileName(sourceLocalPath)), true);
+                else
+                    CopyDirectory(sourceLocalPath, destination.LocalPath);
             }
 
             // The "Remote" flag is set only by a cut, so the other file system's view is refreshed
@@ -410,7 +418,10 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
                     }
                     else if (source.IsFile)
                     {
-                        Directory.Delete(source.LocalPath);
+                        if (File.Exists(source.LocalPath))
+                            File.Delete(source.LocalPath);
+                        else
+                            Directory.Delete(source.LocalPath, true);
                     }
                 }
                 catch (System.Exception ex)
@@ -544,7 +555,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 
                     if (Directory.Exists(localPath))
                     {
-                        Directory.Delete(localPath);
+                        Directory.Delete(localPath, true);
                     }
 
                     if (this.FileSystem.DirectoryExists(item))
@@ -558,8 +569,9 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
 
                     items.Add(localPath);
                 }
-                catch
+                catch (System.Exception ex)
                 {
+                    _log.Error("Could not prepare the item for the clipboard.", ex);
                     continue;
                 }
             }
