@@ -80,10 +80,10 @@ namespace Cognex.Designer.Remote.Editor.Javascript
         /// <inheritdoc />
         public IEnumerable<Type> History
         {
-            // Returns the live list, not a copy, so enumerating it while HistoryEnque runs on
-            // another thread is not covered by the lock.
+            // Returns a copy taken under the lock, so enumerating it is not affected by
+            // HistoryEnque running on another thread.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return _history; }
+            get { lock (_lock) { return _history.ToList(); } }
         }
 
         /// <inheritdoc />
