@@ -3,6 +3,7 @@ using Cognex.Designer.Remote.Editor.Properties;
 using Cognex.Designer.Utils.Project;
 using Cognex.Diagnostics.Logging;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Threading.Tasks;
@@ -16,7 +17,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
     /// </summary>
     public class CustomTemplateProjectsProvider : Core.ObjectModel.NotifyObject, IProjectsProvider
     {
-        private readonly ILogger _logger = LogManager.GetLogger<RecentProjectsProvider>();
+        private readonly ILogger _logger = LogManager.GetLogger<CustomTemplateProjectsProvider>();
         private ProjectDirViewModel _selectedProject;
         private readonly string _directory;
         private EventHandler _selectedProjectChanged;
@@ -115,7 +116,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
             // existing provider.
             _directory = Path.Combine(applicationFolders.GetPublicUserDataFolder(), Settings.Default.CustomTemplatesFolderName);
             // Loading starts without being awaited, so the constructor returns while ProjectList
-            // may still be empty. It fills in on a worker thread.
+            // may still be empty. It fills in once the directory scan completes.
             Refresh().ConfigureAwait(false);
         }
 
@@ -160,8 +161,14 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
         public async Task Refresh()
         {
             // The directory scan runs on a thread-pool thread, so the caller is not blocked by
-            // disk access.
-            await Task.Run(LoadFromDir);
+            // disk access. The list itself is updated on the caller's context.
+            var projects = await Task.Run(() => LoadFromDir());
+            // Cleared first so a reload replaces entries instead of appending duplicates.
+            ProjectList.Clear();
+            foreach (var project in projects)
+            {
+                ProjectList.Add(project);
+            }
         }
 
         private void OnSelectedProjectChanged()
@@ -169,15 +176,14 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
             _selectedProjectChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        private void LoadFromDir()
+        private List<ProjectDirViewModel> LoadFromDir()
         {
+            var projects = new List<ProjectDirViewModel>();
             try
             {
-                // Cleared first so a reload replaces entries instead of appending duplicates.
-                ProjectList.Clear();
                 foreach (var info in ProjectUtilities.GetProjects(_directory, true))
                 {
-                    ProjectList.Add(new ProjectDirViewModel
+                    projects.Add(new ProjectDirViewModel
                     {
                         ProjectName = Path.GetFileNameWithoutExtension(info.Name),
                         LastModified = info.LastWriteTime,
@@ -192,6 +198,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
                 // before the failure stay in the list.
                 _logger.WarnException($"Some malformed files were encountered while searching for custom templates in {_directory}, most likely due to Designer upgrade or manual files creation leading to inconsistent state. Custom templates might be affected. This can be solved by fixing of inconsistent state or factory reset of Designer", exception);
             }
+            return projects;
         }
 
     }
