@@ -75,10 +75,10 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
                     // Cleared first so the selection never points at a project from the previous
                     // folder while the list is rebuilt.
                     SelectedProject = null;
-                    // Blocks until the background refresh finishes so the first project can be
-                    // selected from a filled list; the list is cleared and refilled on a worker
-                    // thread, so it is kept as a DispatcherCollection.
-                    Refresh().Wait();
+                    // Refreshes on the calling thread so the first project can be selected from
+                    // a filled list; Refresh() may refill it on a worker thread, so it is kept as
+                    // a DispatcherCollection.
+                    RefreshProjects();
                     SelectedProject = ProjectList.FirstOrDefault();
                 }
             }
@@ -120,22 +120,24 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 
         public Task Refresh()
         {
-            return Task.Run(() =>
+            return Task.Run(() => RefreshProjects());
+        }
+
+        private void RefreshProjects()
+        {
+            ProjectList.Clear();
+            if (RootDirectoryPath == null) return;
+            var projects = ProjectUtilities.GetProjects(RootDirectoryPath, true);
+            var array = projects.Select(di => new ProjectDirViewModel()
             {
-                ProjectList.Clear();
-                if (RootDirectoryPath == null) return;
-                var projects = ProjectUtilities.GetProjects(RootDirectoryPath, true);
-                var array = projects.Select(di => new ProjectDirViewModel()
-                {
-                    ProjectName = Path.GetFileNameWithoutExtension(di.Name),
-                    LastModified = di.LastWriteTime,
-                    FullPath = new Uri($"{RootDirectoryPath}{Path.DirectorySeparatorChar}{di.FullName}")
-                });
-                foreach (var projectDirViewModel in array)
-                {
-                    ProjectList.Add(projectDirViewModel);
-                }
+                ProjectName = Path.GetFileNameWithoutExtension(di.Name),
+                LastModified = di.LastWriteTime,
+                FullPath = new Uri(di.FullName)
             });
+            foreach (var projectDirViewModel in array)
+            {
+                ProjectList.Add(projectDirViewModel);
+            }
         }
 
         void BrowseAndOpen()
