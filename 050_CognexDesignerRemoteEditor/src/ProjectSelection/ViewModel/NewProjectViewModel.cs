@@ -41,7 +41,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 				controllerInfo,
 				connection,
 				DeviceFolders.GetFolders(),
-				new NetworkCredential(authentication.LastUserName, authentication.LastPassword),
+				new NetworkCredential(authentication?.LastUserName, authentication?.LastPassword),
 				Locator.Current.GetInstance<ProjectDirectoryFactoryProvider>(),
 				Locator.Current.GetInstance<IFileSystemManagerFactory>(),
 				true
@@ -350,7 +350,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
 			{
 				string message;
 
-				if (FileHelper.ValidateLocalFolderPath(HostBasePath, out message))
+				if (!FileHelper.ValidateLocalFolderPath(HostBasePath, out message))
 				{
 					SetPropertyError(message, "HostBasePath");
 				}
