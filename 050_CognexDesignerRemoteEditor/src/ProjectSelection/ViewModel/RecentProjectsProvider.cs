@@ -105,7 +105,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel
               continue;
             // Leading slashes are trimmed and one is put back, so "proj/a" and "//proj/a" both
             // become "/proj/a".
-            var projectDirViewModel = new RecentProjectDirViewModel(this) {ProjectName = project.File.Filename, FullPath = new Uri("/" + project.File.Path.TrimStart('/')), LastModified = project.LastWriteTime};
+            var projectDirViewModel = new RecentProjectDirViewModel(this) {ProjectName = project.File.Filename, FullPath = new Uri("/" + project.File.Path.TrimStart('/'), UriKind.RelativeOrAbsolute), LastModified = project.LastWriteTime};
             ProjectList.Add(projectDirViewModel);
           }
           else
