@@ -11,6 +11,8 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
     using System.Diagnostics;
     using System.IO;
     using System.Reflection;
+    using System.Collections.Generic;
+    using System.Threading;
     using System.Threading.Tasks;
     using System.Windows.Input;
 
@@ -33,8 +35,11 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
 
         private EventHandler<ProjectDirViewModel> openRequested;
 
+        private readonly SynchronizationContext uiContext;
+
         public SampleProjectsProvider(ISampleProjectsUrlProvider sampleProjectsUrlProvider) {
             this.logger = LogManager.GetLogger<RecentProjectsProvider>();
+            this.uiContext = SynchronizationContext.Current;
 
             this.ProjectList = new ObservableCollection<ProjectDirViewModel>();
             this.showMoreSamplesCommand = new RelayCommand(new Action<object>(this.ShowMoreSamples));
@@ -120,16 +125,16 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread via Refresh, so ProjectList is cleared and filled off the
-        /// UI thread.
+        /// Runs on a thread-pool thread via Refresh; projects are gathered there and ProjectList is
+        /// cleared and filled on the context that created this provider.
         /// </summary>
         private void ListProjects() {
             try {
-                this.ProjectList.Clear();
+                var projects = new List<ProjectDirViewModel>();
                 // Subdirectories are searched too, so samples nested in folders are listed as
                 // well.
                 foreach(var project in ProjectUtilities.GetProjects(this.sampleProjectsFullPath, includeSubDir: true)) {
-                    this.ProjectList.Add(
+                    projects.Add(
                         new ProjectDirViewModel {
                             ProjectName = project.Name,
                             LastModified = project.LastWriteTime,
@@ -137,6 +142,15 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
                             IsSample = true,
                         });
                 }
+                SendOrPostCallback apply = _ => {
+                    this.ProjectList.Clear();
+                    foreach(var item in projects)
+                        this.ProjectList.Add(item);
+                };
+                if(this.uiContext != null)
+                    this.uiContext.Send(apply, null);
+                else
+                    apply(null);
             }
             catch (Exception ex) {
                 this.logger.WarnException("Exception caught trying to list the open projects. ", ex);
