@@ -66,8 +66,9 @@ namespace Cognex.Designer.Remote.Editor.ProjectWizard.ViewModel
         {
           (IWizardPage) this.templateSelector
         };
-        // Assumes a non-null selection; setting SelectedProjectTemplate to null would throw here.
-        pages.AddRange(this.templateSelector.SelectedProjectTemplate.SetupPages);
+        // With a null selection only the selector page is shown.
+        if (this.templateSelector.SelectedProjectTemplate != null)
+          pages.AddRange(this.templateSelector.SelectedProjectTemplate.SetupPages);
         this.Wizard.Pages = pages;
         WizardViewModel wizard = this.Wizard;
         IWizardPage wizardPage = pages.FirstOrDefault<IWizardPage>();
