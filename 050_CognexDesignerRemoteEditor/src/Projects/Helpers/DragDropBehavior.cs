@@ -83,7 +83,7 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
                 // behaviour, so a press on one element arms a drag check for all of them until it
                 // is cleared. Positions are taken relative to the window (GetPosition(null)) so
                 // press and move coordinates are comparable.
-                uiElement.MouseDown += (s, a) => { dragStartPosition = a.GetPosition(null); };
+                uiElement.MouseDown += (s, a) => { if (a.ChangedButton == MouseButton.Left) { dragStartPosition = a.GetPosition(null); } };
                 // The drag source command is handed this action rather than the data, and starts
                 // the drag by calling it with the data object to carry. Passing null means no drag
                 // is started. The allowed effect is always Copy here.
@@ -91,7 +91,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
                 MouseEventHandler mouseMoveHandler =
                     (sender, args) =>
                     {
-                        if (dragStartPosition.HasValue)
+                        if (args.LeftButton != MouseButtonState.Pressed)
+                        {
+                            dragStartPosition = default(Point?);
+                        }
+                        else if (dragStartPosition.HasValue)
                         {
                             var lP = dragStartPosition.Value;
                             var m = args.GetPosition(null);
@@ -163,9 +167,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
             var uiElement = inSender as UIElement;
             if (uiElement != null)
             {
-                // Each change of the property adds another subscription to DragEnter; none are
-                // removed here.
-                uiElement.DragEnter += OnDragEnterCommandChanged0;
+                // The element keeps at most one subscription to DragEnter, and none while the
+                // command is null.
+                uiElement.DragEnter -= OnDragEnterCommandChanged0;
+                if (inEventArgs.NewValue != null)
+                    uiElement.DragEnter += OnDragEnterCommandChanged0;
             }
         }
 
@@ -199,9 +205,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
             var uiElement = inSender as UIElement;
             if (uiElement != null)
             {
-                // Each change of the property adds another subscription to DragOver; none are
-                // removed here.
-                uiElement.DragOver += OnDragOverCommandChanged0;
+                // The element keeps at most one subscription to DragOver, and none while the
+                // command is null.
+                uiElement.DragOver -= OnDragOverCommandChanged0;
+                if (inEventArgs.NewValue != null)
+                    uiElement.DragOver += OnDragOverCommandChanged0;
             }
         }
 
@@ -235,9 +243,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
             var uiElement = inSender as UIElement;
             if (uiElement != null)
             {
-                // Each change of the property adds another subscription to Drop; none are removed
-                // here.
-                uiElement.Drop += OnDropCommandChanged0;
+                // The element keeps at most one subscription to Drop, and none while the command
+                // is null.
+                uiElement.Drop -= OnDropCommandChanged0;
+                if (inEventArgs.NewValue != null)
+                    uiElement.Drop += OnDropCommandChanged0;
             }
         }
 
@@ -316,11 +326,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.Helpers
                             ms.Read(data, 0, 4);
 
                             byte b = data[0];
-                            // A first byte of 2 maps to Move and 5 maps to Copy. Any other value
-                            // gives None.
+                            // A first byte of 2 maps to Move and 1 or 5 maps to Copy. Any other
+                            // value gives None.
                             if (b == 2)
                                 dde = DragDropEffects.Move;
-                            else if (b == 5)
+                            else if (b == 5 || b == 1)
                                 dde = DragDropEffects.Copy;
 
                             return dde;
