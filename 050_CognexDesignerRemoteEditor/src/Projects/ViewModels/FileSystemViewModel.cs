@@ -421,18 +421,20 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                 UpdateConnectionStatus();
                 if (Authenticated)
                 {
-                    // Credentials are stored only after a successful login, so later full paths
-                    // built by CreateFullPath embed the working credentials.
+                    // Credentials are stored after a successful login (and kept when the login
+                    // call throws, below), so later full paths built by CreateFullPath embed them.
                     _credentials = credentials;
                     await LoadContents();
                 }
             }
             catch (Exception)
             {
-                // When the login call throws, the stored credentials fall back to an
-                // "Administrator" account with an empty password for the next attempt.
-                // Authenticated and the error status are not updated on this path.
-                _credentials = new NetworkCredential("Administrator", "");
+                // When the login call throws, the given credentials are kept for the next attempt;
+                // only when none were given do they fall back to an "Administrator" account with
+                // an empty password. The error status is refreshed on this path.
+                Authenticated = false;
+                _credentials = credentials ?? new NetworkCredential("Administrator", "");
+                UpdateConnectionStatus();
             }
         }
 
