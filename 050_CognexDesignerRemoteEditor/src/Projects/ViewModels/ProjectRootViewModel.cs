@@ -277,10 +277,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                 }
             }
 
-            if (UriExtensions.IsFile(dest) && Directory.Exists(dest.LocalPath))
+            if (UriExtensions.IsFile(dest) && Directory.Exists(Path.Combine(dest.LocalPath, src.GetProjectName())))
             {
                 if (MessageBoxHelper.ShowWarningQuestion(
-                    string.Format(Resources.ProjectAlreadyExistsOverwritePromptFormatString, dest.LocalPath),
+                    string.Format(Resources.ProjectAlreadyExistsOverwritePromptFormatString, Path.Combine(dest.LocalPath, src.GetProjectName())),
                     Resources.OverwriteWarning) != MessageBoxResult.Yes)
                 {
                     return false;
@@ -334,7 +334,7 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
             {
                 if (shouldDeleteLocalCopy)
                 {
-                    Directory.Delete(localDest);
+                    Directory.Delete(localDest, true);
                 }
             }
             catch (Exception ex)
@@ -352,7 +352,7 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                     }
                     else if (UriExtensions.IsFile(src))
                     {
-                        Directory.Delete(src.LocalPath);
+                        Directory.Delete(src.LocalPath, true);
                     }
                 }
                 catch (Exception ex)
@@ -540,8 +540,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                         this.FileSystem.DownloadTree(uri, localFolder);
                         localFolders.Add(localFolder);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Logger.Error("CreateCopyDataObject(bool)", ex);
+                        MessageBoxHelper.ShowError(ex.Message, Resources.Error);
+                        return null;
                     }
                 }
 
