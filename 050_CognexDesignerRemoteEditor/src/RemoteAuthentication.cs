@@ -257,8 +257,9 @@ namespace Cognex.Designer.Remote.Editor
 				})).Result);
 
 			}
-			catch
+			catch (Exception ex)
 			{
+				this.logger.Error(ex.ToString());
 			}
 
 			return status;
