@@ -163,8 +163,8 @@ namespace Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection
                 }
 
                 // Fire-and-forget: the setter returns at once while the free-space lookup runs. A
-                // later folder change can start a second lookup, and whichever finishes last sets
-                // the displayed values.
+                // later folder change can start a second lookup; a lookup whose folder is no
+                // longer selected does not set the displayed values.
                 UtilsTaskExtensions.Forget(UpdateFreeSpaceValuesAsync(oldValue, value));
                 UpdateSelectedItems();
             }
@@ -251,7 +251,7 @@ namespace Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection
 
         private void SaveOrAccept()
         {
-            if (string.IsNullOrWhiteSpace(FileName))
+            if (string.IsNullOrWhiteSpace(FileName) || SelectedFolder == null || GetPropertyError(nameof(FileName)) != null)
             {
                 return;
             }
@@ -306,8 +306,8 @@ namespace Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection
         }
 
         /// <summary>
-        /// The name is joined to the folder URI with '/'. With no folder selected the prefix is
-        /// empty, which leaves a string starting with '/'.
+        /// The name is joined to the folder URI with '/'; SaveOrAccept calls it only with a folder
+        /// selected.
         /// </summary>
         private Uri GetFileUri(string e) => new Uri($"{this.SelectedFolder?.FullPath.AbsoluteUri}/{e}");
 
@@ -331,6 +331,11 @@ namespace Cognex.Designer.Remote.IDE.Internal.DeviceFileSelection
             IsCalculatingFreeSpaceVisible = true;
 
             var availableFreeSpace = await GetAvailableFreeSpaceAsync(newValue);
+            if (SelectedFolder?.LocalPath != newValue?.LocalPath)
+            {
+                return;
+            }
+
             // Converting to bytes
             AvailableFreeSpace = availableFreeSpace.HasValue ? availableFreeSpace.Value * 1024 : 0L;
 
