@@ -26,7 +26,7 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
         public const string DeviceFileSelectorKey = "deviceFileSelector";
 
         /// <summary>
-        /// This is shared by every instance. The private constructor always overwrites it, and
+        /// This is shared by every instance. The private constructor overwrites it when given a path, and
         /// FinishFileSelection writes the picked path into it.
         /// </summary>
         private static string pathToReload;
@@ -122,8 +122,8 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
             : this(mode, recentProjectProvider)
         {
             // The chained constructor ran with reloadLastDirectory false, so the flag is set here
-            // and the load is repeated. The shared path was set to null during that chain, so this
-            // call finds no path unless another dialog writes one in the meantime.
+            // and the load is repeated. The shared path is kept from the last finished selection,
+            // if any.
             ReloadLastDirectory = reloadLastDirectory;
             LoadLastSelectedPath();
         }
@@ -144,8 +144,8 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
             IRecentProjectProvider recentProjectProvider = null)
             : this(mode, false, null, recents, recentProjectProvider)
         {
-            // The private constructor ran with a null path, which cleared the shared path and made
-            // its LoadLastSelectedPath return early. The flag is forced true and the load is
+            // The private constructor ran with a null path and reloading off, which made its
+            // LoadLastSelectedPath return early. The flag is forced true and the load is
             // repeated here with the caller's path; it still only takes effect in SaveFileAs mode.
             ReloadLastDirectory = true;
             OpenSaveFileDialog.pathToReload = pathToReload;
@@ -176,7 +176,7 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
             // This must run before RecentItems is assigned. The change callback and
             // LoadLastSelectedPath both use locSelector, which is null until the XAML is loaded.
             this.InitializeComponent();
-            OpenSaveFileDialog.pathToReload = pathToReload;
+            OpenSaveFileDialog.pathToReload = pathToReload ?? OpenSaveFileDialog.pathToReload;
             this.ReloadLastDirectory = reloadLastDirectory;
             this.recentProjectProvider = recentProjectProvider;
             // Explicit recents take priority over the provider's ContextAwareList. The empty
@@ -264,8 +264,8 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
 
         /// <summary>
         /// This runs only when the RecentItems instance is replaced. Add and Remove on the same
-        /// collection never reach it, so RemoveSelectedFileFromRecentList does not re-run
-        /// UpdateFilterTypes.
+        /// collection never reach it, so RemoveSelectedFileFromRecentList calls
+        /// UpdateFilterTypes itself.
         /// </summary>
         private static void RecentItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -336,6 +336,7 @@ namespace Cognex.Designer.Remote.IDE.Internal.OpenSaveDialog
             }
 
             this.RecentItems.Remove(selectedProject);
+            this.UpdateFilterTypes(this.RecentItems);
         }
 
         private bool? DoesPathStillExist(string selectedPath)
