@@ -96,7 +96,7 @@ namespace Cognex.Designer.Remote.IDE
             // Integer division: a summed length under 1000 yields zero, which
             // GetEstimatedCopyFromControllerTime then replaces with 100 ms; a total of 2500 gives
             // 2 ms.
-            return TimeSpan.FromMilliseconds(Directory.EnumerateFiles(directory).Sum(f => f.Length) / 1000);
+            return TimeSpan.FromMilliseconds(Directory.EnumerateFiles(directory).Sum(f => new FileInfo(f).Length) / 1000);
         }
 
         public async Task CopyFilesToController(IRemoteConnection connection)
