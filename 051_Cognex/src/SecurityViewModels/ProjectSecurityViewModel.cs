@@ -117,9 +117,10 @@ namespace SecurityViewModels
 
         protected override bool ValidateAll(out string allErrors)
         {
-            allErrors = Properties.Resources.PasswordDoNotMatch;
+            bool matching = this.ArePasswordsMatching();
+            allErrors = matching ? null : Properties.Resources.PasswordDoNotMatch;
 
-            return true;
+            return matching;
         }
 
         private void OnApplyCommand(object parameter)
