@@ -5,7 +5,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
     using ViDi2.Training.UI.ViewModels;
     using ViDi2.UI;
 
-    public class ConditionallyDisallowAddOrRemoveFactory : IToolPillViewModelFactory, IStreamPillViewModelFactory
+    public partial class ConditionallyDisallowAddOrRemoveFactory : IToolPillViewModelFactory, IStreamPillViewModelFactory
     {
         /// <summary>
         /// Tool Chain Tool PillViewModel for ConditionallyDisallowAddOrRemoveFactory
@@ -16,12 +16,16 @@ namespace Cognex.Designer.Spreadsheet.ViDi.Editor
             /// Hides the base command with 'new', so only callers using this type get the mode
             /// check.
             /// </summary>
-            public new IRelayCommand ImportToolCommand => MakeViewCommand(base.ImportToolCommand, CanAddTool);
+            public new IRelayCommand ImportToolCommand => importToolCommand ?? (importToolCommand = MakeViewCommand(base.ImportToolCommand, CanAddTool));
+
+            private IRelayCommand importToolCommand;
+
+            private IRelayCommand cloneToolCommand;
 
             /// <summary>
             /// Clone tool command for the tool chain tool pill view model
             /// </summary>
-            public new IRelayCommand CloneToolCommand => MakeViewCommand(base.CloneToolCommand, CanAddTool);
+            public new IRelayCommand CloneToolCommand => cloneToolCommand ?? (cloneToolCommand = MakeViewCommand(base.CloneToolCommand, CanAddTool));
 
             /// <summary>
             /// Bool which will conditionally allow Add/Remove of Tools in editor
