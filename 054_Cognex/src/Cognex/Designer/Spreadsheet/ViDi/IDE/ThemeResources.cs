@@ -13,7 +13,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE
 		{
 			// Order matters: a later merged dictionary wins when keys collide.
 			resourceDictionary.MergedDictionaries.Add(
-				   new ResourceDictionary { Source = new Uri("pack://application:,,,/Spreadsheet.ViDi.Toolblock;C", UriKind.Relative) });
+				   new ResourceDictionary { Source = new Uri("pack://application:,,,/Spreadsheet.ViDi.Toolblock;C", UriKind.Absolute) });
 			resourceDictionary.MergedDictionaries.Add(
 				new ResourceDictionary { Source = new Uri("/Spreadsheet.ViDi.Toolblock;C;component/resources/convertedtoolIcon.xaml", UriKind.Relative) });
 		}
