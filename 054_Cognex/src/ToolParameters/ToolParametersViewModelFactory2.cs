@@ -31,10 +31,10 @@ namespace ToolParameters
             private System.Collections.Generic.IDictionary<string, string> GetAvailableTrainingModes()
             {
                 // When IsSupervisedAllowed is false, the list holds exactly one entry, keyed by
-                // the unsupervised resource name, and its value is the message shown to the user.
+                // the unsupervised resource name, and its value is the unsupervised model identifier.
                 if (!IsSupervisedAllowed)
                 {
-                    return new System.Collections.Generic.Dictionary<string, string> { { ViDi2.Training.UI.Properties.Resources.NetworkModelUnsupervised, "Currently, only supervised mode is supported for spreadsheets" } };
+                    return new System.Collections.Generic.Dictionary<string, string> { { ViDi2.Training.UI.Properties.Resources.NetworkModelUnsupervised, NetworkModelUnsupervised } };
                 }
 
                 // When IsSupervisedAllowed is true, the base list is passed through unchanged.
