@@ -46,6 +46,8 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
             var currentCell = Display.CurrentCell;
             var cell = GetCurrentCellContents();
             var filePath = PopupDialogs.PromptForFileSave(MainServices.Mfr.Recipe.OpenViDi2WorkspaceFileName, MainServices.Mfr.Recipe.SaveViDi2WorkspaceFilter);
+            if (string.IsNullOrEmpty(filePath))
+            { return; }
             // Any pending cut or copy is cleared before export.
             Display.Edit.ClearCutCopy();
             // Only cells whose data implements the external handler can export; others silently do
