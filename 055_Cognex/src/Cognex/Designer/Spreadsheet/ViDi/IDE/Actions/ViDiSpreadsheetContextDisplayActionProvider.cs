@@ -14,6 +14,13 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Actions
     public class ViDiSpreadsheetContextDisplayActionProvider : ISpreadsheetContextMenuProvider
     {
         private readonly IViDiWorkspaceManagementProvider _viDiWorkspaceProvider;
+
+        [ImportingConstructor]
+        public ViDiSpreadsheetContextDisplayActionProvider(IViDiWorkspaceManagementProvider viDiWorkspaceProvider)
+        {
+            _viDiWorkspaceProvider = viDiWorkspaceProvider;
+        }
+
         /// <summary>
         /// Orders this provider's entries relative to other providers.
         /// </summary>
