@@ -42,7 +42,7 @@ public abstract class BaseViDiWorkspaceManagementProvider : IViDiWorkspaceManage
         return GetLocalWorkspaceFileInfo(workspaceName);
     }
 
-    public IEnumerable<System.IO.FileInfo> GetAllRuntimeWorkspaces() => WorkspaceFolder.EnumerateFiles("*.contextz");
+    public IEnumerable<System.IO.FileInfo> GetAllRuntimeWorkspaces() => WorkspaceFolder.EnumerateFiles("*.vrws").Concat(WorkspaceFolder.EnumerateFiles("*.virws"));
 
     public bool HasLicense(ViDi2.LicenseType licenseType)
     {
