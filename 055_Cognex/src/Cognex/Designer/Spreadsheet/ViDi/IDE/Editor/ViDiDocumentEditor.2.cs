@@ -88,24 +88,31 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
         /// <param name="filter">the filter</param>
         public async void Fixture(string filter)
         {
-            string originalLocation = this.GetPropertySheetFixturedOriginalLocation();
-            string externalSizeLocation = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources.ExternalSizeFixtureReference;
-
-            Editor.InitializeStream();
-
-            // The filter is applied after the location is fetched, so a non-empty filter always
-            // sees the raw result. An empty or null filter leaves the result unchanged.
-            var locationResult = await Editor.GetFixtureLocationAsync(originalLocation);
-            if (!string.IsNullOrEmpty(filter))
+            try
             {
-                locationResult = new Fixture(filter).Apply(locationResult);
+                string originalLocation = this.GetPropertySheetFixturedOriginalLocation();
+                string externalSizeLocation = Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources.ExternalSizeFixtureReference;
+
+                Editor.InitializeStream();
+
+                // The filter is applied after the location is fetched, so a non-empty filter always
+                // sees the raw result. An empty or null filter leaves the result unchanged.
+                var locationResult = await Editor.GetFixtureLocationAsync(originalLocation);
+                if (!string.IsNullOrEmpty(filter))
+                {
+                    locationResult = new Fixture(filter).Apply(locationResult);
+                }
+
+                // A null result, from the fetch or from the filter, leaves the current fixture cell
+                // location untouched.
+                if (locationResult != null)
+                {
+                    Editor.FixtureCellLocation = locationResult.FixtureLocation;
+                }
             }
-
-            // A null result, from the fetch or from the filter, leaves the current fixture cell
-            // location untouched.
-            if (locationResult != null)
+            catch (Exception ex)
             {
-                Editor.FixtureCellLocation = locationResult.FixtureLocation;
+                MessageBoxHelper.ShowError(Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources.AnExceptionOccurredWhilePerformingTheOperation + System.Environment.NewLine + ex.Message, Cognex.Designer.Spreadsheet.ViDi.IDE.Properties.Resources.ErrorOccurred);
             }
         }
 
