@@ -106,7 +106,16 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
       if (config != null)
       {
         var details = config.Details;
-        fixtureSucceed = await details.PropertySheetService.Fixture (details.OriginalLocation, filter);
+        try
+        {
+          fixtureSucceed = await details.PropertySheetService.Fixture (details.OriginalLocation, filter);
+        }
+        catch (Exception ep)
+        {
+          // Show a popup message
+          var header = $"{Properties.Resources.AnExceptionOccurredWhilePerformingTheOperation}{Environment.NewLine}{ep.Message}";
+          MessageBoxHelper.ShowError (header, Properties.Resources.ErrorOccurred);
+        }
       }
 
       if (fixtureSucceed)
