@@ -81,7 +81,8 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
 
                     // Sync and refresh run unawaited on the thread pool, so Cleanup returns before
                     // they finish and any exception they throw goes unobserved.
-                    Task.Run(() => SyncWorkspacesAsync());
+                    var cellsToRefresh = _cellsToRefresh.ToList();
+                    Task.Run(() => SyncWorkspacesAsync(cellsToRefresh));
                 }
             }
             finally
@@ -94,9 +95,9 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
             }
         }
 
-        private async Task RefreshCellsAsync()
+        private async Task RefreshCellsAsync(IEnumerable<KeyValuePair<SolmetorInSight, SolmetorCellRange>> cellsToRefresh)
         {
-            foreach (var pair in _cellsToRefresh)
+            foreach (var pair in cellsToRefresh)
             {
                 var inSight = pair.Key;
                 var range = pair.Value;
@@ -149,10 +150,10 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
             }
         }
 
-        private async Task SyncWorkspacesAsync()
+        private async Task SyncWorkspacesAsync(IEnumerable<KeyValuePair<SolmetorInSight, SolmetorCellRange>> cellsToRefresh)
         {
             await _viDiWorkspaceSynchronizer.TransferAllWorkspaces();
-            await RefreshCellsAsync();
+            await RefreshCellsAsync(cellsToRefresh);
         }
 
         private void ExportWorkspace(string workspaceName, ICollection<ICellTemplateExternalDataEntry> exportCollection)
@@ -205,9 +206,9 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Internal
                 return;
             }
 
-            // CopyTo does not overwrite, so exporting the same workspace twice before Cleanup
-            // throws on the existing copy.
-            trainingWorkspace.CopyTo(workspaceRuntimeModel.FullName);
+            // CopyTo overwrites, so exporting the same workspace twice before Cleanup replaces
+            // the existing copy.
+            trainingWorkspace.CopyTo(workspaceRuntimeModel.FullName, true);
             _tempFiles.Add(workspaceRuntimeModel);
 
             exportCollection.Add(new FileDataEntry(HandlerName, workspaceRuntimeModel));
