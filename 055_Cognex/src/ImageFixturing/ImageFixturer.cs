@@ -74,15 +74,20 @@ namespace ImageFixturing
 
             // The field is set so per-image callbacks can report into this operation while the
             // batch runs.
-            using (var operationProgress = this._operationProgress = this._operationProgressManager.StartCancellableOperation(Properties.Resources.AddingImages))
+            try
             {
-                actionToComplete(progressControl, token, images);
-                this._operationProgress.Report(Properties.Resources.Complete, new ProgressAmount(1));
+                using (var operationProgress = this._operationProgress = this._operationProgressManager.StartCancellableOperation(Properties.Resources.AddingImages))
+                {
+                    actionToComplete(progressControl, token, images);
+                    this._operationProgress.Report(Properties.Resources.Complete, new ProgressAmount(1));
+                }
             }
-
-            // If the batch throws, this reset is skipped and later batches are refused by the
-            // check above.
-            this._operationProgress = null;
+            finally
+            {
+                // This reset also runs if the batch throws, so later batches are not refused by
+                // the check above.
+                this._operationProgress = null;
+            }
         }
 
         /// <summary>
