@@ -136,12 +136,19 @@ namespace RemoteWorkspaceSync
 
 		/// <summary>
 		/// Runtime files are downloaded fully before workspaces. Being async void, callers cannot
-		/// await completion or catch its exceptions.
+		/// await completion; failures are logged here.
 		/// </summary>
 		public async void CopyFilesFromController(IRemoteConnection connection)
 		{
-			await DownloadRuntimeFilesAsync(connection);
-			await DownloadWorkspacesAsync(connection);
+			try
+			{
+				await DownloadRuntimeFilesAsync(connection);
+				await DownloadWorkspacesAsync(connection);
+			}
+			catch (Exception ex)
+			{
+				LogError(logger, ex, "Copying files from the controller failed.", new object[0]);
+			}
 		}
 
 		public async Task CopyFilesToController(IRemoteConnection connection)
