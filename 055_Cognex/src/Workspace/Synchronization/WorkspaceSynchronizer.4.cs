@@ -14,19 +14,26 @@ namespace Workspace.Synchronization
 	internal partial class WorkspaceSynchronizer : IRemoteSynchronizer, IViDiWorkspaceSynchronizer, IDisposable
 	{
 		/// <summary>
-		/// Async void, so exceptions from Post or the transfers are not observed by the caller.
+		/// Async void, so exceptions from Post or the transfers are caught and logged here.
 		/// </summary>
 		private async void DownloadRuntimeWorkspaces(IRemoteConnection connection)
 		{
-			FileNameMatcher matcher = new FileNameMatcher();
-			object[] obj = (object[])await connection.Post(ResourceStrings.Strings.Q2ZJ1g1bUE(10040), new object[1] { ResolveText() });
-			matcher.z2ickNteoR = workspaceManagement.GetAllRuntimeWorkspaces();
-			// Only string entries with a runtime extension that the matcher accepts against the
-			// local runtime workspaces are fetched, one at a time.
-			IEnumerable<string> runtimes = obj.Select(DelegateCache.Instance.CastToString).Where(DelegateCache.Instance.HasRuntimeExtension).Where(matcher.MatchesFileName);
-			foreach (string path in runtimes)
+			try
 			{
-				await SetRemoteRuntimeFileAsync(connection, path);
+				FileNameMatcher matcher = new FileNameMatcher();
+				object[] obj = (object[])await connection.Post(ResourceStrings.Strings.Q2ZJ1g1bUE(10040), new object[1] { ResolveText() });
+				matcher.z2ickNteoR = workspaceManagement.GetAllRuntimeWorkspaces();
+				// Only string entries with a runtime extension that the matcher accepts against the
+				// local runtime workspaces are fetched, one at a time.
+				IEnumerable<string> runtimes = obj.Select(DelegateCache.Instance.CastToString).Where(DelegateCache.Instance.HasRuntimeExtension).Where(matcher.MatchesFileName);
+				foreach (string path in runtimes)
+				{
+					await SetRemoteRuntimeFileAsync(connection, path);
+				}
+			}
+			catch (Exception ex)
+			{
+				logger.Error(ex.ToString());
 			}
 		}
 
