@@ -29,9 +29,8 @@ namespace WorkspaceSync
 			object obj = await ((Task<object>)connection.Get("ViDiWorkspaces"));
 			object[] array = obj as object[];
 			IEnumerable<CameraRecord>[] enumerable = await ((from camera in array.Cast<SolmetorCogCameraInfo>() select WorkspaceSynchronizer.GetCameraRecordsAsync(connection, camera.Name)).WhenAll<IEnumerable<CameraRecord>>());
-			// ToDictionary throws if two cells report the same workspace name, so a name must be
-			// held at only one location across all cameras.
-			this.remoteWorkspaceInfos = enumerable.SelectMany((IEnumerable<CameraRecord> locations) => locations).ToDictionary((CameraRecord locInfo) => locInfo.Name, (CameraRecord locInfo) => locInfo.Address);
+			// When two cells report the same workspace name, the first location found is kept.
+			this.remoteWorkspaceInfos = enumerable.SelectMany((IEnumerable<CameraRecord> locations) => locations).GroupBy((CameraRecord locInfo) => locInfo.Name).ToDictionary((IGrouping<string, CameraRecord> group) => group.Key, (IGrouping<string, CameraRecord> group) => group.First().Address);
 			// Returns the default address when no camera holds the name.
 			return this.remoteWorkspaceInfos.GetValueOrDefault(workspaceName);
 		}
