@@ -125,8 +125,8 @@ namespace WorkspaceSync
             }
 
             // A workspace with no recorded destination is reported as needing transfer only while
-            // no local file exists for it.
-            return !isWorkspaceSavedLocally;
+            // a local file exists for it.
+            return isWorkspaceSavedLocally;
         }
 
         private bool NeedsSaving(IWorkspace workspace)
@@ -212,7 +212,7 @@ namespace WorkspaceSync
             // The unsaved part is counted only when a ViDi control is present. Otherwise it
             // contributes zero.
             var unsavedWorkspacesSize = workspaceManager.HasViDiControl ?
-                workspaceManager.Workspaces.Sum(w => w.GetDatasetFromWorkspace().FullFilename.Length) : 0;
+                workspaceManager.Workspaces.Sum(w => { var datasetFile = new FileInfo(w.GetDatasetFromWorkspace().FullFilename); return datasetFile.Exists ? datasetFile.Length : 0L; }) : 0;
             // Integer division by 1000 gives whole kilobytes and truncates. For example, 2,500,000
             // bytes gives 2500 KB, and anything under 1000 bytes gives 0.
             var totalSizeKb = (savedWorkspacesSize + unsavedWorkspacesSize) / 1000;
