@@ -82,7 +82,7 @@ namespace App.Animation
             }
             foreach (AnimationTimeline animation in timelines.Values)
             {
-                if (IsEnabled())
+                if (IsEnabled() && this.Duration.HasTimeSpan)
                 {
                     IList keyFrames = ((IKeyFrameAnimation)animation).KeyFrames;
                     // Assumes every timeline here has at least one keyframe; each one was created
