@@ -71,6 +71,13 @@ namespace Builders
                 if (GetIsBuilt())
                 {
                     IKeyFrame firstFrame = (IKeyFrame)keyFrames[0];
+                    foreach (IKeyFrame frame in keyFrames)
+                    {
+                        if (frame.KeyTime.Type == KeyTimeType.TimeSpan && firstFrame.KeyTime.Type == KeyTimeType.TimeSpan && frame.KeyTime.TimeSpan < firstFrame.KeyTime.TimeSpan)
+                        {
+                            firstFrame = frame;
+                        }
+                    }
                     // The value goes through ToString and double.Parse, so it must parse under the
                     // current culture.
                     keyFrames.Add(CreateKeyFrame(firstFrame.Value.GetType(), firstFrame.Value.ToString(), KeyTime.FromTimeSpan(firstFrame.KeyTime.TimeSpan + Duration.TimeSpan)));
