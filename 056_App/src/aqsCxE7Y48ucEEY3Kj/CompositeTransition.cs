@@ -86,9 +86,9 @@ namespace aqsCxE7Y48ucEEY3Kj
             }
             foreach (AnimationTimeline animationTimeline in animations.Values)
             {
-                // The return keyframe sits one full Duration after the first keyframe; e.g. first
-                // at 0.5s with Duration 2s gives a return at 2.5s, beyond the child's Duration.
-                if (RestoreInitialValues)
+                // The return keyframe sits at the end of the child's Duration; it is added only
+                // when Duration is a time span.
+                if (RestoreInitialValues && Duration.HasTimeSpan)
                 {
                     IKeyFrameAnimation keyFrameAnimation = (IKeyFrameAnimation)animationTimeline;
                     // Index 0 is the first keyframe added for this target and property, i.e. the
@@ -98,7 +98,7 @@ namespace aqsCxE7Y48ucEEY3Kj
                     keyFrameAnimation.KeyFrames.Add(
                         CreateKeyFrame(first.Value.GetType(),
                         first.Value.ToString(),
-                        KeyTime.FromTimeSpan(first.KeyTime.TimeSpan + Duration.TimeSpan)));
+                        KeyTime.FromTimeSpan(Duration.TimeSpan)));
                 }
                 Children.Add(animationTimeline);
             }
