@@ -107,6 +107,11 @@ namespace Cognex.Diff.UI
         private IEnumerable<Run> GetPlainTextAndHighlightTextElements(string inputText, string searchText, Brush highlightBrush)
         {
             List<Run> list = new List<Run>();
+            if (searchText.Length == 0)
+            {
+                list.Add(new Run(inputText));
+                return list;
+            }
             // This marker wraps each match so that Split can isolate it. Text that already
             // contains the marker would split in extra places.
             string value = "~|~";
