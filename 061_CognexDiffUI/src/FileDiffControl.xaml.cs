@@ -27,6 +27,11 @@ namespace Cognex.Diff.UI
             }
             if (childOfType != null)
             {
+                // A viewer held at its bottom does not pull back a taller viewer already beyond it.
+                if (e.VerticalOffset >= e.ExtentHeight - e.ViewportHeight && childOfType.VerticalOffset > e.VerticalOffset)
+                {
+                    return;
+                }
                 double verticalOffset;
                 // The offset is clamped because the two documents can have different heights.
                 if (e.VerticalOffset > childOfType.ScrollableHeight)
