@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace Cognex.Explorer.Common
@@ -23,7 +24,15 @@ namespace Cognex.Explorer.Common
 			while (true)
 			{
 				_funtionAwaiter.WaitOne();
-				_currentRunItem.Result = _currentRunItem.Func(_currentRunItem.Parameter);
+				try
+				{
+					_currentRunItem.Result = _currentRunItem.Func(_currentRunItem.Parameter);
+				}
+				catch (Exception ex)
+				{
+					_currentRunItem.Error = ExceptionDispatchInfo.Capture(ex);
+					_currentRunItem.Result = default(TResult);
+				}
 			}
 		}
 
@@ -39,7 +48,13 @@ namespace Cognex.Explorer.Common
 				_funtionAwaiter.Set();
 				// Blocks until the dedicated thread sets Result; holding the lock meanwhile keeps
 				// the next caller from replacing the current item.
-				return _currentRunItem.Result;
+				var result = _currentRunItem.Result;
+				runItem.Release();
+				if (runItem.Error != null)
+				{
+					runItem.Error.Throw();
+				}
+				return result;
 			}
 		}
 
@@ -49,6 +64,12 @@ namespace Cognex.Explorer.Common
 			private ManualResetEvent _resultReset = new ManualResetEvent(false);
 			public Func<T, TResult> Func { get; set; }
 			public T Parameter { get; set; }
+			public ExceptionDispatchInfo Error { get; set; }
+
+			public void Release()
+			{
+				_resultReset.Close();
+			}
 
 			public TResult Result
 			{
