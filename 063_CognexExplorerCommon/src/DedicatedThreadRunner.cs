@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Threading;
 
@@ -39,7 +40,14 @@ namespace Cognex.Explorer.Common
                     break;
                 }
 
-                m_Result = m_Function();
+                try
+                {
+                    m_Result = m_Function();
+                }
+                catch (Exception ex)
+                {
+                    m_Exception = ExceptionDispatchInfo.Capture(ex);
+                }
                 m_ResponseSignal.Set();
             }
 
@@ -69,6 +77,13 @@ namespace Cognex.Explorer.Common
                 m_RequestSignal.Set();
                 m_ResponseSignal.WaitOne();
 
+                var exception = m_Exception;
+                m_Exception = null;
+                if (exception != null)
+                {
+                    exception.Throw();
+                }
+
                 return (T)m_Result;
             }
         }
@@ -80,5 +95,6 @@ namespace Cognex.Explorer.Common
         private static readonly Thread m_Thread;
         private static object m_Result;
         private static Func<object> m_Function;
+        private static ExceptionDispatchInfo m_Exception;
     }
 }
