@@ -60,8 +60,11 @@ namespace Cognex.InSight.Emulator
                 {
                     // A token is taken as key=value when '=' follows it, or as a value after a
                     // space when the key starts with '-', e.g. "--type 10". Because of that, a
-                    // flag such as "--http-server" takes the next token as its value.
-                    if (command[0] == '=' || part[0] == '-')
+                    // flag such as "--http-server" takes the next token as its value, unless
+                    // that token is itself a flag.
+                    var next = command.TrimStart();
+                    bool nextIsFlag = next.Length > 1 && next[0] == '-' && !char.IsDigit(next[1]);
+                    if (command[0] == '=' || (part[0] == '-' && !nextIsFlag))
                     {
                         arg.Separator = command[0].ToString();
                         command = command.Remove(0, 1);
