@@ -186,9 +186,8 @@ namespace Cognex.InSight.FirmwareUpdate
         }
 
         /// <summary>
-        /// Copies only Path, Name, Version, SupportedTypes and VersionString. The other members
-        /// keep their null or false defaults, so a copy never reports IsPatchUpdate. No handler is
-        /// attached yet, so these sets raise nothing.
+        /// Copies all members, so a copy keeps the patch and package status of the source. No
+        /// handler is attached yet, so these sets raise nothing.
         /// </summary>
         public FirmwareFileModel(FirmwareFileModel toCopy)
             : base(toCopy.Dispatcher)
@@ -202,6 +201,12 @@ namespace Cognex.InSight.FirmwareUpdate
             // null.
             SupportedTypes = toCopy.SupportedTypes != null ? new List<uint>(toCopy.SupportedTypes) : null;
             VersionString = toCopy.VersionString;
+            Description = toCopy.Description;
+            Meta = toCopy.Meta != null ? new Dictionary<String, String>(toCopy.Meta) : null;
+            PatchVersion = toCopy.PatchVersion;
+            ApploaderVersion = toCopy.ApploaderVersion;
+            FailSafeVersion = toCopy.FailSafeVersion;
+            IsPackageFile = toCopy.IsPackageFile;
         }
 
         #endregion
