@@ -230,13 +230,14 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         {
             ReportProgress(model.Sensor, progress, Resource.BackupRestoreService_DoBackup_Starting_Backup, 0);
 
-            // Filled by DecodeFilename during the copy. It is never written out; WriteBackupData
-            // writes BackupFile.ReadNamedFiles instead.
+            // Filled by DecodeFilename during the copy, then stored in BackupFile.ReadNamedFiles,
+            // which WriteBackupData writes out.
             var renamedFiles = new Dictionary<string, byte[]>();
             try
             {
                 BackupFiles(model, model.BackupFile.DirectoryPath, renamedFiles,
                     model.Sensor.GetEncoding(), userName, password, progress, ctx);
+                model.BackupFile.ReadNamedFiles = renamedFiles;
 
                 ReportProgress(model.Sensor, progress, Resource.BackupRestoreService_DoBackup_Backup_Complete, 100);
 
@@ -493,6 +494,11 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                                         Resource
                                             .BackupRestoreService_DoRestore_Restore_complete__but_emulators_require_a_manual_restart);
                                     model.Sensor.ManualRebootRequired = true;
+                                    lock (mRestartingDevices)
+                                    {
+                                        model.Sensor.RebootComplete = new TaskCompletionSource<SensorModel>();
+                                        mRestartingDevices.Add(model.Sensor);
+                                    }
                                 }
                                 else
                                 {
@@ -863,7 +869,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                     xml.WriteElementString("Model", inSightModel);
                     xml.WriteElementString("FirmwareVersion", firmwareVersion);
                     // The backup time is the PC's local clock in invariant format. ReadBackupData
-                    // parses it with the current culture.
+                    // parses it with the invariant culture.
                     xml.WriteElementString("DateAndTime",
                         DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 }
@@ -913,9 +919,10 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             var dataFile = Path.Combine(model.DirectoryPath, "backup.dat");
             if (File.Exists(dataFile))
             {
+                XmlTextReader storedTypes = null;
                 try
                 {
-                    var storedTypes = new XmlTextReader(new StreamReader(dataFile));
+                    storedTypes = new XmlTextReader(new StreamReader(dataFile));
                     storedTypes.XmlResolver = null;
                     storedTypes.ReadStartElement("BackupRestore");
                     storedTypes.MoveToContent();
@@ -934,7 +941,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                                 break;
                             case "DateAndTime":
                                 DateTime dt = DateTime.MinValue;
-                                DateTime.TryParse(storedTypes.ReadString(), out dt);
+                                DateTime.TryParse(storedTypes.ReadString(), CultureInfo.InvariantCulture,
+                                    DateTimeStyles.None, out dt);
                                 model.DateAndTime = dt;
                                 break;
                             case "Language":
@@ -959,6 +967,13 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 }
                 catch (IOException)
                 {
+                }
+                finally
+                {
+                    if (storedTypes != null)
+                    {
+                        storedTypes.Close();
+                    }
                 }
             }
         }
@@ -1095,8 +1110,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             }
 
             var restartPollTask = Task.Run(RestartPoller);
-            // Non-null only for real sensors that DoRestore added to the restart list. For an
-            // emulator it is null here, so this line throws.
+            // Set by DoRestore when it adds the sensor or emulator to the restart list.
             var rebootCompleteTask = model.RebootComplete.Task;
             var completedTask = await Task.WhenAny(new List<Task<SensorModel>>
             {
