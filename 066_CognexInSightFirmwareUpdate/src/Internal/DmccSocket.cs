@@ -121,7 +121,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal {
 
         // Close returns at once instead of blocking on unsent data.
         mSocket.LingerState = new LingerOption(false, 0);
-        await mSocket.ConnectTaskAsync(model.IPAddress.ToString(), (model.DmccPort < -1) ? model.DmccPort : DmccPort);
+        await mSocket.ConnectTaskAsync(model.IPAddress.ToString(), (model.DmccPort > 0) ? model.DmccPort : DmccPort);
         //Set the socket timeouts to be 3 seconds
         mSocket.SendTimeout = 3000;
         mSocket.ReceiveTimeout = 3000;
@@ -172,7 +172,9 @@ namespace Cognex.InSight.FirmwareUpdate.Internal {
       // A reply can arrive split over several reads, so reads accumulate into one buffer until
       // both the echoed command prefix and the trailing prompt are present.
       do {
-        numBytes += await mSocket.ReceiveTaskAsync(bytes, numBytes, bytes.Length - numBytes);
+        int read = await mSocket.ReceiveTaskAsync(bytes, numBytes, bytes.Length - numBytes);
+        if (read == 0) { throw new IOException("DMCC connection closed or reply too long"); }
+        numBytes += read;
         // TrimEnd drops the unused zero tail of the buffer, and TrimStart drops a leftover line
         // end or prompt so the echoed command becomes the first line.
         str = Encoding.ASCII.GetString(bytes).TrimEnd('\0').TrimStart('\n','\r','>');
@@ -232,7 +234,9 @@ namespace Cognex.InSight.FirmwareUpdate.Internal {
           string str;
           do {
             // Reads accumulate so a reply split across packets is still matched.
-            numBytes += await mSocket.ReceiveTaskAsync(bytes, numBytes, bytes.Length - numBytes);
+            int read = await mSocket.ReceiveTaskAsync(bytes, numBytes, bytes.Length - numBytes);
+            if (read == 0) { throw new IOException("DMCC connection closed or reply too long"); }
+            numBytes += read;
             str = Encoding.ASCII.GetString(bytes).TrimEnd('\0');
             success = str.Contains(FirmwareUpdateRsp);
             failure = str.Contains(FirmwareUpdateFailureRsp);
