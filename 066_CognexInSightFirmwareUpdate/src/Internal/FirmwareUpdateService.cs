@@ -126,7 +126,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                     var task = await Task.WhenAny(runningTasks);
                     runningTasks.Remove(task);
 
-                    if (task.Result != null)
+                    if (task.Status == TaskStatus.RanToCompletion && task.Result != null)
                     {
                         var ver = task.Result.Version;
                         // Keeps files between sMinVersion and the tested maximum, both ends
@@ -1130,7 +1130,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         protected uint GetProductId(CogNamerDevice device, SensorModel model)
         {
             var results = device.GetDeviceSpecificAttribute(48);
-            if (results != null && results.Length != 4)
+            if (results != null && results.Length == 4)
             {
                 // The attribute bytes are reversed before building the ProductId, so the value
                 // lines up with the numeric ids read over DMCC and from package headers.
@@ -1148,7 +1148,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         protected Version GetMinimumVersion(CogNamerDevice device, SensorModel model)
         {
             var results = device.GetDeviceSpecificAttribute(49);
-            if (results != null && results.Length != 4)
+            if (results != null && results.Length == 4)
             {
                 // The attribute holds the version with its last byte as the major part. For
                 // example, bytes {4, 3, 2, 1} give 1.2.3.4.
@@ -1550,10 +1550,29 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 }
             }
 
-            // GetTempFileName creates an empty file right away. That file is left behind when
+            // GetTempFileName creates an empty file right away. That file is deleted when
             // preparation fails and the original path is returned instead.
             string tempFile =  System.IO.Path.GetTempFileName();
-            if (await Package.PrepareForDownload(path, tempFile, GetLogger(null), cts))
+            bool prepared = false;
+            try
+            {
+                prepared = await Package.PrepareForDownload(path, tempFile, GetLogger(null), cts);
+            }
+            finally
+            {
+                if (!prepared)
+                {
+                    try
+                    {
+                        File.Delete(tempFile);
+                    }
+                    catch (Exception e)
+                    {
+                        GetLogger(null).Log(null, "Failure to clear up package file: " + e);
+                    }
+                }
+            }
+            if (prepared)
             {
                 lock (mPackageFiles)
                 {
@@ -1698,9 +1717,12 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 {
                     GetLogger(model).Log(model, "Waiting for reboot");
 
-                    model.RebootComplete = new TaskCompletionSource<SensorModel>();
+                    lock (mRestartingDevices)
+                    {
+                        model.RebootComplete = new TaskCompletionSource<SensorModel>();
 
-                    mRestartingDevices.Add(model);
+                        mRestartingDevices.Add(model);
+                    }
 
                     await WaitForReboot(model, progress, cts);
                 }
@@ -1795,7 +1817,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                             }
 
                             var temp4 = textLine.IndexOf('(', temp1 + 1);
-                            var temp5 = textLine.IndexOf(')', temp4);
+                            var temp5 = temp4 != -1 ? textLine.IndexOf(')', temp4) : -1;
 
                             if (temp4 != -1 && temp5 != -1)
                             {
