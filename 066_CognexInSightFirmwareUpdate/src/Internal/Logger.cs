@@ -98,9 +98,10 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
                 // Open Host log
                 string path = Path.Combine(directory, CreateLogFileName(hostName, macId));
-                // AutoFlush is not set here, so entries in a per-sensor log may stay buffered
-                // until Dispose.
+                // AutoFlush keeps each per-sensor log entry on disk after each write, so entries
+                // survive a crash mid-update.
                 mConsolidatedWriter = new StreamWriter(path);
+                mConsolidatedWriter.AutoFlush = true;
             }
             catch (Exception exception)
             {
@@ -181,14 +182,13 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 name = name.Replace(c, '-');
             }
 
-            // The "yyy" pattern gives the year with at least three digits, and "hh" is a 12-hour
-            // clock with no AM/PM marker. For example, 2:05:09 PM on 3 Jan 2024 gives
-            // "20240103-020509", the same string as 2:05:09 AM that day.
+            // The "yyy" pattern gives the year with at least three digits, and "HH" is a 24-hour
+            // clock. For example, 2:05:09 PM on 3 Jan 2024 gives "20240103-140509".
             return string.Format(
             "{0}-{1}-{2}.log",
             name,
             macid,
-            System.DateTime.Now.ToString("yyyMMdd-hhmmss"));
+            System.DateTime.Now.ToString("yyyMMdd-HHmmss"));
         }
 
         /// <summary>
