@@ -87,12 +87,12 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                     if (NativeDll.sNativeDllHandle == IntPtr.Zero)
                     {
                         // LoadLibrary returns zero on failure without throwing, and the method
-                        // still returns true in that case. Only exceptions from the resource or
-                        // the file writes give false.
+                        // returns false in that case, as it does for exceptions from the resource
+                        // or the file writes.
                         sNativeDllHandle = LoadNativeDll(NativeDll.Name);
                     }
 
-                    return true;
+                    return sNativeDllHandle != IntPtr.Zero;
                 }
                 catch (Exception)
                 {
@@ -245,11 +245,11 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                             // in which case we're going to get an error deleting the directory
                             int error = Marshal.GetLastWin32Error();
                             Thread.Sleep(100);
-
-                            // The pointer is cleared after a failed FreeLibrary, so retries never
-                            // free the same handle twice and only retry deleting the folder.
-                            modulePtr = IntPtr.Zero;
                         }
+
+                        // The pointer is cleared after FreeLibrary, so retries never
+                        // free the same handle twice and only retry deleting the folder.
+                        modulePtr = IntPtr.Zero;
                     }
 
                     // Cleanup temp directory if present...
