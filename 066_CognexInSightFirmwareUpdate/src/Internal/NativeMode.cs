@@ -260,7 +260,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
     /// </returns>
     public bool IsCameraLocked()
     {
-      _nativeModeClient.SendCommand("ev SetSystemConfig(\"LockCamera \")");
+      _nativeModeClient.SendCommand("ev SetSystemConfig(\"LockCamera\")");
       return _nativeModeClient.LastResponseString == "1";
     }
 
@@ -304,7 +304,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         if (index >= 0 && count >= 0)
         {
           // expecting a value like "8 MB" so break at the space into components
-          string[] components = _nativeModeClient.LastResponseString.Substring(index + 8, (count - index) - 7).Split(' ');
+          string[] components = _nativeModeClient.LastResponseString.Substring(index + 8, (count - index) - 8).Split(' ');
 
           // pass the first item into parsemethod, if not empty or null
           if (components.Length > 0)
