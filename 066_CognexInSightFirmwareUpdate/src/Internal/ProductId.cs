@@ -92,21 +92,20 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
             if (prodIdStr.Contains("."))
             {
-                // Parse 32768.1.2.3 to mean Family.Series.Model.Revision (E.g. 32768.1.2.3)
+                // Parse W.X.Y.Z in the order written by ToString(), so the last segment is Family.
                 var quads = prodIdStr.Split('.');
-                // A dotted string with other than four segments throws ArgumentException instead
-                // of returning false.
+                // A dotted string with other than four segments returns false.
                 if (quads.Length != 4)
                 {
-                    throw new ArgumentException();
+                    return false;
                 }
 
-                // Segments are passed in text order here, so Family is the first segment.
+                // Segments are passed in reverse text order here, so Family is the last segment.
                 // Non-numeric or over-255 segments make byte.Parse throw, which is reported as
                 // false.
                 try
                 {
-                    id = new ProductId(new[] { ToValue(quads[0]), ToValue(quads[1]), ToValue(quads[2]), ToValue(quads[3]) });
+                    id = new ProductId(new[] { ToValue(quads[3]), ToValue(quads[2]), ToValue(quads[1]), ToValue(quads[0]) });
                     return true;
                 }
                 catch (Exception)
