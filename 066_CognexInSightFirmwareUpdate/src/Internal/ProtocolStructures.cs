@@ -303,6 +303,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             }
             catch (Exception)
             {
+                this.mIPsecRuleList.Clear();
+                throw;
             }
         }
 
