@@ -17,9 +17,9 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         // adapted from http://msdn.microsoft.com/en-us/library/dd997034.aspx
         public static Task<int> ReceiveTaskAsync(this Socket socket, byte[] buffer, int offset, int count)
         {
-            // The length requested is socket.Available at the time of the call. The buffer must
+            // The length requested is count. The buffer must
             // have that much room after offset.
-            return Task.Factory.FromAsync<int>(socket.BeginReceive(buffer, offset, socket.Available, SocketFlags.None, null, socket), socket.EndReceive);
+            return Task.Factory.FromAsync<int>(socket.BeginReceive(buffer, offset, count, SocketFlags.None, null, socket), socket.EndReceive);
         }
 
         // adapted from http://msdn.microsoft.com/en-us/library/dd997034.aspx
