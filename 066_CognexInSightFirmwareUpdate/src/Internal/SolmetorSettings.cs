@@ -1234,10 +1234,6 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             {
                 mNumModules = 3;
             }
-            else if (mNumModules > 4)
-            {
-                mNumModules = 4;
-            }
 
             mMaxStdIoLines = br.ReadInt32();
             mMaxExpansionIoLines = br.ReadInt32();
