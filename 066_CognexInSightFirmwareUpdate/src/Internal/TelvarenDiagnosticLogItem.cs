@@ -29,10 +29,10 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         {
             get
             {
-                // The timestamp is parsed on every read with the current culture, not the
-                // invariant culture. A malformed or null value throws FormatException or
+                // The timestamp is parsed on every read with the invariant culture.
+                // A malformed or null value throws FormatException or
                 // ArgumentNullException here, not at construction.
-                return System.DateTime.Parse(_entry.TimeStamp);
+                return System.DateTime.Parse(_entry.TimeStamp, System.Globalization.CultureInfo.InvariantCulture);
             }    
         }
 
