@@ -353,6 +353,7 @@ namespace Cognex.InSight.Opc.Controls
 			if ( this._CurrentItem < this.Items.Count )
 				e.HasMorePages = true;
 			else e.HasMorePages = false;
+			format.Dispose();
 		}//end printDocument_PrintPage
 
 		private void printDocument_BeginPrint(object sender, PrintEventArgs e)
