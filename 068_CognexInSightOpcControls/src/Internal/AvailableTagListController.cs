@@ -606,6 +606,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 					tags = GetTagList(_SelectedHost);
 				if (!client.IsConnected)
 				{
+					client.StateChanged -= serverToInSightStateChanged_ConnectionStateChanged;
 					client.StateChanged += serverToInSightStateChanged_ConnectionStateChanged;
 					// A closed connection cannot be reopened, so a new one is built from the
 					// configuration, or from the old connection's address and port.
@@ -718,7 +719,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 		/// <param name="tags">The tags to be added to the configuration.</param>
 		private void AddTags(OpcInSightConfig insightConfig, OpcTagConfig[] tags)
 		{
-			if (insightConfig == null)
+			if (insightConfig == null || tags == null)
 				return;
 			OpcConfigError result = OpcConfigError.NoError;
 			foreach (OpcTagConfig tag in tags)
