@@ -245,6 +245,7 @@ namespace Cognex.InSight.Opc.Controls.Internal {
                 foreach (ListViewItem item in _ConfiguredTags.Items) {
                     if (item.Text == _ActivatedItem.Text) {
                         item.SubItems[0].Text = newName;
+                        item.Tag = _ConfiguredSensor.Name + OpcTag.TagDelimiter + newName;
                         break;
                     }
                 }
@@ -424,8 +425,8 @@ namespace Cognex.InSight.Opc.Controls.Internal {
             catch (OpcConfigException e) {
                 _View.ErrorCondition = e.Message;
             }
-            // A copied-tag count of 0 is reported here regardless of what is actually copied.
-            _View.FireTagSelectionChange(new TagListSelectionChangedEventArgs(_ConfiguredTags.SelectedIndices.Count, _ConfiguredSensor, enableTagNameEdit, 0));
+            // The current copied-tag count is reported along with the new selection.
+            _View.FireTagSelectionChange(new TagListSelectionChangedEventArgs(_ConfiguredTags.SelectedIndices.Count, _ConfiguredSensor, enableTagNameEdit, NumberOfCopiedTags()));
         }
 
         /// <summary>
@@ -626,11 +627,11 @@ namespace Cognex.InSight.Opc.Controls.Internal {
             foreach (ListViewItem item in items) {
                 itemValues[i] = new OpcTagConfig();
                 string tagName = item.Tag.ToString();
-                // Removes everything up to the first "."; a sensor name containing a dot would
-                // leave part of it in the tag name. With no dot the index is 0 and the whole name
+                // When the row shows the short name, that text is the tag name. Otherwise removes
+                // everything up to the first "."; with no dot the index is 0 and the whole name
                 // is kept.
                 int insightIndex = tagName.IndexOf(".") + 1;
-                itemValues[i].Name = tagName.Remove(0, insightIndex);
+                itemValues[i].Name = item.Text != tagName ? item.Text : tagName.Remove(0, insightIndex);
                 // Access and data type are parsed back from the displayed text, so they depend on
                 // that text round-tripping through GlobalResources.
                 itemValues[i].Access = GlobalResources.AccessRightsFromString(item.SubItems[AccessColumnIndex].Text);
