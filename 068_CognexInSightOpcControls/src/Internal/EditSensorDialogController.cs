@@ -153,11 +153,15 @@ namespace Cognex.InSight.Opc.Controls.Internal {
             get { return _InSightConfig; }
             set {
                 // A null subject starts a new sensor with default credentials; the name and DNS
-                // fields of the view are left as they were.
+                // fields of the view are cleared and revalidated.
                 if (value == null) {
                     _InSightConfig = new OpcInSightConfig();
                     _InSightConfig.Username = "admin";
                     _InSightConfig.Password = "";
+                    _View.SensorName = "";
+                    _View.DnsName = "";
+                    OnSensorNameChanged("");
+                    OnDnsNameChanged("");
                 }
                 else {
                     _InSightConfig = value;
