@@ -43,7 +43,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
       // An empty password counts as verified and disables the verify field, so no logon password
       // needs no confirmation.
       _View.VerifyPasswordEnabled = password != string.Empty;
-      _PasswordVerified = password == string.Empty;
+      _PasswordVerified = password == string.Empty || password.Equals(_View.VerifyPassword);
       UpdateAllControlDataValid();
     }
 
