@@ -94,7 +94,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 					if(state == OpcClientState.ConfiguredForOPC || state == OpcClientState.NotConfiguredForOPC)
 					{
 						bool isConfig = state == OpcClientState.ConfiguredForOPC? true : false;
-						UpdateTreeNodeImage(hostingNode, true, isConfig);
+						UpdateTreeNodeImage(hostingNode, isConfig, true);
 
 						host.State = state;
 						host.HoverText = GlobalResources.GetString(state);
@@ -194,7 +194,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 					added = true;
 				}
 
-				// Disposed only on this path; the dialogs made in AddSelectedHostToConfig are not.
+				// Disposed once the dialog has closed, whatever the result.
 				editSensorDialog.Dispose();
 			}
 
@@ -642,6 +642,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 						{
 							added = _ServerConfig.Add(insightConfig) == OpcConfigError.Ok;
 						}
+						dialog.Dispose();
 					}
 
 					if(added)
@@ -669,6 +670,7 @@ namespace Cognex.InSight.Opc.Controls.Internal
 						{
 							added = _ServerConfig.Add(insightConfig) == OpcConfigError.Ok;
 						}
+						dialog.Dispose();
 					}
 
 					if(added)
