@@ -657,7 +657,12 @@ namespace Cognex.InSight.Opc.Controls
                 options.MajorVersion != this.MajorVersion ||
                 options.MinorVersion != this.MinorVersion ||
 				options.StopLogWhenFull != this.StopLogWhenFull ||
-				options.MaximumLogLength != this.MaximumLogLength)
+				options.MaximumLogLength != this.MaximumLogLength ||
+				options.LogonUserName != this.LogonUserName ||
+				options.UpdateRate != this.UpdateRate ||
+				options.Enabled != this.Enabled ||
+				options.Time != this.Time ||
+				options.RetryTime != this.RetryTime)
 			{
 				retval = false;
 			}
