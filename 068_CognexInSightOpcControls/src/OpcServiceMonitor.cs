@@ -133,6 +133,11 @@ namespace Cognex.InSight.Opc.Controls
                   // A failed connection leaves ServerState as FAILED. Because _Status is already
                   // Running, the connection is retried only after the status changes again.
                   _Server = null;
+                  if (_ServerClient != null)
+                  {
+                    _ServerClient.Dispose();
+                    _ServerClient = null;
+                  }
                 }
               }
             }
@@ -247,9 +252,9 @@ namespace Cognex.InSight.Opc.Controls
     {
       get
       {
-        RegistryKey key = Registry.LocalMachine.OpenSubKey(
-          @"SYSTEM\CurrentControlSet\Services\Cognex.InSight.OpcServer");
-        
+        using (RegistryKey key = Registry.LocalMachine.OpenSubKey(
+          @"SYSTEM\CurrentControlSet\Services\Cognex.InSight.OpcServer"))
+        {
         // The key is missing when the service is not installed, and that is reported as Disabled,
         // so Start throws.
         if (key == null)
@@ -266,6 +271,7 @@ namespace Cognex.InSight.Opc.Controls
         }
 
         return ServiceStartMode.Disabled;
+        }
       }
 
       set
@@ -314,10 +320,12 @@ namespace Cognex.InSight.Opc.Controls
       psInfo.CreateNoWindow = true;
       psInfo.UseShellExecute = true;
 
-      Process process = Process.Start(psInfo);
-      process.WaitForExit();
+      using (Process process = Process.Start(psInfo))
+      {
+        process.WaitForExit();
 
-      return process.ExitCode == 0;
+        return process.ExitCode == 0;
+      }
     }
     #endregion
 
