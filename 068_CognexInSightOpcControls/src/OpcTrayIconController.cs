@@ -70,10 +70,13 @@ namespace Cognex.InSight.Opc.Controls
 				{
 					// A per-user Run key value named CognexOpc makes Windows start the monitor at
 					// logon.
-					RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run");
-					if (key == null)
-						return false;
-					string value = (string)key.GetValue("CognexOpc", "");
+					string value;
+					using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run"))
+					{
+						if (key == null)
+							return false;
+						value = (string)key.GetValue("CognexOpc", "");
+					}
 					// Quotes are removed and case is ignored before comparing, because the stored
 					// value is a quoted path followed by arguments.
 					value = value.Replace("\"", "").ToLower();
@@ -89,25 +92,27 @@ namespace Cognex.InSight.Opc.Controls
 
 			set
 			{
-				RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-				// Skips the registry write when nothing changes; a missing Run key makes this a
-				// silent no-op.
-				if (key == null || ServiceMonitorEnabled == value)
-					return;
-				if (value)
+				using (RegistryKey key = Registry.CurrentUser.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Run", true))
 				{
-					// Stored value is the quoted exe path plus " -I".
-					key.SetValue("CognexOpc", String.Concat(
-						"\"",
-						Path.Combine(Application.StartupPath, Assembly.GetEntryAssembly().GetName().Name + ".exe"),
-						"\"",
-						" -I"));
-				}
-				else
-				{
-					// The false argument keeps this from throwing when the value is already
-					// absent.
-					key.DeleteValue("CognexOpc", false);
+					// Skips the registry write when nothing changes; a missing Run key makes this a
+					// silent no-op.
+					if (key == null || ServiceMonitorEnabled == value)
+						return;
+					if (value)
+					{
+						// Stored value is the quoted exe path plus " -I".
+						key.SetValue("CognexOpc", String.Concat(
+							"\"",
+							Path.Combine(Application.StartupPath, Assembly.GetEntryAssembly().GetName().Name + ".exe"),
+							"\"",
+							" -I"));
+					}
+					else
+					{
+						// The false argument keeps this from throwing when the value is already
+						// absent.
+						key.DeleteValue("CognexOpc", false);
+					}
 				}
 			}
 		}
