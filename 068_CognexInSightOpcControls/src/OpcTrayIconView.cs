@@ -385,7 +385,7 @@ namespace Cognex.InSight.Opc.Controls
 
 		OpcTrayIconType IOpcTrayIcon.Icon
 		{
-			get { return OpcTrayIconType.Undecorated; }
+			get { return _Icon; }
 			set
 			{
 				// The field starts at the enum's default value, so first setting that value keeps
@@ -511,7 +511,9 @@ namespace Cognex.InSight.Opc.Controls
 				// The flag below is set before Start, so it does not matter whether the Running
 				// status change arrives during Start or later.
 				ServiceLaunchPrompt dialog = new ServiceLaunchPrompt();
-				if (DialogResult.OK == dialog.ShowDialog())
+				DialogResult launch = dialog.ShowDialog();
+				dialog.Dispose();
+				if (DialogResult.OK == launch)
 				{
 					//set the indicator that GUI should display on service start
 					_LaunchGUIOnServiceStart = true;
