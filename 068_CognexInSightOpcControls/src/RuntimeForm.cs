@@ -115,6 +115,10 @@ namespace Cognex.InSight.Opc.Controls
 			{
                 this.sandBarManager1.Renderer.Dispose();
                 this.sandBarManager1.OwnerForm = null;
+                if (this.components != null)
+                {
+                    this.components.Dispose();
+                }
 
 				if (this._Controller != null)
 				{
@@ -1433,9 +1437,10 @@ namespace Cognex.InSight.Opc.Controls
         /// <summary>Make a displayed form active, even if it is currently minimized to the tray</summary>
         public void Restore()
         {
-            // The event log bar is made visible again because InitialRestore hides it when the
-            // form is loaded hidden.
+            // The menu bar and event log bar are made visible again because InitialRestore hides
+            // them when the form is loaded hidden.
             this.Show();
+            this.mnuMain.Visible = true;
             this.cbrEventLog.Visible = true;
         }
         /// <summary>Force a close and a no-questions-asked exit from the app</summary>
@@ -1458,6 +1463,7 @@ namespace Cognex.InSight.Opc.Controls
             HelpAboutDialog aboutDialog = new HelpAboutDialog();
             aboutDialog.DescriptionLabelText = this._Controller.Subject.AboutWinTech;
             aboutDialog.ShowDialog(this);
+            aboutDialog.Dispose();
         }
 
         //----------------------------------------------------------------------
@@ -1855,6 +1861,7 @@ namespace Cognex.InSight.Opc.Controls
                   WriteDataDialog wdd = new WriteDataDialog();
                   wdd.Initialize(_Controller.Subject, _Controller.SelectedTagInSight, _Controller.SelectedTag);
                   wdd.ShowDialog(this);
+                  wdd.Dispose();
             }
         }
 
@@ -1867,6 +1874,7 @@ namespace Cognex.InSight.Opc.Controls
                 WriteDataDialog wdd = new WriteDataDialog();
                 wdd.Initialize(_Controller.Subject, _Controller.SelectedTagInSight, _Controller.SelectedTag);
                 wdd.ShowDialog(this);
+                wdd.Dispose();
             }
         }
 
