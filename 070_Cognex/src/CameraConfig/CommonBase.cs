@@ -86,7 +86,7 @@ namespace Cognex.CameraConfig
                 // Rejects an all-zero host and an all-ones host. With a /24 mask that is .0 and
                 // .255.
                 if (hostIP == 0 || hostIP == ~mask0)
-                    return string.Format("{0} is not a valid IP address.\\n0 and 255 are reserved values.", ipAddress);
+                    return string.Format("{0} is not a valid IP address.\n0 and 255 are reserved values.", ipAddress);
 
                 // An empty string means the address is acceptable. A malformed address or mask
                 // throws from IPAddress.Parse instead of returning a message.
@@ -142,6 +142,9 @@ namespace Cognex.CameraConfig
         /// <returns>Returns a string of the IP address subnet, "Unavailable" if IP is unavailable.</returns>
         public string GetSubnet()
         {
+            if (IsUnavailable)
+                return "Unavailable";
+
             byte[] ipBytes = Address.GetAddressBytes();
             byte[] subnetBytes = SubnetMask.GetAddressBytes();
             //Apply mask to ip address
