@@ -48,7 +48,7 @@ namespace Cognex.CameraConfig
             // The native list is parsed as an XML fragment, so it may have several top-level
             // camera elements.
             XmlReader reader = new XmlTextReader(GigEModule.GetCameraList(), XmlNodeType.Element, null);
-            while (reader.Read())
+            while ((reader.NodeType == XmlNodeType.Element && reader.Name == "camera") || reader.Read())
             {
                 if (reader.NodeType != XmlNodeType.EndElement)
                     if (reader.Name == "camera")
