@@ -93,7 +93,9 @@ namespace Cognex.CameraConfig
         public static bool IsValidFormat(string address)
         {
             System.Net.IPAddress tmpAddress;
-            return System.Net.IPAddress.TryParse(address, out tmpAddress);
+            return System.Net.IPAddress.TryParse(address, out tmpAddress) &&
+                   tmpAddress.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork &&
+                   address.Split('.').Length == 4;
         }
 
         /// <summary>
@@ -115,7 +117,16 @@ namespace Cognex.CameraConfig
             // MpsSvc is the Windows Firewall service. Reading Status throws if the service does
             // not exist.
             service.ServiceName = "MpsSvc";
-            if (service.Status == ServiceControllerStatus.Running)
+            ServiceControllerStatus status;
+            try
+            {
+                status = service.Status;
+            }
+            finally
+            {
+                service.Dispose();
+            }
+            if (status == ServiceControllerStatus.Running)
             {
                 objectType = Type.GetTypeFromProgID("HNetCfg.FwMgr", false);
                 // Check if the type of windows firewall can be found
@@ -171,8 +182,8 @@ namespace Cognex.CameraConfig
 
         /// <summary>
         /// Disables the whole binding path if any interface on it has a lower component whose
-        /// display name equals the adapter name. The loop ends on the first nonzero hr, and that hr
-        /// is returned.
+        /// display name equals the adapter name. The loop ends on the first nonzero hr; the
+        /// end-of-list result is returned as 0 and any other hr is returned as is.
         /// </summary>
         private static int UpdateNetCfgBindingPathForAdapter(ref INetCfgBindingPath netCfgBindingPath, Adapter adapter)
         {
@@ -216,6 +227,10 @@ namespace Cognex.CameraConfig
                         hr = enumNetCfgBindingInterface.Next(1, out tmp_ig, out fetched);
                     } while (tmp_ig != null && hr == 0);
                 }
+
+                // S_FALSE marks the end of the list.
+                if (hr == 1)
+                    hr = 0;
 
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(ig);
                 ig = null;
@@ -292,6 +307,7 @@ namespace Cognex.CameraConfig
                                             if (hr == 0)
                                                 hr = enumNetCfgBindingPath.Next(1, out oTmp4, out fetched);
                                         } while (oTmp4 != null && hr == 0);
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(oTmp3);
                                 }
                             }
                         }
@@ -307,6 +323,10 @@ namespace Cognex.CameraConfig
                             break;
                     } while (hr == 0);
                 }
+
+                // S_FALSE marks the end of the list.
+                if (hr == 1)
+                    hr = 0;
 
                 System.Runtime.InteropServices.Marshal.ReleaseComObject(oTmp2);
                 oTmp2 = null;
@@ -326,9 +346,11 @@ namespace Cognex.CameraConfig
         private int UpdateINetCfg(Adapter adapter)
         {
             int hr = 0;
+            object tmpOb = null;
+            bool locked = false;
+            bool initialized = false;
             try
             {
-                object tmpOb = null;
                 hr = Ole32Methods.CoCreateInstance(ref INetCfg_Guid.CLSID_CNetCfg, null, Ole32Methods.CLSCTX_INPROC_SERVER, ref INetCfg_Guid.IID_INetCfg, out tmpOb);
 
                 INetCfg netcfg = (INetCfg) tmpOb;
@@ -339,8 +361,10 @@ namespace Cognex.CameraConfig
                 // Waits up to 1500 ms for the write lock. "GigEConfig" is the name recorded as the
                 // lock holder.
                 hr = netlock.AcquireWriteLock(1500, "GigEConfig", pVersion);
+                locked = hr == 0;
 
                 hr = netcfg.Initialize(IntPtr.Zero);
+                initialized = hr == 0;
 
                 // NetClient
                 hr = UpdateNetCfgClassForAdapter(ref netcfg, ref INetCfg_Guid.IID_DevClassNetClient, adapter);
@@ -370,14 +394,25 @@ namespace Cognex.CameraConfig
                 }
 
                 // Reached only when all three classes return 0.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(tmpOb);
-                tmpOb = null;
-                GC.Collect();
+                netcfg.Apply();
             }
             catch (Exception ex)
             {
                 Console.Error.WriteLine(ex.Message);
                 return -1;
+            }
+            finally
+            {
+                if (tmpOb != null)
+                {
+                    if (initialized)
+                        ((INetCfg) tmpOb).Uninitialize();
+                    if (locked)
+                        ((INetCfgLock) tmpOb).ReleaseWriteLock();
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(tmpOb);
+                    tmpOb = null;
+                    GC.Collect();
+                }
             }
 
             return hr;
