@@ -31,11 +31,11 @@ namespace Cognex.CameraConfig.NetCfg
         /// <summary>
         /// This method returns the name of the binding interface.
         /// </summary>
-        /// <param name="ppszwInterfaceName">A pointer to a caller-allocated buffer of unicode characters.</param>
+        /// <param name="ppszwInterfaceName">Receives the unicode name of the binding interface, allocated by the callee.</param>
         /// <returns>
         /// microsoft recommends returning HRESULTs and negative values to signal errors. Returns S_OK if the method succeeds.
         /// </returns>
-        int GetName([Out][MarshalAs(UnmanagedType.LPWStr)] string ppszwInterfaceName);
+        int GetName([MarshalAs(UnmanagedType.LPWStr)] out string ppszwInterfaceName);
 
         /// <summary>
         /// This method returns the upper component of the binding interface.
