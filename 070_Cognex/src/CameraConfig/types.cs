@@ -119,7 +119,7 @@ namespace Cognex.CameraConfig
 
                     foreach (var key in subkeys)
                     {
-                        using (RegistryKey r = rn.OpenSubKey(key, true))
+                        using (RegistryKey r = rn.OpenSubKey(key))
                         {
                             // Subkeys are matched to the interface through NetCfgInstanceId. Any
                             // failure, including a missing value, is logged and leaves the result
@@ -300,7 +300,7 @@ namespace Cognex.CameraConfig
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return MacAddress?.GetHashCode() ?? 0;
         }
         public CameraInfo() { }
 
