@@ -98,7 +98,15 @@ namespace Cognex.InSight.RalteFen.LegacyEmulatorConfigurator.Services
             // The one-second limit covers only the connect step, not the request that follows.
             using (var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(1)))
             {
-                await clientPipe.Connect(timeout.Token);
+                try
+                {
+                    await clientPipe.Connect(timeout.Token);
+                }
+                catch
+                {
+                    clientPipe.Dispose();
+                    throw;
+                }
 
                 return clientPipe;
             }
