@@ -51,7 +51,7 @@ namespace Cognex.InSight.ViDi.LegacyEmulatorConfigurator.Services
             // text.
             var currentJson = JsonConvert.SerializeObject(options, Formatting.Indented);
             var otherJson = JsonConvert.SerializeObject(other, Formatting.Indented);
-            return currentJson == otherJson;
+            return currentJson != otherJson;
         }
 
         private static PlatformOptionsV2 CreateDefaultSettings()
