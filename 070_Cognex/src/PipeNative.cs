@@ -32,8 +32,10 @@ public class PipeNative
     /// </summary>
     public const int INVALID_HANDLE_VALUE = -1;
 
-    [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
-    public static extern UInt32 GetLastError();
+    public static UInt32 GetLastError()
+    {
+        return (UInt32)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
+    }
 
     [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
     public static extern IntPtr CreateNamedPipe(
