@@ -163,9 +163,9 @@ namespace Cognex.Platform
             {
                 using (var process = Process.Start(startInfo))
                 {
-                    // Waits before reading the redirected streams; output large enough to fill the
-                    // pipe buffer would block the child and never let it exit.
-                    process.WaitForExit();
+                    // Both redirected streams are drained before waiting, so a full pipe buffer
+                    // cannot block the child and keep it from exiting.
+                    var errorRead = process.StandardError.ReadToEndAsync();
 
                     using (var output = process.StandardOutput)
                     {
@@ -174,8 +174,10 @@ namespace Cognex.Platform
 
                     using (var err = process.StandardError)
                     {
-                        error = err.ReadToEnd();
+                        error = errorRead.Result;
                     }
+
+                    process.WaitForExit();
 
                     if (process.ExitCode != 0)
                     {
