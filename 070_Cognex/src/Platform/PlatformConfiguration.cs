@@ -202,7 +202,7 @@ namespace Cognex.Platform
                     // A file without OperationModes takes defaultMode as the current mode,
                     // overriding whatever CurrentOperationMode the file held.
                     configuration.CurrentOperationMode = defaultMode;
-                    configuration.OperationModes = CreateSupportedOperationModes(DefaultCamEmulation(configuration.CurrentOperationMode));
+                    configuration.OperationModes = CreateSupportedOperationModes(DefaultCamEmulation(PlatformMode.None).Take(maxCameras).ToList());
                 }
                 else
                 {
