@@ -139,6 +139,9 @@ namespace Cognex.Platform
                     _commandsFromManagerPipe?.Dispose();
                     _commandsFromManagerPipe = null;
 
+                    _commandsFromCliPipe?.Dispose();
+                    _commandsFromCliPipe = null;
+
                     StopPlatformStatusTimer();
                 }
 
@@ -181,7 +184,7 @@ namespace Cognex.Platform
                     Logging.LogInfo("Platform: Monitor notification that it is running");
 
                     if (_configuration.StartupOperation.Mode != PlatformMode.None &&
-                        _configuration.StartupMode == PlatformStartupMode.WindowStartup &&
+                        _configuration.StartupMode != PlatformStartupMode.WindowStartup &&
                         !_isEmulationMode)
                     {
                         Logging.LogInfo("Platform: Monitor started, starting runtime");
