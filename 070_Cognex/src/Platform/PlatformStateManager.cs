@@ -209,7 +209,7 @@ namespace Cognex.Platform
 			// The uploaded file is always written under an .msi name by ReceivedFirmwarePath, so
 			// this extension test and the existence test must both hold before the signature is
 			// checked.
-			if (!File.Exists(this.ReceivedFirmwarePath) || (Path.GetExtension(this.ReceivedFirmwarePath) != ".pkg"))
+			if (!File.Exists(this.ReceivedFirmwarePath) || (Path.GetExtension(this.ReceivedFirmwarePath) != ".msi"))
 			{
 				lock (_syncRoot)
 				{
@@ -398,21 +398,29 @@ namespace Cognex.Platform
 			var result = false;
 			// The file is checked and its signature verified again at install time, because it may
 			// have changed since it was accepted.
-			if (!File.Exists(this.ReceivedFirmwarePath))
+			try
 			{
-				Report("Package file is not as expected");
-			}
-			else if (IsPackageSigned())
-			{
-				result = await _services.InstallMsi(this.ReceivedFirmwarePath, new Progress<KeyValuePair<string, int>>((s) =>
+				if (!File.Exists(this.ReceivedFirmwarePath))
 				{
-					lock (_syncRoot)
+					Report("Package file is not as expected");
+				}
+				else if (IsPackageSigned())
+				{
+					result = await _services.InstallMsi(this.ReceivedFirmwarePath, new Progress<KeyValuePair<string, int>>((s) =>
 					{
-						// PercentFlashWrite takes the raw progress value reported by InstallMsi.
-						_firmwareUpdateState.PercentFlashWrite = s.Value;
-					}
-					Report(string.Format("Update progress: {0} {1}", s.Key, s.Value));
-				}));
+						lock (_syncRoot)
+						{
+							// PercentFlashWrite takes the raw progress value reported by InstallMsi.
+							_firmwareUpdateState.PercentFlashWrite = s.Value;
+						}
+						Report(string.Format("Update progress: {0} {1}", s.Key, s.Value));
+					}));
+				}
+			}
+			catch (Exception ex)
+			{
+				ReportError("Firmware install failed: {0}", ex);
+				result = false;
 			}
 			if (result)
 			{
@@ -477,8 +485,11 @@ namespace Cognex.Platform
         public string GetBackupFile()
         {
             // Fetching the backup file moves the backup state back to ReadyToReceive.
-            _backupRestoreState.State = BackupRestoreStates.ReadyToReceive;
-            return _backupFilePath;
+            lock (_syncRoot)
+            {
+                _backupRestoreState.State = BackupRestoreStates.ReadyToReceive;
+                return _backupFilePath;
+            }
         }
 
 		/// <summary>
@@ -570,7 +581,22 @@ namespace Cognex.Platform
 					Report("Creating backup");
 
 					// Wait for the file to be written
-					var backupFilename = await CreateBackupFile();
+					string backupFilename;
+					try
+					{
+						backupFilename = await CreateBackupFile();
+					}
+					catch (Exception ex)
+					{
+						ReportError("Backup creation failed: {0}", ex);
+						lock (_syncRoot)
+						{
+							_backupRestoreState.State = BackupRestoreStates.ReadyToReceive;
+							_backupRestoreState.Error = ErrorBackupUnableToApply;
+							_firmwareUpdateState.State = FirmwareUpdateStates.ReadyToReceive;
+						}
+						return false;
+					}
 
 					// The file was writen out.
 					lock (_syncRoot)
