@@ -200,8 +200,9 @@ namespace Cognex.InSight.WaferID.WaferIDISEView
                     waferIDControl1.ShowScreen(waferIDScreen, null);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
