@@ -65,10 +65,10 @@ namespace Cognex.InSight3D.Acquistion
 
             try
             {
-                // The cache is keyed by the image URL alone, so a hit ignores httpRootUrl and
-                // requestQuadMesh; the same URL asked for with and without the quad mesh returns
-                // whichever was stored first.
-                if (_downloadCache.TryGet(image3D.Url, out object result))
+                // The cache is keyed by the requested image path, so a hit ignores httpRootUrl;
+                // the quad mesh variant is stored under its own key.
+                string cacheKey = requestQuadMesh ? image3D.Url + "/pointcloud" : image3D.Url;
+                if (_downloadCache.TryGet(cacheKey, out object result))
                 {
                     return result as PointCloudData;
                 }
@@ -103,7 +103,7 @@ namespace Cognex.InSight3D.Acquistion
                     }
 
                     PointCloudData pointCloudData = new(){ EncodedPointCloud = array};
-                    _downloadCache.Add(image3D.Url, pointCloudData);
+                    _downloadCache.Add(cacheKey, pointCloudData);
                     return pointCloudData;
                 }
                 catch (Exception ex)
@@ -111,7 +111,7 @@ namespace Cognex.InSight3D.Acquistion
                     _log.LogException(LogLevel.Warning, "PointCloudDownloader-Connect-Fails", ex);
                     // The empty result is cached on failure, so later calls for this URL return it
                     // without retrying until it leaves the cache.
-                    _downloadCache.Add(image3D.Url, data);
+                    _downloadCache.Add(cacheKey, data);
                     return data;
                 }
             }
