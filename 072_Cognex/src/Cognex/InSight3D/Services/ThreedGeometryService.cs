@@ -142,7 +142,16 @@ namespace Cognex.InSight3D.Services
 
                 token.ThrowIfCancellationRequested();
 
-                await stream.ReadAsync(data, 0, data.Length);
+                var offset = 0;
+                while (offset < data.Length)
+                {
+                    var readCount = await stream.ReadAsync(data, offset, data.Length - offset, token);
+                    if (readCount == 0)
+                    {
+                        throw new EndOfStreamException($"Expected {data.Length} bytes but received {offset}.");
+                    }
+                    offset += readCount;
+                }
 
                 // 48 bytes give six doubles, eight bytes each, in the machine's byte order.
                 Array.Resize(ref array, data.Length / 8);
@@ -181,6 +190,10 @@ namespace Cognex.InSight3D.Services
                 {
                     token.ThrowIfCancellationRequested();
                     var read = await stream.ReadAsync(header, headerSize - remaining, remaining, token);
+                    if (read == 0)
+                    {
+                        throw new EndOfStreamException($"Expected {headerSize} header bytes but received {headerSize - remaining}.");
+                    }
                     remaining -= read;
                 }
 
