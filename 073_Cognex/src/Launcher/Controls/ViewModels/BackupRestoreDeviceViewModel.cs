@@ -152,6 +152,11 @@ namespace Cognex.Launcher.Controls.ViewModels
         /// </summary>
         private void UpdateAvailableBackupFiles()
         {
+            if (_backupRestoreModel == null)
+            {
+                return;
+            }
+
             // The filter and sort are deferred, so every enumeration re-runs them and builds new
             // BackupFileViewModel instances; with ShowAllBackups false, only files whose CreatedBy
             // is true are kept.
@@ -164,8 +169,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             var availableBackupFiles = SortedAvailableBackupFiles;
 
-            // The null check on _backupRestoreModel comes after it has already been dereferenced
-            // above, so it only guards the steps that follow.
+            // The null check on _backupRestoreModel repeats the guard at the start of this method.
             if (!availableBackupFiles.Any() || _backupRestoreModel == null)
             {
                 return;
@@ -189,7 +193,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             // An existing selection is kept, so the model and the selection change only while
             // SelectedBackup is still null.
-            if (SelectedBackup != null)
+            if (SelectedBackup != null || selectedBackup == null)
             {
                 return;
             }
