@@ -157,9 +157,9 @@ namespace Cognex.Launcher.Controls.ViewModels
             {new InSightController() { Device = Device.CreateModel()}},
             new Progress<InSightController>(StatusUpdate), default(CancellationToken)).ResultOfFirstAsync();
 
-      if (controllerState.Status.Error != null)
+      if (controllerState == null || controllerState.Status.Error != null)
       {
-          await Broadcast(new ErrorMessageViewModel() { Message = Resources.TheDeviceRejectedCalibrationRequest, Exception = controllerState.Status.Error, Heading = Heading });
+          await Broadcast(new ErrorMessageViewModel() { Message = Resources.TheDeviceRejectedCalibrationRequest, Exception = controllerState != null ? controllerState.Status.Error : null, Heading = Heading });
           Complete(false);
           return;
       }
