@@ -129,9 +129,10 @@ namespace Cognex.Launcher.Controls.ViewModels
                 // Set the mode from the current state of the controller.
                 if (currentState == Launcher.Sdk.DeviceModel.State.Program)
                 {
-                    // The ProgramMode setter runs before _runModeInitialValue is assigned, so that
-                    // setter compares against the earlier value of the field.
-                    _runModeInitialValue = ProgramMode = true;
+                    // _runModeInitialValue is assigned before the ProgramMode setter runs, so that
+                    // setter compares against the value for this state.
+                    _runModeInitialValue = true;
+                    ProgramMode = true;
 
                     // If there is a project, tell the user that run mode will start
                     // the selected project.
