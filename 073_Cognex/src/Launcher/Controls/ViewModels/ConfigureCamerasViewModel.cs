@@ -104,11 +104,13 @@ namespace Cognex.Launcher.Controls.ViewModels
          if (setResult.Device.OperationError != null)
          {
             await this.Broadcast(new ErrorMessageViewModel() { Message = setResult.Device.OperationErrorMessage, Heading = Heading });
+            Complete(false);
+            return;
          }
 
          Message = RestartingTheControllerToCompletTheConfiguration_;
-         // The controller is restarted even after a set error has been shown, and the operation
-         // still completes as successful unless the user declined.
+         // The controller is restarted only after a successful set, and the operation completes
+         // as successful even if the restart fails.
          if ((await networkService.Restart(cameraConfiguration.Device, UserCredentials, new Progress<DeviceModel>((DeviceModel dev) => Message = dev.OperationStatus), _cancelSrc.Token, false)).OperationError != null)
          {
             await Broadcast(new ErrorMessageViewModel() { Message = Resources.RestartFailedPleaseRestartToCompleteConfiguration, Heading = Heading });
