@@ -305,9 +305,9 @@ namespace Cognex.Launcher.Controls.ViewModels
         /// <returns>TRUE is devices are ready</returns>
         protected override bool CanDoOperation()
         {
-            // Not possible while any device is missing or unusable, while an operation is busy, or
+            // Not possible when no device can be restored, while an operation is busy, or
             // once the primary operation has started.
-            return !DevicesNotFound && !OperationsInProgressIndicator.IsBusy
+            return !NoDevicesFound && !OperationsInProgressIndicator.IsBusy
                 && PrimaryOperationStatus == SingleOperationStatus.OperationNotStarted;
         }
 
@@ -351,7 +351,10 @@ namespace Cognex.Launcher.Controls.ViewModels
                     if (Devices.Any(dev => dev.HasAuthorizationError))
                     {
                         Message = Resources.SomeOfTheUpdatesFailedBecauseOfInvalidUser;
-                        await DecideWhetherToResolveDevices(retryAllThatAreErrors: false);
+                        if (await DecideWhetherToResolveDevices(retryAllThatAreErrors: false))
+                        {
+                            await OperationImplementation(service);
+                        }
                     }
                     else
                     {
@@ -364,7 +367,10 @@ namespace Cognex.Launcher.Controls.ViewModels
                         if (result)
                         {
                             Message = Resources.RetryingToUpdateTheFirmwareOnFailedDevices;
-                            await DecideWhetherToResolveDevices(retryAllThatAreErrors: true);
+                            if (await DecideWhetherToResolveDevices(retryAllThatAreErrors: true))
+                            {
+                                await OperationImplementation(service);
+                            }
                         }
                         else
                         {
@@ -451,7 +457,13 @@ namespace Cognex.Launcher.Controls.ViewModels
 
         private void OnBackupRestored(BackupRestoreModel model)
         {
-            UpdateViewModel(model.Device);
+            // A device whose restore succeeded is marked complete, so a retry leaves it out.
+            foreach (var dev in Devices)
+                if (dev.Update(model.Device))
+                {
+                    dev.OperationComplete = !dev.HasError;
+                    return;
+                }
         }
     }
 }
