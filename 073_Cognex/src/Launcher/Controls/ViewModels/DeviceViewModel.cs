@@ -205,7 +205,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
                 lock (_syncRoot)
                 {
-                    returnDict.Add(Resources.IPAddress, _model.IPAddress.ToString());
+                    returnDict.Add(Resources.IPAddress, _model.IPAddress?.ToString());
                     returnDict.Add(Resources.MacId, _model.MacAddress);
                     returnDict.Add(Resources.Version, _model.VersionString);
                     returnDict.Add(Resources.CurrentState, CurrentStateString);
@@ -274,7 +274,7 @@ namespace Cognex.Launcher.Controls.ViewModels
                             }
 
                             var deviceName = String.Format(Resources.ConnectedDeviceHostName, device.HostName);
-                            returnDict.Add(deviceName, message);
+                            returnDict[deviceName] = message;
                         }
                     }
                     else
