@@ -120,10 +120,10 @@ namespace Cognex.Launcher.Controls.ViewModels
             AvailableProtocols.Add(SlmpSettingsVm);
             SlmpSettingsVm.LoadSettings(settings);
           }
-          // Going through the setter sets UserHasMadeChange and starts a validation. Both are
-          // corrected after the operation scope ends.
-          SelectedProtocol = GetProtocolFromSettings(settings);
+          // The field is set directly after all protocol settings are loaded, so a single
+          // validation runs on loaded values and no user change is marked.
           ProfinetSettingsVm.LoadSettings(settings);
+          _selectedProtocol = GetProtocolFromSettings(settings);
           ValidateSettings();
         }
         else
@@ -138,8 +138,8 @@ namespace Cognex.Launcher.Controls.ViewModels
         }
       }
       Message = string.Format(Resources.ConfigureTheFactoryProtocolSettingsFor0, Device.HostName);
-      // The protocol selected from the device's own settings is not a user edit, so the flag set
-      // by the setter is cleared.
+      // The protocol selected from the device's own settings is not a user edit, so any flag set
+      // while loading is cleared.
       UserHasMadeChange = false;
       FirePropertyChangedExplicit(nameof(SelectedProtocol));
       PrimaryOperationCommand.RaiseCanExecuteChanged();
@@ -289,14 +289,19 @@ namespace Cognex.Launcher.Controls.ViewModels
           _errorValidation.AddGeneralError(Resources.InvalidResponseFromController);
           validation = _ffpValidation;
         }
+        else
+          _ffpValidation = validation;
 
-        if (validation.InvalidParams)
-          _errorValidation.AddGeneralError(Resources.SettingsNotValid);
+        if (validation != null)
+        {
+          if (validation.InvalidParams)
+            _errorValidation.AddGeneralError(Resources.SettingsNotValid);
 
-        // Field-level results go to the selected protocol's view model. General errors stay in
-        // _errorValidation.
-        SelectedProtocol.Validate(validation);
-        NeedsRestart = validation.RestartRequired;
+          // Field-level results go to the selected protocol's view model. General errors stay in
+          // _errorValidation.
+          SelectedProtocol.Validate(validation);
+          NeedsRestart = validation.RestartRequired;
+        }
         if (hadErrors != HasErrors)
           _errorValidation.RaiseErrorChanged(new string[] { string.Empty });
 
