@@ -176,12 +176,13 @@ namespace Cognex.Launcher.Controls.ViewModels
                 while (firmwareChecks.Any())
                 {
                     // Task.WhenAny only returns a finished task, so Result does not block here; a
-                    // faulted check rethrows its exception wrapped in an AggregateException.
+                    // faulted or cancelled check is skipped.
                     Task<FirmwareUpdateModel> completed = await Task.WhenAny(firmwareChecks);
                     firmwareChecks.Remove(completed);
                     // Passing false keeps OperationComplete false, because a firmware check is not
                     // an update; NeedsFirmwareCheck and CanUpdate would otherwise skip the device.
-                    UpdateCompletion(completed.Result, false);
+                    if (completed.Status == TaskStatus.RanToCompletion)
+                        UpdateCompletion(completed.Result, false);
                 }
 
                 // Devices that failed discovery or do not support upgrades get their state
@@ -290,7 +291,8 @@ namespace Cognex.Launcher.Controls.ViewModels
             {
                 var fwModel = await Task.WhenAny(stateChecks);
                 stateChecks.Remove(fwModel);
-                UpdateDeviceState(fwModel.Result);
+                if (fwModel.Status == TaskStatus.RanToCompletion)
+                    UpdateDeviceState(fwModel.Result);
             }
         }
 
