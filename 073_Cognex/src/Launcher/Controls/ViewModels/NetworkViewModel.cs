@@ -96,7 +96,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 					// Switching from DHCP to static starts from the subnet's network address
 					// rather than the DHCP-leased one.
 					if (_networkSettings.DhcpEnabled)
-						CreateAddressOnSubnet(_networkSettings);
+						Address = CreateAddressOnSubnet(_networkSettings);
 					else
 						Address = _networkSettings.IPAddress;
 				}
@@ -278,7 +278,8 @@ namespace Cognex.Launcher.Controls.ViewModels
 					if (await PromptForCredentials(Resources.InValidUserCredentialsToChangeTheNetworkSettings, Device))
 						continue;
 
-					break;
+					Complete(false);
+					return;
 				}
 
 				await Broadcast(new InformationalMessageViewModel
@@ -286,7 +287,8 @@ namespace Cognex.Launcher.Controls.ViewModels
 					Message = resolvedDevice.OperationErrorMessage,
 					Heading = Heading
 				});
-				break;
+				Complete(false);
+				return;
 			}
 
 			Message = Resources.SettingNetworkConfiguration;
