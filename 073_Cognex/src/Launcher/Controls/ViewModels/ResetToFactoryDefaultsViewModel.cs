@@ -76,7 +76,8 @@ namespace Cognex.Launcher.Controls.ViewModels
                 }
             }
 
-            Message = Resources.ReadyToResetTheDevicesToTheFactoryDefault;
+            if (!DevicesNotFound)
+                Message = Resources.ReadyToResetTheDevicesToTheFactoryDefault;
             // The command's enabled state depends on HasError, which is only known once discovery
             // has finished, so it is re-evaluated here.
             PrimaryOperationCommand.RaiseCanExecuteChanged();
