@@ -130,10 +130,21 @@ namespace Cognex.Launcher.Controls.ViewModels
 
                     Device.OperationStarted = false;
                 }
-                catch (Exception)
+                catch (OperationCanceledException)
                 {
                     // User cancelled - normal error handling will take care of updating the child's
                     // UI status
+                }
+                catch (Exception exception)
+                {
+                    await Broadcast(new ErrorMessageViewModel
+                    {
+                        Message = Resources.ThereWasAnErrorFindingTheBackupForTheDevice,
+                        Heading = Heading,
+                        Exception = exception
+                    });
+                    Complete(false);
+                    return;
                 }
 
                 if (Device.HasError)
