@@ -49,7 +49,7 @@ namespace Cognex.Launcher.Controls.ViewModels.SLMP
             }
 
             // get numeric offset in correct radix
-            if (plcAddress.Length > parsedCode.Length)
+            if (plcAddress.Length >= parsedCode.Length)
             {
                 plcAddress = plcAddress.Substring(parsedCode.Length);
             }
