@@ -169,7 +169,7 @@ namespace Cognex.Launcher.Controls.ViewModels
                     new Progress<InSightController>(m_StartupController_StartupStateChanged),
                     _cancelSrc.Token).ResultOfFirstAsync();
 
-                if (settings.Status.Error == null)
+                if (settings != null && settings.Status.Error == null)
                 {
                     _controller = settings;
 
@@ -180,10 +180,6 @@ namespace Cognex.Launcher.Controls.ViewModels
                         _isUpdating = true;
                         this.AutomaticallyStartInRunMode = _controller.AutomaticallyStartInRunMode;
                         this.EnableBrowse = true;
-                        // Reset after the run mode flag is set, but the later setters mark the
-                        // settings as changed again; the flag here only clears the change made by
-                        // the first setter.
-                        this.UserHasMadeChange = false;
                         this.EnableRemote = _controller.SupportsStartupRemoteProject;
 
                         if (EnableRemote)
@@ -204,6 +200,9 @@ namespace Cognex.Launcher.Controls.ViewModels
                         }
 
                         this.StartupProjectPath = _controller.StartupProject;
+                        // Reset after all loaded values are set, so loading is not reported as a
+                        // change made by the user.
+                        this.UserHasMadeChange = false;
                         _isUpdating = false;
                         succeeded = true;
                     }
@@ -213,7 +212,7 @@ namespace Cognex.Launcher.Controls.ViewModels
                 {
                     // Cancellation is expected when the user closes the screen, so no error is
                     // shown for it.
-                    if (settings == null || !ExceptionUtils.IsTaskCancelError(settings.Status.Error))
+                    if (!_cancelSrc.IsCancellationRequested && (settings == null || !ExceptionUtils.IsTaskCancelError(settings.Status.Error)))
                     {
                         var message = new InformationalMessageViewModel
                         {
@@ -355,7 +354,10 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             this.ValidationState = CurrentValidationState.Errored;
             await this.ShowRejectedConfigurationMessage(controller);
-            await this.ApplyValidationResultAsync(controller);
+            if (HasListedValidationResult(controller))
+            {
+                await this.ApplyValidationResultAsync(controller);
+            }
 
             // Reports the save as not started so the action stays open for the user to correct the
             // settings.
@@ -721,6 +723,28 @@ namespace Cognex.Launcher.Controls.ViewModels
                               ?? Resources.TheDeviceRejectedThisStartupConfiguration;
             message.Heading = this.Heading;
             return this.Broadcast(message);
+        }
+
+        /// <summary>
+        /// Whether the state carries a validation result that is mapped onto a field.
+        /// </summary>
+        /// <param name="state">The state returned by the controller.</param>
+        private static bool HasListedValidationResult(InSightControllerStartupState state)
+        {
+            switch (state.ValidationError?.ValidationResult)
+            {
+                case InSightControllerStartupSettingsValidationErrors.ServerUnreachable:
+                case InSightControllerStartupSettingsValidationErrors.NotAValidRemoteProject:
+                case InSightControllerStartupSettingsValidationErrors.InvalidParameter:
+                case InSightControllerStartupSettingsValidationErrors.NotAValidLocalProject:
+                case InSightControllerStartupSettingsValidationErrors.InvalidConfiguration:
+                case InSightControllerStartupSettingsValidationErrors.NetworkTimeout:
+                case InSightControllerStartupSettingsValidationErrors.InvalidUserCredentials:
+                case InSightControllerStartupSettingsValidationErrors.ApiNotSupported:
+                    return true;
+                default:
+                    return false;
+            }
         }
 
         /// <summary>
