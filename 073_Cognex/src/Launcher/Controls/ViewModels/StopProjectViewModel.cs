@@ -170,10 +170,11 @@ namespace Cognex.Launcher.Controls.ViewModels {
                     Message = Properties.Resources.FailureToStopTheProject,
                     Heading = Heading,
                 }).ConfigureAwait(true);
+                Complete(false);
+                return;
             }
 
-            // Completes as successful even when the failure message was broadcast, so callers
-            // cannot tell from this result alone whether the stop worked.
+            // Completes as successful only when no failure was reported for the stop.
             Complete(true);
         }
 
