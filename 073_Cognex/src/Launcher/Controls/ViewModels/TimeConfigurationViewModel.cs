@@ -156,7 +156,7 @@ namespace Cognex.Launcher.Controls.ViewModels
                 {
                     // Errors that come from cancellation are not shown. A missing result or any
                     // other error produces the message.
-                    if (result is null || !ExceptionUtils.IsTaskCancelError(result.Status.Error))
+                    if (result is null || !(ExceptionUtils.IsTaskCancelError(result.Status.Error) || (result.Status.Error == null && _cancelSrc.IsCancellationRequested)))
                     {
                         // Create an error message
                         await Broadcast(new ErrorMessageViewModel { Message = string.Format(Properties.Resources.ErrorReadingTheTimeConfigurationOf0, Device.HostName), Heading = Heading });
