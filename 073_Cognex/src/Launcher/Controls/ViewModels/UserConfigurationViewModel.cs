@@ -224,7 +224,7 @@ namespace Cognex.Launcher.Controls.ViewModels
 
             await Broadcast(new InformationalMessageViewModel
             {
-               Message = Resources.TheDeviceRejectedThisUserConfiguration,
+               Message = errorMessage.ToString(),
                Heading = Heading
             });
          }
