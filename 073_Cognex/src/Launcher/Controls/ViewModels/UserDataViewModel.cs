@@ -166,6 +166,11 @@ namespace Cognex.Launcher.Controls.ViewModels
         {
             Username = source.Username;
             Password = source.Password;
+            ConfirmPassword = source.ConfirmPassword;
+            enableConfirmPassword = source.enableConfirmPassword;
+            FirePropertyChangedExplicit(nameof(EnableConfirmPassword));
+            FirePropertyChangedExplicit(nameof(ConfirmPassword));
+            Revalidate();
             Comment = source.Comment;
             AccessLevel = source.AccessLevel;
         }
