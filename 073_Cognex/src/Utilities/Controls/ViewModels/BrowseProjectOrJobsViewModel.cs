@@ -232,7 +232,10 @@ namespace Cognex.Utilities.Controls.ViewModels
 
                 // Clearing the controller and the service makes a second CleanUp skip the logout.
                 this._inSightController = null;
+            }
 
+            if (this._startupStateServiceForInSightController is object)
+            {
                 ((IDisposable)this._stateService).Dispose();
 
                 this._startupStateServiceForInSightController = null;
@@ -379,6 +382,19 @@ namespace Cognex.Utilities.Controls.ViewModels
                         }
                     }
                     while (retry);
+
+                    if (!this._loggedIn)
+                    {
+                        this.LoggingIn = false;
+
+                        // An error has already ended the action above; a declined prompt ends it here.
+                        if (this._inSightController.Status.Error is null)
+                        {
+                            this.Complete(false);
+                        }
+
+                        return;
+                    }
                 }
 
                 this.LoggingIn = false;
