@@ -95,10 +95,12 @@ namespace Cognex.Utilities.Controls.ViewModels
 
         public override async Task Initialize()
         {
-            // IPAddress.Parse throws FormatException when Device.Address is a host name rather
-            // than a literal address. On a loopback address the screen reports that secure
-            // settings are unavailable and completes with false, so the device is never queried.
-            if (IPAddress.IsLoopback(IPAddress.Parse(Device.Address)))
+            // IPAddress.TryParse fails when Device.Address is a host name rather than a literal
+            // address, and such an address is queried normally. On a loopback address the screen
+            // reports that secure settings are unavailable and completes with false, so the
+            // device is never queried.
+            if (IPAddress.TryParse(Device.Address, out var parsedAddress) &&
+                IPAddress.IsLoopback(parsedAddress))
             {
                 var messageEvent = new InformationalMessageViewModel {Message = Properties.Resources
                     .SecureConnectionSettingsAreNotAvailableDueToNetworkSettings};
@@ -176,14 +178,13 @@ namespace Cognex.Utilities.Controls.ViewModels
         }
 
         /// <summary>
-        /// The secure address is the warning text followed by the certificate's issued-to name when
-        /// it matched the device. When it did not match, the device IP is used instead.
+        /// The secure address is the certificate's issued-to name when it matched the device. When
+        /// it did not match, the device IP is used instead.
         /// </summary>
         private void proceedWithErrorHandling(InSightControllerSecureConnectionSettings controller, 
             ConvertWarnings error)
         {
-            var customCertificateAdvancedIssuedTo = $"{Properties.Resources.CustomCertificateAdvancedWarning}" +
-                                                    $"{(error == ConvertWarnings.NoErrors ? (controller.CustomCertificateIssuedTo) : controller.Device.IPAddress.ToString())}";
+            var customCertificateAdvancedIssuedTo = $"{(error == ConvertWarnings.NoErrors ? (controller.CustomCertificateIssuedTo) : controller.Device.IPAddress.ToString())}";
             controller.SecureAddressForCustomCertificate = customCertificateAdvancedIssuedTo;
         }
 
@@ -438,7 +439,8 @@ namespace Cognex.Utilities.Controls.ViewModels
             if (settings != null && ExceptionUtils.IsTaskCancelError(settings.Status.Error))
                 return null;
 
-            await showError(Properties.Resources.FailedToReadDeviceSecuritySettingsOf0);
+            await showError(string.Format(Properties.Resources.FailedToReadDeviceSecuritySettingsOf0,
+                Device.Address));
             return null;
         }
 
