@@ -32,6 +32,7 @@ namespace Cognex.Utilities.Controls.ViewModels
                 if (SetField(ref _privateKeyPath, value, nameof(PrivateKeyPath)))
                 {
                     FirePropertyChangedExplicit(nameof(PrivateKeyFileName));
+                    FirePropertyChangedExplicit(nameof(IsValid));
                 }
             }
         }
@@ -44,7 +45,10 @@ namespace Cognex.Utilities.Controls.ViewModels
             set
             {
                 if (SetField(ref _publicKeyPath, value, nameof(PublicKeyPath)))
+                {
                     FirePropertyChangedExplicit(nameof(PublicKeyFileName));
+                    FirePropertyChangedExplicit(nameof(IsValid));
+                }
             }
         }
 
