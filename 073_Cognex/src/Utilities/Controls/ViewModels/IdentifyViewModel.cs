@@ -29,7 +29,6 @@ namespace Cognex.Utilities.Controls.ViewModels
         private async void DevicesInProgress()
         {
             Message = (string)Resources.DiscoveringDevices;
-            await base.Initialize();
 
             // The operation stays registered as in progress until discovery and the message update
             // finish.
