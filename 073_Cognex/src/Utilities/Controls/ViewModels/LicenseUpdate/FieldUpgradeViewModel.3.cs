@@ -62,7 +62,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
         /// Progress reporter tied to this view model. IsEnabled gates whether status updates reach
         /// the UI.
         /// </summary>
-        protected class CustomProgress : Progress<DeviceModel>, IDisposable
+        protected class CustomProgress : Progress<InSightController>, IDisposable
         {
             private readonly FieldUpgradeViewModel owner;
 
@@ -77,7 +77,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
             /// <summary>
             /// Reports that arrive after disposal are dropped.
             /// </summary>
-            protected void OnReport(InSightController value)
+            protected override void OnReport(InSightController value)
             {
                 if (IsEnabled == false)
                     return;
