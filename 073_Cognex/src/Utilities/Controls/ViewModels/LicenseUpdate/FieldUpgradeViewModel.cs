@@ -143,10 +143,17 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
                 var targetFile = new FileInfo(saveFile.ChosenFile);
                 // The request is first written to a temp file and copied here with overwrite
                 // allowed, so an existing file the user picked is replaced; the temp copy is
-                // deleted only after the copy succeeds.
-                requestFile.CopyTo(targetFile.FullName, true);
-                requestFile.Delete();
-                RetrievalStatus = string.Format(Resources.UpgradeRequestFileSavedTo0, targetFile.FullName);
+                // deleted whether or not the copy succeeds.
+                try {
+                    requestFile.CopyTo(targetFile.FullName, true);
+                    RetrievalStatus = string.Format(Resources.UpgradeRequestFileSavedTo0, targetFile.FullName);
+                } catch (Exception ex) {
+                    ReportStatus(new InSightController.LastOperationStatus() {
+                        Error = ex, Status = ex.Message, Type = InSightController.StatusType.Error
+                    });
+                } finally {
+                    requestFile.Delete();
+                }
             }
 
             RejectCommand.RaiseCanExecuteChanged();
