@@ -252,7 +252,7 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
             HealthStatus = multiSystemSyncData.MultiSystemSyncConfigData.HealthStatus ?? string.Empty;
         }
 
-        private async Task SetConfig()
+        private async Task<bool> SetConfig()
         {
             FormatPrefixStatus(Resources.SettingMultiSyncConfiguration);
             try
@@ -273,7 +273,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                 var parentDevice = new SyncGroupDevice {Name = ParentName, MacAddress = ParentMacAddress };
                 multiSystemDeviceConfig.ParentDevice = parentDevice;
 
-                await SetMultiSystemConfig();
+                var multiSystemSyncData = await SetMultiSystemConfig();
+                if (multiSystemSyncData.Status.Error != null)
+                {
+                    DisplayStatus(multiSystemSyncData.Status);
+                    return false;
+                }
             }
             catch (Exception ex)
             {
@@ -283,7 +288,10 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                     Status = Resources.CouldNotLoadMultiSyncConfiguration,
                     Error = ex
                 });
+                return false;
             }
+
+            return true;
         }
 
         private async Task GetConfig()
@@ -316,10 +324,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
 
         private async Task SaveAndExit()
         {
-            // SetConfig reports its own failures, so the screen closes with the same result
-            // whether or not the save succeeded.
-            await SetConfig();
-            Complete(true);
+            // SetConfig reports its own failures; the screen closes only after a successful save,
+            // so a reported failure stays visible.
+            if (await SetConfig())
+            {
+                Complete(true);
+            }
         }
 
         private void CancelAndExit()
