@@ -27,6 +27,7 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
         private string _parentMacAddress;
         private string _operationStatus;
         private MultiSystemSyncService _deviceCfg;
+        private bool _saveSucceeded;
         #endregion
 
         #region public delegate commands
@@ -177,14 +178,14 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
             {
                 case InSightController.StatusType.Success:
                 case InSightController.StatusType.RecoveryHint:
-                    return status.Status;
-                case InSightController.StatusType.Warning:
-                case InSightController.StatusType.Error:
-                    // Warning and Error statuses both get the error prefix.
-                    return string.Format(Resources.ErrorPrefixFormatMessage, status.Status);
                 case InSightController.StatusType.Info:
                 case InSightController.StatusType.Progress:
-                    // Info and Progress statuses get the warning prefix.
+                    return status.Status;
+                case InSightController.StatusType.Error:
+                    // Error statuses get the error prefix.
+                    return string.Format(Resources.ErrorPrefixFormatMessage, status.Status);
+                case InSightController.StatusType.Warning:
+                    // Warning statuses get the warning prefix.
                     return string.Format(Resources.WarningPrefixFormatMessage, status.Status);
                 default:
                     return status.Status;
@@ -254,10 +255,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
         private async Task DownloadSetAndSaveOperationAndComplete()
         {
             await SetMultiSystenSyncConfigOperationAsync();
-            // Complete(true) runs even when the save failed, because
-            // SetMultiSystenSyncConfigOperationAsync catches its own exceptions and only reports
-            // them.
-            Complete(true);
+            // Complete(true) runs only when the save succeeded; on failure the reported status
+            // stays visible.
+            if (_saveSucceeded)
+            {
+                Complete(true);
+            }
         }
 
         private void SetMultiSystemSyncConfigAndComplete() 
@@ -294,6 +297,7 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
         private async Task SetMultiSystenSyncConfigOperationAsync()
         {
             SetOperationsInProgressIndicatorMessage(Resources.SyncingMultiSyncConfigurationMessage);
+            _saveSucceeded = false;
 
             try
             {
@@ -311,7 +315,15 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                 parentDevice.Name = ParentName;
                 parentDevice.MacAddress = ParentMacAddress;
                 _deviceCfg.DeviceConfig.ParentDevice = parentDevice;
-                await SetMultiSystemSyncConfig();
+                var result = await SetMultiSystemSyncConfig();
+                if (result.Status.Error != null)
+                {
+                    SetOperationsInProgressIndicatorMessage(result.Status);
+                }
+                else
+                {
+                    _saveSucceeded = true;
+                }
             }
             catch (Exception ex)
             {
