@@ -101,7 +101,7 @@ namespace Cognex.Utilities.Controls.ViewModels.SLMP
         /// </summary>
         public InclusiveRange<int> PoolIntervalRange { get; } = new InclusiveRange<int>(
             SlmpSettings.PollratemsMinValue,
-            SlmpSettings.PollratemsDefaultValue);
+            SlmpSettings.PollratemsMaxValue);
 
         /// <summary>
         /// Gets or sets the network number.
