@@ -28,7 +28,7 @@ namespace Cognex.Utilities.Controls.ViewModels.SLMP
             PoolIntervalRange = new InclusiveRange<int>(5, 30000);
             TimeoutRange = new InclusiveRange<int>(5, 30000);
             NetworkNumberRange = new InclusiveRange<int>(0, 239);
-            HostPortRange = new InclusiveRange<int>(0, 196608);
+            HostPortRange = new InclusiveRange<int>(0, 65535);
             AvailableDestinationModules = EnumExtensions.AllValues<SlmpDestinationModuleType>();
 
             Addressing = new SlmpDeviceAddressingViewModel(this, controllerDeviceProfile);
@@ -111,7 +111,7 @@ namespace Cognex.Utilities.Controls.ViewModels.SLMP
             set
             {
                 // Out-of-range ports are clamped and not rejected, so a value of 200000 is stored
-                // as 196608.
+                // as 65535.
                 SetBaggedField(HostPortRange.Clamp(value), true, nameof(HostPort));
             }
         }
