@@ -17,7 +17,10 @@ namespace Cognex.Launcher.Controls.Wpf.Common
 
                 // The outer copy detaches the result from outStream, which is disposed on return;
                 // a Bitmap must keep its source stream open.
-                return new Bitmap(new Bitmap(outStream));
+                using (var intermediate = new Bitmap(outStream))
+                {
+                    return new Bitmap(intermediate);
+                }
             }
         }
     }
