@@ -105,7 +105,7 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
             for (var i = 0; i < sender.Length; i++)
             {
                 var ch = sender[i];
-                if (!char.IsNumber(ch))
+                if (ch < '0' || ch > '9')
                     continue;
                 stringBuilder.Append(ch);
             }
