@@ -43,12 +43,12 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
             }
 
             // An infinite constraint cannot be returned as a desired size, so filling only applies
-            // when both dimensions are bounded; otherwise the adorner asks for no space.
+            // when both dimensions are bounded; otherwise the adorner takes the content's desired size.
             if (!double.IsInfinity(constraint.Height) && !double.IsInfinity(constraint.Width))
             {
                 return constraint;
             }
-            return new Size(0, 0);
+            return contentPresenter.DesiredSize;
         }
 
         /// <summary>
