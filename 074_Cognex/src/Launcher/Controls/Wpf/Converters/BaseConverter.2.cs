@@ -48,8 +48,8 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
             }
             catch (NotImplementedException)
             {
-                // UnsetValue makes the binding skip the source update instead of failing.
-                return DependencyProperty.UnsetValue;
+                // DoNothing makes the binding skip the source update instead of failing.
+                return Binding.DoNothing;
             }
         }
 
