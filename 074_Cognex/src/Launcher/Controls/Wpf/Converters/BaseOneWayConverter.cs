@@ -38,7 +38,8 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
             VerifyCompatibleType<TTo>(targetType);
             // The typed result is passed through CoerceValue with the binding's target type before
             // it goes back to the binding engine.
-            return CoerceValue(Convert((TFrom)value, parameter, culture), targetType);
+            return value == null && default(TFrom) != null ? DependencyProperty.UnsetValue :
+                CoerceValue(Convert((TFrom)value, parameter, culture), targetType);
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
