@@ -62,7 +62,7 @@ namespace Cognex.Launcher.Controls.Wpf
         #region IDisposable Members
 
         /// <summary>
-        /// Only detaches from the indicator. The window event subscriptions stay in place, but the
+        /// Detaches from the indicator and releases the operation timer. The window event subscriptions stay in place, but the
         /// Closing handler checks IsDisposed so that closing works normally after disposal.
         /// </summary>
         public void Dispose()
@@ -73,6 +73,7 @@ namespace Cognex.Launcher.Controls.Wpf
             }
 
             m_Indicator.PropertyChanged -= IndicatorPropertyChanged;
+            m_ShortOperationTimer.Dispose();
 
             m_Disposed = true;
         }
@@ -140,7 +141,7 @@ namespace Cognex.Launcher.Controls.Wpf
             // there drops a late tick that arrives after the operation already finished.
             m_Dispatcher.InvokeAsync(() =>
             {
-                if (IsWaitingOnAnyOperation)
+                if (IsWaitingOnAnyOperation && !IsDisposed)
                 {
                     WaitingLongTimerExpired();
                 }
