@@ -51,7 +51,7 @@ namespace Cognex.Launcher.Sdk.API
                     case ResolveType.ByHostnameAndMacId:
                     return device.HostName + "@" + device.MacAddress;
                     case ResolveType.ByAddressAndMacId:
-                    return device.IPAddress + "@" + device.MacAddress;
+                    return device.MacAddress + "@" + device.IPAddress;
                 default:
                     throw new ArgumentOutOfRangeException("type", type, null);
             }
@@ -98,8 +98,8 @@ namespace Cognex.Launcher.Sdk.API
                         IPAddress address2;
                         PhysicalAddress physicalAddress2;
                         // In a two-part string a MAC first must be followed by an address.
-                        // Address-first pairs are rejected, even though CreateId writes
-                        // ByAddressAndMacId as address@mac.
+                        // Address-first pairs are rejected; CreateId writes
+                        // ByAddressAndMacId as mac@address.
                         if (resolve[0].TryParseMacId(out physicalAddress2))
                         {
                             if (IPAddress.TryParse(resolve[1], out address2))
