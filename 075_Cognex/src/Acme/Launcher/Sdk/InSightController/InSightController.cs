@@ -193,6 +193,7 @@ namespace Cognex.Launcher.Sdk.InSightController
             }
 
             copyTo.Timeout = Timeout;
+            copyTo.CurrentlyLoggedInUser = CurrentlyLoggedInUser;
         }
 
         /// <summary>
