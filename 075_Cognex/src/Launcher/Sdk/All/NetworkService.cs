@@ -62,11 +62,11 @@ namespace Cognex.Launcher.Sdk.All
         protected async Task ReadInfo(DeviceModel update, IProgress<DeviceModel> progress, CancellationToken cts,
             NetworkCredential userCredentials, bool all, bool forceConnection, bool unlock = false)
         {
-            // A missing IP address only records an error; the read still goes ahead and may
-            // overwrite that error with a later one.
+            // A missing IP address records an error and ends the read.
             if (update.IPAddress == null)
             {
                 update.OperationError = new ArgumentNullException(Resource.FirmwareUpdateService_ReadInfo_The_IP_address_is_missing_);
+                return;
             }
 
             GetLogger(update).Log(update, "Reading the information for: {0}", update.HostName);
