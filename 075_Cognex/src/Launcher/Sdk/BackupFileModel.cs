@@ -44,6 +44,8 @@ namespace Cognex.Launcher.Sdk
         public void Copy(BackupFileModel toCopy)
         {
             Path = toCopy.Path;
+            ContainsMetaDataFile = toCopy.ContainsMetaDataFile;
+            CreatedBy = toCopy.CreatedBy;
             DateAndTime = toCopy.DateAndTime;
             Id = new DeviceId(toCopy.Id);
             Manifest = new BackupManifest(toCopy.Manifest);
