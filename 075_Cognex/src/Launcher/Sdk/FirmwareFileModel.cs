@@ -31,7 +31,7 @@ namespace Cognex.Launcher.Sdk
         }
 
         /// <summary>
-        /// ApploaderVersion and FailSafeVersion are not copied; Meta is shared by reference. Throws
+        /// Meta is shared by reference. Throws
         /// if SupportedTypes is null.
         /// </summary>
         public FirmwareFileModel(FirmwareFileModel toCopy)
@@ -42,6 +42,8 @@ namespace Cognex.Launcher.Sdk
             SupportedTypes = new List<uint>(toCopy.SupportedTypes);
             VersionString = toCopy.VersionString;
             PatchVersion = toCopy.PatchVersion;
+            ApploaderVersion = toCopy.ApploaderVersion;
+            FailSafeVersion = toCopy.FailSafeVersion;
             IsPackageFile = toCopy.IsPackageFile;
             Description = toCopy.Description;
             Meta = toCopy.Meta;
@@ -82,9 +84,8 @@ namespace Cognex.Launcher.Sdk
         }
         public override int GetHashCode()
         {
-            // Hashes the path as written, so two paths differing only in case can be equal yet
-            // hash apart.
-            return (Path?.GetHashCode() ?? 0);
+            // Hashes the path case-insensitively, matching Equals.
+            return (Path?.ToUpperInvariant().GetHashCode() ?? 0);
         }
     }
 }
