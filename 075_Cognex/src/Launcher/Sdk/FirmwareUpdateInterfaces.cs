@@ -70,13 +70,17 @@ namespace Cognex.Launcher.Sdk
         public DeviceId Id { get; set; }
 
         /// <summary>
-        /// Copies only BackupTime; Id becomes a fresh empty DeviceId, and Language, FENVAVEL settings
-        /// and ReadNamedFiles are not copied.
+        /// Copies all values; Id and ReadNamedFiles are copied into new instances, and a missing Id
+        /// becomes a fresh empty DeviceId.
         /// </summary>
         public void Copy(BackupManifest toCopy)
         {
             BackupTime = toCopy.BackupTime;
-            Id = new DeviceId();
+            Language = toCopy.Language;
+            FenvavelServer = toCopy.FenvavelServer;
+            FenvavelMode = toCopy.FenvavelMode;
+            ReadNamedFiles = toCopy.ReadNamedFiles == null ? null : new Dictionary<string, byte[]>(toCopy.ReadNamedFiles);
+            Id = toCopy.Id == null ? new DeviceId() : new DeviceId(toCopy.Id);
         }
     }
 
