@@ -9,8 +9,7 @@ namespace Cognex.Launcher.Sdk
     public class FirmwareUpdateModel
     {
         /// <summary>
-        /// Updating and Updated share the value 0x02, so the two cannot be told apart once stored
-        /// or compared.
+        /// Each state has its own value, so states can be told apart once stored or compared.
         /// </summary>
         public enum State
         {
@@ -18,7 +17,7 @@ namespace Cognex.Launcher.Sdk
             Ready = 0x01,
             Updating = 0x02,
             Failed = 0x03,
-            Updated = 0x02,
+            Updated = 0x05,
             Cancelled = 0x04
         }
 
