@@ -171,7 +171,7 @@ namespace Cognex.Launcher.Sdk.InSight
 
                     // A null result means the file was cancelled or could not be parsed. Such a
                     // file does not advance the reported progress.
-                    if (task.Result != null)
+                    if (!task.IsCanceled && task.Result != null)
                     {
                         var version = task.Result.Version;
 
@@ -396,28 +396,32 @@ namespace Cognex.Launcher.Sdk.InSight
         {
             return toUpdate.Select(request => Task.Run(async() =>
                          {
-                             GetLogger(request.Device).Log(request.Device, "Start update {0} {1} {2} from {3} to {4} using files from {5}, SDK Version {6}",
-                                                   request.Device.HostName,
-                                                   request.Device.IPAddress,
-                                                   request.Device.MacAddress,
-                                                   request.Device.Version,
-                                                   request.SelectedFirmwareFile.Version,
-                                                   Path.GetDirectoryName(request.SelectedFirmwareFile.Path),
-                                                   Assembly.GetExecutingAssembly().GetName().Version);
-                             GetLogger(request.Device).Log(request.Device, "Update starting with following arguments Username:{0} IgnoreErrors: {1} ToggleOffline {2} Restore {3} Ignore Connected Users {4}",
-                                                   userCredentials.UserName, ignoreErrors, request.Device.AllowStateChange, request.BackupRestore != null, request.Device.IgnoreConnectedUsers);
+                             if (request.Device != null && request.SelectedFirmwareFile != null)
+                             {
+                                 GetLogger(request.Device).Log(request.Device, "Start update {0} {1} {2} from {3} to {4} using files from {5}, SDK Version {6}",
+                                                       request.Device.HostName,
+                                                       request.Device.IPAddress,
+                                                       request.Device.MacAddress,
+                                                       request.Device.Version,
+                                                       request.SelectedFirmwareFile.Version,
+                                                       Path.GetDirectoryName(request.SelectedFirmwareFile.Path),
+                                                       Assembly.GetExecutingAssembly().GetName().Version);
+                             }
+                             if (request.Device != null)
+                             {
+                                 GetLogger(request.Device).Log(request.Device, "Update starting with following arguments Username:{0} IgnoreErrors: {1} ToggleOffline {2} Restore {3} Ignore Connected Users {4}",
+                                                       userCredentials.UserName, ignoreErrors, request.Device.AllowStateChange, request.BackupRestore != null, request.Device.IgnoreConnectedUsers);
+                             }
 
                              if (request.Device == null)
                              {
-                                 if (request.BackupRestore != null && request.BackupRestore.Device == request.Device)
-                                 {
-                                     request.Device.OperationError = new ArgumentException(Resource.FirmwareUpdateService_UpdateFirmware_Sensor_to_update_not_properly_configured, Resource.FirmwareUpdateService_UpdateFirmware_Sensor);
-                                 }
+                                 throw new ArgumentException(Resource.FirmwareUpdateService_UpdateFirmware_Sensor_to_update_not_properly_configured, Resource.FirmwareUpdateService_UpdateFirmware_Sensor);
                              }
 
                              if (request.SelectedFirmwareFile == null)
                              {
                                  request.Device.OperationError = new NotSupportedException(Resource.FirmwareUpdateService_IsUpgradeSupported_No_firmware_found);
+                                 return request;
                              }
 
                              // This check runs before the selected file is looked up, so
@@ -634,14 +638,17 @@ namespace Cognex.Launcher.Sdk.InSight
                 }
 
                 // After a timeout, up to two restarts are tried, for three connect attempts in
-                // all. The third timeout ends the loop with no error set.
+                // all. The third timeout ends the loop with an error set.
                 if (restart)
                 {
                     // Try restarting the camera a few times if its stuck listening nothing should work
                     if (restartCnt++ < 2)
                         await CogNamerOrNativeRestart(update.Device, DefaultUserName, "", progress, cts, false);
                     else
+                    {
+                        update.Device.OperationError = new SdkException(0, Properties.Resources.UnableToConnectToFaultedVisionSystem);
                         break;
+                    }
                 }
             }
 
@@ -862,6 +869,10 @@ namespace Cognex.Launcher.Sdk.InSight
                             // The first callback gives a target percent and an estimated duration.
                             // A timed progress animation fills the gap until a real progress
                             // report arrives.
+                            if (endProgress != null)
+                            {
+                                endProgress.Cancel();
+                            }
                             endProgress = new CancellationTokenSource();
                             if (!cts.IsCancellationRequested)
                             {
@@ -971,7 +982,26 @@ namespace Cognex.Launcher.Sdk.InSight
             }
             // Every prepared temp file stays in the cache until Disposing deletes it.
             var tempPath = Path.GetTempFileName();
-            if (await Package.PrepareForDownload(path, tempPath, GetLogger(null), false, cts))
+            var prepared = false;
+            try
+            {
+                prepared = await Package.PrepareForDownload(path, tempPath, GetLogger(null), false, cts);
+            }
+            finally
+            {
+                if (!prepared)
+                {
+                    try
+                    {
+                        File.Delete(tempPath);
+                    }
+                    catch (Exception e)
+                    {
+                        GetLogger(null).Log(null, "Failure to clear up package file: " + e);
+                    }
+                }
+            }
+            if (prepared)
             {
                 lock (mPackageFiles)
                 {
@@ -1026,7 +1056,7 @@ namespace Cognex.Launcher.Sdk.InSight
                 }
                 catch (Exception)
                 {
-                    Task.Delay(1000, cts);
+                    cts.WaitHandle.WaitOne(1000);
                     continue;
                 }
                 break;
