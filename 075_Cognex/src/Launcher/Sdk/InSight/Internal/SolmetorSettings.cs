@@ -1670,8 +1670,8 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 if (br.BaseStream.Position + parameterSize <= br.BaseStream.Length)
                 {
                     int[] locals = new int[mMaxStdIoLines];
-                    // This makes mNumModules - 1 arrays. The three SetIOFlags calls below index
-                    // entries 0, 1 and 2, so they need mNumModules to be at least 4 at this point.
+                    // This makes mNumModules - 1 arrays. The SetIOFlags calls below index entries
+                    // 1 and 2 only when the module count provides them.
                     int[][] expansions = new int[mNumModules - 1][];
 
                     int selectionMode = br.ReadInt32();
@@ -1695,8 +1695,14 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
 
                     mLocalIOSettings.SetIOFlags(locals, selectionMode, this);
                     mExpansionIOSettings.SetIOFlags(expansions[0], selectionMode, this);
-                    mUniversalIOSettings.SetIOFlags(expansions[1], selectionMode, this);
-                    mEthernetIOSettings.SetIOFlags(expansions[2], selectionMode, this);
+                    if (mNumModules >= 3)
+                    {
+                        mUniversalIOSettings.SetIOFlags(expansions[1], selectionMode, this);
+                    }
+                    if (mNumModules >= 4)
+                    {
+                        mEthernetIOSettings.SetIOFlags(expansions[2], selectionMode, this);
+                    }
 
                 }
             }
