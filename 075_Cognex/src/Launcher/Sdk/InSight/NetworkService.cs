@@ -72,11 +72,11 @@ namespace Cognex.Launcher.Sdk.InSight
         protected async Task ReadInfo(DeviceModel update,
             IProgress<DeviceModel> progress, CancellationToken cts, NetworkCredential userCredentials, bool all, bool forceConnection, bool unlock = false)
         {
-            // A missing address is recorded but does not return early, so the steps below still
-            // run and any error they throw overwrites this one.
+            // A missing address is recorded and the read stops here.
             if (update.IPAddress == null)
             {
                 update.OperationError = new ArgumentNullException(Resource.FirmwareUpdateService_ReadInfo_The_IP_address_is_missing_);
+                return;
             }
 
             // Factory is healing a link-local address
@@ -264,9 +264,10 @@ namespace Cognex.Launcher.Sdk.InSight
                             GetLogger(update).Log(update, "Min version for faulted sensor {0}", minVer);
                             if (Version.TryParse(minVer, out var ver))
                             {
-                                // Build and revision are swapped when copying, so fields 3 and 4
-                                // of the parsed text come out in the opposite order.
-                                update.MinVersion = new Version(ver.Major, ver.Minor, ver.Revision, ver.Build);
+                                // Fields 3 and 4 of the parsed text are swapped, so the version compares
+                                // like the versions read from UPD files; a text with fewer than four
+                                // fields has nothing to swap and is used as is.
+                                update.MinVersion = ver.Revision < 0 ? ver : new Version(ver.Major, ver.Minor, ver.Revision, ver.Build);
                                 update.UpgradeSupported = true;
                             }
                             else
