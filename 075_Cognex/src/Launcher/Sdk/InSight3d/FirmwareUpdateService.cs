@@ -159,8 +159,8 @@ namespace Cognex.Launcher.Sdk.InSight3d
             ReportProgress(model.Device, progress, Resources.Completed_flash_write__restarting_, 100 / 3 * 2);
             var restartModel = new DeviceModel(model.Device);
             // The restart request gets only 5 seconds, separate from the caller's token.
-            var restartCancel = new CancellationTokenSource(TimeSpan.FromSeconds(5));
-            await DoRestart(restartModel, userCredentials.UserName, userCredentials.Password, progress, restartCancel.Token, true);
+            using (var restartCancel = new CancellationTokenSource(TimeSpan.FromSeconds(5)))
+                await DoRestart(restartModel, userCredentials.UserName, userCredentials.Password, progress, restartCancel.Token, true);
 
             // Now wait for the reboot to actually come back...
             model.Device.Rebooting = true;
