@@ -407,7 +407,8 @@ namespace Cognex.Utilities.Controls.ViewModels
 
                     if (!await this.PromptForCredentials(new DeviceViewModel(modelResult, null, null), Resources.AuthenticationFailure).ConfigureAwait(true))
                     {
-                        break;
+                        this.Complete(false);
+                        return SingleOperationStatus.Complete;
                     }
 
                     this.Message = Resources.SettingNetworkConfiguration;
@@ -421,12 +422,12 @@ namespace Cognex.Utilities.Controls.ViewModels
                         Message = modelResult.OperationErrorMessage,
                         Heading = this.Heading
                     }).ConfigureAwait(true);
-                break;
+                this.Complete(false);
+                return SingleOperationStatus.Complete;
             }
 
             this.Message = Resources.SettingNetworkConfiguration;
-            // Complete(true) is reached after success, a dismissed credential prompt and a shown
-            // error alike.
+            // Complete(true) is reached only after a successful change.
             this.Complete(true);
 
             return SingleOperationStatus.Complete;
