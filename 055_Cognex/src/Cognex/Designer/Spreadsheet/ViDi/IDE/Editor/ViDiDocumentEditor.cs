@@ -201,7 +201,7 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
 
         /// <summary>
         /// This is async void, so a failure after the await does not reach the try/catch in
-        /// AddCommand's handler; only exceptions thrown before the first await are shown there.
+        /// AddCommand's handler; a failing fixture service call is shown here the same way.
         /// </summary>
         public async void Fixture(string filter)
         {
@@ -217,7 +217,17 @@ namespace Cognex.Designer.Spreadsheet.ViDi.IDE.Editor
                 IViDiFixtureService fixtureService = workspaceDetails.PropertySheetService;
 
                 workspaceDetails = subject.Details;
-                fixtured = await fixtureService.Fixture(workspaceDetails.OriginalLocation, filter);
+                try
+                {
+                    fixtured = await fixtureService.Fixture(workspaceDetails.OriginalLocation, filter);
+                }
+                catch (Exception ex)
+                {
+                    MessageBoxHelper.ShowError(
+                        Properties.Resources.AnExceptionOccurredWhilePerformingTheOperation + Environment.NewLine +
+                        ex.Message,
+                        Properties.Resources.ErrorOccurred);
+                }
             }
 
             if (fixtured)
