@@ -230,6 +230,17 @@ namespace Cognex.Launcher.Controls.ViewModels
                         else
                             break; /* Allow operation to be canceled without an error */
                     };
+
+                    if (!_loggedIn)
+                    {
+                        LoggingIn = false;
+
+                        // An error has already ended the action above; a declined prompt ends it here.
+                        if (_controller.Status.Error == null)
+                            Complete(false);
+
+                        return;
+                    }
                 }
 
                 // Reset even when the login block was skipped because a controller already
@@ -336,7 +347,10 @@ namespace Cognex.Launcher.Controls.ViewModels
                 await ((ILoginServiceForInSightController)StateService).Logout(_controller, new Progress<InSightController>(OnControllerProgress),
                     _cancelSrc.Token);
                 _controller = null;
+            }
 
+            if (_service != null)
+            {
                 ((IDisposable)StateService).Dispose();
                 // Clearing the fields keeps a second CleanUp from logging out or disposing again.
                 _service = null;
