@@ -37,7 +37,6 @@ namespace Cognex.Launcher.Controls.ViewModels
         private async void DiscoverDevices()
         {
             Message = Resources.DiscoveringDevices;
-            await base.Initialize();
 
             // The operation indicator stays active only until resolution ends. It is disposed
             // before the identify command is invoked below.
