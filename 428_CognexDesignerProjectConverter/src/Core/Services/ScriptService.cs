@@ -67,7 +67,7 @@ namespace Cognex.Designer.ProjectConverter.Core.Services
 			_scripting			= file.LoadObject<KeyDataState[]>(ProjectConverter.Core.Constants.ProjectScriptingId);
 
 			// Every state name must parse as an integer, or Int32.Parse throws and the whole load
-			// fails; only a bad value or a duplicate handle is logged and skipped.
+			// fails; a bad value is logged and stored as null, a duplicate handle is logged and skipped.
 			for (var i = 0; i < _scripting.Length; i++)
 			{
 				var state		= _scripting[i];
@@ -80,6 +80,8 @@ namespace Cognex.Designer.ProjectConverter.Core.Services
 				catch(Exception ex)
 				{
 					_logger.ErrorException(Constants.InvalidScriptErrorMessage + state.Name, ex);
+					if (!_scriptDefinitions.ContainsKey(handle))
+						_scriptDefinitions.Add(handle, null);
 				}
 			}
 
