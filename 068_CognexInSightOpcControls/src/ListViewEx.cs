@@ -284,7 +284,7 @@ namespace Cognex.InSight.Opc.Controls
 		            {
 			            // Bounds.Width is not exactly right -- a little too short to show the following icon properly,
 			            // so I add 10 pixels to remedy this
-			            int itemWidth = (int)g.MeasureString(item.Text, Font).Width + SmallImageList.ImageSize.Width + 10;
+			            int itemWidth = (int)g.MeasureString(item.Text, Font).Width + (SmallImageList != null ? SmallImageList.ImageSize.Width : 0) + 10;
 			            prefWidth = Math.Max(prefWidth, itemWidth);
 		            }
                 }
