@@ -20,7 +20,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
         /// Progress sink handed to the service for a single operation; disposing it stops further
         /// status updates reaching the owner.
         /// </summary>
-        protected class CustomProgress : Progress<DeviceModel>, IDisposable
+        protected class CustomProgress : Progress<InSightController>, IDisposable
         {
             private readonly FieldUpgradeViewModel _owner;
 
@@ -33,10 +33,9 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
             public bool IsEnabled { get; set; }
 
             /// <summary>
-            /// This overload takes InSightController rather than DeviceModel, so it does not
-            /// override Progress&lt;T&gt;.OnReport and only runs when called directly.
+            /// Overrides Progress&lt;T&gt;.OnReport, so each reported status reaches the owner.
             /// </summary>
-            protected void OnReport(InSightController value)
+            protected override void OnReport(InSightController value)
             {
                 // Reports arriving after Dispose are dropped, so a late progress callback cannot
                 // overwrite the final status set after the operation's using block ends.

@@ -37,7 +37,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
         /// <summary>
         /// Creates a CustomProgress
         /// </summary>
-        protected partial class CustomProgress : Progress<DeviceModel>, IDisposable
+        protected partial class CustomProgress : Progress<InSightController>, IDisposable
         {
             /// <summary>
             /// Constructor
@@ -60,7 +60,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
             /// OnReport
             /// </summary>
             /// <param name="value"></param>
-            protected void OnReport(InSightController value)
+            protected override void OnReport(InSightController value)
             {
                 // Once Dispose has run, reports are dropped. A report arriving after the using
                 // block that created this object therefore cannot overwrite the status shown for

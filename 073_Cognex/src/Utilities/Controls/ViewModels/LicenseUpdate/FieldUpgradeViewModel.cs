@@ -41,11 +41,11 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
 		public ObservableCollection<ILicenseItemDetails> LicenseDetails { get {
  return this.licenseDetails; } }
 
-        protected partial class CustomProgress : Progress<DeviceModel>, IDisposable
+        protected partial class CustomProgress : Progress<InSightController>, IDisposable
 		{
 			public bool IsEnabled { get; set; } = true;
 
-			protected void OnReport(InSightController value)
+			protected override void OnReport(InSightController value)
 			{
 				if (!this.IsEnabled) {
 					return;
