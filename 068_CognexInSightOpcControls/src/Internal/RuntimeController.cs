@@ -381,6 +381,10 @@ namespace Cognex.InSight.Opc.Controls.Internal {
       if (tagName != null) {
         var config = Subject.Config;
         int sensorNameIndex = tagName.IndexOf(OpcTag.TagDelimiter);
+        // A sensor name may hold the delimiter itself, so later delimiters are tried until one
+        // ends a configured sensor's name.
+        while (sensorNameIndex > 0 && config[tagName.Substring(0, sensorNameIndex)] == null)
+          sensorNameIndex = tagName.IndexOf(OpcTag.TagDelimiter, sensorNameIndex + 1);
         // A delimiter at index 0 or missing leaves no selection, since no sensor name precedes it.
         if (sensorNameIndex > 0) {
           _SelectedTagInSight = config[tagName.Substring(0, sensorNameIndex)];
