@@ -227,15 +227,23 @@ namespace WorkspaceSync
 
         public async void CopyFilesFromController(IRemoteConnection connection)
         {
-            // The pending list holds every known remote name up front. Each name is removed only
-            // after its download finishes, so what remains at any moment is still to be fetched.
-            pendingWorkspaceNames = (await GetKnownRemoteWorkspaces()).ToList();
-            // The loop iterates over a copy because the pending list is modified inside it.
-            // Removing from the list being enumerated would throw.
-            foreach (var remoteWorkspace in pendingWorkspaceNames.ToList())
+            try
             {
-                await DownloadRemoteFile(connection, remoteWorkspace);
-                pendingWorkspaceNames.Remove(remoteWorkspace);
+                // The pending list holds every known remote name up front. Each name is removed only
+                // after its download finishes, so what remains at any moment is still to be fetched.
+                pendingWorkspaceNames = (await GetKnownRemoteWorkspaces()).ToList();
+                // The loop iterates over a copy because the pending list is modified inside it.
+                // Removing from the list being enumerated would throw.
+                foreach (var remoteWorkspace in pendingWorkspaceNames.ToList())
+                {
+                    await DownloadRemoteFile(connection, remoteWorkspace);
+                    pendingWorkspaceNames.Remove(remoteWorkspace);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Async void: a failed download is logged here, as nothing can catch it above.
+                logger.ErrorException("Copying files from the controller failed.", ex);
             }
         }
 
