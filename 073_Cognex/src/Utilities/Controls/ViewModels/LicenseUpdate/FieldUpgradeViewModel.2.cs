@@ -190,14 +190,27 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
                 var requestFile = new FileInfo(createLicenseUpgradeRequestFileViewModel.ChosenFile);
 
                 // The temp file from Path.GetTempFileName is copied over any existing file the
-                // user chose, then deleted so no temporary copy of the request data is left
-                // behind.
-                licenseRequestFile.CopyTo(requestFile.FullName, true);
-                // Runs only after the copy returns without throwing, so a failed copy leaves the
-                // temp file in place.
-                licenseRequestFile.Delete();
+                // user chose, then deleted whether or not the copy succeeds, so no temporary copy
+                // of the request data is left behind.
+                try
+                {
+                    licenseRequestFile.CopyTo(requestFile.FullName, true);
 
-                this.RetrievalStatus = String.Format(Resources.UpgradeRequestFileSavedTo0, requestFile.FullName);
+                    this.RetrievalStatus = String.Format(Resources.UpgradeRequestFileSavedTo0, requestFile.FullName);
+                }
+                catch (Exception ex)
+                {
+                    OnFUStatusReport(new InSightController.LastOperationStatus
+                    {
+                        Error = ex,
+                        Status = ex.Message,
+                        Type = InSightController.StatusType.Error
+                    });
+                }
+                finally
+                {
+                    licenseRequestFile.Delete();
+                }
             }
 
             // Runs after the operation scope is disposed so the command's availability reflects

@@ -205,12 +205,26 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
 
                 FileInfo target = new FileInfo(saveFileViewModel.ChosenFile);
                 // Overwrite is true because the save dialog has already let the user pick an
-                // existing file to replace.
-                file.CopyTo(target.FullName, true);
-                // The request file now lives only at the chosen path. The temp copy is deleted
-                // only after the copy succeeds, so a failed copy leaves it in place.
-                file.Delete();
-                this.RetrievalStatus = string.Format(Properties.Resources.UpgradeRequestFileSavedTo0, target.FullName);
+                // existing file to replace. The temp copy is deleted whether or not the copy
+                // succeeds.
+                try
+                {
+                    file.CopyTo(target.FullName, true);
+                    this.RetrievalStatus = string.Format(Properties.Resources.UpgradeRequestFileSavedTo0, target.FullName);
+                }
+                catch (Exception exception)
+                {
+                    this.ReportStatus(new InSightController.LastOperationStatus
+                    {
+                        Error = exception,
+                        Status = exception.Message,
+                        Type = InSightController.StatusType.Error,
+                    });
+                }
+                finally
+                {
+                    file.Delete();
+                }
             }
 
             ((BaseDelegateCommand)this.RejectCommand).RaiseCanExecuteChanged();

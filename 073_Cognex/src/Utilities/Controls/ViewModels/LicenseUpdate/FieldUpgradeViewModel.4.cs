@@ -201,10 +201,25 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
 
                 var file = new FileInfo(fileVm.ChosenFile);
                 // Overwrites any existing file at the chosen path. The temporary file is deleted
-                // only after the copy succeeds, so it is left behind if CopyTo throws.
-                requestFile.CopyTo(file.FullName, true);
-                requestFile.Delete();
-                this.RetrievalStatus = string.Format(Resources.UpgradeRequestFileSavedTo0, file.FullName);
+                // whether or not the copy succeeds.
+                try
+                {
+                    requestFile.CopyTo(file.FullName, true);
+                    this.RetrievalStatus = string.Format(Resources.UpgradeRequestFileSavedTo0, file.FullName);
+                }
+                catch (Exception ex)
+                {
+                    OnProgressChanged(new InSightController.LastOperationStatus
+                    {
+                        Error = ex,
+                        Status = ex.Message,
+                        Type = InSightController.StatusType.Error
+                    });
+                }
+                finally
+                {
+                    requestFile.Delete();
+                }
             }
 
             // Runs only on the success path or after the save dialog leaves the using block
