@@ -83,9 +83,11 @@ namespace RemoteWorkspaceSync
             // camera query fails the whole lookup.
             var cameraWorkspaces = await tasks.WhenAll();
 
-            // ToDictionary throws if two cameras report a workspace with the same name.
+            // When two cameras report a workspace with the same name, the first one found is kept.
             cachedWorkspaces = cameraWorkspaces
                 .SelectMany(DelegateCache.Instance.PassThroughEntriesMethod)
+                .GroupBy(DelegateCache.Instance.GetEntryName)
+                .Select(group => group.First())
                 .ToDictionary(DelegateCache.Instance.GetEntryName, DelegateCache.Instance.GetEntryDetails);
 
             // Returns null when no camera has the workspace, which callers treat as nothing to do.

@@ -54,9 +54,11 @@ namespace Workspace.Synchronization
                 .Select(info => GetCameraWorkspacesAsync(connection, info.CameraName))
                 .WhenAll();
 
-            // ToDictionary throws if two cameras report the same workspace name.
+            // When two cameras report the same workspace name, the first location found is kept.
             locationsByName = cells
                 .SelectMany(cell => cell)
+                .GroupBy(cell => cell.workspaceName)
+                .Select(group => group.First())
                 .ToDictionary(
                     cell => cell.workspaceName,
                     cell => new CameraWorkspace(cell.layoutId, cell.cameraName, cell.workspaceName));
