@@ -331,10 +331,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
 
         private async Task OnSaveAndExitCommandAsync()
         {
-            await OnSetMultiSystemSyncConfigAsync();
-            // The view closes even when the save fails, because OnSetMultiSystemSyncConfigAsync
-            // reports its errors as a status message instead of throwing.
-            Complete(true);
+            // The view closes only when the save succeeds; OnSetMultiSystemSyncConfigAsync reports
+            // its errors as a status message, which stays visible.
+            if (await OnSetMultiSystemSyncConfigAsync())
+            {
+                Complete(true);
+            }
         }
 
         private void OnCancelAndExitCommand()
@@ -370,7 +372,7 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
         /// Asynchronously sets the tethered device's multisystem sync settings to the current
         /// values being managed by this view model.
         /// </summary>
-        private async Task OnSetMultiSystemSyncConfigAsync()
+        private async Task<bool> OnSetMultiSystemSyncConfigAsync()
         {
             UpdateStatus(string.Empty);
             try
@@ -387,7 +389,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                 MultiSyncData.DeviceConfig.ParentDevice.MacAddress = ParentMacAddress;
                 MultiSyncData.DeviceConfig.IsParent = SyncGroupRole == SyncGroupRole.Parent;
                 MultiSyncData.DeviceConfig.ChildList = new List<SyncGroupDevice>(ChildrenCollection);
-                await OnSetMultiSyncDataAsync();
+                var result = await OnSetMultiSyncDataAsync();
+                if (result.Status.Error != null)
+                {
+                    HandleLastOperationStatus(result.Status);
+                    return false;
+                }
             }
             catch (Exception ex)
             {
@@ -399,7 +406,10 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                     Status = Resources.CouldNotLoadMultiSyncConfiguration,
                     Type = InSightController.StatusType.Error
                 });
+                return false;
             }
+
+            return true;
         }
 
         #endregion

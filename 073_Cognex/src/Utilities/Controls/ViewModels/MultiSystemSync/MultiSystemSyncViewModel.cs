@@ -275,7 +275,7 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
         /// from an earlier send carries over. The "sent" status is set before the send itself, so
         /// it shows even if the send then throws.
         /// </summary>
-        private async Task SetConfig()
+        private async Task<bool> SetConfig()
         {
             SetOperationStatus(Resources.MultiSyncConfigurationSent);
 
@@ -299,7 +299,12 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
 
                 MultiSystemSyncService.DeviceConfig.ParentDevice = parentDevice;
 
-                await SetMultiSystemSyncConfig();
+                var result = await SetMultiSystemSyncConfig();
+                if (result.Status.Error != null)
+                {
+                    HandleOperationStatus(result.Status);
+                    return false;
+                }
             }
             catch (Exception ex)
             {
@@ -308,17 +313,22 @@ namespace Cognex.Utilities.Controls.ViewModels.MultiSystemSync
                     Error = ex, Status = Resources.CouldNotLoadMultiSyncConfiguration,
                     Type = InSightController.StatusType.Error
                 });
+                return false;
             }
+
+            return true;
         }
 
         /// <summary>
-        /// The screen completes after SetConfig returns whether or not the send succeeded, because
-        /// SetConfig catches its own exceptions.
+        /// The screen completes only after the send succeeded; SetConfig reports its own failures,
+        /// which stay visible.
         /// </summary>
         private async Task SaveAndExit()
         {
-            await SetConfig();
-            Complete(true);
+            if (await SetConfig())
+            {
+                Complete(true);
+            }
         }
 
         private void CancelAndExit()
