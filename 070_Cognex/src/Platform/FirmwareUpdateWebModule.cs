@@ -42,9 +42,7 @@ namespace Cognex.Platform
 					if (Request.Body.Length < 1000)
 					{
 						firmwareCtrlr.Report("Firmware file rejected too few bytes");
-						// FirmwareUpdateState returns a copy, so this assignment does not change
-						// the stored state.
-						firmwareCtrlr.FirmwareUpdateState.Error = ErrorFirmwareUpdateNotSupported;
+						firmwareCtrlr.SetError(ErrorFirmwareUpdateNotSupported);
 						return (object)HttpStatusCode.InternalServerError;
 					}
 

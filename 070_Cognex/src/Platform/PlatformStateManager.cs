@@ -505,6 +505,18 @@ namespace Cognex.Platform
 		}
 
 		/// <summary>
+		/// Set the error value of the Firmware Update State
+		/// </summary>
+		/// <param name="error">error value</param>
+		void IFirmwareUpdateController.SetError(int error)
+		{
+			lock (_syncRoot)
+			{
+				_firmwareUpdateState.Error = error;
+			}
+		}
+
+		/// <summary>
 		/// Set the error value of the Backup Restore State
 		/// </summary>
 		/// <param name="error">error value</param>

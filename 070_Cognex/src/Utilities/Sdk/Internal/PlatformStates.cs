@@ -135,6 +135,8 @@ namespace Cognex.Utilities.Sdk.Internal
 
         bool SetState(FirmwareUpdateState newState);
 
+        void SetError(int error);
+
         void Report(string message);
     }
 
