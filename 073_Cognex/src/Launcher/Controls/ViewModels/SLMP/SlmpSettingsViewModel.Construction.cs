@@ -14,7 +14,7 @@ namespace Cognex.Launcher.Controls.ViewModels.SLMP
   public partial class SlmpSettingsViewModel
   {
     private readonly SlmpDeviceAddressingViewModel addressing;
-    private readonly InclusiveRange<int> hostPortRange = new InclusiveRange<int>(0, 196608);
+    private readonly InclusiveRange<int> hostPortRange = new InclusiveRange<int>(0, 65535);
     private readonly InclusiveRange<int> timeoutRange = new InclusiveRange<int>(5, 30000);
     private readonly InclusiveRange<int> pollIntervalRange = new InclusiveRange<int>(5, 30000);
     private readonly InclusiveRange<int> networkNumberRange = new InclusiveRange<int>(0, 239);
