@@ -67,8 +67,9 @@ namespace Builders
             {
                 IList keyFrames = ((IKeyFrameAnimation)animation).KeyFrames;
                 // Every animation holds at least one frame here, so index zero exists. With a
-                // first frame at 0.5 s and a 2 s duration, the copy lands at 2.5 s.
-                if (GetIsBuilt())
+                // first frame at 0.5 s and a 2 s duration, the copy lands at 2.5 s. It is added only
+                // when Duration is a time span.
+                if (GetIsBuilt() && Duration.HasTimeSpan)
                 {
                     IKeyFrame firstFrame = (IKeyFrame)keyFrames[0];
                     foreach (IKeyFrame frame in keyFrames)
