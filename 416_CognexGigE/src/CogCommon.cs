@@ -475,7 +475,7 @@ namespace Cognex.GigE
             System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(CogGigEModule.GetCameraList(), System.Xml.XmlNodeType.Element, null);
             // No resolver, so external entities and DTDs referenced in the list are never fetched.
             reader.XmlResolver = null;
-            while (reader.Read())
+            while ((reader.NodeType == System.Xml.XmlNodeType.Element && reader.Name.Equals("camera")) || reader.Read())
             {
                 // Handles each camera start element. ReadElementString moves the reader past the
                 // elements it reads, so one camera's children are consumed here.
