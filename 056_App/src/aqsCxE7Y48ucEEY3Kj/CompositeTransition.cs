@@ -91,10 +91,15 @@ namespace aqsCxE7Y48ucEEY3Kj
                 if (RestoreInitialValues && Duration.HasTimeSpan)
                 {
                     IKeyFrameAnimation keyFrameAnimation = (IKeyFrameAnimation)animationTimeline;
-                    // Index 0 is the first keyframe added for this target and property, i.e. the
-                    // one from the earliest transition in list order, not necessarily the earliest
-                    // in time.
+                    // The earliest keyframe in time, whatever the order of the transitions.
                     IKeyFrame first = (IKeyFrame)keyFrameAnimation.KeyFrames[0];
+                    foreach (IKeyFrame frame in keyFrameAnimation.KeyFrames)
+                    {
+                        if (frame.KeyTime.Type == KeyTimeType.TimeSpan && first.KeyTime.Type == KeyTimeType.TimeSpan && frame.KeyTime.TimeSpan < first.KeyTime.TimeSpan)
+                        {
+                            first = frame;
+                        }
+                    }
                     keyFrameAnimation.KeyFrames.Add(
                         CreateKeyFrame(first.Value.GetType(),
                         first.Value.ToString(),
