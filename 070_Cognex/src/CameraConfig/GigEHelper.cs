@@ -357,10 +357,10 @@ namespace Cognex.CameraConfig
                 INetCfgLock netlock = (INetCfgLock) netcfg;
 
                 string pVersion = string.Empty;
-                hr = netlock.IsWriteLocked(pVersion);
+                hr = netlock.IsWriteLocked(out pVersion);
                 // Waits up to 1500 ms for the write lock. "GigEConfig" is the name recorded as the
                 // lock holder.
-                hr = netlock.AcquireWriteLock(1500, "GigEConfig", pVersion);
+                hr = netlock.AcquireWriteLock(1500, "GigEConfig", out pVersion);
                 locked = hr == 0;
 
                 hr = netcfg.Initialize(IntPtr.Zero);

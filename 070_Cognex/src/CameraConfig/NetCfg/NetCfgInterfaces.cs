@@ -21,9 +21,9 @@ namespace Cognex.CameraConfig.NetCfg
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("C0E8AE9F-306E-11D1-AACF-00805FC1270E")]
     internal interface INetCfgLock
     {
-        [PreserveSig] int AcquireWriteLock(int cmsTimeout, [MarshalAs(UnmanagedType.LPWStr)] string pszwClientDescription, [MarshalAs(UnmanagedType.LPWStr)] string ppszwClientDescription);
+        [PreserveSig] int AcquireWriteLock(int cmsTimeout, [MarshalAs(UnmanagedType.LPWStr)] string pszwClientDescription, [MarshalAs(UnmanagedType.LPWStr)] out string ppszwClientDescription);
         [PreserveSig] int ReleaseWriteLock();
-        [PreserveSig] int IsWriteLocked([MarshalAs(UnmanagedType.LPWStr)] string ppszwClientDescription);
+        [PreserveSig] int IsWriteLocked([MarshalAs(UnmanagedType.LPWStr)] out string ppszwClientDescription);
     }
 
     [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("C0E8AE97-306E-11D1-AACF-00805FC1270E")]
