@@ -72,7 +72,7 @@ namespace Cognex.Explorer.Internal.Animation
             
             foreach (AnimationTimeline animation in timelines.Values)
             {
-                if (LoopAnimation)
+                if (LoopAnimation && this.Duration.HasTimeSpan)
                 {
                     IKeyFrameAnimation kfa = (IKeyFrameAnimation)animation;
                     // Every timeline holds at least one key frame, because it is only created when
