@@ -70,15 +70,21 @@ namespace H986hmQyESWEyK3tcX
 
             foreach (AnimationTimeline item in dic.Values)
             {
-                if (this.Active)
+                if (this.Active && this.Duration.HasTimeSpan)
                 {
                     IList keyFrames = (IList)((IKeyFrameAnimation)item).KeyFrames;
-                    // This is the first frame added, from the earliest group in collection order,
-                    // not necessarily the earliest key time.
+                    // The frame with the earliest key time, whatever the order of the groups.
                     IKeyFrame first = (IKeyFrame)keyFrames[0];
+                    foreach (IKeyFrame frame in keyFrames)
+                    {
+                        if (frame.KeyTime.Type == KeyTimeType.TimeSpan && first.KeyTime.Type == KeyTimeType.TimeSpan && frame.KeyTime.TimeSpan < first.KeyTime.TimeSpan)
+                        {
+                            first = frame;
+                        }
+                    }
                     // Adds a closing frame one Duration after the first frame, carrying the first
                     // frame's value. For example, a first frame at 0s with a Duration of 2s gets a
-                    // closing frame at 2s. Duration must hold a TimeSpan, or reading it throws.
+                    // closing frame at 2s. It is added only when Duration holds a TimeSpan.
                     keyFrames.Add(CreateKeyFrame(first.Value.GetType(), first.Value.ToString(), KeyTime.FromTimeSpan(first.KeyTime.TimeSpan + this.Duration.TimeSpan)));
                 }
 

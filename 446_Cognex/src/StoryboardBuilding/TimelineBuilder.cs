@@ -68,13 +68,20 @@ namespace StoryboardBuilding
             }
             foreach (AnimationTimeline animation in timelines.Values)
             {
-                if (CreateIfNotFound)
+                if (CreateIfNotFound && Duration.HasTimeSpan)
                 {
                     // Every animation here received at least one key frame when it was created, so
-                    // index 0 exists. The closing frame repeats this value one full Duration
-                    // later; for example, a first frame at 0.5 s with a Duration of 2 s closes at
-                    // 2.5 s.
+                    // index 0 exists; the frame with the earliest key time is repeated one full
+                    // Duration later; for example, a first frame at 0.5 s with a Duration of 2 s
+                    // closes at 2.5 s.
                     IKeyFrame firstFrame = (IKeyFrame)((IKeyFrameAnimation)animation).KeyFrames[0];
+                    foreach (IKeyFrame frame in ((IKeyFrameAnimation)animation).KeyFrames)
+                    {
+                        if (frame.KeyTime.Type == KeyTimeType.TimeSpan && firstFrame.KeyTime.Type == KeyTimeType.TimeSpan && frame.KeyTime.TimeSpan < firstFrame.KeyTime.TimeSpan)
+                        {
+                            firstFrame = frame;
+                        }
+                    }
                     ((IKeyFrameAnimation)animation).KeyFrames.Add(CreateKeyFrame(firstFrame.Value.GetType(),
                         firstFrame.Value.ToString(),
                         KeyTime.FromTimeSpan(firstFrame.KeyTime.TimeSpan + Duration.TimeSpan)));
