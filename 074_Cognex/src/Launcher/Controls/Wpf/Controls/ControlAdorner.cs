@@ -39,10 +39,10 @@ namespace Cognex.Launcher.Controls.Wpf.Controls
             _contentPresenter.Measure(constraint);
 
             if (FillAvailableSpace) {
-                // An unbounded constraint cannot be filled, so the adorner asks for no size rather
-                // than an infinite one.
+                // An unbounded constraint cannot be filled, so the adorner takes the content's
+                // desired size rather than an infinite one.
                 if (double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width))
-                    return new Size(0, 0);
+                    return _contentPresenter.DesiredSize;
                 return constraint;
             }
             return _contentPresenter.DesiredSize;
