@@ -24,9 +24,9 @@ namespace Cognex.Foundations.Wpf.Controls
 
             if (!FillAvailableSpace) return _contentPresenter.DesiredSize;
 
-            // Under an infinite constraint there is no finite space to fill, so an empty size is
-            // reported instead of the constraint.
-            if (double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width)) return new Size();
+            // Under an infinite constraint there is no finite space to fill, so the content's
+            // desired size is reported instead of the constraint.
+            if (double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width)) return _contentPresenter.DesiredSize;
 
             return constraint;
         }

@@ -36,11 +36,11 @@ namespace Cognex.Foundations.Wpf.Controls
             if (FillAvailableSpace)
             {
                 // An adorner cannot report an infinite size, so filling is only possible under a
-                // finite constraint; otherwise it collapses to zero rather than returning
-                // infinity, which WPF rejects from MeasureOverride.
+                // finite constraint; otherwise it takes the child's desired size rather than
+                // returning infinity, which WPF rejects from MeasureOverride.
                 if (double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width))
                 {
-                    return new Size(0, 0);
+                    return _child.DesiredSize;
                 }
 
                 return constraint;

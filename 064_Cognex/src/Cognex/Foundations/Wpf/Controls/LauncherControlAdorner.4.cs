@@ -23,11 +23,11 @@ namespace Cognex.Foundations.Wpf.Controls
                 return _contentPresenter.DesiredSize;
             }
 
-            // A size cannot be infinite, so an unbounded offer in either direction yields zero
-            // instead of the constraint.
+            // A size cannot be infinite, so an unbounded offer in either direction yields the
+            // content's desired size instead of the constraint.
             if (double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width))
             {
-                return new Size(0, 0);
+                return _contentPresenter.DesiredSize;
             }
 
             return constraint;

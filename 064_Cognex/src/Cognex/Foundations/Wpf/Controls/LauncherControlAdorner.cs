@@ -32,9 +32,9 @@ namespace Cognex.Foundations.Wpf.Controls
                 return _contentPresenter.DesiredSize;
 
             // An infinite constraint cannot be returned as a desired size, so in fill mode an
-            // unbounded axis collapses the adorner to 0x0 instead of filling.
+            // unbounded axis gives the content's desired size instead of filling.
             if ( double.IsInfinity(constraint.Height) || double.IsInfinity(constraint.Width) )
-                return new Size(0.0, 0.0);
+                return _contentPresenter.DesiredSize;
 
             return constraint;
         }
