@@ -44,9 +44,9 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // This converter is one-way. UnsetValue tells the binding engine that no value was
-            // produced, so the source is not updated.
-            return DependencyProperty.UnsetValue;
+            // This converter is one-way. DoNothing makes the binding skip the source update
+            // instead of failing.
+            return Binding.DoNothing;
         }
 
         /// <summary>
