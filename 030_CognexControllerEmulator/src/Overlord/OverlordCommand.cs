@@ -48,9 +48,11 @@ namespace Cognex.Controller.Emulator.Overlord
                 // A trailing key at the end of the string gets no value.
                 if (command.Length > 0 && nextArgToken.Length > 0)
                 {
-                    // Any key starting with '-' takes the next token as its value, even when that
+                    // Any key starting with '-' takes the next token as its value, unless that
                     // token is another flag.
-                    if (command[0] == '=' || nextArgToken[0] == '-')
+                    var next = command.TrimStart();
+                    bool nextIsFlag = next.Length > 1 && next[0] == '-' && !Char.IsDigit(next[1]);
+                    if (command[0] == '=' || (nextArgToken[0] == '-' && !nextIsFlag))
                     {
                         //It's a key/value pair
                         nextArgument.Separator = command[0].ToString();
