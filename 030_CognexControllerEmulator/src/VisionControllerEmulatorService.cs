@@ -257,8 +257,8 @@ namespace Cognex.Controller.Emulator
             {
                 _process.Exited += delegate
                     {
-                        processHasExitedCompletely.Set();
                         _process = null;
+                        processHasExitedCompletely.Set();
                     };
                 // If the process has already exited, Kill throws and the wait is skipped. The
                 // catch swallows that.
