@@ -1206,8 +1206,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                             {
                                 // Moves the parsed third field into the revision slot and the
                                 // fourth into the build slot, so the result compares like the
-                                // versions built from UPD files.
-                                update.Sensor.MinVersion = new System.Version(version.Major, version.Minor, version.Revision,
+                                // versions built from UPD files. A text with no fourth field is used as is.
+                                update.Sensor.MinVersion = version.Revision < 0 ? version : new System.Version(version.Major, version.Minor, version.Revision,
                                                                               version.Build);
                                 update.Sensor.UpgradeSupported = true;
                             }
