@@ -219,7 +219,7 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
 
                             if (Version.TryParse(version, out v))
                             {
-                                update.MinVersion = new Version(v.Major, v.Minor, v.Revision, v.Build);
+                                update.MinVersion = v.Revision < 0 ? v : new Version(v.Major, v.Minor, v.Revision, v.Build);
                                 break; // exit the loop
                             }
                             else
