@@ -824,6 +824,10 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                                                       // ProgressStartCallback
                                                       (endPercent, taskSeconds, status) =>
                                                       {
+                                                          if (endProgress != null)
+                                                          {
+                                                              endProgress.Cancel();
+                                                          }
                                                           endProgress = new CancellationTokenSource();
                                                           if (!cts.IsCancellationRequested)
                                                           {
