@@ -23,7 +23,7 @@ namespace Cognex.Launcher.Sdk.Internal
         /// </summary>
         public static Task<int> ReceiveTaskAsync(this Socket socket, byte[] buffer, int offset, int count)
         {
-            return Task<int>.Factory.FromAsync(socket.BeginReceive(buffer, offset, socket.Available, SocketFlags.None, null, socket), socket.EndReceive);
+            return Task<int>.Factory.FromAsync(socket.BeginReceive(buffer, offset, count, SocketFlags.None, null, socket), socket.EndReceive);
         }
 
         /// <summary>
