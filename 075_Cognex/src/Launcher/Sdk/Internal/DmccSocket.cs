@@ -110,11 +110,12 @@ namespace Cognex.Launcher.Sdk.Internal
                 {
                     var temp = new byte[1024];
                     int recLength = await mSocket.ReceiveTaskAsync(temp, 0, temp.Length);
+                    if (recLength == 0) { throw new IOException("DMCC connection closed"); }
                     // The whole buffer is logged, including unused zero bytes after recLength.
                     GetLogger(model).Log(model, "Read Banner Dmcc {0}", Encoding.ASCII.GetString(temp));
 
                     // The banner is complete once a '>' prompt arrives; a zero-length receive
-                    // keeps looping.
+                    // means the connection closed and ends the connect above.
                     if (recLength != 0 && temp.Any(b => b == '>'))
                         break;
                 }
@@ -155,10 +156,12 @@ namespace Cognex.Launcher.Sdk.Internal
 
             do
             {
-                // The buffer is fixed at 1024 bytes; a reply longer than that leaves zero room and
-                // receive returns nothing new.
+                // The buffer is fixed at 1024 bytes; a reply longer than that leaves zero room, and
+                // the empty receive ends the wait as a closed connection does.
                 var pendingRecieveLength = response.Length - offset;
-                offset += await mSocket.ReceiveTaskAsync(response, offset, pendingRecieveLength);
+                var read = await mSocket.ReceiveTaskAsync(response, offset, pendingRecieveLength);
+                if (read == 0) { throw new IOException("DMCC connection closed or reply too long"); }
+                offset += read;
                 // The whole buffer is decoded each pass, so accumulated data is re-scanned;
                 // leading prompt characters from earlier replies are stripped.
                 rspString = Encoding.ASCII.GetString(response).TrimEnd('\0').TrimStart('\n', '\r', '>');
@@ -212,7 +215,9 @@ namespace Cognex.Launcher.Sdk.Internal
                     do
                     {
                         var pendingRecieveLength = response.Length - offset;
-                        offset += await mSocket.ReceiveTaskAsync(response, offset, pendingRecieveLength);
+                        var read = await mSocket.ReceiveTaskAsync(response, offset, pendingRecieveLength);
+                        if (read == 0) { throw new IOException("DMCC connection closed or reply too long"); }
+                        offset += read;
                         var responseString = Encoding.ASCII.GetString(response).TrimEnd('\0');
                         foundSuccess = responseString.Contains(FirmwareUpdateRsp);
                         foundFail = responseString.Contains(FirmwareUpdateFailureRsp);
