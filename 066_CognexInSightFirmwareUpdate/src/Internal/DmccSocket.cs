@@ -133,6 +133,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal {
         while (mSocket != null) {
           Byte[] bytes = new Byte[1024];
           int bytesRead = await mSocket.ReceiveTaskAsync(bytes, 0, bytes.Length);
+          if (bytesRead == 0) { throw new IOException("DMCC connection closed"); }
           GetLogger(model).Log(model, "Read Banner Dmcc {0}", System.Text.Encoding.ASCII.GetString(bytes));
           //Check that we got a prompt and no open batch
           if (bytesRead != 0 && bytes.Any(b => b == '>')) { break; } // prompt don't wait for timeout
