@@ -21,9 +21,9 @@ namespace Cognex.Telvaren.Net.Implementation
         /// </summary>
         public DateTime TimeStamp
         {
-            // Parsed on every read using the current culture, so a timestamp string in another
-            // format throws FormatException here rather than at construction.
-            get { return DateTime.Parse(_entry.TimeStamp); }
+            // Parsed on every read using the invariant culture, so a malformed timestamp throws
+            // FormatException here rather than at construction.
+            get { return DateTime.Parse(_entry.TimeStamp, System.Globalization.CultureInfo.InvariantCulture); }
         }
 
         /// <summary>
