@@ -1502,7 +1502,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
 
             // The reported module count is trusted only in the extended layout with protected
             // online/offline. Legacy messages use 2, while out-of-range or older extended messages
-            // use 3. Counts above 4 are capped at 4, so the skip loop below never runs.
+            // use 3. The blocks of modules past the fourth are skipped below.
             if (!moreInfoInMessage) // not wIOFlags & PROCSET_VFLG_TEXTUPD
             {
                 mNumModules = 2; //using legacy 1400 or reserved value
@@ -1510,14 +1510,6 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             else if ((mNumModules == 0) || (mNumModules > 255) || !protectedOnlineOffline)
             {
                 mNumModules = 3; //3 or 4
-            }
-            else
-            {
-                // Expansion IO+UIO+EIO
-                if (mNumModules > 4)
-                {
-                    mNumModules = 4;
-                }
             }
 
             mMaxStdIoLines = br.ReadInt32();
