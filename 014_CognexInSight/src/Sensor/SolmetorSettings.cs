@@ -2183,8 +2183,14 @@ namespace Cognex.InSight.Sensor
 
                     mLocalIOSettings.SetIOFlags(raw20, rate, this);
                     mExpansionIOSettings.SetIOFlags(legacy[0], rate, this);
-                    mUniversalIOSettings.SetIOFlags(legacy[1], rate, this);
-                    mEthernetIOSettings.SetIOFlags(legacy[2], rate, this);
+                    if (mNumModules >= 3)
+                    {
+                        mUniversalIOSettings.SetIOFlags(legacy[1], rate, this);
+                    }
+                    if (mNumModules >= 4)
+                    {
+                        mEthernetIOSettings.SetIOFlags(legacy[2], rate, this);
+                    }
                 }                
             }
             else
