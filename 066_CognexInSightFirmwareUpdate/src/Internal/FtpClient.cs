@@ -40,6 +40,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
         private bool _autoReconnect;
         private int _timeout = 10000;
         private bool mUsePasswordEncryption;
+        private string _plainPassword = "";
 
         /// <summary>
         /// Initializes a new instance of the FtpClient class.
@@ -75,8 +76,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 if (_tcpListener != null)
                     _tcpListener.Stop();
 
-                if (_networkStream != null)
-                    _networkStream.Close();
+                if (_dataStream != null)
+                    _dataStream.Close();
             }
             catch(Exception)
             {
@@ -87,7 +88,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             _networkStream = null;
             _tcpClient = null;
             _tcpListener = null;
-            _networkStream = null;
+            _dataStream = null;
             _connectionOpen = false;
 
             GC.SuppressFinalize(this);
@@ -197,7 +198,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             get { return _timeout; }
             set
             {
-                if (_timeout <= 0)
+                if (value <= 0)
                     throw (new ArgumentOutOfRangeException());
                 _timeout = value;
             }
@@ -269,6 +270,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             if (address == null)
                 throw new ArgumentNullException("address");
             
+            _plainPassword = password;
             if (UsePasswordEncryption)
                 password = Telephone.CallAndPrefix(password, Encoding);
 
@@ -1491,7 +1493,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                     {
                         if (socketException.ErrorCode == 10053 || socketException.ErrorCode == 10054)
                         {
-                            InternalConnect(_ipAddress, _username, _password, _port);
+                            InternalConnect(_ipAddress, _username, _plainPassword, _port);
                             return;
                         }
                     }
@@ -1499,7 +1501,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                 }
                 catch (FirmwareUpdateException)
                 {
-                    InternalConnect(_ipAddress, _username, _password, _port);
+                    InternalConnect(_ipAddress, _username, _plainPassword, _port);
                 }
             }
         }
