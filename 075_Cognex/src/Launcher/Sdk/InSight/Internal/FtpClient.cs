@@ -51,7 +51,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         #region Dispose
 
         /// <summary>
-        /// Closes the reader, control stream, control socket and listener, ignoring any errors. It
+        /// Closes the reader, control stream, control socket, listener and data stream, ignoring any errors. It
         /// then resets the fields, so a second call is harmless and Connect can be used again
         /// afterwards. Disconnect takes the same path.
         /// </summary>
@@ -75,9 +75,9 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 {
                     _tcpListener.Stop();
                 }
-                if (_networkStream != null)
+                if (_dataStream != null)
                 {
-                    _networkStream.Close();
+                    _dataStream.Close();
                 }
             }
             catch (Exception)
@@ -88,7 +88,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             _networkStream = null;
             _tcpClient = null;
             _tcpListener = null;
-            _networkStream = null;
+            _dataStream = null;
 
             _connectionOpen = false;
 
@@ -137,7 +137,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             set
             {
-                if (_timeout <= 0)
+                if (value <= 0)
                 {
                     throw new ArgumentOutOfRangeException();
                 }
@@ -1262,7 +1262,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 {
                     if (_lastResponse.StartsWith("550 Permission"))
                     {
-                        throw new SdkException(SdkExceptionCodes.FtpInvalidPassword, Resource.InsufficientWritePermissions);
+                        throw new SdkException(SdkExceptionCodes.FtpFileTransferFailed, Resource.InsufficientWritePermissions);
                     }
 
                     if (_lastResponse.StartsWith("502"))
@@ -1763,9 +1763,17 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             int p2 = (port & 0xFF);
 
             string cmd = "PORT " + ipaddress + "," + p1.ToString(CultureInfo.InvariantCulture) + "," + p2.ToString(CultureInfo.InvariantCulture);
-            WriteToStream(cmd);
+            try
+            {
+                WriteToStream(cmd);
 
-            _lastResponse = _streamReader.ReadLine();
+                _lastResponse = _streamReader.ReadLine();
+            }
+            catch
+            {
+                listener.Stop();
+                throw;
+            }
             if (!ValidateResponse(_lastResponse, 200))
             {
                 listener.Stop();
