@@ -1538,8 +1538,16 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
             int p1 = port & 0xFF;
 
             string cmd = "PORT " + ipa + "," + p2.ToString(CultureInfo.InvariantCulture) + "," + p1.ToString(CultureInfo.InvariantCulture);
-            WriteToStream(cmd);
-            _lastResponse = _streamReader.ReadLine();
+            try
+            {
+                WriteToStream(cmd);
+                _lastResponse = _streamReader.ReadLine();
+            }
+            catch
+            {
+                conn.Stop();
+                throw;
+            }
             if(!ValidateResponse(_lastResponse, 200))
             {
                 conn.Stop();
