@@ -44,6 +44,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         private NetworkStream _dataStream;
         private string _username = "";
         private string _password = "";
+        private string _plainPassword = "";
         private bool _autoReconnect;
         private string _welcomeBanner = String.Empty;
         private int _timeout = 10000;
@@ -207,6 +208,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 throw new ArgumentNullException("address");
             }
 
+            _plainPassword = password;
             if (UsePasswordEncryption)
             {
                 // The stored password and the Password property hold the value returned by
@@ -1713,7 +1715,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                     // I noticed that when you pull the network cable, the remote side will forcibly close the connection.  Reestablish connection
                     if (socketException.ErrorCode == (int)SocketError.ConnectionAborted || socketException.ErrorCode == (int)SocketError.ConnectionReset)
                     {
-                        InternalConnect(_ipAddress, _username, _password, _port);
+                        InternalConnect(_ipAddress, _username, _plainPassword, _port);
                         return;
                     }
                 }
@@ -1721,7 +1723,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             catch (SdkException)
             {
-                InternalConnect(_ipAddress, _username, _password, _port);
+                InternalConnect(_ipAddress, _username, _plainPassword, _port);
             }
         }
 
