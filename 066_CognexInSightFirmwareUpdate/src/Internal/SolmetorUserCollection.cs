@@ -82,6 +82,11 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
             if (user.Name.Equals("admin")) //Admin is ALWAYS first.
             {
+                int adminIndex = IndexOf("admin");
+                if (adminIndex >= 0)
+                {
+                    mUserlist.RemoveAt(adminIndex);
+                }
                 this.mUserlist.Insert(0, user);
                 return;
             }
