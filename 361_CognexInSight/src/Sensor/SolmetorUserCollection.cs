@@ -86,7 +86,12 @@ namespace Cognex.InSight.Sensor
 
       int i, n = 0;
       if (user.Name.Equals("admin"))
+      {
+        int adminIndex = IndexOf("admin");
+        if (adminIndex >= 0)
+          mUserlist.RemoveAt(adminIndex);
         mUserlist.Insert(0, user);
+      }
       else
       {
         String uname;
