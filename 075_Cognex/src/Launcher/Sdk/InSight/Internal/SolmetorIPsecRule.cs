@@ -560,14 +560,17 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             try
             {
-                ICryptoTransform decryptor = CreateCryptoServiceProvider(macAddress).CreateDecryptor();
-                byte[] buffer = data;
-#pragma warning disable CA2000 // Dispose objects before losing scope
-                CryptoStream decStream = new CryptoStream(new MemoryStream(buffer), decryptor, CryptoStreamMode.Read);
-#pragma warning restore CA2000 // Dispose objects before losing scope
-                byte[] buf = new byte[buffer.Length];
-                decStream.Read(buf, 0, buf.Length);
-                return Encoding.ASCII.GetString(buf, 0, buf.Length).Substring(0, length);
+                using (TripleDESCryptoServiceProvider provider = CreateCryptoServiceProvider(macAddress))
+                using (ICryptoTransform decryptor = provider.CreateDecryptor())
+                {
+                    byte[] buffer = data;
+                    using (CryptoStream decStream = new CryptoStream(new MemoryStream(buffer), decryptor, CryptoStreamMode.Read))
+                    {
+                        byte[] buf = new byte[buffer.Length];
+                        decStream.Read(buf, 0, buf.Length);
+                        return Encoding.ASCII.GetString(buf, 0, buf.Length).Substring(0, length);
+                    }
+                }
             }
             catch (System.Security.Cryptography.CryptographicException)
             {
@@ -834,6 +837,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
