@@ -57,13 +57,18 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
         dragSource.MouseDown += (sender, args) =>
           {
             // Positions are taken relative to the window root, so start and current points share
-            // one frame.
-            startPoint = args.GetPosition(null);
+            // one frame. Only the left button arms a drag.
+            if (args.ChangedButton == MouseButton.Left)
+              startPoint = args.GetPosition(null);
           };
 
         MouseEventHandler moveHandler = (sender, args) =>
           {
-            if (startPoint.HasValue)
+            if (args.LeftButton != MouseButtonState.Pressed)
+            {
+              startPoint = null;
+            }
+            else if (startPoint.HasValue)
             {
               Point curPoint = args.GetPosition(null);
               // The drag starts only once the pointer moves beyond the system minimum drag
@@ -149,7 +154,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
             Ido = args.Data,
             CanDropHandler = CanDropHandler,
           };
-          GetDragEnterCommand(element).Execute(doe);
+          GetDragEnterCommand(element)?.Execute(doe);
           args.Handled = true;
         };
       }
@@ -204,7 +209,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
             Ido = args.Data,
             CanDropHandler = CanDropHandler
           };
-          GetDragOverCommand(element).Execute(doe);
+          GetDragOverCommand(element)?.Execute(doe);
           args.Handled = true;
         };
       }
@@ -285,8 +290,8 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
             try
             {
               s.Read(buff, 0, 4);
-              // Only the first byte of the stream decides the effect: 2 gives Move, 5 gives Copy,
-              // and any other value leaves None.
+              // Only the first byte of the stream decides the effect: 2 gives Move, 1 or 5 gives
+              // Copy, and any other value leaves None.
               switch (buff[0])
               {
                 case 2:
@@ -295,6 +300,7 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.Helpers
                     break;
                   }
 
+                case 1:
                 case 5:
                   {
                     preferredDragDropEffect = DragDropEffects.Copy;
