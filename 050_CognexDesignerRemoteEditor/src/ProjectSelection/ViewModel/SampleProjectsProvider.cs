@@ -38,7 +38,7 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection.ViewModel {
         private readonly SynchronizationContext uiContext;
 
         public SampleProjectsProvider(ISampleProjectsUrlProvider sampleProjectsUrlProvider) {
-            this.logger = LogManager.GetLogger<RecentProjectsProvider>();
+            this.logger = LogManager.GetLogger<SampleProjectsProvider>();
             this.uiContext = SynchronizationContext.Current;
 
             this.ProjectList = new ObservableCollection<ProjectDirViewModel>();
