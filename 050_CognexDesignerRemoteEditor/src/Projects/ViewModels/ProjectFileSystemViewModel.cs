@@ -23,12 +23,12 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
             .GetPublicUserDataFolder(), "Projects");
 
         /// <summary>
-        /// The rootOnly argument is not handed to the base, which always receives false.
+        /// With rootOnly, only the root folders are listed, without their project files.
         /// </summary>
         public ProjectFileSystemViewModel(ControllerInfo info, IRemoteConnectionServiceController connection,
             System.Collections.ObjectModel.ObservableCollection<FileManagementRootViewModel> rootFolders,
             NetworkCredential credentials, ProjectDirectoryFactoryProvider factoryProvider, IFileSystemManagerFactory fileSystemManagerFactory, bool rootOnly = false) : base(
-                info, rootFolders, credentials, factoryProvider, fileSystemManagerFactory, false ,connection)
+                info, rootFolders, credentials, factoryProvider, fileSystemManagerFactory, rootOnly ,connection)
         {
         }
         /// <summary>
