@@ -210,7 +210,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                         {
                             try
                             {
-                                Directory.Delete(localFile, true);
+                                if (File.Exists(localFile))
+                                    File.Delete(localFile);
+                                else
+                                    Directory.Delete(localFile, true);
                             }
                             catch (Exception ex)
                             {
@@ -352,7 +355,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                     }
                     else if (UriExtensions.IsFile(src))
                     {
-                        Directory.Delete(src.LocalPath, true);
+                        if (File.Exists(src.LocalPath))
+                            File.Delete(src.LocalPath);
+                        else
+                            Directory.Delete(src.LocalPath, true);
                     }
                 }
                 catch (Exception ex)
