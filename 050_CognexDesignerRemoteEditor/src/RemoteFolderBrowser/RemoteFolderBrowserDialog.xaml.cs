@@ -343,7 +343,7 @@ namespace Cognex.Designer.Remote.Editor.RemoteFolderBrowser
       {
         return Remote.Editor.Properties.Resources.FolderNameCanNotBeEmptyOrWhitespace;
       }
-      else if (name.ToList().Where(e => Path.GetInvalidPathChars().Contains(e)).ToList().Any())
+      else if (name.ToList().Where(e => Path.GetInvalidFileNameChars().Contains(e)).ToList().Any())
       {
         return Remote.Editor.Properties.Resources.FolderNameContainsIllegalCharacters;
       }
