@@ -364,9 +364,9 @@ namespace Cognex.Designer.InSight.IDE.Recoder.Internal.Windows
                 return IdeResources.FolderNameCanNotBeEmptyOrWhitespace;
             }
 
-            // Only characters invalid in a local Windows path are rejected; characters such as
-            // backslash pass, so a name can hold nested segments.
-            if (folder.Where(c => Path.GetInvalidPathChars().Contains(c)).ToList().Any())
+            // Characters invalid in a file name are rejected, separators and wildcards among
+            // them, so a name makes one folder.
+            if (folder.Where(c => Path.GetInvalidFileNameChars().Contains(c)).ToList().Any())
             {
                 return IdeResources.FolderNameContainsIllegalCharacters;
             }
