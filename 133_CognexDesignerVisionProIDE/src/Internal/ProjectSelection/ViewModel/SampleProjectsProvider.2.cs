@@ -55,7 +55,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
             // folder.
             this.samplesDirectoryPath = Path.Combine(assemblyFolder, "SampleProjects", "VisionPro");
 
-            this.ProjectList = new ObservableCollection<ProjectDirViewModel>();
+            this.ProjectList = new DispatcherCollection<ProjectDirViewModel>();
             this.sysInfo = sysInfo;
             this.ShowMoreSamplesCommand = new RelayCommand(_ => this.OpenMoreSamplesLink());
 
@@ -173,8 +173,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                 {
 
                     // Runs on a thread-pool thread, so the list is cleared and filled off the UI
-                    // thread. Anything bound to ProjectList gets change notifications from that
-                    // thread.
+                    // thread; it is a DispatcherCollection, so a bound view gets the changes on its
+                    // own dispatcher.
                     this.ProjectList.Clear();
 
                     //

@@ -59,7 +59,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 
             var currDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
             _samplesDir = Path.Combine(currDir, SampleProjects, SampleSubDir);
-            _projectList = new ObservableCollection<ProjectDirViewModel>();
+            _projectList = new DispatcherCollection<ProjectDirViewModel>();
             // Not awaited, so the list fills in the background after construction; Refresh logs
             // its own failures instead of throwing.
             Refresh();
