@@ -413,10 +413,12 @@ namespace Cognex.Designer.Remote.Editor.FileManagement.ViewModels
             }
             catch (Exception ex)
             {
-                // A failed login attempt resets the stored credentials to a guest account, so
-                // later URIs built by CreateUri and later retries use the guest credentials
-                // instead of the ones that failed.
-                _credentials = new NetworkCredential("guest", "");
+                // When the login call throws, the given credentials are kept for the next attempt;
+                // only when none were given do they fall back to a guest account. The error
+                // status is refreshed on this path.
+                Authenticated = false;
+                _credentials = credentials ?? new NetworkCredential("guest", "");
+                ValidateAll();
             }
         }
 
