@@ -94,5 +94,32 @@ namespace Tests.ProcessorAffinity
             Assert.Contains("This application has not been qualified by QA.", output);
             Assert.Equal(2, Regex.Matches(output, @"Do you want to continue\? \[y/n\]").Count);
         }
+
+        [Fact]
+        public void PromptCancelsWhenTheInputIsClosed()
+        {
+            using (var process = ProgramRunner.Start(Exe))
+            {
+                process.StandardInput.Close();
+                bool ended = process.WaitForExit(30000);
+                if (!ended)
+                {
+                    process.Kill();
+                }
+                Assert.True(ended, "the question is asked again and again");
+                Assert.Equal(1, process.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void ConfigHoldingNullIsReportedInvalid()
+        {
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, "null");
+            var (code, output) = ProgramRunner.Run(Exe, "-s -config=" + config);
+            Assert.Equal(8, code);
+            Assert.Contains("Invalid config file", output);
+            Assert.DoesNotContain("Output:", output);
+        }
     }
 }
