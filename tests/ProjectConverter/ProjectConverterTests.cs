@@ -13,6 +13,10 @@ using Template = ProjectConverter::Cognex.Designer.ProjectConverter.DataContract
 using ElementDescriptor = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.HMI.Internal.ElementDescriptor;
 using DataStateDictionary = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.Internal.DataStateDictionary;
 using KeyDataState = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Core.ObjectModel.KeyDataState;
+using ScriptObjectCollection = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal.ScriptObjectCollection;
+using ScriptReference = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal.ScriptReference;
+using ScriptFolders = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal.ScriptFolders;
+using DeviceConfiguration = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Devices.Internal.DeviceConfiguration;
 
 namespace Tests.ProjectConverter
 {
@@ -84,6 +88,28 @@ namespace Tests.ProjectConverter
             {
                 zip.AddEntry("FileDataTable.xml", tableXml.ToArray());
                 zip.AddEntry("Objects/MemoryTags.bin", tagsProto.ToArray());
+                zip.Save(path);
+            }
+            return path;
+        }
+
+        // A packed project holding the given objects, each in an entry of its own.
+        static string WriteProject(params (string Id, object Value)[] objects)
+        {
+            string path = Temp(".cpj");
+            var table = new ProtoProjectFile.FileDataTable { Entries = new ProtoProjectFile.FileEntry[objects.Length] };
+            using (var zip = new ZipFile())
+            {
+                for (int i = 0; i < objects.Length; i++)
+                {
+                    table.Entries[i] = new ProtoProjectFile.FileEntry { Id = objects[i].Id, FileName = "Objects/" + objects[i].Id + ".bin", FileType = "proto" };
+                    var proto = new MemoryStream();
+                    ProtoBuf.Serializer.NonGeneric.Serialize(proto, objects[i].Value);
+                    zip.AddEntry(table.Entries[i].FileName, proto.ToArray());
+                }
+                var tableXml = new MemoryStream();
+                Serialization.SerializeXml(tableXml, table);
+                zip.AddEntry("FileDataTable.xml", tableXml.ToArray());
                 zip.Save(path);
             }
             return path;
@@ -184,6 +210,35 @@ namespace Tests.ProjectConverter
             Assert.Equal(0, Run("ProjectConverter", "format:.cpj sourcePath:" + project + " destinationPath:" + output).ExitCode);
             var element = JObject.Parse(Entry(output, "objects/Display.json"))["SubContents"][0];
             Assert.Equal("/Dark/", (string)element["Content"]["StyleUri"]);
+        }
+
+        [Fact]
+        public void ScriptThatFailsToReadKeepsItsPlaceInTheScripts()
+        {
+            var userScripts = new ScriptObjectCollection();
+            userScripts.Add(new ScriptReference { Name = "Count parts", Handle = 7 });
+            // A script of a kind the converter does not know: its definition cannot be read.
+            var table = new[] { new KeyDataState { Name = "7", SerializerID = "proto", TypeID = "Cognex.Designer.Scripting.VB.VBScriptDefinition", Data = new byte[] { 8, 1 } } };
+            string project = WriteProject(("ScriptTable", table), ("AppScripts", new ScriptObjectCollection()), ("UserScripts", userScripts),
+                ("UserScript.folders", new ScriptFolders()), ("DataChangeScripts", new ScriptObjectCollection()), ("DataChangeScript.folders", new ScriptFolders()),
+                ("KeyPressScripts", new ScriptObjectCollection()), ("KeyPressScript.folders", new ScriptFolders()));
+
+            string output = Temp(".zip");
+            Assert.Equal(0, Run("ProjectConverter", "format:.cpj sourcePath:" + project + " destinationPath:" + output).ExitCode);
+            var userGroup = JObject.Parse(Entry(output, "objects/Scripting.json"))["SubContents"][0];
+            Assert.Equal("Count parts", (string)userGroup["SubContents"][0]["ContentPath"]);
+            Assert.Equal(JTokenType.Null, userGroup["SubContents"][0]["Content"]["Scripting"]["Definition"].Type);
+        }
+
+        [Fact]
+        public void DeviceWithoutSettingsIsConverted()
+        {
+            var devices = new[] { new DeviceConfiguration { DeviceCategory = "IP Port", DriverName = "UDP", Name = "Scanner", UID = "1" } };
+            string output = Temp(".zip");
+            Assert.Equal(0, Run("ProjectConverter", "format:.cpj sourcePath:" + WriteProject(("Devices", devices)) + " destinationPath:" + output).ExitCode);
+            var device = JObject.Parse(Entry(output, "objects/Devices.json"))["SubContents"][0];
+            Assert.Equal("Scanner", (string)device["ContentPath"]);
+            Assert.Equal("Cognex.Dataman.SDK.Udp", (string)device["ContentTypeId"]);
         }
 
         [Fact]
