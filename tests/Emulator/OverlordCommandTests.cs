@@ -19,5 +19,17 @@ namespace Tests.Emulator
             Assert.Equal("x", controller.Result.Arguments.First().ArgumentKey);
             Assert.Equal("x", camera.Result.Arguments.First().ArgumentKey);
         }
+
+        // The web services' default command: a flag without a value followed by another flag keeps both as flags.
+        [Fact]
+        public void AFlagFollowedByAFlagTakesNoValue()
+        {
+            var controller = new Cognex.Controller.Emulator.Overlord.OverlordConfigComponentDefaults().WebServiceConfig.ParsedCommand.Arguments;
+            var camera = new Cognex.InSight.Emulator.OverlordConfigComponentDefaults().WebServiceConfig.ParsedCommand.Arguments;
+            Assert.Equal(new[] { "--http-server", "--ftp-server", "--portRegistry" }, controller.Select(a => a.ArgumentKey));
+            Assert.Equal("$portRegistryInfo.port$", controller["--portRegistry"].Value);
+            Assert.Equal(new[] { "--http-server", "--ftp-server" }, camera.Select(a => a.ArgumentKey));
+            Assert.Equal(string.Empty, camera["--http-server"].Value);
+        }
     }
 }
