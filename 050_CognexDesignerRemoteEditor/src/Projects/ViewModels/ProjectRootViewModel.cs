@@ -210,7 +210,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                         {
                             try
                             {
-                                Directory.Delete(localFile, true);
+                                if (File.Exists(localFile))
+                                    File.Delete(localFile);
+                                else
+                                    Directory.Delete(localFile, true);
                             }
                             catch (Exception ex)
                             {
@@ -277,10 +280,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                 }
             }
 
-            if (UriExtensions.IsFile(dest) && Directory.Exists(dest.LocalPath))
+            if (UriExtensions.IsFile(dest) && Directory.Exists(Path.Combine(dest.LocalPath, src.GetProjectName())))
             {
                 if (MessageBoxHelper.ShowWarningQuestion(
-                    string.Format(Resources.ProjectAlreadyExistsOverwritePromptFormatString, dest.LocalPath),
+                    string.Format(Resources.ProjectAlreadyExistsOverwritePromptFormatString, Path.Combine(dest.LocalPath, src.GetProjectName())),
                     Resources.OverwriteWarning) != MessageBoxResult.Yes)
                 {
                     return false;
@@ -334,7 +337,7 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
             {
                 if (shouldDeleteLocalCopy)
                 {
-                    Directory.Delete(localDest);
+                    Directory.Delete(localDest, true);
                 }
             }
             catch (Exception ex)
@@ -352,7 +355,10 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                     }
                     else if (UriExtensions.IsFile(src))
                     {
-                        Directory.Delete(src.LocalPath);
+                        if (File.Exists(src.LocalPath))
+                            File.Delete(src.LocalPath);
+                        else
+                            Directory.Delete(src.LocalPath, true);
                     }
                 }
                 catch (Exception ex)
@@ -540,8 +546,11 @@ namespace Cognex.Designer.Remote.Editor.Projects.ViewModels
                         this.FileSystem.DownloadTree(uri, localFolder);
                         localFolders.Add(localFolder);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Logger.Error("CreateCopyDataObject(bool)", ex);
+                        MessageBoxHelper.ShowError(ex.Message, Resources.Error);
+                        return null;
                     }
                 }
 

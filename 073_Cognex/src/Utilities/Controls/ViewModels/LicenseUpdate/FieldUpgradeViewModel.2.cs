@@ -20,7 +20,7 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
         /// Progress sink handed to the service for a single operation; disposing it stops further
         /// status updates reaching the owner.
         /// </summary>
-        protected class CustomProgress : Progress<DeviceModel>, IDisposable
+        protected class CustomProgress : Progress<InSightController>, IDisposable
         {
             private readonly FieldUpgradeViewModel _owner;
 
@@ -33,10 +33,9 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
             public bool IsEnabled { get; set; }
 
             /// <summary>
-            /// This overload takes InSightController rather than DeviceModel, so it does not
-            /// override Progress&lt;T&gt;.OnReport and only runs when called directly.
+            /// Overrides Progress&lt;T&gt;.OnReport, so each reported status reaches the owner.
             /// </summary>
-            protected void OnReport(InSightController value)
+            protected override void OnReport(InSightController value)
             {
                 // Reports arriving after Dispose are dropped, so a late progress callback cannot
                 // overwrite the final status set after the operation's using block ends.
@@ -191,14 +190,27 @@ namespace Cognex.Utilities.Controls.ViewModels.LicenseUpdate
                 var requestFile = new FileInfo(createLicenseUpgradeRequestFileViewModel.ChosenFile);
 
                 // The temp file from Path.GetTempFileName is copied over any existing file the
-                // user chose, then deleted so no temporary copy of the request data is left
-                // behind.
-                licenseRequestFile.CopyTo(requestFile.FullName, true);
-                // Runs only after the copy returns without throwing, so a failed copy leaves the
-                // temp file in place.
-                licenseRequestFile.Delete();
+                // user chose, then deleted whether or not the copy succeeds, so no temporary copy
+                // of the request data is left behind.
+                try
+                {
+                    licenseRequestFile.CopyTo(requestFile.FullName, true);
 
-                this.RetrievalStatus = String.Format(Resources.UpgradeRequestFileSavedTo0, requestFile.FullName);
+                    this.RetrievalStatus = String.Format(Resources.UpgradeRequestFileSavedTo0, requestFile.FullName);
+                }
+                catch (Exception ex)
+                {
+                    OnFUStatusReport(new InSightController.LastOperationStatus
+                    {
+                        Error = ex,
+                        Status = ex.Message,
+                        Type = InSightController.StatusType.Error
+                    });
+                }
+                finally
+                {
+                    licenseRequestFile.Delete();
+                }
             }
 
             // Runs after the operation scope is disposed so the command's availability reflects

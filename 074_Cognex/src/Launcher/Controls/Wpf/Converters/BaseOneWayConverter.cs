@@ -38,14 +38,15 @@ namespace Cognex.Launcher.Controls.Wpf.Converters
             VerifyCompatibleType<TTo>(targetType);
             // The typed result is passed through CoerceValue with the binding's target type before
             // it goes back to the binding engine.
-            return CoerceValue(Convert((TFrom)value, parameter, culture), targetType);
+            return value == null && default(TFrom) != null ? DependencyProperty.UnsetValue :
+                CoerceValue(Convert((TFrom)value, parameter, culture), targetType);
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // This converter is one-way. UnsetValue tells the binding engine that no value was
-            // produced, so the source is not updated.
-            return DependencyProperty.UnsetValue;
+            // This converter is one-way. DoNothing makes the binding skip the source update
+            // instead of failing.
+            return Binding.DoNothing;
         }
 
         /// <summary>

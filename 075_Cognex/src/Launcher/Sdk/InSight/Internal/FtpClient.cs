@@ -44,6 +44,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         private NetworkStream _dataStream;
         private string _username = "";
         private string _password = "";
+        private string _plainPassword = "";
         private bool _autoReconnect;
         private string _welcomeBanner = String.Empty;
         private int _timeout = 10000;
@@ -51,7 +52,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
         #region Dispose
 
         /// <summary>
-        /// Closes the reader, control stream, control socket and listener, ignoring any errors. It
+        /// Closes the reader, control stream, control socket, listener and data stream, ignoring any errors. It
         /// then resets the fields, so a second call is harmless and Connect can be used again
         /// afterwards. Disconnect takes the same path.
         /// </summary>
@@ -75,9 +76,9 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 {
                     _tcpListener.Stop();
                 }
-                if (_networkStream != null)
+                if (_dataStream != null)
                 {
-                    _networkStream.Close();
+                    _dataStream.Close();
                 }
             }
             catch (Exception)
@@ -88,7 +89,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             _networkStream = null;
             _tcpClient = null;
             _tcpListener = null;
-            _networkStream = null;
+            _dataStream = null;
 
             _connectionOpen = false;
 
@@ -137,7 +138,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             set
             {
-                if (_timeout <= 0)
+                if (value <= 0)
                 {
                     throw new ArgumentOutOfRangeException();
                 }
@@ -207,6 +208,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 throw new ArgumentNullException("address");
             }
 
+            _plainPassword = password;
             if (UsePasswordEncryption)
             {
                 // The stored password and the Password property hold the value returned by
@@ -1262,7 +1264,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 {
                     if (_lastResponse.StartsWith("550 Permission"))
                     {
-                        throw new SdkException(SdkExceptionCodes.FtpInvalidPassword, Resource.InsufficientWritePermissions);
+                        throw new SdkException(SdkExceptionCodes.FtpFileTransferFailed, Resource.InsufficientWritePermissions);
                     }
 
                     if (_lastResponse.StartsWith("502"))
@@ -1713,7 +1715,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                     // I noticed that when you pull the network cable, the remote side will forcibly close the connection.  Reestablish connection
                     if (socketException.ErrorCode == (int)SocketError.ConnectionAborted || socketException.ErrorCode == (int)SocketError.ConnectionReset)
                     {
-                        InternalConnect(_ipAddress, _username, _password, _port);
+                        InternalConnect(_ipAddress, _username, _plainPassword, _port);
                         return;
                     }
                 }
@@ -1721,7 +1723,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             }
             catch (SdkException)
             {
-                InternalConnect(_ipAddress, _username, _password, _port);
+                InternalConnect(_ipAddress, _username, _plainPassword, _port);
             }
         }
 
@@ -1763,9 +1765,17 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             int p2 = (port & 0xFF);
 
             string cmd = "PORT " + ipaddress + "," + p1.ToString(CultureInfo.InvariantCulture) + "," + p2.ToString(CultureInfo.InvariantCulture);
-            WriteToStream(cmd);
+            try
+            {
+                WriteToStream(cmd);
 
-            _lastResponse = _streamReader.ReadLine();
+                _lastResponse = _streamReader.ReadLine();
+            }
+            catch
+            {
+                listener.Stop();
+                throw;
+            }
             if (!ValidateResponse(_lastResponse, 200))
             {
                 listener.Stop();

@@ -1502,7 +1502,7 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
 
             // The reported module count is trusted only in the extended layout with protected
             // online/offline. Legacy messages use 2, while out-of-range or older extended messages
-            // use 3. Counts above 4 are capped at 4, so the skip loop below never runs.
+            // use 3. The blocks of modules past the fourth are skipped below.
             if (!moreInfoInMessage) // not wIOFlags & PROCSET_VFLG_TEXTUPD
             {
                 mNumModules = 2; //using legacy 1400 or reserved value
@@ -1510,14 +1510,6 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             else if ((mNumModules == 0) || (mNumModules > 255) || !protectedOnlineOffline)
             {
                 mNumModules = 3; //3 or 4
-            }
-            else
-            {
-                // Expansion IO+UIO+EIO
-                if (mNumModules > 4)
-                {
-                    mNumModules = 4;
-                }
             }
 
             mMaxStdIoLines = br.ReadInt32();
@@ -1670,8 +1662,8 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
                 if (br.BaseStream.Position + parameterSize <= br.BaseStream.Length)
                 {
                     int[] locals = new int[mMaxStdIoLines];
-                    // This makes mNumModules - 1 arrays. The three SetIOFlags calls below index
-                    // entries 0, 1 and 2, so they need mNumModules to be at least 4 at this point.
+                    // This makes mNumModules - 1 arrays. The SetIOFlags calls below index entries
+                    // 1 and 2 only when the module count provides them.
                     int[][] expansions = new int[mNumModules - 1][];
 
                     int selectionMode = br.ReadInt32();
@@ -1695,8 +1687,14 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
 
                     mLocalIOSettings.SetIOFlags(locals, selectionMode, this);
                     mExpansionIOSettings.SetIOFlags(expansions[0], selectionMode, this);
-                    mUniversalIOSettings.SetIOFlags(expansions[1], selectionMode, this);
-                    mEthernetIOSettings.SetIOFlags(expansions[2], selectionMode, this);
+                    if (mNumModules >= 3)
+                    {
+                        mUniversalIOSettings.SetIOFlags(expansions[1], selectionMode, this);
+                    }
+                    if (mNumModules >= 4)
+                    {
+                        mEthernetIOSettings.SetIOFlags(expansions[2], selectionMode, this);
+                    }
 
                 }
             }
