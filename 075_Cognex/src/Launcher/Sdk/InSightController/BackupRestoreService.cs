@@ -171,12 +171,13 @@ namespace Cognex.Launcher.Sdk.InSightController
 		{
 			return toBackup.Select(request => Task.Run(async () =>
 			{
-				var model = new BackupRestoreModel(request);
-				if (model.Device == null)
+				if (request.Device == null)
 				{
+					request.Device = new DeviceModel();
 					request.Device.OperationError = new SdkException((int)SdkStatus.InvalidDeviceInformation, Resource.NoDeviceProvided);
 					return request;
 				}
+				var model = new BackupRestoreModel(request);
 				// At least one of host name, IP address or MAC must be present, or the device
 				// cannot be addressed.
 				if (string.IsNullOrEmpty(model.Device.HostName) && model.Device.IPAddress == null && model.Device.MacAddressLong == 0)
@@ -396,15 +397,16 @@ namespace Cognex.Launcher.Sdk.InSightController
 		{
 			return toRestore.Select(request => Task.Run(async () =>
 			{
+				if (request.Device == null)
+				{
+					request.Device = new DeviceModel();
+					request.Device.OperationError = new SdkException((int)SdkStatus.InvalidDeviceInformation, Resource.NoDeviceProvided);
+					return request;
+				}
 				var model = new BackupRestoreModel(request);
 				model.Device.Logger = CreateLogger(model.Device);
 				GetLogger(model.Device).Log(model.Device, "Start restore {0} from using backup file {1}", model.Device.HostName,
 					model.SelectedBackupFile == null ? null : model.SelectedBackupFile.Path);
-				if (model.Device == null)
-				{
-					request.Device.OperationError = new SdkException((int)SdkStatus.InvalidDeviceInformation, Resource.NoDeviceProvided);
-					return request;
-				}
 				if (string.IsNullOrEmpty(model.Device.HostName) && model.Device.IPAddress == null && model.Device.MacAddressLong == 0)
 				{
 					request.Device.OperationError =
@@ -833,8 +835,13 @@ namespace Cognex.Launcher.Sdk.InSightController
 								{
 									//read the manifest and populate the model from it
 									var data = new byte[manifestEntry.Length + 10];
-									manifestStream.Read(data, 0, (int)manifestEntry.Length + 10);
-									var manifest = JsonConvert.DeserializeObject<BackupManifest>(System.Text.Encoding.UTF8.GetString(data), mJsonSettings);
+									var read = 0;
+									int count;
+									while (read < data.Length && (count = manifestStream.Read(data, read, data.Length - read)) > 0)
+									{
+										read += count;
+									}
+									var manifest = JsonConvert.DeserializeObject<BackupManifest>(System.Text.Encoding.UTF8.GetString(data, 0, read), mJsonSettings);
 									//convert
 									var model = new BackupFileModel()
 									{
@@ -1215,6 +1222,7 @@ namespace Cognex.Launcher.Sdk.InSightController
 			catch (Exception ex)
 			{
 				GetLogger(model.Device).Log(model.Device, "Unexcepted web error\\n" + ex);
+				model.Device.OperationError = new SdkException((int)SdkStatus.SdkError, Resources.UnexpectedError, ex);
 			}
 			if (serverError)
 			{
