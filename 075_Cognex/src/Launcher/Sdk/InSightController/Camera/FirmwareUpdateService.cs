@@ -201,9 +201,9 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
 		}
 		public IEnumerable<Task<FirmwareUpdateModel>> UpdateFirmware(IEnumerable<FirmwareUpdateModel> toUpdate, IProgress<DeviceModel> progress, CancellationToken cancel, NetworkCredential userCredentials, bool ignoreErrors = false)
 		{
-			return toUpdate.Select(request => Task.Run(async () =>
+			return toUpdate.Select(request => _taskFactory.StartNew(async () =>
 			{
-				GetLogger(request.Device).Log(request.Device, "Start update {0} {1} {2} from {3} to {4} using files from {5}, SDK Version {6}", request.Device.HostName, request.Device.IPAddress, request.Device.MacAddress, request.Device.Version, request.SelectedFirmwareFile.Version, Path.GetDirectoryName(request.SelectedFirmwareFile.Path), Assembly.GetExecutingAssembly().GetName().Version);
+				GetLogger(request.Device).Log(request.Device, "Start update {0} {1} {2} from {3} to {4} using files from {5}, SDK Version {6}", request.Device.HostName, request.Device.IPAddress, request.Device.MacAddress, request.Device.Version, request.SelectedFirmwareFile != null ? (object)request.SelectedFirmwareFile.Version : null, request.SelectedFirmwareFile != null ? Path.GetDirectoryName(request.SelectedFirmwareFile.Path) : null, Assembly.GetExecutingAssembly().GetName().Version);
 				GetLogger(request.Device).Log(request.Device, "Update starting with following arguments Username:{0} IgnoreErrors: {1} ToggleOffline {2} Restore {3} Ignore Connected Users {4}", userCredentials.UserName, ignoreErrors, request.Device.AllowStateChange, request.BackupRestore != null, request.Device.IgnoreConnectedUsers);
 				if (request.Device == null && request.BackupRestore != null && request.BackupRestore.Device.IsEqual(request.Device))
 				{
@@ -212,6 +212,7 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
 				if (request.SelectedFirmwareFile == null)
 				{
 					request.Device.OperationError = new NotSupportedException(Properties.Resource.FirmwareUpdateService_IsUpgradeSupported_No_firmware_found);
+					return request;
 				}
 				if (!request.AvailableFirmwareFiles.Exists(fw => fw.Path == request.SelectedFirmwareFile.Path))
 				{
@@ -235,7 +236,7 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
 					ret.Device.OperationError = e;
 					return ret;
 				}
-			}));
+			}).Unwrap());
 		}
 		/// <summary>
 		/// Drives one camera through failsafe and the firmware download. A pre-set OperationError
@@ -446,7 +447,21 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
 			// Temp files stay registered in mPackageFiles until Disposing deletes them, so one
 			// prepared package is reused by every camera taking the same source file.
 			var tempPath = Path.GetTempFileName();
-			await Package.PrepareForDownload(model.SelectedFirmwareFile.Path, tempPath, GetLogger(model.Device), true, cts);
+			try
+			{
+				await Package.PrepareForDownload(model.SelectedFirmwareFile.Path, tempPath, GetLogger(model.Device), true, cts);
+			}
+			catch (Exception)
+			{
+				try
+				{
+					File.Delete(tempPath);
+				}
+				catch (Exception)
+				{
+				}
+				throw;
+			}
 			//Keep lock on scope for as short time as possible
 			lock (mPackageFiles)
 			{
