@@ -41,9 +41,12 @@ namespace Cognex.Launcher.Sdk.InSightController
         /// <returns></returns>
         public CameraConfiguration Clone()
         {
-            // MemberwiseClone is shallow, so the copy shares the same Descriptors dictionary;
-            // adding or removing entries on one shows up in the other.
-            return (CameraConfiguration)MemberwiseClone();
+            // MemberwiseClone is shallow, so the copy gets its own Descriptors dictionary;
+            // adding or removing entries on one does not show up in the other.
+            var clone = (CameraConfiguration)MemberwiseClone();
+            if (Descriptors != null)
+                clone.Descriptors = new Dictionary<string, string>(Descriptors, Descriptors.Comparer);
+            return clone;
         }
 
         /// <summary>
