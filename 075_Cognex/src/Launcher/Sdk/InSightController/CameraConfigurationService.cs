@@ -77,7 +77,8 @@ namespace Cognex.Launcher.Sdk.InSightController
                                 // differ from port order.
                                 await (from model in ReadCameras(workingController, getCameraInfoResponseCameraInfo, progress, linkedCancel.Token)
                                        select model).ForEachAsync(model => {
-                                    camerasWithAvailableModelRead.Add(model);
+                                    if (model != null)
+                                        camerasWithAvailableModelRead.Add(model);
                                 });
 
                                 workingController.ConfigureCameraList(camerasWithAvailableModelRead);
@@ -115,6 +116,9 @@ namespace Cognex.Launcher.Sdk.InSightController
 
                             await DoClose(workingController, progress, cancel);
                         }
+
+                        linkedCancel.Dispose();
+                        internalCancel.Dispose();
                     }
 
                     return workingController.Copy() as InSightControllerCameraConfiguration;
@@ -211,12 +215,13 @@ namespace Cognex.Launcher.Sdk.InSightController
                 }
                 catch (Exception ex)
                 {
-                    SetErrorCameraConfiguration(workingController, string.Format(Resources.UnexpectedErrorReadingCameraConfig, camera.CameraPort), ex);
+                    SetErrorCameraConfiguration(workingController, string.Format(Resources.UnexpectedErrorReadingCameraConfig, camera?.CameraPort), ex);
                 }
 
                 // A camera that failed is still returned, holding whatever fields were filled
-                // before the failure; the error goes onto the controller, not the camera.
-                return model.Clone() as InSightControllerCamera;
+                // before the failure; the error goes onto the controller, not the camera. An
+                // element that was not a CameraInfo has no camera to return.
+                return camera == null ? null : model.Clone() as InSightControllerCamera;
             }));
         }
 
