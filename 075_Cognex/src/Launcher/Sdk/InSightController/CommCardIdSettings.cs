@@ -30,9 +30,9 @@ namespace Cognex.Launcher.Sdk.InSightController
             }
             set
             {
-                // Only IPv4 works here: ToInt32 reads the first four bytes. A value with its high
-                // bit set gives a negative integer, which IPAddress(long) rejects when read back.
-                IpAddressAsInt = BitConverter.ToInt32(value.GetAddressBytes(), 0);
+                // Only IPv4 works here: ToUInt32 reads the first four bytes, read as unsigned so
+                // the integer stays within the range IPAddress(long) accepts.
+                IpAddressAsInt = BitConverter.ToUInt32(value.GetAddressBytes(), 0);
             }
         }
 
@@ -48,7 +48,7 @@ namespace Cognex.Launcher.Sdk.InSightController
             }
             set
             {
-                SubnetMaskAsInt = BitConverter.ToInt32(value.GetAddressBytes(), 0);
+                SubnetMaskAsInt = BitConverter.ToUInt32(value.GetAddressBytes(), 0);
             }
         }
         [JsonProperty(PropertyName = "Gateway")]
@@ -63,7 +63,7 @@ namespace Cognex.Launcher.Sdk.InSightController
             }
             set
             {
-                GatewayAsInt = BitConverter.ToInt32(value.GetAddressBytes(), 0);
+                GatewayAsInt = BitConverter.ToUInt32(value.GetAddressBytes(), 0);
             }
         }
 
