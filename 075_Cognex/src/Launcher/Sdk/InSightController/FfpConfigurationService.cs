@@ -214,16 +214,19 @@ namespace Cognex.Launcher.Sdk.InSightController
                             var value = await workingController.Socket.GetAsync("Ffp", cancel) as global::Cognex.Launcher.Sdk.InSightController.FfpSettings;
                             if (value == null)
                             {
-                                // This is thrown inside the try with code 0, so the general
-                                // Exception handler below catches it. The status then carries the
-                                // unexpected-error message, with this exception as the inner
-                                // exception.
+                                // This is thrown inside the try with code 0, so the FfpException
+                                // handler below catches it. The status then carries this
+                                // no-configuration message, with this exception attached.
                                 throw new FfpException(0,
                                     Properties.Resources.NoConfigurationWasReturnedByTheController);
                             }
 
                             workingController.CurrentFfpSettings = value;
                             GetLogger(controller.Device).Log(controller.Device, $"FFP Read {value}");
+                        }
+                        catch (FfpException e)
+                        {
+                            SetError(workingController, e.Message, InSightController.StatusType.Error, e);
                         }
                         catch (CogSocketErrorResponseReceivedException e)
                         {
