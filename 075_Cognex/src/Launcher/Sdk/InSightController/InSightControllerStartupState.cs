@@ -110,7 +110,8 @@ namespace Cognex.Launcher.Sdk.InSightController
             // the copy also changes this instance.
             copyTo.RemoteProjectServerCredential = this.RemoteProjectServerCredential;
             copyTo.SupportsStartupRemoteProject = this.SupportsStartupRemoteProject;
-            // SupportsValidate is not copied here and stays false on the copy.
+            // SupportsValidate is copied so the copy keeps the same validation support.
+            copyTo.SupportsValidate = this.SupportsValidate;
             copyTo.ValidationError = this.ValidationError;
             base.CopyTo(copyTo);
         }
