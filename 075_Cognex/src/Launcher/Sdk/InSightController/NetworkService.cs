@@ -97,9 +97,9 @@ namespace Cognex.Launcher.Sdk.InSightController {
                     }
 
                     // With no credentials given, the admin user with an empty password is used.
-                    userCredentials = userCredentials ?? new System.Net.NetworkCredential("admin", string.Empty);
+                    NetworkCredential serviceCredentials = userCredentials ?? new System.Net.NetworkCredential("admin", string.Empty);
                     try {
-                        await this.ReadServiceInfo(newmodel, new Progress<DeviceModel>(), cts, false, userCredentials, false);
+                        await this.ReadServiceInfo(newmodel, new Progress<DeviceModel>(), cts, false, serviceCredentials, false);
                         // When ReadServiceInfo leaves both support flags false, the device is
                         // marked missing and the current OperationError is wrapped as the inner
                         // exception.
@@ -136,10 +136,10 @@ namespace Cognex.Launcher.Sdk.InSightController {
                             };
 
                             using (StateService service = new StateService(this.mFactory)) {
-                                // The state read uses an empty credential, not the admin
-                                // credential used for the service read.
-                                userCredentials = new NetworkCredential();
-                                InSightControllerState[] results = await (ThreadingTaskExtensions.WhenAll(service.ReadState(new InSightControllerState[] { new InSightControllerState() { Device = new DeviceModel(newmodel) } }, userCredentials, new Progress<InSightController>(ProgressReporter), cts, fullScan)));
+                                // Without caller credentials, the state read uses an empty
+                                // credential, not the admin credential used for the service read.
+                                NetworkCredential stateCredentials = userCredentials ?? new NetworkCredential();
+                                InSightControllerState[] results = await (ThreadingTaskExtensions.WhenAll(service.ReadState(new InSightControllerState[] { new InSightControllerState() { Device = new DeviceModel(newmodel) } }, stateCredentials, new Progress<InSightController>(ProgressReporter), cts, fullScan)));
                                 // A single state entry is submitted, so First() picks its result.
                                 InSightControllerState state = results.First();
                                 newmodel.CurrentlyRunningProjectOrJob = state.CurrentProjectPath;
