@@ -169,9 +169,9 @@ namespace Cognex.Launcher.Sdk.InSightController
         {
             var workingController = controller.Copy();
             await DoLogout(workingController, progress, cancel);
-            // Returns a copy of the caller's original controller, not of the working copy, so
-            // state changes made by DoLogout are not visible in the result.
-            return controller.Copy();
+            // Returns a copy of the working copy, so state changes made by DoLogout are visible in
+            // the result.
+            return workingController.Copy();
         }
 
 
@@ -440,9 +440,9 @@ namespace Cognex.Launcher.Sdk.InSightController
             {
                 // User name and password are sent Base64-encoded as UTF-8. This is an encoding
                 // only, not encryption; protection comes from the wss socket.
-                switch ((long)await controller.Socket.Post("Functions/System.Users.GetAccessLevel/invoke", new object[]
+                switch ((long)await controller.Socket.PostAsync("Functions/System.Users.GetAccessLevel/invoke", new object[]
                     {Convert.ToBase64String(Encoding.UTF8.GetBytes(userCredentials.UserName)),
-                        Convert.ToBase64String(Encoding.UTF8.GetBytes(userCredentials.Password))})) /* password */
+                        Convert.ToBase64String(Encoding.UTF8.GetBytes(userCredentials.Password))}, cancel)) /* password */
                 {
                     case 0:
                         controller.CurrentlyLoggedInUser = InSightController.UserClass.Full;
