@@ -74,16 +74,13 @@ namespace Cognex.Launcher.Sdk.InSightController {
                            controllerStartupState.IsRemoteProject = controllerProjectSettings.IsRemoteProject;
                            // Remote server credentials fall back per field, so a user name from
                            // the controller can pair with the caller's password. If the controller
-                           // returns null for either field and userCredentials is null, this line
-                           // throws and ends in the general catch as an error.
-                           controllerStartupState.RemoteProjectServerCredential = new NetworkCredential(controllerProjectSettings.RemoteUsername ?? userCredentials.UserName, controllerProjectSettings.RemotePassword ?? userCredentials.Password);
+                           // returns null for either field and userCredentials is null, the current
+                           // user's credentials are used instead.
+                           controllerStartupState.RemoteProjectServerCredential = new NetworkCredential(controllerProjectSettings.RemoteUsername ?? (userCredentials ?? CredentialCache.DefaultNetworkCredentials).UserName, controllerProjectSettings.RemotePassword ?? (userCredentials ?? CredentialCache.DefaultNetworkCredentials).Password);
                         }
                      }
                      ReportProgress(controllerStartupState, progress, Properties.Resources.TheStartupSettingsHaveBeenRead);
                   }
-                  // Close is reached only when no exception was thrown. On a caught exception the
-                  // status records the error and no close is attempted here.
-                  await DoClose(controllerStartupState, progress, cancel);
                }
                catch (CogSocketErrorResponseReceivedException ex) {
                   SetError(controllerStartupState, Properties.Resources.TimeConfigurationWasRejectedByTheController, InSightController.StatusType.Error, ex);
@@ -104,6 +101,9 @@ namespace Cognex.Launcher.Sdk.InSightController {
                   controllerStartupState.Device.CurrentState = DeviceModel.State.Error;
                   SetError(controllerStartupState, Properties.Resources.UnexpectedExceptionWhileReadingTheConnectionState, InSightController.StatusType.Error, ex);
                }
+               // Close runs after the read whether or not an exception was caught, so the
+               // connection opened by DoConnect is always ended.
+               await DoClose(controllerStartupState, progress, cancel);
             }
             return controllerStartupState.Copy() as InSightControllerStartupState;
          }));
