@@ -163,6 +163,7 @@ namespace Cognex.Launcher.Sdk.Internal
             var response = await client.GetAsync(url, HttpCompletionOption.ResponseHeadersRead, cts);
             if (!response.IsSuccessStatusCode)
             {
+                response.Dispose();
                 // Same status mapping as the upload, with the download failure message for any
                 // other status.
                 if (response.StatusCode == HttpStatusCode.GatewayTimeout ||
