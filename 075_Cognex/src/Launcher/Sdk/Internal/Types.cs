@@ -203,6 +203,7 @@ namespace Cognex.Launcher.Sdk.Internal
             this.FileSize = toCopy.FileSize;
             this.Percent = toCopy.Percent;
             this.Error = toCopy.Error;
+            this.LogFiles = toCopy.LogFiles == null ? null : (string[])toCopy.LogFiles.Clone();
             
         }
     }
@@ -302,6 +303,7 @@ namespace Cognex.Launcher.Sdk.Internal
             this.Version = toCopy.Version;
             this.PercentFlashWrite = toCopy.PercentFlashWrite;
             this.Error = toCopy.Error;
+            this.LogFiles = toCopy.LogFiles == null ? null : (string[])toCopy.LogFiles.Clone();
             // The array is cloned so the two states do not share it. Its entries are structs, so
             // each is copied by value and edits to one state's entries do not reach the other.
             // When toCopy has no camera array, this instance keeps whatever array it already held.
