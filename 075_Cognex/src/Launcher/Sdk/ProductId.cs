@@ -200,10 +200,9 @@ namespace Cognex.Launcher.Sdk
         /// <returns>True if this product identifier is supported by the runtime platform identifier, false otherwise</returns>
         public bool IsProductSupported(ProductId deviceProductId, bool anyRevision = false)
         {
-            // Wildcards are honored only in this instance's Model and Revision. Family and Series
-            // must match exactly, so Any there matches only a device field that is also 255.
+            // Wildcards are honored in every field of this instance.
             // Wildcards in the device id are compared as plain 255 values.
-            if (this.Family == deviceProductId.Family && this.Series == deviceProductId.Series)
+            if ((this.Family == deviceProductId.Family || this.Family == ProductId.Any) && (this.Series == deviceProductId.Series || this.Series == ProductId.Any))
                 if (this.Model == deviceProductId.Model || this.Model == ProductId.Any)
                     if (anyRevision || this.Revision == deviceProductId.Revision || this.Revision == ProductId.Any)
                         return true;
