@@ -265,9 +265,8 @@ namespace Cognex.Launcher.Sdk.Services
                         byte[] buf = new byte[buffSize];
                         using(FileStream outFs = File.Create(destinationPath))
                         {
-                            // Cancellation ends the loop quietly, leaving a partial file but still
-                            // returning true; only cancellation seen by ReadAsync or WriteAsync
-                            // throws.
+                            // Cancellation ends the loop, leaving a partial file, and is reported
+                            // as a cancelled update rather than returning true.
                             while(!cts.IsCancellationRequested)
                             {
                                 int bytesRead= await fs.ReadAsync(buf, 0, buffSize, cts);
@@ -278,6 +277,7 @@ namespace Cognex.Launcher.Sdk.Services
                                 await outFs.WriteAsync(buf, 0, bytesRead, cts);
                             }
                         }
+                        cts.ThrowIfCancellationRequested();
                         return true;
                     }
                     return false;
