@@ -7,7 +7,7 @@ namespace zalsaren.Launcher.Sdk.Internal.InSightController
 {
     // since a client certificate is requires to receive a response from an InSight Toolkit
     // we are preloading a client certificate to be sent with HTTP Requests
-    // and disabling certification validation
+    // and disabling certificate chain validation for requests that send it
     public static class Certificate
     {
         private static X509CertificateCollection _clientCertCollection;
@@ -30,9 +30,20 @@ namespace zalsaren.Launcher.Sdk.Internal.InSightController
 
         private static bool ServerCertificateValidationCallback(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors || sslPolicyErrors == SslPolicyErrors.None)
+            if (sslPolicyErrors == SslPolicyErrors.None)
             {
                 return true;
+            }
+            var request = sender as HttpWebRequest;
+            if (sslPolicyErrors == SslPolicyErrors.RemoteCertificateChainErrors && request != null && _clientCertCollection != null)
+            {
+                foreach (X509Certificate clientCert in _clientCertCollection)
+                {
+                    if (request.ClientCertificates.Contains(clientCert))
+                    {
+                        return true;
+                    }
+                }
             }
             return false;
         }
