@@ -50,6 +50,15 @@ namespace Cognex.NetworkServer.ServiceBase.Internal.Models
             Permissions = new List<CognexPermission>();
         }
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (Permissions == null)
+            {
+                Permissions = new List<CognexPermission>();
+            }
+        }
+
         /// <summary>
         /// This is not serialized, so it is always false after deserialization.
         /// </summary>
