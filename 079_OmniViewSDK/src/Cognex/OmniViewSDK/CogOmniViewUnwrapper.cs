@@ -663,6 +663,16 @@ namespace Cognex.OmniViewSDK
 			this.mOffsetCol = offsetCol;
 		}
 
+		internal CogOmniViewUnwrapAlignerResult(CogOmniViewUnwrapAlignerResult other)
+		{
+			if (other == null)
+			{
+				throw new ArgumentNullException("other");
+			}
+			this.mAlignedUnwrappedImage = other.mAlignedUnwrappedImage;
+			this.mOffsetCol = other.mOffsetCol;
+		}
+
 		internal unsafe CogOmniViewUnwrapAlignerResult(ccOmniViewUnwrapAlignResult* res)
 		{
 			// When eyr is false for res, the result holds a null image and offset 0 instead of
