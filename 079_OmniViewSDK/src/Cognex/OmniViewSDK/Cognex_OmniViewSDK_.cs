@@ -570,7 +570,7 @@ namespace Cognex.OmniViewSDK
 			text = text + " GrainFactorFine: " + mGrainFactorFine + "\n";
 			text = text + " NominalPhys3DFromShape3D: " + mNominalPhys3DFromShape3D.ToString() + "\n";
 			text = text + " PoseDOFRange: " + mPoseDOFRange.ToString() + "\n";
-			return text + " ShapeDontCareRegions: " + mShapeDontCareRegions.ToString() + "\n";
+			return text + " ShapeDontCareRegions: " + string.Join(", ", mShapeDontCareRegions) + "\n";
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
