@@ -169,7 +169,7 @@ internal partial class Module1
 	internal static unsafe CogRectangle ToRectangle(ccRect* norbelorShape)
 	{
 		CogRectangle cogRectangle = new CogRectangle();
-		cogRectangle.SetXYWidthHeight(vector2GetX((DoubleBlock*)RectGetUpperLeft(norbelorShape)), vector2GetY((DoubleBlock*)RectGetUpperLeft(norbelorShape)), vector2GetX(RectGetLowerRight(norbelorShape)), vector2GetY(RectGetLowerRight(norbelorShape)));
+		cogRectangle.SetXYWidthHeight(vector2GetX((DoubleBlock*)RectGetUpperLeft(norbelorShape)), vector2GetY((DoubleBlock*)RectGetUpperLeft(norbelorShape)), vector2GetX(RectGetLowerRight(norbelorShape)) - vector2GetX((DoubleBlock*)RectGetUpperLeft(norbelorShape)), vector2GetY(RectGetLowerRight(norbelorShape)) - vector2GetY((DoubleBlock*)RectGetUpperLeft(norbelorShape)));
 		return cogRectangle;
 	}
 
@@ -847,7 +847,7 @@ internal partial class Module1
 			return true;
 		}
 		// A set reason other than process attach (1) or detach (0) counts as not idle.
-		int num3 = (((byte)((__native_dllmain_reason != 1) ? 1 : 0) == 0 && (byte)((__native_dllmain_reason != 0) ? 1 : 0) == 0) ? 1 : 0);
+		int num3 = (((byte)((__native_dllmain_reason != 1) ? 1 : 0) == 0 || (byte)((__native_dllmain_reason != 0) ? 1 : 0) == 0) ? 1 : 0);
 		return (byte)num3 != 0;
 	}
 
