@@ -100,14 +100,19 @@ namespace ConnectionBridge {
         }
 
         /// <summary>
-        /// Only the socket's handlers are removed; the progress handler stays attached to the
-        /// source.
+        /// The socket's handlers, the progress handler and the tracked records are removed so the
+        /// socket can be tracked again.
         /// </summary>
         protected override void StopListening(object c) {
             CogSocket cogSocket = c as CogSocket;
             if (cogSocket == null) { return; }
             cogSocket.Closed -= this.OnClosed;
             cogSocket.PreviewMessage -= this.OnPreviewMessage;
+            if (socketRecords.TryGetValue(cogSocket, out var record)) {
+                socketRecords.Remove(cogSocket);
+                sourceRecords.Remove(record.Source);
+                progressEvent.RemoveEventHandler(record.Source, new EventHandler(OnSourceProgress));
+            }
         }
 
         private readonly ConditionalWeakTable<CogSocket, ConnectionRecord> socketRecords;
