@@ -222,10 +222,17 @@ namespace ConnectionEvents
             if (targetValue == null)
                 return;
 
-            // Only the handlers on the client are removed here. The table entries stay until the
-            // client is collected.
+            // The handlers and the table entries are removed here, so the client can be
+            // registered again.
             targetValue.Closed -= OnSocketClosed;
             targetValue.PreviewMessage -= OnDataReceived;
+
+            if (wolfCallbacks.TryGetValue(targetValue, out ConnectionEntry entry))
+            {
+                wolfCallbacks.Remove(targetValue);
+                overseerCallbacks.Remove(entry.SocketValue);
+                EasyCloseEvent.RemoveEventHandler(entry.SocketValue, new EventHandler(HandleEasyClose));
+            }
         }
 
         /// <summary>
