@@ -60,19 +60,22 @@ namespace Cognex.SupportUtility.Actions
 
         private static XElement ConvertToXElement(EventRecord r)
         {
-            var xe = XElement.Parse(r.ToXml());
-            XNamespace ns = xe.Name.Namespace;
-            var eventData = xe.Element(ns + "EventData");
-            // FormatDescription is added only when EventData has a Binary element or at least two
-            // values. Take(2) avoids counting every element.
-            if (eventData != null && (eventData.Element(ns + "Binary") != null ||
-                                      eventData.Elements().Take(2).Count() == 2))
+            using (r)
             {
-                // If we just have one string, we don't have to format the message with the given values
-                xe.Add(new XElement("FormattedMessage", r.FormatDescription()));
-            }
+                var xe = XElement.Parse(r.ToXml());
+                XNamespace ns = xe.Name.Namespace;
+                var eventData = xe.Element(ns + "EventData");
+                // FormatDescription is added only when EventData has a Binary element or at least two
+                // values. Take(2) avoids counting every element.
+                if (eventData != null && (eventData.Element(ns + "Binary") != null ||
+                                          eventData.Elements().Take(2).Count() == 2))
+                {
+                    // If we just have one string, we don't have to format the message with the given values
+                    xe.Add(new XElement("FormattedMessage", r.FormatDescription()));
+                }
 
-            return xe;
+                return xe;
+            }
         }
     }
 }
