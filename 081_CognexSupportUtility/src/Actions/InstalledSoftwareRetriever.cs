@@ -14,11 +14,14 @@ namespace Cognex.SupportUtility.Actions
       string registryPath = @"Software\Microsoft\Windows\CurrentVersion\Uninstall";
 
       // OpenSubKey returns null when the key is absent, and AddSoftwareEntries then throws.
-      RegistryKey machineDB64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).OpenSubKey(registryPath);
-      RegistryKey machineDB32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(registryPath);
-
-      AddSoftwareEntries(entries, machineDB32);
-      AddSoftwareEntries(entries, machineDB64);
+      using (RegistryKey baseKey64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+      using (RegistryKey baseKey32 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
+      using (RegistryKey machineDB64 = baseKey64.OpenSubKey(registryPath))
+      using (RegistryKey machineDB32 = baseKey32.OpenSubKey(registryPath))
+      {
+        AddSoftwareEntries(entries, machineDB32);
+        AddSoftwareEntries(entries, machineDB64);
+      }
 
       return entries;
     }
@@ -28,7 +31,8 @@ namespace Cognex.SupportUtility.Actions
       foreach (string keyName in key.GetSubKeyNames())
       {
         // A subkey can vanish between listing and opening, so null is skipped.
-        RegistryKey subkey = key.OpenSubKey(keyName, false);
+        using (RegistryKey subkey = key.OpenSubKey(keyName, false))
+        {
 
         if (subkey == null)
           continue;
@@ -43,6 +47,7 @@ namespace Cognex.SupportUtility.Actions
           InstallLocation = subkey.GetValue("InstallLocation")?.ToString(),
           InstallSource = subkey.GetValue("InstallSource")?.ToString(),
         });
+        }
       }
     }
 
