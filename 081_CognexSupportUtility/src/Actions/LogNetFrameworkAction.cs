@@ -27,9 +27,9 @@ namespace Cognex.SupportUtility.Actions
         /// </summary>
         private static JObject Get45PlusFromRegistry() {
             using (RegistryKey ndpKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\v4\\Full\\")) {
-                if (ndpKey == null) return new JObject("Not Installed");
+                if (ndpKey == null) return new JObject { { "DisplayName", "Not Installed" } };
 
-                int releaseKey = (int) ndpKey.GetValue("Release");
+                int releaseKey = (int?) ndpKey.GetValue("Release") ?? 0;
                 string displayName = Get45PlusVersionDisplayName(releaseKey);
 
                 return new JObject {
@@ -101,10 +101,12 @@ namespace Cognex.SupportUtility.Actions
                                         subKeyEntry["ServicePack"] = spLevel;
                                         subKeyEntry["Install"] = install;
                                         subEntries.Add(subKeyEntry);
+                                        subKey.Dispose();
                                     }
                                 }
                             }
                         }
+                        versionKey.Dispose();
                     }
 
                     // Subkeys not starting with "v" leave target empty and are dropped here.
