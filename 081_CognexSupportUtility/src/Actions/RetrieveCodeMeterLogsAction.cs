@@ -13,12 +13,19 @@ namespace Cognex.SupportUtility.Actions
     public override async Task<ActionResults> PerformAction(ActionsResponder responder)
     {
       var client = new HttpClient();
-      // Both pages download concurrently through one client.
-      await Task.WhenAll
-      (
-        DownloadToFile("http://localhost:22352/diagnosis/events.html"),
-        DownloadToFile("http://localhost:22352/container.html")
-      );
+      try
+      {
+        // Both pages download concurrently through one client.
+        await Task.WhenAll
+        (
+          DownloadToFile("http://localhost:22352/diagnosis/events.html"),
+          DownloadToFile("http://localhost:22352/container.html")
+        );
+      }
+      finally
+      {
+        client.Dispose();
+      }
       return ActionResults.Empty;
 
       // Any failure, such as the local service not listening on port 22352, is logged per URL, so
