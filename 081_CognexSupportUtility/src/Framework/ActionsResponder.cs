@@ -90,7 +90,7 @@ namespace Cognex.SupportUtility.Framework
             }
 
             var count = 0;
-            foreach (var file in sourceDirectory.EnumerateFiles(searchFilter, SearchOption.AllDirectories))
+            foreach (var file in sourceDirectory.EnumerateFiles(searchFilter, includeSubdirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
             {
                 // Relative to the output directory; GetFileStream combines it.
                 var destinationPath = destinationDirectory + "/" + file.Name;
@@ -177,7 +177,7 @@ namespace Cognex.SupportUtility.Framework
 
             foreach (var sourceDirectory in sourceDirs)
             {
-                foreach (var file in sourceDirectory.EnumerateFiles(searchFilter, SearchOption.AllDirectories))
+                foreach (var file in sourceDirectory.EnumerateFiles(searchFilter, includeSubdirectories ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
                 {
                     if (fileFilter != null && !fileFilter(file))
                         continue;
