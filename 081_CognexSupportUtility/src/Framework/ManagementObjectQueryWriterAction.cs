@@ -70,11 +70,14 @@ namespace Cognex.SupportUtility.Framework
         /// </summary>
         private static JObject GetSingleEntry(string category, string[] desiredKeys)
         {
-            var _searcher = new ManagementObjectSearcher($"select * from {category}");
             var returnObject = new JObject();
 
-            foreach (var record in _searcher.Get().OfType<ManagementObject>())
-                PopulateObject(returnObject, record, desiredKeys);
+            using (var _searcher = new ManagementObjectSearcher($"select * from {category}"))
+            using (var _results = _searcher.Get())
+            {
+                foreach (var record in _results.OfType<ManagementObject>())
+                    PopulateObject(returnObject, record, desiredKeys);
+            }
 
             return returnObject;
         }
@@ -82,13 +85,16 @@ namespace Cognex.SupportUtility.Framework
         private static JArray GetManyEntries(string category, string[] desiredKeys)
         {
             var arrayResult = new JArray();
-            var _searcher = new ManagementObjectSearcher($"select * from {category}");
-            foreach (var object_ in _searcher.Get().OfType<ManagementObject>())
+            using (var _searcher = new ManagementObjectSearcher($"select * from {category}"))
+            using (var _results = _searcher.Get())
             {
-                var currentObject = new JObject();
-                arrayResult.Add(currentObject);
+                foreach (var object_ in _results.OfType<ManagementObject>())
+                {
+                    var currentObject = new JObject();
+                    arrayResult.Add(currentObject);
 
-                PopulateObject(currentObject, object_, desiredKeys);
+                    PopulateObject(currentObject, object_, desiredKeys);
+                }
             }
 
             return arrayResult;
