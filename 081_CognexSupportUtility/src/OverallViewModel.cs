@@ -95,7 +95,7 @@ namespace Cognex.SupportUtility
             // This deletes the staging directory, so the gathered data cannot be written a second
             // time.
             gatherReportInformationViewModel.WriteReportToFile(outputFile, manifest);
-            Console.WriteLine("SupportInfo written to: $" + outputFile.FullName);
+            Console.WriteLine("SupportInfo written to: " + outputFile.FullName);
 
             var exportReportViewModel = new HandleExportedReportViewModel(_tempFileProvider, _emailService,
                                                                           outputFile, manifest,
