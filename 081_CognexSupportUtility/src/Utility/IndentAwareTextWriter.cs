@@ -15,9 +15,9 @@ namespace Cognex.SupportUtility.Utility
         private readonly IDisposable _deindentAction;
         private readonly TextWriter _wrappedStream;
         /// <summary>
-        /// Starts false, so the very first line is written without indentation.
+        /// Starts true, so the very first line is indented like every other line.
         /// </summary>
-        private bool _doesNeedIndent;
+        private bool _doesNeedIndent = true;
 
         public IndentAwareTextWriter(TextWriter textWriter)
         {
