@@ -85,8 +85,11 @@ namespace Cognex.SupportUtility.ViewModels
 
             try
             {
-                var search = new ManagementObjectSearcher("select * from Win32_OperatingSystem");
-                architecture = (string)search.Get().OfType<ManagementObject>().First().GetPropertyValue("OSArchitecture") + " (" + architecture + ")" ;
+                using (var search = new ManagementObjectSearcher("select * from Win32_OperatingSystem"))
+                using (var results = search.Get())
+                {
+                    architecture = (string)results.OfType<ManagementObject>().First().GetPropertyValue("OSArchitecture") + " (" + architecture + ")" ;
+                }
             }
             catch
             {
