@@ -61,10 +61,13 @@ namespace Cognex.SupportUtility.ViewModels
             if (propertyChangedEventArgs is ChangeHostPropertyChangedEventArgs changeHostEventText)
             {
                 CogNamerDevice newDevice = changeHostEventText.AddedDevice;
-                T convertedDevice = _factory(newDevice);
                 // The replaced host is removed by its own MAC, which may differ from the new one.
                 RemoveDevice(changeHostEventText.RemovedDevice.MacAddress);
-                AddDevice(newDevice.MacAddress, convertedDevice);
+                if (_shouldInclude(newDevice))
+                {
+                    T convertedDevice = _factory(newDevice);
+                    AddDevice(newDevice.MacAddress, convertedDevice);
+                }
             }
             else
             {
