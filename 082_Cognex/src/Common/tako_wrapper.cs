@@ -25,7 +25,11 @@ namespace msclr.interop
 
         private unsafe void Release()
         {
-            NativeMethods.FreeBuffer((void*)_buffer);
+            if (_buffer != null)
+            {
+                NativeMethods.FreeBuffer((void*)_buffer);
+                _buffer = null;
+            }
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
