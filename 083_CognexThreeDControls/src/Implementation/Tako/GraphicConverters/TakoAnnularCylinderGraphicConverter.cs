@@ -60,9 +60,9 @@ namespace Cognex.ThreeD.Controls.Implementation.Tako.GraphicConverters
                 // Compare matrix between graphic and model
                 !graphic.Geometry.MatrixModel.Equals(matrix) ||
 
-                !graphic3D.InnerRadius.Equals((double)innerRadius) ||
-                !graphic3D.OuterRadius.Equals((double)outerRadius) ||
-                !graphic3D.Height.Equals((double)height))
+                !((float)graphic3D.InnerRadius).Equals(innerRadius) ||
+                !((float)graphic3D.OuterRadius).Equals(outerRadius) ||
+                !((float)graphic3D.Height).Equals(height))
             {
 
                 // Replaced rather than mutated, so a new geometry object is assigned only when
