@@ -131,8 +131,8 @@ namespace Cognex.Tuna.Common
             {
                 EncoderDirection encoderDir;
 
-                // An error overrides every setting. ErrorShown is never cleared in this class, so
-                // the direction stays Error after a failed read.
+                // An error overrides every setting. ErrorShown is cleared by the next successful
+                // read, so the direction stays Error until then.
                 if (ErrorShown)
                 {
                     encoderDir = EncoderDirection.Error;
@@ -479,6 +479,7 @@ namespace Cognex.Tuna.Common
             }
 
             Value = currCount.Value;
+            ErrorShown = false;
         }
 
 
