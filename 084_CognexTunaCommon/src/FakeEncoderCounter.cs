@@ -32,6 +32,11 @@ namespace Cognex.Tuna.Common
         /// Sensor whose settings drive this counter.
         /// </summary>
         private TunaAppSensorApiDS2000 _sensor;
+
+        /// <summary>
+        /// Guards changes to the encoder count.
+        /// </summary>
+        private readonly object _countLock = new object();
         #endregion
  
         private void OnEncoderSettingValueChanged(object sender, PropertyChangedEventArgs e)
@@ -67,6 +72,8 @@ namespace Cognex.Tuna.Common
             // Cancelling the token ends both counting loops; Task.Delay throws when the token is
             // cancelled, which faults the tasks.
             this._cts?.Cancel();
+            this._cts?.Dispose();
+            this._cts = null;
         }
  
         #region Async Task Functions
@@ -80,11 +87,12 @@ namespace Cognex.Tuna.Common
             // Parrelel running of direction switching and counting tasks.
  
             // Create a new CancellationTokenSource.
+            this._cts?.Dispose();
             this._cts = new CancellationTokenSource();
             bool running = true;
             bool upDirection = true;
             // Both loops read the shared running and upDirection locals and both call
-            // GenerateEncoderValue, with no locking.
+            // GenerateEncoderValue, which locks the count.
             Task.Run(async () =>
             {
                 // Direction switching task.
@@ -164,15 +172,18 @@ namespace Cognex.Tuna.Common
         private void GenerateEncoderValue(bool upDirection)
         {
             // Generates new Encoder value
-            if (upDirection)
+            lock (_countLock)
             {
-                // A uint wraps around, so counting down from 0 gives uint.MaxValue instead of
-                // going negative.
-                _encoderCount++;
-            }
-            else
-            {
-                _encoderCount--;
+                if (upDirection)
+                {
+                    // A uint wraps around, so counting down from 0 gives uint.MaxValue instead of
+                    // going negative.
+                    _encoderCount++;
+                }
+                else
+                {
+                    _encoderCount--;
+                }
             }
         }
     }
