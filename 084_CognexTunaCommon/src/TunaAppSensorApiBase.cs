@@ -66,23 +66,23 @@ namespace Cognex.Tuna.Common
         {
             // Each continuous run gets a fresh token source, so a token cancelled by an earlier
             // run does not stop this one.
-            _cancellationTokenSource = new CancellationTokenSource();
+            var cts = _cancellationTokenSource = new CancellationTokenSource();
             _acquisitionContinuous.Value = true;
 
-            // The call returns without waiting for the loop. The token here only keeps the task
-            // from starting if it is cancelled before it runs. It does not stop a loop that is
-            // already running.
-            Task.Run(RunGrabContinuous, _cancellationTokenSource.Token);
+            // The call returns without waiting for the loop. The token here keeps the task from
+            // starting if it is cancelled before it runs; a running loop checks it before each
+            // pass.
+            Task.Run(() => RunGrabContinuous(cts), cts.Token);
         }
 
-        private async Task RunGrabContinuous()
+        private async Task RunGrabContinuous(CancellationTokenSource cts)
         {
             try
             {
                 // The loop runs until CancelGrab or another caller clears the continuous flag.
                 // Each pass runs one StartGrabContinuousInternal call to completion, so a stop
                 // takes effect only after the current pass returns.
-                while (_acquisitionContinuous.Value)
+                while (_acquisitionContinuous.Value && !cts.IsCancellationRequested)
                 {
                     await StartGrabContinuousInternal();
                 }
@@ -92,9 +92,10 @@ namespace Cognex.Tuna.Common
                 // The token is cancelled once the loop ends, whether it ended normally or by an
                 // exception, so blocking code that checks IsCancellationRequested can stop.
                 // Clearing the flag again keeps AcquisitionContinuous false after an exception
-                // too.
-                _cancellationTokenSource.Cancel();
-                _acquisitionContinuous.Value = false;
+                // too, unless a newer run has since taken over.
+                cts.Cancel();
+                if (cts == _cancellationTokenSource)
+                    _acquisitionContinuous.Value = false;
             }
         }
 
@@ -114,8 +115,8 @@ namespace Cognex.Tuna.Common
         /// </summary>
         public void CancelGrab()
         {
-            // Only the flags are cleared here. In continuous mode the token is cancelled later,
-            // when RunGrabContinuous leaves its loop.
+            // The flags are cleared and the current token is cancelled here.
+            _cancellationTokenSource.Cancel();
             _acquisitionContinuous.Value = false;
             _acquisitionOnGoing.Value = false;
         }
