@@ -338,7 +338,7 @@ namespace Cognex.Tuna.Common
             // Row 0 maps to the largest z, so it supplies the maximum, and the higher row supplies
             // the minimum.
             var max = await GetRoiZFromRow(0, false);
-            var min = await GetRoiZFromRow(CameraXResolution, false);
+            var min = await GetRoiZFromRow(CameraYResolution, false);
             return new Tuple<double, double>(min, max);
         }
 
