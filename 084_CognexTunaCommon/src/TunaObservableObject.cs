@@ -327,6 +327,18 @@ namespace Cognex.Tuna.Common
             }
 
             ConnectedProperties.Clear();
+            foreach (var watcher in PropertyToMethodWatchers.Values)
+            {
+                watcher.Dispose();
+            }
+
+            PropertyToMethodWatchers.Clear();
+            foreach (var watcher in PropertyToPropertyWatchers.Values)
+            {
+                watcher.Dispose();
+            }
+
+            PropertyToPropertyWatchers.Clear();
             PropertyToProperty.Clear();
             PropertyToMethod.Clear();
             PropertyToCommand.Clear();
@@ -401,12 +413,11 @@ namespace Cognex.Tuna.Common
             while (null != t)
             {
                 // The base class is skipped, so its own protected helpers are never scanned for
-                // attributes. Each derived level adds its declared and inherited runtime methods,
-                // so a method can show up more than once. The HashSets that later store them keep
-                // only one entry each.
+                // attributes. Each derived level adds only the methods it declares itself, so a
+                // method shows up once.
                 if (typeof(TunaObservableObject) != t)
                 {
-                    methodInfos.AddRange(t.GetRuntimeMethods());
+                    methodInfos.AddRange(t.GetTypeInfo().DeclaredMethods);
                 }
 
                 t = t.BaseType;
