@@ -47,8 +47,8 @@ namespace Cognex.Utilities.Sdk.API.Rtx
         {
             get { return permissions; }
             // Null is replaced with an empty array so that AsUser can enumerate without a null
-            // check. The field stays null until the setter is called, so a default-constructed
-            // instance still fails in AsUser.
+            // check. The field stays null until the setter is called; AsUser treats a null field
+            // as no permissions.
             set { permissions = value ?? new string[0]; }
         }
 
@@ -87,7 +87,7 @@ namespace Cognex.Utilities.Sdk.API.Rtx
             // its permissions (access levels)
             InSightController.InSightController.UserClass userClass =
                 InSightController.InSightController.UserClass.None;
-            foreach (string permission in Permissions)
+            foreach (string permission in Permissions ?? new string[0])
             {
                 InSightController.InSightController.UserClass permissionUserClass =
                     RtxAccessLevelMapping.ConvertRtxAccessLevelToUserClass(
