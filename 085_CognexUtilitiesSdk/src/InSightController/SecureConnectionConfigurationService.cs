@@ -197,9 +197,9 @@ namespace Cognex.Utilities.Sdk.InSightController
             }
             else
             {
-                // The error is set on the caller's controller, not on workingController, so the
-                // copy returned by GetSettings does not carry this error status.
-                SetError(controller, Resources.NoSecureConnectionConfigurationWasReturnedByTheDevice, InSightController.StatusType.Error);
+                // The error is set on workingController, so the copy returned by GetSettings
+                // carries this error status.
+                SetError(workingController, Resources.NoSecureConnectionConfigurationWasReturnedByTheDevice, InSightController.StatusType.Error);
             }
         }
 
