@@ -35,10 +35,11 @@ namespace Cognex.VisionPro.Barcode
 		static private StateFlagsCollection _stateFlags = null;
 
 		/// <summary>
-		/// Every public Sf field below is initialised from this one bit, so each of them carries
-		/// the value 1.
+		/// Each public Sf field below is initialised from its own bit, so each of them carries
+		/// a distinct value.
 		/// </summary>
 		private const long Sf0 = 1 << 0;
+		private const long Sf1 = 1 << 1;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by Enabled may have changed. 
@@ -48,7 +49,7 @@ namespace Cognex.VisionPro.Barcode
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by Type may have changed. 
 		/// </summary>
-		public static long SfType = Sf0;
+		public static long SfType = Sf1;
 
 		private static long forceInit;
 
