@@ -35,8 +35,8 @@ namespace Cognex.VisionPro.Barcode
 		static private StateFlagsCollection _stateFlags = null;
 
 		/// <summary>
-		/// SfEnabled, SfLengthMin, SfLengthMax, SfHasCheckChar and SfTransmitCheckChar are all
-		/// initialised from this single bit, so each one equals 1.
+		/// SfEnabled, SfLengthMin, SfLengthMax, SfHasCheckChar and SfTransmitCheckChar each
+		/// take a distinct bit shifted from this one.
 		/// </summary>
 		private const long Sf0 = 1 << 0;
 
@@ -48,22 +48,22 @@ namespace Cognex.VisionPro.Barcode
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by LengthMin may have changed. 
 		/// </summary>
-		public static long SfLengthMin = Sf0;
+		public static long SfLengthMin = Sf0 << 1;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by LengthMax may have changed. 
 		/// </summary>
-		public static long SfLengthMax = Sf0;
+		public static long SfLengthMax = Sf0 << 2;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by HasCheckChar may have changed. 
 		/// </summary>
-		public static long SfHasCheckChar = Sf0;
+		public static long SfHasCheckChar = Sf0 << 3;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by TransmitCheckChar may have changed. 
 		/// </summary>
-		public static long SfTransmitCheckChar = Sf0;
+		public static long SfTransmitCheckChar = Sf0 << 4;
 
 		private static long forceInit;
 
