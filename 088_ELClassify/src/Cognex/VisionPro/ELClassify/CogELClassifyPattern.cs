@@ -265,7 +265,7 @@ namespace Cognex.VisionPro.ELClassify
             // the current value again raises no Changed event.
             set {
                 ThrowIfDisposed();
-                if (!(value <= 0.0) && !(value > 1.0))
+                if (value > 0.0 && value <= 1.0)
                 {
                     if (value != mHighScoreAcceptanceThreshold)
                     {
@@ -723,7 +723,7 @@ namespace Cognex.VisionPro.ELClassify
                 }
 
                 string pID = pTrainData.Class.ID;
-                if (ClassIsUnknown(pID)) {
+                if (pID != mUnclassifiedClassID && ClassIsUnknown(pID)) {
                     mClasses.Add(pTrainData.Class);
                 }
 
