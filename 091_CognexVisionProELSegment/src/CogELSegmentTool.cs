@@ -576,7 +576,7 @@ namespace Cognex.VisionPro.ELSegment
           // Record keys must be unique; a second class with the same name gets its ID appended,
           // for example SelectedTrainData_Class_Scratch_7.
           string ClassName = sSelectedTrainDataIndividualClassesBaseKey + pCR.Class.Name;
-          if (boundedImageRecord.SubRecords.ContainsKey(ClassName))
+          if (newRecord.SubRecords.ContainsKey(ClassName))
           {
             ClassName = ClassName + "_" + pCR.Class.ID;
           }
@@ -657,7 +657,7 @@ namespace Cognex.VisionPro.ELSegment
               // Only the first result's map is looked up here to fix the expected size; every
               // later map must match this width and height or it is left out of the segment
               // graphic.
-              CogImage8Grey pScoreMap = pInputImageScoreMaps[mResults[0].ClassID];
+              CogImage8Grey pScoreMap = ScoreMapOrNull(pInputImageScoreMaps, mResults[0].ClassID);
               if (pScoreMap != null)
               {
                 int width = pScoreMap.Width;
@@ -665,7 +665,7 @@ namespace Cognex.VisionPro.ELSegment
 
                 for (int i = 0; i < mResults.Count; i++)
                 {
-                  pScoreMap = pInputImageScoreMaps[mResults[i].ClassID];
+                  pScoreMap = ScoreMapOrNull(pInputImageScoreMaps, mResults[i].ClassID);
                   if (pScoreMap != null && pScoreMap.Allocated
                       && pScoreMap.Width == width && pScoreMap.Height == height)
                   {
@@ -752,6 +752,15 @@ namespace Cognex.VisionPro.ELSegment
   private static String sBoundingScoreMapBaseKey = "BoundedInputImage_ScoreMap_";
   private static String sBoundedInputImageWithScoreMapBaseKey = "BoundedInputImage_WithScoreMap_";
   private static String sScoreMapGraphicBaseKey = "ScoreMapGraphic_";
+  private static CogImage8Grey ScoreMapOrNull(Dictionary<String, CogImage8Grey> scoreMaps, String classID)
+  {
+    CogImage8Grey scoreMap = null;
+    if (classID != null)
+    {
+      scoreMaps.TryGetValue(classID, out scoreMap);
+    }
+    return scoreMap;
+  }
   private static void AddInputImageScoreMapRecords(
     CogELSegmentResults results, ICogRecord newRecord, ICogImage inputImage, Dictionary<String, CogImage8Grey> inputImageScoreMaps,
     bool createScoreMapImageRecords, bool createRecordsWithScoreMapsAsOverlays)
