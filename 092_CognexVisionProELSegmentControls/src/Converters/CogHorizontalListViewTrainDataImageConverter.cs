@@ -53,7 +53,11 @@ namespace Cognex.VisionPro.ELSegment.Controls.Converters
                 drawingBitmap = display.CreateContentBitmap(CogDisplayContentBitmapConstants.Export, null, 0);
             }
 
-            System.Windows.Media.Imaging.BitmapImage bitmapImage = ICogImageToBitmapImageConverter.ConvertImageToBitmapImage(drawingBitmap)!;
+            System.Windows.Media.Imaging.BitmapImage bitmapImage;
+            using (drawingBitmap)
+            {
+                bitmapImage = ICogImageToBitmapImageConverter.ConvertImageToBitmapImage(drawingBitmap)!;
+            }
 
             return bitmapImage;
         }
