@@ -513,8 +513,8 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
             dialog.ShowDialog();
             if (dialog.DialogResult.GetValueOrDefault()) {
                 ClearTrainDataAssignments();
-                // Switching to Move, a selection tool, with no regions left.
-                ToolType = CogDrawingToolType.Move;
+                // With no regions left, drawing resumes with the pencil.
+                ToolType = CogDrawingToolType.Pencil;
                 HaveRegionsChanged = true;
             }
         }
@@ -566,10 +566,10 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
             // data's coordinates.
             shape.SelectedSpaceName = TrainData.BoundedImage.SelectedSpaceName;
             (shape as ICogGraphicInteractive).GraphicDOFEnableBase = CogGraphicDOFConstants.All;
-            // FirstOrDefault yields null when no region matches the class; the following member
-            // access then throws.
+            // FirstOrDefault yields null when no region matches the class; the shape is then not
+            // stored in the train data.
             TrainData.Regions?
-                .FirstOrDefault(region => region?.Class.Name == SelectedClass?.Name)
+                .FirstOrDefault(region => region?.Class.Name == SelectedClass?.Name)?
                 .Shapes?.Add(shape);
 
             // The tool's shape is removed and added back, so an emptied in-progress shape stays
