@@ -82,9 +82,9 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels {
             rootSpacePoint.Y = Math.Min(image.Height, Math.Max(rootSpacePoint.Y, 0));
 
             // Mapped back with the inverse transform so the clamped point returns in its original
-            // coordinates, though it is labelled ".".
+            // coordinates and selected space.
             CogTransform2DLinear fromTransform = image.GetTransform(SelectedSpaceName, "#") as CogTransform2DLinear;
-            CogDrawingPoint nearestPoint = rootSpacePoint.Map(fromTransform, ".");
+            CogDrawingPoint nearestPoint = rootSpacePoint.Map(fromTransform, SelectedSpaceName);
             return nearestPoint;
         }
 
