@@ -160,7 +160,6 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
                     _selectedLabeledImage = value;
                     if (_selectedLabeledImage != null)
                     {
-                        _selectedUnlabeledImage = null;
                         if (this.IsLabeling && DrawingControlViewModel.HaveRegionsChanged)
                         {
                             AcceptLabels(false);
@@ -169,6 +168,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
                         {
                             this.IsLabeling = false;
                         }
+                        _selectedUnlabeledImage = null;
                         SelectedTrainData = value;
                         // The index is kept so that images added later by UpdateLabeledImages go
                         // in at the selected position.
@@ -278,9 +278,9 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
         /// </summary>
         public void UpdateFilmstrips()
         {
-            this.CurrentDispatcher.Invoke(() =>
+            this.CurrentDispatcher.Invoke(async () =>
             {
-                this.UsingSubjectSemaphore.WaitAsync();
+                await this.UsingSubjectSemaphore.WaitAsync();
                 try
                 {
                     this.UpdateUnlabeledImages();
@@ -733,8 +733,11 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
                     // After a successful train, old score maps no longer match the model, so they
                     // are cleared and rebuilt for every unlabeled image.
                     this.Pattern?.Train();
-                    this.ClearAllScoreMapData();
-                    this.GenerateAllScoreMaps();
+                    this.CurrentDispatcher.Invoke(() =>
+                    {
+                        this.ClearAllScoreMapData();
+                        this.GenerateAllScoreMaps();
+                    }, System.Windows.Threading.DispatcherPriority.Normal);
                     this.IsPatternInUntrainedState = false;
                 }
                 catch (Exception e)
@@ -915,6 +918,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
             }
 
             if (_generateScoreMapsTask == null ||
+                _ScoreMapGenerationTaskTokenSource.IsCancellationRequested ||
                 _generateScoreMapsTask.IsCompleted ||
                 _generateScoreMapsTask.IsCanceled)
             {
@@ -932,9 +936,10 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels
         /// </summary>
         private void GenerateScoreMaps()
         {
+            var tokenSource = _ScoreMapGenerationTaskTokenSource;
             while (!_ScoreMapGenerationQueue.IsEmpty)
             {
-                if (_ScoreMapGenerationTaskTokenSource.IsCancellationRequested)
+                if (tokenSource.IsCancellationRequested)
                 {
                     break;
                 }
