@@ -46,7 +46,6 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
             shapeUpdateTimer.Interval = 100;
             var handler = new CogWeakTickEventHandler((sender, args) => { _timerElapsed = true; });
             handler.RegisterWith(shapeUpdateTimer);
-            shapeUpdateTimer.Start();
         }
 
         void ResetTimer()
@@ -71,6 +70,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
             this.InProgressPolygon = CreatePolygon(InProgressPolygonRenderSettings, Vertices);
             
             this.IsDrawing = true;
+            ResetTimer();
         }
 
         protected override void OnMouseMove(CogDrawingPoint pointImage)
@@ -103,6 +103,7 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
         }
         protected override void OnMouseUp(CogDrawingPoint pointImage)
         {
+            shapeUpdateTimer.Stop();
             // At least three vertices are needed for an area; a click without a drag is cancelled.
             if (Vertices.Count > 2)
             {
