@@ -98,14 +98,14 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
                 if (FirstVertex.Map(PixelFromImageTransform, "#").DistanceToPoint(pixelCoordCurrentPoint) < StartPointInteractionRadius)
                 {
                     // left click near the starting point - creates the closed polygon and terminates the tool.
-                    if (Vertices.Count <= 2)
+                    if (Vertices.Count <= 3)
                         return;
                     // The floating end is replaced by a repeat of the first vertex, so the
                     // completed vertex list ends where it began.
                     Vertices.RemoveAt(Vertices.Count - 1);
                     Vertices.Add(FirstVertex);
-                    CompletePolygon();
                     this.IsDrawing = false;
+                    CompletePolygon();
                     return;
                 }
                 else
