@@ -77,10 +77,18 @@ namespace Cognex.VisionPro.RangeImageDisplay
             }
             set
             {
+                bool hadLighting = this._lightingSetup != null;
                 this._lightingSetup = value;
                 if (_loaded)
                 {
-                    RefreshLighting();
+                    if (hadLighting)
+                    {
+                        RefreshLighting();
+                    }
+                    else
+                    {
+                        RefreshDisplay();
+                    }
                 }
             }
         }
@@ -475,7 +483,7 @@ namespace Cognex.VisionPro.RangeImageDisplay
             Vector3D currentPosition3D = ProjectToTrackball(this.viewport.ActualWidth, this.viewport.ActualHeight,
                                                             currentPosition);
             // Identical vectors would give a zero cross product and no usable axis. In that case
-            // the previous axis and angle are left in _rotation unchanged.
+            // the previous axis is kept and the angle is set to zero.
             if (this._previousPosition3D != currentPosition3D)
             {
                 // The cross product's direction follows the drag direction on the sphere, so the
@@ -488,6 +496,10 @@ namespace Cognex.VisionPro.RangeImageDisplay
                 // model. Turning the camera the opposite way makes the model appear to follow the
                 // cursor.
                 this._rotation.Angle = -angle;
+            }
+            else
+            {
+                this._rotation.Angle = 0;
             }
             // This is updated on every call, even when no rotation was set, so the next delta is
             // measured from where the cursor is now.
