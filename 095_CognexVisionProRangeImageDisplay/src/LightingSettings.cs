@@ -48,7 +48,8 @@ namespace Cognex.VisionPro.RangeImageDisplay
             // Formats with en-GB so the text round-trips through IsValidVector and ToVector3D;
             // e.g. a vector 1.5, -2, 0 becomes "(1.5,-2,0)".
             return string.Format(new System.Globalization.CultureInfo("en-GB"),
-                "({0},{1},{2})", input.X, input.Y, input.Z);
+                "({0:0.#################},{1:0.#################},{2:0.#################})",
+                input.X, input.Y, input.Z);
         }
         /// <summary>
         /// Accepts only "(x,y,z)" with optional sign and decimals and at most one space or tab
