@@ -172,6 +172,13 @@ namespace Cognex.VisionPro.RangeImageDisplay
                     // Only the newly opened file is closed here. The previous one was already
                     // closed above.
                     imageFile.Close();
+                    if (_currentFile == imageFile)
+                    {
+                        _currentFile = null;
+                        this.imageScroll.Maximum = 0;
+                        this.imageScroll.IsEnabled = false;
+                        this.UpdateOpenedFileName();
+                    }
                     System.Windows.MessageBox.Show(ex.Message, this.Title, MessageBoxButton.OK, MessageBoxImage.Error);
                 }
             }
@@ -208,13 +215,13 @@ namespace Cognex.VisionPro.RangeImageDisplay
         {
             // close display
             cog3DDisplayV2.EnableDrawing = false;
-            if(this.gRangeImageGraphic != null)
+            if(this.gRangeImage != null)
             {
                 System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
 
                 // The grey split happens only when the graphic is built, so toggling it needs a
                 // full rebuild. Colour and opacity can be changed in place.
-                if (gRangeImageGraphic.RangeWithGrey != this.gRangeWithGrey)
+                if (gRangeImageGraphic == null || gRangeImageGraphic.RangeWithGrey != this.gRangeWithGrey)
                 {
                     //redrawing
                     displayRangeImage(gRangeImage);
