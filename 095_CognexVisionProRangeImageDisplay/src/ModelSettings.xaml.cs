@@ -166,7 +166,7 @@ namespace Cognex.VisionPro.RangeImageDisplay
             chkAutoResolution.IsChecked = autoResolution;
 
             _opacity = opacity;
-            txtOpacity.Text = ((int)(opacity * 100)).ToString();
+            txtOpacity.Text = ((int)Math.Round(opacity * 100)).ToString();
 
             
             _rangeWithGrey = hasGreyData;
