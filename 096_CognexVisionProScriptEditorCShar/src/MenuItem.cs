@@ -73,8 +73,9 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
                 _imageBytes = value;
 
                 using (MemoryStream ms = new MemoryStream(value))
+                using (Bitmap streamBitmap = new Bitmap(ms))
                 {
-                    _image = new Bitmap(ms);
+                    _image = new Bitmap(streamBitmap);
                 }
             }
         }
