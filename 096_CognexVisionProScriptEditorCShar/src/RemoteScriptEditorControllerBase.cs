@@ -91,7 +91,8 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
                 _editorAppController?.DetachScript();
                 // Gives back the lock taken in TryLaunchEditor while the process keeps running, so
                 // the next launch reattaches.
-                EditorProcessLockSemaphore.Release();
+                _editorProcessLockOwner = null;
+                ResetEditorProcessLock();
                 HideEditorHook();
             }
         }
@@ -151,10 +152,16 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
             // with the current process, which may be null.
             if (EditorProcessLockSemaphore.Wait(0))
             {
+                _editorProcessLockOwner = this;
                 // An editor is already running: hand it this controller's script instead of
                 // starting a second process.
                 if (ScriptEditorProcess != null)
                 {
+                    if (!_isScriptEditorProcessConnected)
+                    {
+                        OnConnected();
+                    }
+
                     if (_isScriptEditorProcessConnected)
                     {
                         _editorAppController?.ReattachScript(ScriptText, References, Configuration);
@@ -235,7 +242,11 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
                     _client?.Disconnect(true);
                     _server.Stop();
                     // Frees the lock so a later controller can launch the editor.
-                    ResetEditorProcessLock();
+                    if (_editorProcessLockOwner == this)
+                    {
+                        _editorProcessLockOwner = null;
+                        ResetEditorProcessLock();
+                    }
                 }
                 catch (Exception e)
                 {
@@ -262,6 +273,8 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
         /// time. TryLaunchEditor takes it, and HideEditor, editor exit or Dispose give it back.
         /// </summary>
         private static readonly SemaphoreSlim EditorProcessLockSemaphore = new SemaphoreSlim(1, 1);
+
+        private static RemoteScriptEditorControllerBase _editorProcessLockOwner;
 
         private readonly string _pipeName;
 
@@ -299,6 +312,7 @@ namespace Cognex.VisionPro.ScriptEditor.CSharp
             {
                 ScriptEditorProcess.Dispose();
                 ScriptEditorProcess = null;
+                _editorProcessLockOwner = null;
                 ResetEditorProcessLock();
             }
             finally
