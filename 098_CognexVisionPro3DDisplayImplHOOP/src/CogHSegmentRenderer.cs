@@ -109,6 +109,10 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
 
                         newNormal = currentShellNormal;
                     }
+                    else
+                    {
+                        newNormal = null;
+                    }
 
                     lastShellKey = shellKey;
                     lastHShell = curShell;
