@@ -102,6 +102,10 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
             // The radius is half the largest box extent plus 10% margin. For example, extents of
             // 10, 4 and 2 give a radius of 5.5 and a field of 11.
             radius =  Math.Abs(Math.Max(maxes[2] - mins[2], Math.Max(maxes[0] - mins[0], maxes[1] - mins[1]))) / 2 * 1.1f;
+            if (radius == 0)
+            {
+                radius = 1;
+            }
 
             HPoint target = new HPoint(center[0], center[1], center[2]);
 
@@ -306,7 +310,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
         private void SetSelectionProximity(double radius)
         {
             HCS.Open_Segment_By_Key(GetViewKey());
-            HCS.Set_Driver_Options("selection proximity = " + radius);
+            HCS.Set_Driver_Options("selection proximity = " + radius.ToString(System.Globalization.CultureInfo.InvariantCulture));
             HCS.Close_Segment();
         }
 
