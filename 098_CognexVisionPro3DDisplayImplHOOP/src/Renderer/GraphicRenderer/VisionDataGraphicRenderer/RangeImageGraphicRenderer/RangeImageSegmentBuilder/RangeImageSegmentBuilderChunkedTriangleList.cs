@@ -178,7 +178,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.Renderer.GraphicRenderer.VisionDa
 
                 // The last width + 1 cells, one full row plus the current cell, are kept so that
                 // the next cell's neighbours above and to the left still exist.
-                int startIdx = vIdx - 1 - width;
+                int startIdx = Math.Max(0, vIdx - 1 - width);
                 int endIdx = vIdx - 1;
 
                 //finding first valid, this means, all points that are complete lines,
@@ -188,7 +188,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.Renderer.GraphicRenderer.VisionDa
                 int firstValid = 0;
                 for (int i = startIdx; i <= endIdx; i++)
                 {
-                    if (vertexMap[i] > 0)
+                    if (visible[i])
                     {
                         firstValid = vertexMap[i];
                         break;
