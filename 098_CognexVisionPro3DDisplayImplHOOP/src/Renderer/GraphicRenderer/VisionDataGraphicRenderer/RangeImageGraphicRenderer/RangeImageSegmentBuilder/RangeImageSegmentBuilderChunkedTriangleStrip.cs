@@ -135,12 +135,6 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.Renderer.GraphicRenderer.VisionDa
                     currentTriangleStrip.TriangleNum = 0;
                     currentTriangleStrip.StartVIdx = 0;
 
-                    // A new strip needs up to five slots (one length slot and four vertices), so
-                    // the chunk is flushed first if fewer remain.
-                    if (faceList.Length - faceIdx <= 5)
-                    {
-                        finishChunk();
-                    }
                     // Tries the lower-left triangle first. If the upper-right corner is also
                     // visible, the strip can go on; otherwise it is closed after one triangle.
                     b = (visible[p2Idx] && visible[p0Idx] && visible[p3Idx]);
@@ -231,7 +225,11 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.Renderer.GraphicRenderer.VisionDa
                     finishCurrentStrip();
                 }
 
-                if (currentChunk.triangleNum + currentTriangleStrip.TriangleNum >= maxTriangleNum)
+                // A new strip needs up to five slots (one length slot and four vertices), so the
+                // chunk is also flushed here, after the pixel, if fewer remain: the kept row then
+                // holds all neighbours of the next pixel.
+                if (currentChunk.triangleNum + currentTriangleStrip.TriangleNum >= maxTriangleNum ||
+                    faceList.Length - faceIdx <= 5)
                 {
                     finishChunk();
                 }
