@@ -343,6 +343,7 @@ public enum HEventType
     HE_LButtonUp,
     HE_MButtonDown,
     HE_MButtonUp,
+    HE_RButtonDown,
     HE_RButtonUp,
     HE_MouseMove,
     HE_MouseWheel

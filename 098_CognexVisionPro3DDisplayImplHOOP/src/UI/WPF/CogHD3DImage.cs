@@ -117,9 +117,10 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF
                     etype = HEventType.HE_MButtonDown;
                     break;
 
-                // A right press leaves HE_NoEvent, yet the event below is still injected with the
-                // current button flags and Update() still runs.
+                // A right press is injected as a right-button-down event with the current button
+                // flags, and Update() runs.
                 case MouseButton.Right:
+                    etype = HEventType.HE_RButtonDown;
                     break;
             }
 
