@@ -134,7 +134,15 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF
             {
                 ReleaseScene();
 
+                DeviceResetting -= HD3DImage_DeviceResetting;
+                DeviceReset -= HD3DImage_DeviceReset;
+
                 // Release Managed Objects
+                if (disposing)
+                {
+                    _sizeTimer.Stop();
+                    System.Windows.Media.CompositionTarget.Rendering -= OnRendering;
+                }
                 IsDisposed = true;
             }
         }
@@ -442,6 +450,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF
         {
             if (CheckFrontBuffer)
             {
+                System.Windows.Media.CompositionTarget.Rendering -= OnRendering;
                 System.Windows.Media.CompositionTarget.Rendering += OnRendering;
                 InitializeSurface();
             }
