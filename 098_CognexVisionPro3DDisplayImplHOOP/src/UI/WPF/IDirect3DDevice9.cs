@@ -27,6 +27,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF
         /// comes back as a plain int rather than being thrown. That lets callers check the device
         /// state, such as a lost device, without exception handling.
         /// </summary>
+        [PreserveSig]
         uint GetAvailableTextureMem();
 
         int EvictManagedResources();
@@ -57,6 +58,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS.UI.WPF
 
         int GetSwapChain(UInt32 iSwapChain, [Out] out IntPtr pSwapChain);
 
+        [PreserveSig]
         UInt32 GetNumberOfSwapChains();
 
         /// <summary>
