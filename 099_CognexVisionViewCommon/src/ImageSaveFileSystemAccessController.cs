@@ -381,7 +381,7 @@ namespace Cognex.VisionView.Common
                                 catch (TelvarenCommandFailedException)
                                 {
                                     _ftpServerSupportsCreateDirectory = false;
-                                    connection.PrefixForCommonDirectory = connection.PreferredSubFolder;
+                                    connection.PrefixForCommonDirectory = connection.PreferredSubFolder + '_';
                                     connection.Folder = string.Empty;
                                     InitializeFileName(_ftpClient.GetFileList(), connection);
                                     subFolderCreated = false;
@@ -476,7 +476,7 @@ namespace Cognex.VisionView.Common
                     {
                         nextFileName = FindNextFileNameInSequence(_ftpClient.GetFileList(), baseName);
                     }
-                    else if (FtpDirectoryExist(connection.Folder))
+                    else if (FtpDirectoryExist(connection.PreferredSubFolder))
                     {
                         List<string> fileList = new List<string>();
                         foreach (var file in _ftpClient.GetFileList(Path.Combine(FolderPath, connection.Folder)))
@@ -562,12 +562,12 @@ namespace Cognex.VisionView.Common
                     }
                     if (maxNumberOfImagesExceeded)
                     {
-                        if (fileList.Exists(s => !s.IsDirectory && (string.Compare(s.Name, deletedFileName, true) == 0)))
+                        if (fileList.Exists(s => !s.IsDirectory && (string.Compare(s.Name, action.ImageFileNameToDelete, true) == 0)))
                         {
                             try
                             {
                                 // Delete errors are ignored so the save still goes ahead.
-                                _ftpClient.RemoveFile(Path.Combine(FolderPath, action.ImageFileNameToDelete));
+                                _ftpClient.RemoveFile(deletedFileName);
                             }
                             catch
                             {
@@ -744,7 +744,8 @@ namespace Cognex.VisionView.Common
                 case (int)NERR.ERROR_ACCESS_DENIED:
                     throw new TelvarenInvalidLogonException("MapDrive", new Win32Exception(result));
                 default:
-                    if ((result & (int)NERR.ERROR_NO_NET_OR_BAD_PATH) == 0 ||
+                    if (result == (int)NERR.ERROR_NO_NET_OR_BAD_PATH ||
+                        result == (int)NERR.ERROR_BAD_NETPATH ||
                         (result == (int)NERR.ERROR_DEV_NOT_EXIST))
                         throw new TelvarenInvalidAddressException(new Win32Exception(result), "MapDrive", netRes);
                     throw new Win32Exception(result);
