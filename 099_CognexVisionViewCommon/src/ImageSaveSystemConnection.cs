@@ -188,6 +188,7 @@ namespace Cognex.VisionView.Common
                     if(queueService != null)
                         queueService.IsSaving = false;
                 }
+                _saveComplete.Close();
             }
         }
         #endregion
@@ -300,7 +301,6 @@ namespace Cognex.VisionView.Common
                     if(!action.AutoSave)
                     {
                         CompleteAction(action);
-                        autoSaves.Add(action);
                         action.Dispose();
                     }
                     else
@@ -308,7 +308,6 @@ namespace Cognex.VisionView.Common
                         autoSaves.Add(action);
                     }
                 }
-                autoSaves.Reverse();
                 foreach(ImageSaveAction action in autoSaves)
                     _saveImages.Enqueue(action);
             }
@@ -512,6 +511,13 @@ namespace Cognex.VisionView.Common
                 {
                     if(OriginalIndex != -1)
                         queueService.ResultsIndex = OriginalIndex;
+                }
+                catch(Exception exc)
+                {
+                    TelvarenApplication.LogCriticalException("ConnectionActionsCompleted", exc);
+                }
+                try
+                {
                     queueService.IsSaving = false;
                 }
                 catch
