@@ -231,13 +231,13 @@ namespace Cognex.VisionView.Platform
         }
 
         /// <summary>
-        /// The backup folder is taken from ApplicationFolder here, while InitDeviceSettings creates
-        /// it under WebRootFolder.
+        /// The backup folder is taken from WebRootFolder here, where InitDeviceSettings creates
+        /// it.
         /// </summary>
         private void ClearTempFolders()
         {
             // Clear temp folders
-            ClearTempFolder(Path.Combine(_deviceSettings.ApplicationFolder, TempBackupWebFolder));
+            ClearTempFolder(Path.Combine(_deviceSettings.WebRootFolder, TempBackupWebFolder));
             ClearTempFolder(Path.Combine(_deviceSettings.WebRootFolder, "Uploads"));
             ClearTempFolder(_deviceSettings.FeatureRootPendingFolder);
         }
