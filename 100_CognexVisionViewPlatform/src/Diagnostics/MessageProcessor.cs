@@ -93,24 +93,31 @@ namespace Cognex.VisionView.Platform.Diagnostics
             Rectangle bounds = new Rectangle(rect.left, rect.top, rect.right - rect.left, rect.bottom - rect.top);
 
             IntPtr hdcSrc = GetDC(process.MainWindowHandle);
-            // Bitmap throws if the width or height is zero, for example when the process has no
-            // main window.
-            Bitmap bmp = new Bitmap(bounds.Width, bounds.Height, PixelFormat.Format16bppRgb565);
-            using (Graphics gfxBmp = Graphics.FromImage(bmp))
+            try
             {
-                // The Graphics HDC must be released before the Graphics object is disposed, which
-                // is why this happens inside the using block.
-                IntPtr hdcDest = gfxBmp.GetHdc();
-                BitBlt(hdcDest, 0, 0, bounds.Width, bounds.Height, hdcSrc, 0, 0, RasterOperation.SRC_COPY);
-                gfxBmp.ReleaseHdc(hdcDest);
+                // Bitmap throws if the width or height is zero, for example when the process has no
+                // main window.
+                using (Bitmap bmp = new Bitmap(bounds.Width, bounds.Height, PixelFormat.Format16bppRgb565))
+                {
+                    using (Graphics gfxBmp = Graphics.FromImage(bmp))
+                    {
+                        // The Graphics HDC must be released before the Graphics object is disposed, which
+                        // is why this happens inside the using block.
+                        IntPtr hdcDest = gfxBmp.GetHdc();
+                        BitBlt(hdcDest, 0, 0, bounds.Width, bounds.Height, hdcSrc, 0, 0, RasterOperation.SRC_COPY);
+                        gfxBmp.ReleaseHdc(hdcDest);
+                    }
+
+                    // Each screenshot replaces the stream from the previous one, and its position is left
+                    // at the end after Save.
+                    _binaryResponse = new MemoryStream();
+                    bmp.Save(_binaryResponse, ImageFormat.Bmp);
+                }
             }
-
-            // Each screenshot replaces the stream from the previous one, and its position is left
-            // at the end after Save.
-            _binaryResponse = new MemoryStream();
-            bmp.Save(_binaryResponse, ImageFormat.Bmp);
-
-            ReleaseDC(process.MainWindowHandle, hdcSrc);
+            finally
+            {
+                ReleaseDC(process.MainWindowHandle, hdcSrc);
+            }
         }
 
         /// <summary>
