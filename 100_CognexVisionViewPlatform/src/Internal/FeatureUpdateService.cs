@@ -46,12 +46,14 @@ namespace Cognex.VisionView.Platform.Internal {
         public void BackupFeatures(string destPath,
             List<string> backupFeatureFiles, List<string> backupRecordFiles) {
 
-            foreach (InstalledFeature feature in _features) {
-                string fileName = feature.TheFeature.File.FilePath;
-                string dest = Path.Combine(destPath, fileName);
-                CCRUtils.CompressArchive(feature.InstalledLocation, dest, "JALMEBEX");
-                backupFeatureFiles.Add(dest);
-                backupRecordFiles.Add(Path.Combine("feature", fileName));
+            lock (_syncRoot) {
+                foreach (InstalledFeature feature in _features) {
+                    string fileName = feature.TheFeature.File.FilePath;
+                    string dest = Path.Combine(destPath, fileName);
+                    CCRUtils.CompressArchive(feature.InstalledLocation, dest, "JALMEBEX");
+                    backupFeatureFiles.Add(dest);
+                    backupRecordFiles.Add(Path.Combine("feature", fileName));
+                }
             }
         }
 
@@ -90,7 +92,9 @@ namespace Cognex.VisionView.Platform.Internal {
                         featurePaths.Add(RestoreFeature(originalfile));
                     }
                     catch (FileNotFoundException fe) {
-                        returnPaths.Add(fe);
+                        lock (returnPaths) {
+                            returnPaths.Add(fe);
+                        }
                     }
                 }
                 decompressDone.Set();
@@ -118,11 +122,18 @@ namespace Cognex.VisionView.Platform.Internal {
                     UpdateFeatureAgainstExisting(ffile);
                 }
                 else {
-                    returnPaths.Add(new FileNotFoundException(ffile.InstalledLocation));
+                    lock (returnPaths) {
+                        returnPaths.Add(new FileNotFoundException(ffile.InstalledLocation));
+                    }
                 }
             }
 
-            foreach (FileNotFoundException p in returnPaths) {
+            FileNotFoundException[] toDelete;
+            lock (returnPaths) {
+                toDelete = returnPaths.ToArray();
+            }
+
+            foreach (FileNotFoundException p in toDelete) {
                 try {
                     Directory.Delete(p.Message, true);
                 }
@@ -302,14 +313,24 @@ namespace Cognex.VisionView.Platform.Internal {
 
         private void Decompress(string path, string destPath) {
             var doit = new ManualResetEvent(false);
+            Exception error = null;
             var decom = new Thread(() => {
-                DoDecompress(path, destPath);
+                try {
+                    DoDecompress(path, destPath);
+                }
+                catch (Exception dex) {
+                    error = dex;
+                }
                 doit.Set();
             });
 
             decom.Start();
             if (!doit.WaitOne(50000, false)) {
                 throw new IOException(Platform.Properties.Strings.TimeoutTransferringTheFeature);
+            }
+
+            if (error != null) {
+                throw error;
             }
         }
 
@@ -462,7 +483,7 @@ namespace Cognex.VisionView.Platform.Internal {
                     }
                 }
 
-                if (cleanRevision == null) {
+                if (cleanRevision == null && addfeature) {
                     _features.Add(wf);
                 }
 
@@ -472,7 +493,7 @@ namespace Cognex.VisionView.Platform.Internal {
             }
 
             // Clean the directory asap
-            if (cleanRevision != null) {
+            if (cleanRevision != null && !string.Equals(cleanRevision, wf.InstalledLocation, StringComparison.OrdinalIgnoreCase)) {
                 try {
                     Directory.Delete(cleanRevision, true);
                 }
