@@ -608,7 +608,7 @@ namespace Cognex.VisionView.Platform.PC
                 {
                     if (MainForm.FormBorderStyle == FormBorderStyle.Sizable)
                     {
-                        if (MainForm.WindowState == FormWindowState.Maximized)
+                        if (MainForm.WindowState != FormWindowState.Maximized)
                         {
                             _oldFormBounds = MainForm.DesktopBounds;
                         }
