@@ -30,8 +30,8 @@ namespace Cognex.VisionView.Platform
 
             using (Stream stream = GetType().Assembly.GetManifestResourceStream("Cognex.VisionView.Platform.Resources.Splash.png"))
             {
-                Bitmap bitmap = new Bitmap(stream);
-                _image.Image = bitmap;
+                using (Bitmap bitmap = new Bitmap(stream))
+                    _image.Image = new Bitmap(bitmap);
             }
             ShowIcon = false;
 			ShowInTaskbar = false;
