@@ -25,6 +25,7 @@ namespace Cognex.VisionView.Platform
             set
             {
                 _encryptedPassword = value;
+                _password = null;
             }
         }
 
