@@ -143,9 +143,9 @@ namespace Cognex.VisionView.Platform.CE
             {
               HostName = GetHostName(),
               IPAddress = _currentIPAddress,
-              SubnetMask = _subMask.ToString(),
-              DefaultGateway = _gateway.ToString(),
-              DnsServer = _primaryDNS.ToString(),
+              SubnetMask = _subMask != null ? _subMask.ToString() : string.Empty,
+              DefaultGateway = _gateway != null ? _gateway.ToString() : string.Empty,
+              DnsServer = _primaryDNS != null ? _primaryDNS.ToString() : string.Empty,
               DomainName = _domain,
               IsDhcpEnabled = _dhcpEnabled,
               MacAddress = GetMAC()
@@ -268,6 +268,8 @@ namespace Cognex.VisionView.Platform.CE
 
             // alloc non-managed memory
             var pBuf = LocalAlloc(0x40, sz);
+            try
+            {
             
             // get list of adapters
             ret = GetAdaptersInfo(pBuf, ref sz);
@@ -283,7 +285,7 @@ namespace Cognex.VisionView.Platform.CE
                 _macAddress = netAdapaterInfo.Address;
                 // Get the first valid entry...
                 var tempAdapterInfo = netAdapaterInfo;
-                while (tempAdapterInfo.CurrentIpAddress.IpAddress.String.Equals("0.0.0.0") && tempAdapterInfo.Next != null && tempAdapterInfo.Next.CurrentIpAddress != null && tempAdapterInfo.Next.CurrentIpAddress.IpAddress != null && !String.IsNullOrEmpty(tempAdapterInfo.Next.CurrentIpAddress.IpAddress.String))
+                while ((tempAdapterInfo.CurrentIpAddress == null || tempAdapterInfo.CurrentIpAddress.IpAddress.String.Equals("0.0.0.0")) && tempAdapterInfo.Next != null && tempAdapterInfo.Next.CurrentIpAddress != null && tempAdapterInfo.Next.CurrentIpAddress.IpAddress != null && !String.IsNullOrEmpty(tempAdapterInfo.Next.CurrentIpAddress.IpAddress.String))
                 {
                     tempAdapterInfo = tempAdapterInfo.Next;
                     if (tempAdapterInfo.Next == null)
@@ -294,13 +296,13 @@ namespace Cognex.VisionView.Platform.CE
 
                 // If no adapter with a non-zero address was found, the first adapter is kept and
                 // its settings are reported.
-                if (!tempAdapterInfo.CurrentIpAddress.IpAddress.String.Equals("0.0.0.0"))
+                if (tempAdapterInfo.CurrentIpAddress != null && !tempAdapterInfo.CurrentIpAddress.IpAddress.String.Equals("0.0.0.0"))
                 {
                     netAdapaterInfo = tempAdapterInfo;
                 }
 
                 _adapterName = netAdapaterInfo.AdapterName;
-                _currentIPAddress = netAdapaterInfo.CurrentIpAddress.IpAddress.String;
+                _currentIPAddress = netAdapaterInfo.CurrentIpAddress != null ? netAdapaterInfo.CurrentIpAddress.IpAddress.String : string.Empty;
                 _dhcpEnabled = netAdapaterInfo.DhcpEnabled != 0;
 
                 try
@@ -374,10 +376,14 @@ namespace Cognex.VisionView.Platform.CE
                 }
 
             }
+            }
+            finally
+            {
             // Next and CurrentIpAddress read through raw pointers into this buffer, so every walk
             // of the adapter list must finish before it is freed. The free runs whether or not
             // enumeration succeeded.
             LocalFree(pBuf);
+            }
         }
 
         private string GetMAC()
@@ -385,6 +391,7 @@ namespace Cognex.VisionView.Platform.CE
             // Requires an adapter address of at least six bytes. For example, bytes 00 1A 2B 3C 4D
             // 5E give "001A2B3C4D5E".
             GetAdaptersInfo();
+            if (_macAddress == null) return string.Empty;
             return string.Format("{0:X2}{1:X2}{2:X2}{3:X2}{4:X2}{5:X2}",
                 _macAddress[0], _macAddress[1], _macAddress[2],
                 _macAddress[3], _macAddress[4], _macAddress[5]);
@@ -394,7 +401,7 @@ namespace Cognex.VisionView.Platform.CE
         {
             SystemInfoWinCE50 si;
             GetSystemInfo50(out si);
-            return (ProcessorArchitecture)si.wProcessorArch;
+            return (ProcessorArchitecture)(ushort)si.wProcessorArch;
         }
         #endregion
         /// <summary>
@@ -512,15 +519,15 @@ namespace Cognex.VisionView.Platform.CE
                 if (t.IsPrimitive)
                 {
                     if (t.BaseType == typeof(Int32) || t == typeof(Int32))
-                        return GetInt32(baseOffset + offset);
+                        return GetInt32(offset);
                     if (t.BaseType == typeof(Int16) || t == typeof(Int16))
-                        return GetInt16(baseOffset + offset);
+                        return GetInt16(offset);
                     if (t.BaseType == typeof(UInt32) || t == typeof(UInt32))
-                        return GetInt32(baseOffset + offset);
+                        return GetUInt32(offset);
                     if (t.BaseType == typeof(UInt16) || t == typeof(UInt16))
-                        return GetUInt16(baseOffset + offset);
+                        return GetUInt16(offset);
                     if (t.BaseType == typeof(Byte) || t == typeof(Byte))
-                        return this[baseOffset + offset];
+                        return this[offset];
                 }
                 return null;
             }
@@ -530,33 +537,33 @@ namespace Cognex.VisionView.Platform.CE
                 {
                     if (t.BaseType == typeof(Int32) || t == typeof(Int32))
                     {
-                        SetInt32(baseOffset + offset, (int)val);
+                        SetInt32(offset, (int)val);
                         return;
                     }
                     if (t.BaseType == typeof(Int16) || t == typeof(Int16))
                     {
-                        SetInt16(baseOffset + offset, (short)val);
+                        SetInt16(offset, (short)val);
                         return;
                     }
                     if (t.BaseType == typeof(UInt32) || t == typeof(UInt32))
                     {
-                        SetUInt32(baseOffset + offset, (uint)val);
+                        SetUInt32(offset, (uint)val);
                         return;
                     }
                     if (t.BaseType == typeof(UInt16) || t == typeof(UInt16))
                     {
-                        SetUInt16(baseOffset + offset, (ushort)val);
+                        SetUInt16(offset, (ushort)val);
                         return;
                     }
                     if (t.BaseType == typeof(Byte) || t == typeof(Byte))
                     {
-                        this[baseOffset + offset] = (byte)val;
+                        this[offset] = (byte)val;
                         return;
                     }
                 }
                 else if (t == typeof(String))
                 {
-                    SetStringUni((String)val, baseOffset + offset, ((String)val).Length);
+                    Encoding.ASCII.GetBytes((String)val, 0, ((String)val).Length, data, baseOffset + offset);
                 }
             }
             public byte[] Data { get { return data; } }
