@@ -243,7 +243,7 @@ namespace Cognex.VisionView.Platform
         /// </summary>
         void ClearTempFolders()
         {
-            ClearTempFolder(Path.Combine(_deviceSettings.ApplicationFolder, TempBackupWebFolder));
+            ClearTempFolder(_deviceSettings.TempBackupWebPath);
             ClearTempFolder(Path.Combine(_deviceSettings.WebRootFolder, "Uploads"));
             ClearTempFolder(_deviceSettings.FeatureRootPendingFolder);
         }
