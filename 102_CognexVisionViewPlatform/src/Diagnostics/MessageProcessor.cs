@@ -102,6 +102,7 @@ namespace Cognex.VisionView.Platform.Diagnostics
             // The stream position is left at its end after saving, so a reader has to seek to the
             // start first.
             bitmap.Save(_binaryResponse, ImageFormat.Bmp);
+            bitmap.Dispose();
 
             ReleaseDC(IntPtr.Zero, screenHdc);
         }
