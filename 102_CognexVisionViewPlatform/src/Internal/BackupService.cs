@@ -153,7 +153,7 @@ namespace Cognex.VisionView.Platform.Internal
                     // Each file gets a checksum computed over its contents so the tool can check
                     // the transfer.
                     var crc = new Crc32();
-                    using(FileStream fs = File.Open(inFile, FileMode.Open))
+                    using(FileStream fs = File.Open(inFile, FileMode.Open, FileAccess.Read))
                     {
                         crc.ComputeHash(fs);
                     }
