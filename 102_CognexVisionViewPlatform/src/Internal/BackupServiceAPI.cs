@@ -219,7 +219,8 @@ namespace Cognex.VisionView.Platform.Internal
             }
             else
             {
-                ReturnBackupErrorMsg(operation, APIUtils.ASCIIToUTF8Bytes(args.ErrorMsg, args.ErrorMsg.Length + 1));
+                string errorMsg = args.ErrorMsg ?? "";
+                ReturnBackupErrorMsg(operation, APIUtils.ASCIIToUTF8Bytes(errorMsg, errorMsg.Length + 1));
             }
 
             return success;
