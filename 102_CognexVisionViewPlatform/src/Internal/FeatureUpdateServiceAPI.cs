@@ -93,7 +93,9 @@ namespace Cognex.VisionView.Platform.Internal
         /// </summary>
         public void BackupFeatures(string destPath, List<string> backupFeatureFiles, List<string> backupRecordFiles)
         {
-            foreach (InstalledFeature wf in _features)
+            InstalledFeature[] snapshot;
+            lock (_syncRoot) snapshot = _features.ToArray();
+            foreach (InstalledFeature wf in snapshot)
             {
                 string filePath = wf.TheFeature.File.FilePath;
                 string destFile = Path.Combine(destPath, filePath);
@@ -161,6 +163,7 @@ namespace Cognex.VisionView.Platform.Internal
                 {
                 }
                 TelvarenTrace.LogCriticalException("Timeout restoring features", new Exception());
+                return;
             }
 
             List<InstalledFeature> newFeatures = new List<InstalledFeature>();
@@ -281,6 +284,7 @@ namespace Cognex.VisionView.Platform.Internal
                         bool pendingInstall = true;
                         string destPath = Path.Combine(_device.DeviceSettings.FeatureRootFolder, wf.TheFeature.Location);
                         string srcPath = Path.Combine(wf.InstalledLocation, wf.TheFeature.File.FilePath);
+                        string pendingLocation = wf.InstalledLocation;
                         try
                         {
                             // Location and FilePath come from the XML on disk, so both are checked
@@ -335,7 +339,7 @@ namespace Cognex.VisionView.Platform.Internal
                             // deleted. Otherwise the whole pending location is deleted, so a
                             // FilePath that points outside never leads to deleting an outside
                             // folder.
-                            Directory.Delete(IsPathInside(wf.InstalledLocation, srcPath) ? Path.GetDirectoryName(srcPath) : wf.InstalledLocation, true);
+                            Directory.Delete(IsPathInside(pendingLocation, srcPath) ? Path.GetDirectoryName(srcPath) : pendingLocation, true);
                         }
                         catch (Exception e)
                         {
@@ -429,9 +433,17 @@ namespace Cognex.VisionView.Platform.Internal
         void Decompress(string path, string destPath)
         {
             ManualResetEvent done = new ManualResetEvent(false);
+            Exception error = null;
             new Thread(new ThreadStart(delegate
             {
-                DoDecompress(path, destPath);
+                try
+                {
+                    DoDecompress(path, destPath);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
                 done.Set();
             })).Start();
 
@@ -441,6 +453,8 @@ namespace Cognex.VisionView.Platform.Internal
             {
                 throw new IOException(Platform.Properties.Strings.TimeoutTransferringTheFeature);
             }
+            if (error != null)
+                throw error;
         }
 
         static void DoDecompress(string path, string destPath)
@@ -687,7 +701,7 @@ namespace Cognex.VisionView.Platform.Internal
                 }
                 // A replaced pending entry takes over wf's data, so wf is added only when no
                 // pending entry existed.
-                if (pendingInstallLocation == null)
+                if (pendingInstallLocation == null && installPending)
                 {
                     _features.Add(wf);
                 }
@@ -696,7 +710,8 @@ namespace Cognex.VisionView.Platform.Internal
                     SaveFeatureState(wf);
                 }
             }
-            if (pendingInstallLocation != null)
+            if (pendingInstallLocation != null &&
+                !string.Equals(pendingInstallLocation, wf.InstalledLocation, StringComparison.OrdinalIgnoreCase))
             {
                 try
                 {
