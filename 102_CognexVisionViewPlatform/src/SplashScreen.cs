@@ -15,6 +15,8 @@ namespace Cognex.VisionView.Platform
 
 		private static SplashScreen _frmSplash = null;
 		private static Thread _thread = null;
+		private static readonly object _sync = new object();
+		private static bool _closeRequested = false;
 
 		public SplashScreen()
 		{
@@ -38,6 +40,10 @@ namespace Cognex.VisionView.Platform
 		/// </summary>
 		public static void ShowSplash()
 		{
+			lock (_sync)
+			{
+				_closeRequested = false;
+			}
 			_thread = new Thread(ShowForm);
 			_thread.IsBackground = true;
 			_thread.Start();
@@ -50,16 +56,16 @@ namespace Cognex.VisionView.Platform
 		{
             try
             {
-                if (_frmSplash == null)
-                {
-                    return;
-                }
                 SplashScreen frm;
-                lock (_frmSplash)
+                lock (_sync)
                 {
-                    if (_frmSplash == null) return;
+                    _closeRequested = true;
                     frm = _frmSplash;
                     _frmSplash = null;
+                }
+                if (frm == null)
+                {
+                    return;
                 }
                 frm.Invoke(new EventHandler(delegate { CloseIt(frm); }));
                 _thread.Join(1000);
@@ -90,8 +96,18 @@ namespace Cognex.VisionView.Platform
 
 		private static void ShowForm()
 		{
-			_frmSplash = new SplashScreen();
-			Application.Run(_frmSplash);
+			SplashScreen frm = new SplashScreen();
+			IntPtr handle = frm.Handle;
+			lock (_sync)
+			{
+				if (_closeRequested)
+				{
+					frm.Dispose();
+					return;
+				}
+				_frmSplash = frm;
+			}
+			Application.Run(frm);
 		}
 
 		#endregion
