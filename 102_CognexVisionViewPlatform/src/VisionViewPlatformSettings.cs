@@ -24,6 +24,7 @@ namespace Cognex.VisionView.Platform
             set
             {
                 _encryptedPassword = value;
+                _password = null;
             }
         }
 
