@@ -31,8 +31,8 @@ namespace Cognex.Platform
 			services.Add(new CogNamerDeviceService("NamedLicensing", dsspPort + 1));
 
 			// The device ID is the MAC of the first real adapter; the loopback entry is always
-			// added last, so the count is never zero and the new-GUID branch is never taken.
-			var deviceId = networkSettings.Count > 0
+			// added last, so a new GUID is used when it is the only entry.
+			var deviceId = networkSettings.Count > 1
 				? networkSettings[0].MacAddress
 				: Guid.NewGuid().ToString();
 			var deviceTypeString = (TelvarenNetworkDeviceType.TELVAREN_NET_REMOTE_DATA_DEVICE | TelvarenNetworkDeviceType.PC).ToString();
@@ -253,7 +253,7 @@ namespace Cognex.Platform
 					foreach (System.Net.NetworkInformation.NetworkInterface netInterface in networkInterfaces)
 					{
 						// check if we have valid information on this NIC
-						if (netInterface.OperationalStatus == OperationalStatus.Up && netInterface.Supports(System.Net.NetworkInformation.NetworkInterfaceComponent.IPv4) && netInterface.GetIPProperties().UnicastAddresses.Count > 0)
+						if (netInterface.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback && netInterface.OperationalStatus == OperationalStatus.Up && netInterface.Supports(System.Net.NetworkInformation.NetworkInterfaceComponent.IPv4) && netInterface.GetIPProperties().UnicastAddresses.Count > 0)
 						{
 							return true;
 						}
