@@ -6,6 +6,7 @@ namespace Cognex.VisionView.Platform.PC.Internal
 	using System.IO;
 	using Cognex.Telvaren.Diagnostics;
 	using System.Diagnostics;
+	using System.Text.RegularExpressions;
 
 	internal class HardwareServicePC : IHardwareService
 	{
@@ -173,7 +174,9 @@ namespace Cognex.VisionView.Platform.PC.Internal
 				// as one quoted argument.
 				if (commandLineArgument.Length > 0)
 				{
-					formattedArguments = $"\"{assemblyStartProgram}\" \"{commandLineArgument}\"";
+					var escapedArgument = Regex.Replace(commandLineArgument, @"(\\*)""", @"$1$1\""");
+					escapedArgument = Regex.Replace(escapedArgument, @"(\\+)$", "$1$1");
+					formattedArguments = $"\"{assemblyStartProgram}\" \"{escapedArgument}\"";
 				}
 				else
 				{
