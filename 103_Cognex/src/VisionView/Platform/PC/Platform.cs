@@ -22,6 +22,8 @@ namespace Cognex.VisionView.Platform.PC
         private readonly PlatformSettingsBasedPermissionService _permissionService;
         private readonly CogNamerSupportPC _cogNamerSupportService;
         private readonly DefaultMainUIThread _mainUIThread;
+        private readonly object _cogNamerLock = new object();
+        private bool _cogNamerStopped;
         public string Emulation { get; private set; }
 
         private readonly IDisplayResolutionService _displayResolutionService;
@@ -74,8 +76,8 @@ namespace Cognex.VisionView.Platform.PC
 
             // Any address or availability change restarts discovery, so the service picks up new
             // interfaces; both events can fire for one change and each restarts it.
-            NetworkChange.NetworkAddressChanged += (param0, param1) => RestartCogNamer();
-            NetworkChange.NetworkAvailabilityChanged += (param0, param1) => RestartCogNamer();
+            NetworkChange.NetworkAddressChanged += OnNetworkAddressChanged;
+            NetworkChange.NetworkAvailabilityChanged += OnNetworkAvailabilityChanged;
             
             // Must run after _environmentService exists, since the command line is read through
             // it.
@@ -142,11 +144,27 @@ namespace Cognex.VisionView.Platform.PC
 
         private void OnMainFormClosed(object sender, EventArgs e)
         {
-            if (_cogPlatform != null)
+            NetworkChange.NetworkAddressChanged -= OnNetworkAddressChanged;
+            NetworkChange.NetworkAvailabilityChanged -= OnNetworkAvailabilityChanged;
+            lock (_cogNamerLock)
             {
-                _cogPlatform.StopCogNamer();
-                _cogPlatform.StopDSSP();
+                _cogNamerStopped = true;
+                if (_cogPlatform != null)
+                {
+                    _cogPlatform.StopCogNamer();
+                    _cogPlatform.StopDSSP();
+                }
             }
+        }
+
+        private void OnNetworkAddressChanged(object sender, EventArgs e)
+        {
+            RestartCogNamer();
+        }
+
+        private void OnNetworkAvailabilityChanged(object sender, NetworkAvailabilityEventArgs e)
+        {
+            RestartCogNamer();
         }
 
         /// <summary>
@@ -182,9 +200,14 @@ namespace Cognex.VisionView.Platform.PC
         {
             // Settings are reset between stop and start so the restarted service reads fresh
             // network settings.
-            _cogPlatform.StopCogNamer();
-            _cogNamerSupportService.ResetSettings();
-            _cogPlatform.StartCogNamer();
+            lock (_cogNamerLock)
+            {
+                if (_cogNamerStopped)
+                    return;
+                _cogPlatform.StopCogNamer();
+                _cogNamerSupportService.ResetSettings();
+                _cogPlatform.StartCogNamer();
+            }
         }
     }
 }
