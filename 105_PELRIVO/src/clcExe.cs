@@ -102,10 +102,10 @@ namespace PELRIVO
                     processInfo.Arguments = "--xml --activate " + QuoteArgument(ActivationId) + " --requestfile " + QuoteArgument(RequestFile);
                 }
                 RunCSLCwithForm(result);
+                // This reads processInfo.Arguments before the lock is released, so the logged
+                // arguments belong to this call.
+                ThrowIfError(result, processInfo.Arguments);
             }
-            // This reads processInfo.Arguments after the lock is released, so another caller may
-            // already have replaced it. The logged arguments could then belong to that other call.
-            ThrowIfError(result, processInfo.Arguments);
             return result;
         }
 
@@ -207,28 +207,34 @@ namespace PELRIVO
             clcResult r = (clcResult)result;
 
             // Start the process and wait for it to finish            
-            Process p = Process.Start(processInfo);
+            using (Process p = Process.Start(processInfo))
+            {
+            // Standard error is drained in the background so the child cannot block on it.
+            p.BeginErrorReadLine();
 
             // Put the StdOut in a string            
             StreamReader sr = p.StandardOutput;
 
             StringBuilder sb = new StringBuilder();
 
-            // The do/while appends one Read before checking EndOfStream. When the output is empty,
-            // Read returns -1 and that is appended as the char U+FFFF.
+            // The do/while reads once before checking EndOfStream. When the output is empty,
+            // Read returns -1 and nothing is appended.
             do
             {
                 // Got to read a char at a time!
-                char c = (char)sr.Read();
-                sb.Append(c);
+                int c = sr.Read();
+                if (c != -1)
+                {
+                    sb.Append((char)c);
+                }
             } while (!sr.EndOfStream);
 
             // WaitForExit is called after stdout is fully drained, so the child cannot block on a
-            // full pipe. Standard error is redirected but never read, so a child that writes a lot
-            // to stderr could stall.
+            // full pipe.
             p.WaitForExit();
             r.StdOut = sb.ToString();
             r.ExitCode = p.ExitCode;
+            }
         }
 
         /**
