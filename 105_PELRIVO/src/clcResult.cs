@@ -95,7 +95,9 @@ namespace PELRIVO
                         try
                         {
                             // set error from exit code
-                            err = (clcErrorCodeConstants)Enum.ToObject(typeof(clcErrorCodeConstants), mExitCode);
+                            err = Enum.IsDefined(typeof(clcErrorCodeConstants), mExitCode)
+                                ? (clcErrorCodeConstants)Enum.ToObject(typeof(clcErrorCodeConstants), mExitCode)
+                                : clcErrorCodeConstants.PELRIVO_UNKNOWN_ERROR;
                         }
                         catch
                         {
