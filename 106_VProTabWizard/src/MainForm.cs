@@ -92,7 +92,7 @@ namespace VProTabWizard
     /// </summary>
     private bool checkExpressFormRegkey(string regLocation)
     {
-      Microsoft.Win32.RegistryKey regValue = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regLocation);
+      using (Microsoft.Win32.RegistryKey regValue = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regLocation))
       if (regValue != null)
       {
         string[] testValues = { };
@@ -101,7 +101,7 @@ namespace VProTabWizard
         {
           foreach (string val in testValues)
           {
-            Microsoft.Win32.RegistryKey appIDx = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regLocation + "\\" + val);
+            using (Microsoft.Win32.RegistryKey appIDx = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regLocation + "\\" + val))
             if (appIDx != null)
             {
               if (appIDx.GetValue("ApplicationID") != null)
@@ -147,6 +147,7 @@ namespace VProTabWizard
         MessageBox.Show("No VisionPro installation was detected!", "Cognex VisionPro Controls - Install Wizard", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         this.Close();
         Application.Exit();
+        return;
       }
 
       pInit.Visible = false;
@@ -185,12 +186,12 @@ namespace VProTabWizard
         // checked versions.
         if (!String.IsNullOrEmpty(Program.refPath32))
         {
-          result = Program.callCreateVProTab((String)cb.Tag, Program.refPath32, false);  //We never uninstall the 32-bit VisionPro binaries
+          result += Program.callCreateVProTab((String)cb.Tag, Program.refPath32, false);  //We never uninstall the 32-bit VisionPro binaries
         }
         else
         {
           if (cb.Checked && Environment.GetEnvironmentVariable("VPRO32_ROOT") != null)
-            result = Program.callCreateVProTab((String)cb.Tag, Environment.GetEnvironmentVariable("VPRO32_ROOT"), false);  //We never uninstall the 32-bit VisionPro binaries
+            result += Program.callCreateVProTab((String)cb.Tag, Environment.GetEnvironmentVariable("VPRO32_ROOT"), false);  //We never uninstall the 32-bit VisionPro binaries
         }
         // A version is reported as Success when result is an empty string, which is the success
         // value of callCreateVProTab.
