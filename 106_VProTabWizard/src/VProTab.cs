@@ -576,9 +576,11 @@ namespace VProTabWizard
 
         {
             string szFuncReturn = string.Empty;
-            // GetTempFileName creates an empty file on disk; only its name is reused here, to get
-            // a unique folder path under the temp directory.
-            string szDirName = System.IO.Path.GetFileNameWithoutExtension((System.IO.Path.GetTempFileName()));
+            // GetTempFileName creates an empty file on disk, which is deleted at once; only its
+            // name is reused here, to get a unique folder path under the temp directory.
+            string szTempFile = System.IO.Path.GetTempFileName();
+            File.Delete(szTempFile);
+            string szDirName = System.IO.Path.GetFileNameWithoutExtension(szTempFile);
             string szPath = string.Format("{0}{1}", System.IO.Path.GetTempPath(), szDirName);
             Solution2 solution = dteObject.Solution as Solution2;
             try
