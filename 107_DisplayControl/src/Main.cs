@@ -760,6 +760,7 @@ namespace DisplayControl {
         private void SolmetorInSightDisplay1_ConnectCompleted(object sender, Cognex.InSight.SolmetorConnectCompletedEventArgs e) {
             // Set ShowImage property to True
             this.SolmetorInSightDisplay1.ShowImage = true;
+            this.cmdConnect.Enabled = true;
             // Update zoom radio buttons based on changes made to settings within In-Sight
             switch (this.SolmetorInSightDisplay1.ImageZoomMode) {
                 // Setting Checked raises that button's CheckedChanged, which writes the same zoom
@@ -803,8 +804,8 @@ namespace DisplayControl {
             if (!this.SolmetorInSightDisplay1.Connected) {
                 // Disable command button to prevent multiple clicks and wait for operation to complete
                 this.cmdConnect.Enabled = false;
-                // The connect button stays disabled until ConnectedChanged reports a connection,
-                // which re-enables it as Disconnect. Read and Telnet are enabled and selected
+                // The connect button stays disabled until the connect attempt completes, which
+                // re-enables it whether or not it succeeded. Read and Telnet are enabled and selected
                 // straight after the Connect call, before that event arrives.
                 this.SolmetorInSightDisplay1.Connect(this.txtAddress.Text, this.txtUserName.Text, this.txtPassword.Text, false);
                 this.ReadButton.Enabled = true;
@@ -820,7 +821,7 @@ namespace DisplayControl {
         /// <summary>
         /// Logs in over telnet with the same address, user name and password as the display
         /// connection. It then runs two EV commands and shows each step and the text between the
-        /// String tags in TextBox1. The socket is closed only when every step completes.
+        /// String tags in TextBox1. The socket is closed when the read ends, whether or not every step completes.
         /// </summary>
         private void ReadTelnet() {
         // Read In-Sight data using telnet connection
@@ -881,7 +882,15 @@ namespace DisplayControl {
                 // that reports Connected is kept.
                 System.Net.IPEndPoint uptime = new System.Net.IPEndPoint(adrs, 23);
                 System.Net.Sockets.Socket newTime = new System.Net.Sockets.Socket(uptime.AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-                newTime.Connect(uptime);
+                try
+                {
+                    newTime.Connect(uptime);
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    newTime.Close();
+                    continue;
+                }
                 if (newTime.Connected)
                 {
                     chatSocket = newTime;
@@ -908,6 +917,8 @@ namespace DisplayControl {
             bBuffer = new byte[1025];
             bRec255 = new byte[8193];
             /* this creates the 1024 byte array where all data from the In-Sight will be written to */
+            try
+            {
             chatSocket.Receive(bBuffer, 0, chatSocket.Available, System.Net.Sockets.SocketFlags.None);
             // The whole buffer is decoded, not just the bytes received, so the text includes
             // whatever zero bytes follow the reply.
@@ -969,15 +980,19 @@ namespace DisplayControl {
             intPos2 = Microsoft.VisualBasic.Strings.InStr(rtrString, "</String>", Microsoft.VisualBasic.CompareMethod.Binary);
             // InStr is 1-based and "<String>" is 8 characters, so the text starts 8 past the
             // opening marker. For example, markers at 5 and 20 give Mid(rtrString, 13, 7), the
-            // characters at positions 13 through 19. This assumes both markers appear in the
-            // reply, the opening one first.
-            sName = Microsoft.VisualBasic.Strings.Mid(rtrString, intPos + 8, intPos2 - intPos - 8);
+            // characters at positions 13 through 19. If either marker is missing or they are out
+            // of order, the final string is empty.
+            sName = (intPos > 0 && intPos2 >= intPos + 8) ? Microsoft.VisualBasic.Strings.Mid(rtrString, intPos + 8, intPos2 - intPos - 8) : "";
             rtrString = sName;
             /* takes the string variable and parses it to truncate the in-sight filepath data from the return string */
             TextBox1.Text = TextBox1.Text + "\r\nFinal String Is: " + rtrString;
             /* tells the message box (which is the same textbox as we are using for all messages) what the final string is */
-            chatSocket.Close();
-            /* closes the socket at the end of the test */
+            }
+            finally
+            {
+                chatSocket.Close();
+                /* closes the socket at the end of the test */
+            }
         }
         
         private void ReadSerial() {
