@@ -544,6 +544,7 @@ namespace Cognex.InSight.JobView
                // RebuildPermissions to access a null SolmetorInSight and throw an exception.
                // The decision is to catch and ignore this exception rather than do a heavy
                // weight thread/dispose safe object.
+               mInternalChange = false;
             }
          }
 
