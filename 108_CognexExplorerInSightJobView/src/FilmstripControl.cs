@@ -1593,6 +1593,7 @@ namespace Cognex.Explorer.InSight.JobView
 
                         SolidBrush diagColorBrush = new SolidBrush(Color.FromArgb(finalColor.R, finalColor.G, finalColor.B));
                         gr.FillRectangle(diagColorBrush, x, y, mSummaryFrameWidth, this.mSummaryClient.Height);
+                        diagColorBrush.Dispose();
                     }
                     else
                     {
@@ -1649,6 +1650,7 @@ namespace Cognex.Explorer.InSight.JobView
                     gr.DrawRectangle(framePen, rect);
                 }
             }
+            framePen.Dispose();
             blackBrush.Dispose();
         }
 
@@ -1963,6 +1965,8 @@ namespace Cognex.Explorer.InSight.JobView
         /// </summary>
         int GetFrame(int x, int y)
         {
+            if (this.mSummaryArea.Width == 0)
+                return -1;
             if (x < this.mSummaryArea.X)
                 return -1;
             if (x > this.mSummaryArea.Right)
@@ -1974,7 +1978,7 @@ namespace Cognex.Explorer.InSight.JobView
                 return this.QueueItemCount - 1;
 
             // The summary area is never zero-width when this divides, because a cleared layout
-            // makes the first two tests return -1 for every x.
+            // makes the first test return -1 for every x.
             int pos = (x - this.mSummaryClient.X) / this.mSummaryFrameWidth;
 
             if (pos > this.QueueItemCount)
