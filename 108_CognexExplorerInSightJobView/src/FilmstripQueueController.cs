@@ -391,6 +391,7 @@ namespace Cognex.Explorer.InSight.JobView
     private void SaveQueuedImages()
     {
       string filename = null;
+      ITelvarenResultsQueueService service = mResultsQueueService;
       try
       {
         filename = CreateFilename();
@@ -461,7 +462,8 @@ namespace Cognex.Explorer.InSight.JobView
       {
         mDisplay.Cursor = System.Windows.Forms.Cursors.Default;
         mIgnoreServiceMessages = false;
-        mResultsQueueService.ResultsIndexChanged -= new EventHandler(SaveResults_ResultsIndexChanged);
+        if (service != null)
+          service.ResultsIndexChanged -= new EventHandler(SaveResults_ResultsIndexChanged);
       }
     }
 
@@ -472,11 +474,10 @@ namespace Cognex.Explorer.InSight.JobView
       string path = mView.Options.SavePath + Strings.NL("\\");
       DateTime now = DateTime.Now;
       StringBuilder sb = new StringBuilder();
-      // The short date comes from a second DateTime.Now call, so near midnight it can disagree
-      // with the hour, minute and second taken from now. The parts are not zero-padded: 14:05:09
+      // The short date, hour, minute and second all come from the same clock read. The parts are not zero-padded: 14:05:09
       // gives "14.5.9". The '/' separators are replaced with '-' because '/' cannot appear in a
       // file name. A save started within the same second reuses the same names.
-      sb.Append(DateTime.Now.ToShortDateString()).Append(Strings.NL(" - "));
+      sb.Append(now.ToShortDateString()).Append(Strings.NL(" - "));
       sb.Append(now.Hour.ToString()).Append(Strings.NL("."));
       sb.Append(now.Minute.ToString()).Append(Strings.NL("."));
       sb.Append(now.Second.ToString());
@@ -556,9 +557,9 @@ namespace Cognex.Explorer.InSight.JobView
     // ----------------------------------------------------------------------
     void IFilmstripController.LoadFirst()
     {
-      // mStatus is the last status snapshot. The navigation methods assume it is non-null, which
-      // holds only after a status update or a connect with a service present.
-      if (mStatus.Length > 0)
+      // mStatus is the last status snapshot. The navigation methods do nothing while it is null,
+      // which is the case until a status update or a connect with a service present.
+      if (mStatus != null && mStatus.Length > 0)
         mView.HighlightIndex = 0;
       UpdateToolbar();
     }
@@ -566,7 +567,7 @@ namespace Cognex.Explorer.InSight.JobView
     // ----------------------------------------------------------------------
     void IFilmstripController.LoadPrevious()
     {
-      if (mStatus.Length > 0)
+      if (mStatus != null && mStatus.Length > 0)
       {
         if (mView.HighlightIndex > 0)
           --mView.HighlightIndex;
@@ -577,7 +578,7 @@ namespace Cognex.Explorer.InSight.JobView
     // ----------------------------------------------------------------------
     void IFilmstripController.LoadNext()
     {
-      if (mStatus.Length > 0)
+      if (mStatus != null && mStatus.Length > 0)
         if (mView.HighlightIndex < (mStatus.Length - 1))
           ++mView.HighlightIndex;
       UpdateToolbar();
@@ -586,7 +587,7 @@ namespace Cognex.Explorer.InSight.JobView
     // ----------------------------------------------------------------------
     void IFilmstripController.LoadLast()
     {
-      if (mStatus.Length > 0)
+      if (mStatus != null && mStatus.Length > 0)
         mView.HighlightIndex = mStatus.Length - 1;
       UpdateToolbar();
     }
