@@ -518,7 +518,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
          {
             UpdateTitleBar(false, true);
             mHasNonEmptyCell = HasNonEmptyCell(InSight.Results);
-            if (mInSight.Results.JobExecutionInfo != null)
+            if (mInSight.Results != null && mInSight.Results.JobExecutionInfo != null)
             {
                float jobTime = InSight.Results.JobExecutionInfo.JobTime;
                float additionalTime = InSight.Results.JobExecutionInfo.LastJobDuration;
