@@ -249,8 +249,10 @@ namespace Cognex.Explorer.InSight.JobView.Internal
                 // save path
                 mView.SavePath = mOptions.SavePath;
             }
-            catch (SolmetorCommunicationException)
+            catch (SolmetorCommunicationException ex)
             {
+                mRQ = null;
+                SolmetorMessageBox.Show(Strings.UnableToCompleteRequestedAction() + Strings.NL(": ") + ex.Message, GlobalResources.GetString("GeneralStringError"), SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
             }
             finally
             {
@@ -494,6 +496,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
         public void OnWatchCellChanged()
         {
             SetEnabled();
+            SetConditionEnabled();
         }
 
         public void OnCellConditionChanged()
