@@ -167,7 +167,7 @@ namespace Cognex.Explorer.InSight.JobView.Internal
 
                             //check to see if the artifact file's name is FOVCalibration.cxd, 
                             //if so, do not add this path to the TreeView of the UI, simply do not add this to the UI
-                            if (nodeFile.Name == "FOVCalibration.cxd")
+                            if (Path.GetFileName(subStr) == "FOVCalibration.cxd")
                                 continue;
 
 
