@@ -21,7 +21,10 @@ namespace Cognex.Explorer.InSight.JobView {
             public bool IsAutoFocusSupported() {
                 // A missing or unparseable reply counts as unsupported; only the exact text "1"
                 // enables autofocus.
-                var autofocus = SendEvCommandAndGetResponse(mIsp, "GetSystemConfig(\"autofocus\")") ?? "-1";
+                var autofocus = "-1";
+                try {
+                    autofocus = SendEvCommandAndGetResponse(mIsp, "GetSystemConfig(\"autofocus\")") ?? "-1";
+                } catch (SolmetorNotConnectedException) { }
                 var isSupported = autofocus.Equals("1");
                 return isSupported;
             }
@@ -95,7 +98,9 @@ namespace Cognex.Explorer.InSight.JobView {
                 }
                 // Only a successful autofocus result is stored as the default position.
                 if (0 <= result) {
-                    SaveFocusPosition(result);
+                    try {
+                        SaveFocusPosition(result);
+                    } catch (SolmetorNotConnectedException) { }
                 }
                 return result;
             }
@@ -125,6 +130,8 @@ namespace Cognex.Explorer.InSight.JobView {
                             }
                         } catch { }
                     }
+                } catch (SolmetorNotConnectedException) {
+                    throw;
                 } catch {
                 } finally {
                     // Cleared in finally so a failed send never leaves Sending stuck true, which
