@@ -153,8 +153,8 @@ namespace Cognex.Explorer.InSight.JobView
             // will not be called. So, call the check functions from here as well.
             mDisplay.Focus();
             mnuJobAuditToolBar.IsChecked = tbJobAudit.GetVisible();
-            mnuJobDisplayToolBar.IsChecked = tbJobEdit.GetVisible();
-            mnuJobEditToolBar.IsChecked = tbImage.GetVisible();
+            mnuJobDisplayToolBar.IsChecked = tbImage.GetVisible();
+            mnuJobEditToolBar.IsChecked = tbJobEdit.GetVisible();
             mnuRecordPlaybackToolBar.IsChecked = tbRecordPlayback.GetVisible();
             mnuFormattingToolBar.IsChecked = tbFormat.GetVisible();
 
