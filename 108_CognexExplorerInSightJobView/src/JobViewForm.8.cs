@@ -29,11 +29,11 @@ namespace Cognex.Explorer.InSight.JobView
       // the block exits.
       using (this.mDisplay.Recorder.DeferImageLoading)
       {
-        // The selection is written only when it differs; if it already matches, the saved index
-        // stays set.
-        if (mInitialFilmstripIndex >= 0 && mFilmstrip.Filmstrip.SelectedIndex != mInitialFilmstripIndex)
+        // The selection is written only when it differs; the saved index is cleared either way.
+        if (null != mFilmstrip && mInitialFilmstripIndex >= 0)
         {
-          mFilmstrip.Filmstrip.SelectedIndex = mInitialFilmstripIndex;
+          if (mFilmstrip.Filmstrip.SelectedIndex != mInitialFilmstripIndex)
+            mFilmstrip.Filmstrip.SelectedIndex = mInitialFilmstripIndex;
           mInitialFilmstripIndex = -1;
         }
       }
