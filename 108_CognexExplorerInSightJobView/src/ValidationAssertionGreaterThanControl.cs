@@ -103,6 +103,10 @@ namespace Cognex.Explorer.InSight.JobView
 		{
 			if( disposing )
 			{
+				if (mInSight != null)
+				{
+					mInSight.ResultsChanged -= new EventHandler(mInSight_ResultsChanged);
+				}
 				if (components != null) 
 				{
 					components.Dispose();
