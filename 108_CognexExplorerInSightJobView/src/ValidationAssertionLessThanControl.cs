@@ -51,6 +51,7 @@ namespace Cognex.Explorer.InSight.JobView
 					// A limit outside updMax's Minimum and Maximum makes NumericUpDown throw
 					// ArgumentOutOfRangeException.
 					updMax.Value = (decimal)mLessThanAssertion.Limit;
+					UpdateToolTip();
 				}
 			}
 		}
