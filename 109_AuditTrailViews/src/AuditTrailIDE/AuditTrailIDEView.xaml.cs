@@ -64,6 +64,11 @@ namespace AuditTrailIDE
             private set { availableDatabases = value; }
         }
 
+        public ObservableCollection<TableModels.TableViewModel> AvailableTables
+        {
+            get { return availableTables; }
+        }
+
         public ObservableCollection<TableModels.TableViewModel> GetAvailableTables() { return availableTables; }
         private void SetAvailableTables(ObservableCollection<TableModels.TableViewModel> tables) { availableTables = tables; }
 
@@ -116,9 +121,10 @@ namespace AuditTrailIDE
                 if (selectedDatabase != value)
                 {
                     selectedDatabase = value;
+                    SetAvailableTables(value == null ? null : new ObservableCollection<TableModels.TableViewModel>(value.Tables));
                     OnPropertyChanged("SelectedDatabase");
-                    // Raises a change notification for AvailableTables even though no property
-                    // with that name exists here.
+                    // Raises a change notification for AvailableTables, which now holds the
+                    // tables of the selected database.
                     OnPropertyChanged("AvailableTables");
                     OnPropertyChanged("HasError");
                 }
