@@ -64,9 +64,9 @@ namespace Cognex.VisionPro.Implementation.Internal
         int npix = _height * _width;
         if (npix != 0)
         {
-          int len = _pixels.Length;
-          // Bytes per pixel is inferred from array length over pixel count, so _pixels.Length is
-          // treated as a byte count. For example, a 10x20 image with a length of 400 gives 2,
+          int len = _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType());
+          // Bytes per pixel is inferred from the array's byte length over pixel count. For
+          // example, a 10x20 image whose array holds 400 bytes gives 2,
           // which maps to VT_UI2.
           int psz = len / npix;
           switch (psz)
