@@ -237,8 +237,7 @@ namespace Cognex.VisionPro.CalibFix
 			}
 		}
 		/// <summary>
-		/// If mEditFrameSink is null or Dispose throws, the cookie is not disconnected, because all
-		/// three steps share one try block.
+		/// The cookie is disconnected even if mEditFrameSink is null.
 		/// </summary>
 		protected override void DetachSink()
 		{
