@@ -98,6 +98,8 @@ namespace Cognex.VisionPro.CalibFix
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                    mTool = (CogFixtureTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                 // Assigning the same reference again is a no-op and raises no events; a different
                 // value, including null, goes through the full change sequence.
                 if (!(ReferenceEquals(mTool, value)))
@@ -238,9 +240,8 @@ namespace Cognex.VisionPro.CalibFix
 		}
 
 		/// <summary>
-		/// The frame sink is disposed before the cookie is disconnected; if Dispose throws, for
-		/// example because the sink was never created, the disconnect is skipped because both sit
-		/// in one try block.
+		/// The frame sink, if one was created, is disposed before the cookie is disconnected; if
+		/// Dispose throws, the disconnect is skipped because both sit in one try block.
 		/// </summary>
 		protected override void DetachSink()
 		{
