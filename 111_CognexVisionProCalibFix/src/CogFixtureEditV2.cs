@@ -284,7 +284,7 @@ public class CogFixtureEditV2 : Cognex.VisionPro.CogToolEditControlBaseV2
     base.SubjectInUseChanged();
     // The reset button has no property path or subject-in-use mode, so its enabled state is set
     // here directly.
-    btnResetTransform.Enabled = ! SubjectInUse && (Subject != null);
+    btnResetTransform.Enabled = ! SubjectInUse && (Subject != null) && (cboAction.SelectedIndex == 1);
   }
 
   protected override void ShowToolTipsChanged()
