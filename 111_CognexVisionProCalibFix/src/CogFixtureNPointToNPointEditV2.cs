@@ -575,9 +575,9 @@ namespace Cognex.VisionPro.CalibFix
 		{
 			public object Convert( object rawValue )
 			{
-				// The raw value arrives as a string and is reformatted to at most six significant
-				// digits. For example, "0.123456789" becomes "0.123457".
-				return double.Parse( ( string )rawValue ).ToString( @"g6" );
+				// The raw value arrives as a double and is formatted to at most six significant
+				// digits. For example, 0.123456789 becomes "0.123457".
+				return System.Convert.ToDouble( rawValue ).ToString( @"g6" );
 			}
 
 			public object ConvertBack( object cookedValue )
