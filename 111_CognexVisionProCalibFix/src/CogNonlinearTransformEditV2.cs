@@ -328,11 +328,11 @@ namespace Cognex.VisionPro.CalibFix
 
             protected override string GetDisplayedString()
             {
-                // A blank box, for example a masked one, reports "0" rather than an empty string,
-                // so the base class always receives a parsable number.
+                // A blank box, for example a masked one, reports an empty string, which the base
+                // class does not parse, so it keeps the stored value.
                 if (string.IsNullOrEmpty(mTextBox.Text))
                 {
-                    return "0";
+                    return "";
                 }
                 return mTextBox.Text;
             }
