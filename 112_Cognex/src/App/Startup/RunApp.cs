@@ -206,7 +206,7 @@ namespace App.Host
         {
             // When trigger-runner options are present, a restart request becomes a plain shutdown.
             // OnShutdownComplete then launches the runner instead of relaunching this host.
-            if ((m_startupInfo.Exists("TriggerRunner") || m_startupInfo.Exists("SendGenerateTrigger"))
+            if ((m_startupInfo.Exists("TriggerRunner") && m_startupInfo.Exists("SendGenerateTrigger"))
                 && m_startupInfo.Get("SendGenerateTrigger") != null)
             {
                 ApplicationControl.Shutdown();
