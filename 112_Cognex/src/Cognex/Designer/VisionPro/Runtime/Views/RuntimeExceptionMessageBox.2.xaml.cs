@@ -44,7 +44,7 @@ namespace Cognex.Designer.VisionPro.Runtime.Views
             set
             {
                 _detailedText = value;
-                OnPropertyChanged(Properties.Resources.StartUpErrors);
+                OnPropertyChanged("DetailedText");
             }
         }
 
