@@ -111,7 +111,7 @@ namespace HostShell
 				return;
 			}
 			ProcessStartInfo processStartInfo = new ProcessStartInfo(fileName);
-			System.Collections.Generic.List<string> list = System.Linq.Enumerable.ToList<string>(System.Environment.GetCommandLineArgs());
+			System.Collections.Generic.List<string> list = System.Linq.Enumerable.ToList<string>(System.Linq.Enumerable.Skip(System.Environment.GetCommandLineArgs(), 1));
 			string text3 = list.FirstOrDefault(ShellHostApplication.CallbackCache.ContainsFilter ?? (ShellHostApplication.CallbackCache.ContainsFilter = new System.Func<string, bool>(ShellHostApplication.CallbackCache.Instance.ContainsText)));
 			string defaultTimeoutArgument = string.Format("/STARTUP_TIMEOUT={0}", this.startupTimeout);
 			bool flag = text3 != null;
@@ -143,9 +143,9 @@ namespace HostShell
 				text3 = defaultTimeoutArgument;
 			}
 			list.Add(text3);
-			// Arguments are joined with single spaces and not re-quoted, so an argument containing
-			// spaces splits on relaunch.
-			processStartInfo.Arguments = string.Join(" ", list.ToArray());
+			// Arguments are joined with single spaces, and an argument containing spaces is
+			// quoted so it stays whole on relaunch.
+			processStartInfo.Arguments = string.Join(" ", list.Select(a => a.Contains(" ") ? "\"" + a + "\"" : a).ToArray());
 			Process.Start(processStartInfo);
 		}
 
@@ -155,7 +155,7 @@ namespace HostShell
 		/// </summary>
 		private void OnRestart(int timeout)
 		{
-			if (this.startupInfo.Exists("OPTION_RESTART") || this.startupInfo.Exists("VISION_TOOLS_DESIGN"))
+			if (this.startupInfo.Exists("OPTION_RESTART") && this.startupInfo.Exists("VISION_TOOLS_DESIGN"))
 			{
 				if (this.startupInfo.Get("VISION_TOOLS_DESIGN") != null)
 				{
