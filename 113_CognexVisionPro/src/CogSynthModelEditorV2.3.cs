@@ -377,6 +377,7 @@ namespace Cognex.VisionPro
                 // recorded as undo steps until it is cleared below.
                 this.mSelectionComposite_ComplexOperationInProgress = true;
                 this.mSelectionComposite.Shapes.Clear();
+                this.mLastKnownSelection = null;
                 string spaceName = "#";
                 this.mSelectionComposite = element.CompositeShape;
                 this.mSelectionComposite.Changed += new CogChangedEventHandler(this.mSelectionComposite_Changed);
