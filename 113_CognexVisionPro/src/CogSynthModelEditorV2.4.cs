@@ -49,6 +49,7 @@ namespace Cognex.VisionPro
             }
             else
             {
+                cogDisplay1.DrawingEnabled = true;
                 return;
             }
 
@@ -134,6 +135,7 @@ namespace Cognex.VisionPro
                             HighlightAttentionGraphic((ICogGraphicInteractive)shapeModel, mComposeContourScreenMouseCoords.X, mComposeContourScreenMouseCoords.Y);
                         }
 
+                        cogDisplay1.DrawingEnabled = true;
                         return;
                     }
                 }
@@ -216,6 +218,7 @@ namespace Cognex.VisionPro
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            cogDisplay1.DrawingEnabled = true;
                             return;
                         }
 
