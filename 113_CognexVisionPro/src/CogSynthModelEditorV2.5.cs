@@ -743,7 +743,7 @@ namespace Cognex.VisionPro
 			{
 				((ICogGraphicInteractive)cogShapeModel).Interactive = enabled;
 			}
-			mSelectionComposite.Interactive = Enabled;
+			mSelectionComposite.Interactive = enabled;
 		}
 
 		private void SelectModelGraphics(bool selectAll)
