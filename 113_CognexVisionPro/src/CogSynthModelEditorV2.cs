@@ -689,7 +689,8 @@ namespace Cognex.VisionPro
                 }
                 // The old subject is emptied after its handlers are detached, so the caller's
                 // previous collection no longer holds these shape models.
-                _subject.Clear();
+                if (!object.ReferenceEquals(_subject, value))
+                    _subject.Clear();
 
                 //replace the subject..
                 _subject = value;
