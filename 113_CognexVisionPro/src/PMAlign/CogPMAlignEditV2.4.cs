@@ -670,7 +670,8 @@ namespace Cognex.VisionPro.PMAlign
             // Runs only with a trained pattern, at least one composite item and a selection; an
             // untrained pattern instead shows the error below.
             if (Subject != null && Subject.Pattern != null && Subject.Pattern.Composite != null && Subject.Pattern.Trained 
-                && this.Subject.Pattern.Composite.CompositeData.Count > 0 && Subject.Pattern.Composite.SelectedIndex > -1)
+                && this.Subject.Pattern.Composite.CompositeData.Count > 0 && Subject.Pattern.Composite.SelectedIndex > -1
+                && this.gridCompositeAlign.DataGridView.SelectedRows.Count > 0)
             {
                 DataGridView parentGrid = this.gridCompositeAlign.DataGridView;
                 // The grid's selected row, not the composite's SelectedIndex, picks the item, so
