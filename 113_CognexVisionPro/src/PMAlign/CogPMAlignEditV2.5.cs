@@ -244,6 +244,8 @@ namespace Cognex.VisionPro.PMAlign
 				// Open image file and load images until it is closed
 				Cognex.VisionPro.ImageFile.CogImageFileTool imageFileTool = new Cognex.VisionPro.ImageFile.CogImageFileTool();
 				imageFileTool.Operator.Open(fileName, Cognex.VisionPro.ImageFile.CogImageFileModeConstants.Read);
+				try
+				{
 				// Load all images available in the image file
 				// CogImageFile only support loading 2D images, e.g. CogImage8Grey and CogImage24PlanarColor.
 				for (int i = 0, iEnd = imageFileTool.Operator.Count; i < iEnd; ++i)
@@ -276,7 +278,12 @@ namespace Cognex.VisionPro.PMAlign
 							System.Windows.Forms.MessageBox.Show("~Image type not supported.", "~Load image");
 					}
 				}
-				imageFileTool.Operator.Close();
+				}
+				finally
+				{
+					imageFileTool.Operator.Close();
+				}
+				mfp.Dispose();
 			}
 			catch (System.InsufficientMemoryException)
 			{
@@ -430,8 +437,8 @@ namespace Cognex.VisionPro.PMAlign
 			// ScaleImage.
 			if (width < 5 || height < 5)
 			{
-				Bitmap bmap = aSrcImage.ToBitmap();
-				dstMap = new Bitmap(bmap, new Size(wScale, hScale));
+				using (Bitmap bmap = aSrcImage.ToBitmap())
+					dstMap = new Bitmap(bmap, new Size(wScale, hScale));
 			}
 			else
 			{
