@@ -357,6 +357,7 @@ namespace Cognex.VisionPro.PMAlign
                     // corner as the check boxes. This marks it apart from the plain unchecked
                     // state.
                     Icon unusedCoarseCheckBoxIcon = VisionPro.PMAlign.Properties.Resources.RedIcon;
+                    using (Bitmap unusedCoarseCheckBoxBitmap = unusedCoarseCheckBoxIcon.ToBitmap())
                     ButtonRenderer.DrawButton(
                         e.Graphics, 
                         new Rectangle
@@ -365,7 +366,7 @@ namespace Cognex.VisionPro.PMAlign
                                 e.CellBounds.Left + (e.CellBounds.Width / 2) - 7, 
                                 e.CellBounds.Top + (e.CellBounds.Height / 2) - 7), 
                             new Size(16, 16)), 
-                        unusedCoarseCheckBoxIcon.ToBitmap(), 
+                        unusedCoarseCheckBoxBitmap, 
                         new Rectangle(
                             new Point(
                                 e.CellBounds.Left + (e.CellBounds.Width / 2) - 7, 
