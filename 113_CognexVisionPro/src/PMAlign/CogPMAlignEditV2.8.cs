@@ -200,6 +200,7 @@ namespace Cognex.VisionPro.PMAlign
         {
         if (disposing)
           {
+          DetachHandlers();
           if (components != null)
             {
             components.Dispose();
