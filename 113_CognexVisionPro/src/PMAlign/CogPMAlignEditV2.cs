@@ -449,6 +449,7 @@ namespace Cognex.VisionPro.PMAlign
         /// when it is subscribed to none.
         /// </summary>
         private int mCompositeSelectedIndex = -1;
+        private Action mUnsubscribeSelectedItem;
         private void SelectedIndex_Changed(object sender, CogChangedEventArgs e)
         {
             if (Subject != null && Subject.Pattern != null && Subject.Pattern.Composite != null &&
@@ -457,15 +458,18 @@ namespace Cognex.VisionPro.PMAlign
 
                 // Unsubscribe from the previous item before moving on, so that only one item ever
                 // holds an Item_Changed subscription from this control.
-                if (mCompositeSelectedIndex > -1)
-                    Subject.Pattern.Composite.CompositeData[mCompositeSelectedIndex].Changed -= Item_Changed;
+                if (mUnsubscribeSelectedItem != null)
+                    mUnsubscribeSelectedItem();
+                mUnsubscribeSelectedItem = null;
 
                 // Cache the new index so a later notification carrying the same index does
                 // nothing.
                 mCompositeSelectedIndex = Subject.Pattern.Composite.SelectedIndex;
                 if (mCompositeSelectedIndex > -1)
                 {
-                    Subject.Pattern.Composite.CompositeData[mCompositeSelectedIndex].Changed += Item_Changed;
+                    var selectedItem = Subject.Pattern.Composite.CompositeData[mCompositeSelectedIndex];
+                    selectedItem.Changed += Item_Changed;
+                    mUnsubscribeSelectedItem = () => { selectedItem.Changed -= Item_Changed; };
 
                     // The grids may hold fewer rows than the composite data, so each selection is
                     // bounds-checked before it is applied.
