@@ -80,6 +80,7 @@ namespace Cognex.VisionPro.PMAlign
 			{
 				Operator.MultiChanged += Operator_MultiChanged;
 			}
+			mHookedOperator = Operator;
 
 			// This runs after the delegate and the MultiChanged hookup so that the operator,
 			// graphics and result grid reflect the new subject.
@@ -156,6 +157,11 @@ namespace Cognex.VisionPro.PMAlign
 				UpdateOperator();
 
 				// re-register for operator multi changed
+				if (mHookedOperator != null)
+				{
+					mHookedOperator.MultiChanged -= Operator_MultiChanged;
+				}
+				mHookedOperator = Operator;
 				if (Operator != null)
 				{
 					// A replaced operator arrives without this control's handler, so MultiChanged
@@ -233,6 +239,8 @@ namespace Cognex.VisionPro.PMAlign
 			}
 		}
 
+
+		private CogPMAlignMulti mHookedOperator;
 
 		private CogPMAlignMulti Operator
 		{
@@ -349,6 +357,7 @@ namespace Cognex.VisionPro.PMAlign
 				{
 					try
 					{
+						var loadedOperator = (CogPMAlignMulti)CogSerializer.LoadObjectFromFile(aDlg.FileName);
 						if(mSelectedIndex > -1)
 						{
 							// Unhook Item_Changed from the current item before the operator is
@@ -357,7 +366,7 @@ namespace Cognex.VisionPro.PMAlign
 							Subject.Operator[mSelectedIndex].Changed -= Item_Changed;
 						}
 						mSelectedIndex = -1;
-						Subject.Operator = CogSerializer.LoadObjectFromFile(aDlg.FileName) as CogPMAlignMulti;
+						Subject.Operator = loadedOperator;
 						// A freshly loaded operator starts with no item selected, which matches
 						// mSelectedIndex being -1.
 						Subject.Operator.SelectedIndex = -1;
