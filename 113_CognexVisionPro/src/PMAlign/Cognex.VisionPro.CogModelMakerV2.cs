@@ -230,11 +230,11 @@ namespace Cognex.VisionPro.PMAlign
 		{
 			ICogImage newImage = new CogImage8Grey();
 			// The space is added under the root "@", so the selected name below must be
-			// "@/TrainShapeModelsTransform" to match.
+			// "@\TrainShapeModelsTransform" to match.
 			newImage.CoordinateSpaceTree.AddSpace("@", "TrainShapeModelsTransform", trainShapeModelsTransform, false, CogAddSpaceConstants.ReplaceDuplicate);
 
 			// Set selected space.
-			newImage.SelectedSpaceName = @"@/TrainShapeModelsTransform";
+			newImage.SelectedSpaceName = @"@\TrainShapeModelsTransform";
 
 			return newImage;
 		}
