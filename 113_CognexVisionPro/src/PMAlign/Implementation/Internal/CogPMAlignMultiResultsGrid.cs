@@ -139,7 +139,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
         private void RefreshLblNumResults()
         {
             AssertSafe();
-            // With no subject, the label keeps its previous text.
+            // With no subject, the label shows a count of zero results.
             if (Subject != null)
             {
                 int nResults = (Subject.PMAlignResults != null) ? Subject.PMAlignResults.Count : 0;
@@ -154,6 +154,10 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
                     string sNumResults = LocalizeString("Rk1178");
                     lblNumResults.Text = String.Format(sNumResults, nResults);
                 }
+            }
+            else
+            {
+                lblNumResults.Text = String.Format(LocalizeString("Rk1178"), 0);
             }
         }
 
