@@ -245,6 +245,10 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
 					// joined.
 					mDXFOperator.ConnectTolerance = 1.0e-9;
 				}
+				else if (rbConnectNeighboringPoints.Checked)
+				{
+					mDXFOperator.ConnectEnabled = true;
+				}
 
 				if (rbLayers.Checked)
 				{
