@@ -41,6 +41,7 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
 				if (mExtractOperator != null)
 				{
 					oldProximityShape = mExtractOperator.ProximityShape;
+					mExtractOperator.Changed -= new CogChangedEventHandler(this.mExtractOperator_Changed);
 				}
 				mExtractOperator = value;
 				// Rebinds every control to the new operator (or to null) and refreshes which
@@ -57,7 +58,9 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
 					{
 						// Items hold type names, so the selection follows the shape's runtime
 						// type. A type not in the list gives -1, which clears the selection.
+						cboProximityShape.SelectedIndexChanged -= new System.EventHandler(cboProximityShape_SelectedIndexChanged);
 						cboProximityShape.SelectedIndex = cboProximityShape.Items.IndexOf(mProximityShape.GetType().Name);
+						cboProximityShape.SelectedIndexChanged += new System.EventHandler(cboProximityShape_SelectedIndexChanged);
 					}
 				}
 				// This is a reference comparison, so listeners hear only of a different shape
@@ -505,6 +508,10 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
 				if ((components != null))
 				{
 					components.Dispose();
+				}
+				if (mExtractOperator != null)
+				{
+					mExtractOperator.Changed -= new CogChangedEventHandler(this.mExtractOperator_Changed);
 				}
 			}
 			base.Dispose(disposing);
