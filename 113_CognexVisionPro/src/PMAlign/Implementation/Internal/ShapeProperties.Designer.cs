@@ -170,7 +170,16 @@ namespace Cognex.VisionPro.PMAlign.Implementation.Internal
                     newShapeEdit.Height -= 54; // 54 <- fixed number determined by looking at Shape Property Form Display
                 }
 
+                Cognex.VisionPro.CogShapeEditControlBaseV2 oldShapeEdit = (panelShapeProperties.Controls.Count > 0) ? (panelShapeProperties.Controls[0] as Cognex.VisionPro.CogShapeEditControlBaseV2) : null;
                 panelShapeProperties.Controls.Clear();
+                if (oldShapeEdit != null)
+                {
+                    if (oldShapeEdit is Cognex.VisionPro.CogGeneralContourEditV2)
+                    {
+                        ((Cognex.VisionPro.CogGeneralContourEditV2)oldShapeEdit).SegmentSelectionChanged -= ShapeProperties_SegmentSelectionChanged;
+                    }
+                    oldShapeEdit.Dispose();
+                }
                 panelShapeProperties.Controls.Add(newShapeEdit);
                 // enable controls
                 EnableCogPropertyControls(true);
