@@ -189,7 +189,8 @@ namespace Cognex.VisionPro.Implementation.Internal
       }
 
       // Create classes for serializable adapting the inputs, outputs, tools
-      if (((int)desc.options & (int)CogScriptGenOptionConstants.AddAccessToInputTerminals) > 0)
+      if (((int)desc.options & (int)(CogScriptGenOptionConstants.AddAccessToInputTerminals |
+        CogScriptGenOptionConstants.AddAccessToOutputTerminals | CogScriptGenOptionConstants.AddAccessToTools)) > 0)
       {
         CodeTypeDeclarationCollection allAdapters = CreateAdapterClasses(toolBlock, desc);
         foreach (CodeTypeDeclaration decl in allAdapters)
