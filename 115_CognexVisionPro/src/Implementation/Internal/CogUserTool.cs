@@ -751,7 +751,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 
         private void Tools_ReplacingItem(object sender, CogCollectionReplaceEventArgs e)
         {
-            if (CogUserTool.IsOrIsDescendentOf(e.NewValue as ICogTool, (ICogTool)this))
+            if (CogUserTool.IsOrIsDescendentOf((ICogTool)this, e.NewValue as ICogTool))
                 throw new ApplicationException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkmTools_ReplacingItem"));
         }
 
