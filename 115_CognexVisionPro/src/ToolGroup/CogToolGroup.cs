@@ -190,7 +190,8 @@ public class CogToolGroup : CogUserTool, ICogQueryContainerSupport, IDaltaVanUpg
         }
         finally
         {
-          Marshal.Release(ptr);
+          if (ptr != IntPtr.Zero)
+            Marshal.Release(ptr);
         }
       }
       cogToolGroup.Name = (string) comType.InvokeMember("ToolName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.GetProperty, (System.Reflection.Binder) null, comGroup, new object[0]);
@@ -231,6 +232,8 @@ public class CogToolGroup : CogUserTool, ICogQueryContainerSupport, IDaltaVanUpg
           // A link is { source tool name, source path, destination tool name, destination path },
           // as built by GetCOMLinksToDestinationTool.
           string toolName = link[0];
+          if (!cogToolGroup.Tools.Contains(toolName))
+            continue;
           ICogTool sourceTool = cogToolGroup.Tools[toolName];
           StringDictionary sourceOutputPaths = (StringDictionary) outputPathMaps[(object) sourceTool];
           string sourcePath = sourceOutputPaths[link[1]];
