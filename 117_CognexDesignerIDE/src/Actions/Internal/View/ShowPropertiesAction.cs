@@ -22,7 +22,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         {
             // Menu item
             DisplayName = Resources._Properties;
-            Path = "ViewMenu";
+            Path = "View";
             ToolTip = Resources.Properties;
             ActionType = ActionType.MenuItem;
             // Position orders this item against the other View-menu actions: Explorer 0.1,
