@@ -17,6 +17,16 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         private readonly IDocumentManager documentManager;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="ShowToolboxAction"/> class.
+        /// </summary>
+        /// <param name="documentManager">The Document Manager Instance.</param>
+        [ImportingConstructor]
+        public ShowToolboxAction(IDocumentManager documentManager)
+        {
+            this.documentManager = documentManager;
+        }
+
+        /// <summary>
         /// Handles the OnExecute event of the command control on UI click.
         /// This will show the Toolbox tool window.
         /// </summary>
@@ -24,8 +34,8 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         protected override void OnExecute(object obj)
         {
             // The string key must match the name the toolbox window is registered under. This
-            // class sets no constructor values here, so documentManager and the menu properties
-            // keep their defaults.
+            // class's constructor sets documentManager; the menu properties keep their
+            // defaults.
             this.documentManager.ShowToolWindow("ToolWindow_ToolBox");
         }
 
