@@ -90,6 +90,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
             calledInitComponent = true;
 
             Loaded += LoadedHandler;
+            Unloaded += (s, e) => delayValue = editor.Value;
             btnRemove.Click += BtnRemove_Click;
         }
 
