@@ -1,4 +1,5 @@
 using ICSharpCode.AvalonEdit.CodeCompletion;
+using ICSharpCode.AvalonEdit.Editing;
 using System;
 using System.Windows;
 using System.Windows.Interop;
@@ -12,6 +13,11 @@ namespace Cognex.Designer.IDE.Controls.Internal
     {
         private const int WM_SYSCOMMAND = 0x0112;
         private const int SC_KEYMENU = 0xF100;
+
+        public ExpressionCompletionWindow(TextArea textArea) : base(textArea)
+        {
+            SourceInitialized += ExpressionCompletionWindow_SourceInitialized;
+        }
 
         private void ExpressionCompletionWindow_SourceInitialized(object sender, EventArgs e)
         {
