@@ -93,13 +93,13 @@ namespace Cognex.Designer.IDE.Controls.Internal.FlatTree
                 output.Add(new FlatTreeRow(child, depth, hasVisibleChildren));
 
                 // Collapsed rows are hooked too, so expanding one triggers a rebuild. Their child
-                // lists are hooked only once they are expanded.
+                // lists are hooked as well, so a first child added to a row triggers one.
                 HookNode(child);
+                HookChildren(child);
 
                 // Depth counts from the root's children: they are 0, their children 1, and so on.
                 if (child.IsExpanded && hasVisibleChildren)
                 {
-                    HookChildren(child);
                     FlattenAndHook(child, depth + 1, output);
                 }
             }
@@ -141,9 +141,10 @@ namespace Cognex.Designer.IDE.Controls.Internal.FlatTree
 
         private void OnNodePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only IsExpanded matters here; a change to HasVisibleChildren alone does not trigger
+            // Only IsExpanded and HasVisibleChildren matter here; a change to either triggers
             // a rebuild.
-            if (e.PropertyName != nameof(RegisterTreeNodeViewModel.IsExpanded))
+            if (e.PropertyName != nameof(RegisterTreeNodeViewModel.IsExpanded)
+                && e.PropertyName != nameof(RegisterTreeNodeViewModel.HasVisibleChildren))
             {
                 return;
             }
