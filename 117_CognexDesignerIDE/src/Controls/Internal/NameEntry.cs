@@ -90,9 +90,9 @@ public partial class NameEntry : UserControl
 
         var newName = e.NewValue as string;
         // Skipping equal names stops the two change handlers from calling each other endlessly.
-        if (string.Equals(nameEntry.ViewModel.ShortName, newName)) return;
+        if (nameEntry.ViewModel == null || string.Equals(nameEntry.ViewModel.ShortName, newName)) return;
 
-        // Throws if ViewModel is null, as in design mode.
+        // ViewModel is null in design mode, so the name is only stored when a view model exists.
         nameEntry.ViewModel.ShortName = newName;
     }
 
