@@ -91,7 +91,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 		private static void NameChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
 			NameEntry model = d as NameEntry;
-			if (model == null)
+			if (model == null || model.ViewModel == null)
 			{
 				return;
 			}
