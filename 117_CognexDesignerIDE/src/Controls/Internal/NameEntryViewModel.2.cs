@@ -133,8 +133,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
       {
          if (Model != null)
          {
-            ObjectRegister.IsRenameValid(register, Model, ShortName, out error);
-            return true;
+            return ObjectRegister.IsRenameValid(register, Model, ShortName, out error);
          }
          if (string.IsNullOrEmpty(ShortName))
          {
