@@ -173,8 +173,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
         {
             if (Model != null)
             {
-                ObjectRegister.IsRenameValid(_register, Model, ShortName, ref errorMessage);
-                return true;
+                return ObjectRegister.IsRenameValid(_register, Model, ShortName, ref errorMessage);
             }
             if (string.IsNullOrEmpty(ShortName))
             {
