@@ -274,6 +274,7 @@ namespace Cognex.VisionPro
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            cogDisplay1.DrawingEnabled = true;
                             return;
                         }
                     }
@@ -292,6 +293,7 @@ namespace Cognex.VisionPro
                         catch (Exception ex)
                         {
                             MessageBox.Show(ex.Message);
+                            cogDisplay1.DrawingEnabled = true;
                             return;
                         }
                     }
