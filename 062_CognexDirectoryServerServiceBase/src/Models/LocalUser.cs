@@ -46,6 +46,13 @@ namespace Cognex.DirectoryServer.ServiceBase.Internal.Models
             this.Permissions = new List<CognexPermission>();
         }
 
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            if (this.Permissions == null)
+                this.Permissions = new List<CognexPermission>();
+        }
+
         public override string ToString()
         {
             return String.Format("{0} {1} ({2})", Surname, GivenName, Login);
