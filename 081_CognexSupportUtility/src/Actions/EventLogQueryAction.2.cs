@@ -63,17 +63,20 @@ namespace Cognex.SupportUtility.Actions
     /// </summary>
     private static XElement ConvertToXElement(EventRecord r)
     {
-      XElement element = XElement.Parse(r.ToXml());
-
-      XNamespace @namespace = element.Name.Namespace;
-      XElement data = element.Element(@namespace + "EventData");
-      // Take(2) avoids counting every element just to test for two or more.
-      if (data != null && (data.Element(@namespace + "Binary") != null || data.Elements().Take(2).Count() == 2))
+      using (r)
       {
-        element.Add(new XElement("FormattedMessage", r.FormatDescription()));
-      }
+        XElement element = XElement.Parse(r.ToXml());
 
-      return element;
+        XNamespace @namespace = element.Name.Namespace;
+        XElement data = element.Element(@namespace + "EventData");
+        // Take(2) avoids counting every element just to test for two or more.
+        if (data != null && (data.Element(@namespace + "Binary") != null || data.Elements().Take(2).Count() == 2))
+        {
+          element.Add(new XElement("FormattedMessage", r.FormatDescription()));
+        }
+
+        return element;
+      }
     }
   }
 }
