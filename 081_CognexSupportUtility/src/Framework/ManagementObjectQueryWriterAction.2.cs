@@ -69,11 +69,14 @@ namespace Cognex.SupportUtility.Framework
     /// </summary>
     private static JObject GetSingleEntry(String category, String[] desiredKeys)
     {
-      ManagementObjectSearcher osSearcher = new ManagementObjectSearcher(String.Format("select * from {0}", category));
       JObject value = new JObject();
 
-      foreach (ManagementObject mo in osSearcher.Get().OfType<ManagementObject>())
-        PopulateObject(value, mo, desiredKeys);
+      using (ManagementObjectSearcher osSearcher = new ManagementObjectSearcher(String.Format("select * from {0}", category)))
+      using (ManagementObjectCollection results = osSearcher.Get())
+      {
+        foreach (ManagementObject mo in results.OfType<ManagementObject>())
+          PopulateObject(value, mo, desiredKeys);
+      }
 
       return value;
     }
@@ -82,13 +85,16 @@ namespace Cognex.SupportUtility.Framework
     {
       JArray values = new JArray();
 
-      ManagementObjectSearcher searcher = new ManagementObjectSearcher(String.Format("select * from {0}", category));
-      foreach (ManagementObject managementObject in searcher.Get().OfType<ManagementObject>())
+      using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(String.Format("select * from {0}", category)))
+      using (ManagementObjectCollection results = searcher.Get())
       {
-        JObject mo = new JObject();
-        PopulateObject(mo, managementObject, desiredKeys);
+        foreach (ManagementObject managementObject in results.OfType<ManagementObject>())
+        {
+          JObject mo = new JObject();
+          PopulateObject(mo, managementObject, desiredKeys);
 
-        values.Add(mo);
+          values.Add(mo);
+        }
       }
 
       return values;
