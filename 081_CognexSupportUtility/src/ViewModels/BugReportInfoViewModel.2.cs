@@ -76,9 +76,12 @@ namespace Cognex.SupportUtility.ViewModels
 
             try
             {
-                var win32Os = new ManagementObjectSearcher("select * from Win32_OperatingSystem");
-                string osArchitecture = (string) win32Os.Get().OfType<ManagementObject>().First()["OSArchitecture"];
-                architecture = $"{osArchitecture} ({architecture})";
+                using (var win32Os = new ManagementObjectSearcher("select * from Win32_OperatingSystem"))
+                using (var results = win32Os.Get())
+                {
+                    string osArchitecture = (string) results.OfType<ManagementObject>().First()["OSArchitecture"];
+                    architecture = $"{osArchitecture} ({architecture})";
+                }
             }
             catch
             {
