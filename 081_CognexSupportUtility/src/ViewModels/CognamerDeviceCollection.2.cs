@@ -69,8 +69,14 @@ namespace Cognex.SupportUtility.ViewModels
             else if (changed != null)
             {
                 var newDevice = changed.AddedDevice;
-                var newDeviceViewModel = _factory(newDevice);
                 RemoveDevice(changed.RemovedDevice.MacAddress);
+                if (!_shouldInclude(newDevice))
+                {
+                    // filter
+                    return;
+                }
+
+                var newDeviceViewModel = _factory(newDevice);
                 AddDevice(newDevice.MacAddress, newDeviceViewModel);
             }
             else
