@@ -311,7 +311,7 @@ namespace Cognex.VisionPro.PMAlign
 
         /// <summary>
         /// This builds an empty 8-bit image whose only purpose is to carry the transform as a named
-        /// space under root "@". The selected space "@/TrainShapeModelsTransform" makes the editor
+        /// space under root "@". The selected space "@\TrainShapeModelsTransform" makes the editor
         /// draw the models in that space. ReplaceDuplicate lets a space of the same name be
         /// replaced rather than added twice.
         /// </summary>
@@ -319,7 +319,7 @@ namespace Cognex.VisionPro.PMAlign
         {
             ICogImage pImage = new CogImage8Grey();
             pImage.CoordinateSpaceTree.AddSpace("@", "TrainShapeModelsTransform", trainShapeModelsTransform, false, CogAddSpaceConstants.ReplaceDuplicate);
-            pImage.SelectedSpaceName = "@/TrainShapeModelsTransform";
+            pImage.SelectedSpaceName = "@\\TrainShapeModelsTransform";
             return pImage;
         }
 
