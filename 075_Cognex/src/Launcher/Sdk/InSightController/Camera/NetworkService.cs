@@ -234,7 +234,7 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
                             dmcc.Disconnect();
 
                             // No restart is done when the timeout was caused by cancellation; the
-                            // while condition then ends the loop.
+                            // cancellation check after the try block then ends the loop.
                             if (!cts.IsCancellationRequested)
                             {
                                 restart = true; // telvaren task failed
@@ -264,13 +264,14 @@ namespace Cognex.Launcher.Sdk.InSightController.Camera
                     throw new SdkException(NetErrors.RuntimeError, Resource.FirmwareUpdateService_ReadDmcc_Unable_to_connect_to_faulted_vision_system_);
                 }
 
+                cts.ThrowIfCancellationRequested();
+
                 if (restart)
                 {
-                    // When the limit is reached the method returns normally without setting
-                    // MinVersion, so callers cannot tell this apart from success.
+                    // When the limit is reached the read is reported as a connection failure.
                     if (cnt++ >= MAXTRIES)
                     {
-                        break;
+                        throw new SdkException(NetErrors.RuntimeError, Resource.FirmwareUpdateService_ReadDmcc_Unable_to_connect_to_faulted_vision_system_);
                     }
 
                     // on Restart we can't be sure that the Username/Password was correct, but we can be 
