@@ -314,10 +314,12 @@ namespace Cognex.Launcher.Sdk.InSight
                     throw new CogNamerCommunicationException(Resource.FirmwareUpdateService_ReadDmcc_Unable_to_connect_to_faulted_vision_system_);
                 }
 
+                cts.ThrowIfCancellationRequested();
+
                 if (restart)
                 {
-                    // Post-increment allows two restarts (count 0 and 1). On the third timeout the
-                    // loop exits without data and without an error.
+                    // Post-increment allows two restarts (count 0 and 1). The third timeout is
+                    // reported as a connection failure.
                     if (restartCnt++ < 2)
                     {
                         // A fail-safe sensor is restarted with the default user and an empty
@@ -326,7 +328,7 @@ namespace Cognex.Launcher.Sdk.InSight
                     }
                     else
                     {
-                        break;
+                        throw new CogNamerCommunicationException(Resource.FirmwareUpdateService_ReadDmcc_Unable_to_connect_to_faulted_vision_system_);
                     }
                 }
             }
