@@ -295,8 +295,8 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
                         byte[] buffer = new byte[8192];
                         using (var destFs = File.Create(destinationPath))
                         {
-                            // On cancellation the loop exits with a partial destination file, and
-                            // the method still returns true.
+                            // On cancellation the loop exits with a partial destination file, which
+                            // is reported as an error rather than as a prepared package.
                             while (!cts.IsCancellationRequested)
                             {
                                 int count = await fs.ReadAsync(buffer, 0, buffer.Length);
@@ -308,6 +308,7 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
                             }
                         }
+                        cts.ThrowIfCancellationRequested();
                         return true;
                     }
                 }
