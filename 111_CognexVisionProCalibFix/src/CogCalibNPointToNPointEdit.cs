@@ -99,6 +99,8 @@ namespace Cognex.VisionPro.CalibFix
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                    mTool = (CogCalibNPointToNPointTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                 // Reference equality means reassigning the current tool raises no events; null
                 // counts as a real change.
                 if (!(ReferenceEquals(mTool, value)))
