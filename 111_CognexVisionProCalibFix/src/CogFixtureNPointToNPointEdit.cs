@@ -98,6 +98,8 @@ namespace Cognex.VisionPro.CalibFix
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                    mTool = (CogFixtureNPointToNPointTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                 // Only a different reference triggers the events and the update to the native
                 // subject; setting null is allowed and propagated.
                 if (!(ReferenceEquals(mTool, value)))
