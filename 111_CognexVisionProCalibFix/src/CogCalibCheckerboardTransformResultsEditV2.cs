@@ -75,8 +75,8 @@ namespace Cognex.VisionPro.CalibFix
         /// </summary>
         private void InitializeTxtRmsError()
         {
-            // The formatter receives the raw value as a string and reformats it with six
-            // significant digits. For example, "0.123456789" becomes "0.123457" and "1234567.8"
+            // The formatter receives the raw value as a double and reformats it with six
+            // significant digits. For example, 0.123456789 becomes "0.123457" and 1234567.8
             // becomes "1.23457E+06".
             mPropertyProvider.SetControlValueConverter(txtRmsError, new DoubleToStringFormatter());
             // The handler runs each time the subject's Calibrated value changes through the gate.
