@@ -81,6 +81,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
             _loaded = true;
             Loaded += OnLoaded;
+            Unloaded += (s, e) => _value = editor.Value;
             btnRemove.Click += OnRemove;
         }
 
