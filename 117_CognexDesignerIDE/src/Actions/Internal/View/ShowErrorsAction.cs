@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         {
             // Menu item
             DisplayName = Resources.E_rrors;
-            Path = "ViewMenu";
+            Path = "View";
             ToolTip = Resources.Errors;
             ActionType = ActionType.MenuItem;
             // Position orders this item against the other View-menu actions: Explorer 0.1,
