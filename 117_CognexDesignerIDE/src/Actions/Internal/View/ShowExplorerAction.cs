@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         {
             // Menu item
             DisplayName = Resources.Project_Explorer;
-            Path = "ViewMenu";
+            Path = "View";
             ToolTip = Resources.ProjectExplorer;
             ActionType = ActionType.MenuItem;
             // This is the lowest Position among the View-menu actions here: Explorer 0.1,
