@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Actions.Internal.View
         {
             // Menu item
             DisplayName = Resources._Output;
-            Path = "ViewMenu";
+            Path = "View";
             ToolTip = Resources.Output;
             ActionType = ActionType.MenuItem;
             // This is the highest Position among the View-menu actions here: Explorer 0.1,
