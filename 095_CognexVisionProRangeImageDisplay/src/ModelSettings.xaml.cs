@@ -85,9 +85,8 @@ namespace Cognex.VisionPro.RangeImageDisplay
                 this._supressFocusLost = true;
                 txtOpacity.Focus();
                 ShowInvalidData("Opacity", txtOpacity.Text);
-                // Invalid text reverts to the last accepted value. The cast truncates, so 0.555
-                // shows as 55.
-                txtOpacity.Text = ((int)(_opacity * 100)).ToString();
+                // Invalid text reverts to the last accepted value, rounded to a whole percent.
+                txtOpacity.Text = ((int)Math.Round(_opacity * 100)).ToString();
                 this._supressFocusLost = false;
                 return;
             }
