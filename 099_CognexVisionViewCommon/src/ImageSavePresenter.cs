@@ -882,7 +882,7 @@ namespace Cognex.VisionView.Common
                                     foreach (ImageSaveAction actionToProcess in _pendingOverwriteActions)
                                     {
                                         actionToProcess.Overwrite = true;
-                                        _currentImagesInSaveProcess.Remove(action.Connection);
+                                        _currentImagesInSaveProcess.Remove(actionToProcess.Connection);
                                         AddNextSaveAction(actionToProcess);
                                         SaveQueuedImages();
                                     }
