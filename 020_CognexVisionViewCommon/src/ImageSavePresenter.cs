@@ -1071,7 +1071,7 @@ namespace Cognex.VisionView.Common
                                         foreach( ImageSaveAction over in _pendingOverwriteActions )                                        
                                         {
                                             over.Overwrite = true;
-                                            _currentImagesInSaveProcess.Remove(action.Connection);
+                                            _currentImagesInSaveProcess.Remove(over.Connection);
                                             AddNextSaveAction(over);
                                             SaveQueuedImages();
                                         }
