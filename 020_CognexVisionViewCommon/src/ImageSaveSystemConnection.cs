@@ -174,6 +174,7 @@ namespace Cognex.VisionView.Common
                         queueService.IsSaving = false;
                     }
                 }
+                _saveComplete.Close();
             }
         }
 
@@ -314,9 +315,7 @@ namespace Cognex.VisionView.Common
                         bufferActions.Add(action);
                     }
                 }
-                // The kept auto-save actions are queued again in reverse of the order they were
-                // dequeued, so the last one queued is taken first.
-                bufferActions.Reverse();
+                // The kept auto-save actions are queued again in the order they were dequeued.
                 foreach (ImageSaveAction obj in bufferActions)
                 {
                     _saveImages.Enqueue(obj);
@@ -523,6 +522,13 @@ namespace Cognex.VisionView.Common
                     {
                         queueService.ResultsIndex = OriginalIndex;
                     }
+                }
+                catch (Exception exc)
+                {
+                    TelvarenApplication.LogCriticalException("ConnectionActionsCompleted", exc);
+                }
+                try
+                {
                     queueService.IsSaving = false;
                 }
                 catch { } // ignore all exception since nothing to do
