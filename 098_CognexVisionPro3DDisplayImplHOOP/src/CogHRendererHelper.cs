@@ -25,7 +25,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
             // Transmission is the inverse of opacity, so opacity 1 gives transmission 0 (fully
             // opaque) and opacity 0.25 gives 0.75 on every channel.
             float value = 1 - opacity;
-            HCS.Set_Color(string.Format("geometry=(transmission=(r={0} g={0} b={0}))", value));
+            HCS.Set_Color(string.Format(System.Globalization.CultureInfo.InvariantCulture, "geometry=(transmission=(r={0} g={0} b={0}))", value));
         }
 
         internal static void SetColor(Cognex.VisionPro.CogColorConstants color)
@@ -197,7 +197,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.HOOPS
 
         internal static void SetMarkerSize(double size)
         {
-            HCS.Set_Variable_Marker_Size(string.Format("{0} pixels", size));
+            HCS.Set_Variable_Marker_Size(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} pixels", size));
         }
 
         internal static long INVALID_KEY = -1;
