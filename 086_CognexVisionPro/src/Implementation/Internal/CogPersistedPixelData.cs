@@ -25,13 +25,13 @@ namespace Cognex.VisionPro.Implementation.Internal
                 {
                     VarEnum varType;
 
-                    // Integer division gives bytes per pixel only when the array holds bytes; for
-                    // example 640 x 480 with 614400 elements gives 2, which maps to VT_UI2.
-                    int psz = _pixels.Length/denom;
+                    // Integer division of the array's bytes gives bytes per pixel; for
+                    // example 640 x 480 with 614400 bytes gives 2, which maps to VT_UI2.
+                    int psz = _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType())/denom;
 
                     switch(psz)
                     {
-                        // Zero means fewer elements than pixels, and is treated the same as one
+                        // Zero means fewer bytes than pixels, and is treated the same as one
                         // byte per pixel.
                         case 0:
                             varType = VarEnum.VT_UI1;
