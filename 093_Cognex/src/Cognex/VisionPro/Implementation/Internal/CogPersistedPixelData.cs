@@ -25,9 +25,9 @@ namespace Cognex.VisionPro.Implementation.Internal
 				// An empty image maps to VT_UI1 without reading _pixels.
 				if (pixelCount != 0)
 				{
-					// Integer division truncates, so a 640x480 image with 614400 elements yields 2
+					// Integer division truncates, so a 640x480 image with 614400 bytes yields 2
 					// (VT_UI2).
-					bytesPerPixel = this._pixels.Length / pixelCount;
+					bytesPerPixel = this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / pixelCount;
 					if (bytesPerPixel >= 0)
 					{
 						if (bytesPerPixel <= 1)
