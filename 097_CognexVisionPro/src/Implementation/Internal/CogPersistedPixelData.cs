@@ -15,15 +15,15 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
             get
             {
-                // Bytes per pixel is total elements divided by width times height, e.g. 200
-                // elements over a 10 by 10 image gives 2, so VT_UI2. A zero area skips the
+                // Bytes per pixel is the array's total bytes divided by width times height, e.g. 200
+                // bytes over a 10 by 10 image gives 2, so VT_UI2. A zero area skips the
                 // division and reports one byte.
                 int num = this._height * this._width;
                 if (num != 0)
                 {
-                    // Integer division: a quotient of 0 (fewer elements than pixels) is treated as
+                    // Integer division: a quotient of 0 (fewer bytes than pixels) is treated as
                     // one byte per pixel, and 3 or more than 4 bytes per pixel throw.
-                    switch (this._pixels.Length / num)
+                    switch (this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / num)
                     {
                         case 0:
                         case 1:
