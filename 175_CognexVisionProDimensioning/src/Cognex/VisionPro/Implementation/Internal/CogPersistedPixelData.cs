@@ -44,12 +44,12 @@ namespace Cognex.VisionPro.Implementation.Internal
 				{
 					return VarEnum.VT_UI1;
 				}
-				// Integer division: for example, 2400 elements over 10x20 pixels gives 12, which
-				// is rejected; 400 elements over 10x20 gives 2, which maps to VT_UI2.
-				int pixelSize = this._pixels.Length / pixelCount;
+				// Integer division of the array's bytes: for example, 2400 bytes over 10x20 pixels gives
+				// 12, which is rejected; 400 bytes over 10x20 gives 2, which maps to VT_UI2.
+				int pixelSize = this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / pixelCount;
 				switch(pixelSize)
 				{
-					// Fewer elements than pixels truncates to 0 and is treated as one byte per
+					// Fewer bytes than pixels truncates to 0 and is treated as one byte per
 					// pixel.
 					case 0:
 					case 1:
