@@ -32,9 +32,9 @@ namespace Cognex.VisionPro.Implementation.Internal
         // An empty image (zero width or height) skips the division and reports VT_UI1.
         if (num2 != 0)
         {
-          // Bytes per pixel: a 10 by 20 image with 800 elements gives 4, so VT_UI4. Zero or one
-          // element per pixel stays VT_UI1.
-          int num = _pixels.Length / num2;
+          // Bytes per pixel: a 10 by 20 image with 800 bytes gives 4, so VT_UI4. Zero or one
+          // byte per pixel stays VT_UI1.
+          int num = _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType()) / num2;
           if (num < 0 || num > 1)
           {
             if (num == 2)
