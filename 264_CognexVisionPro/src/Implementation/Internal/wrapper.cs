@@ -171,9 +171,9 @@ namespace Cognex.VisionPro.Implementation.Internal
         // An empty image has no pixel count to divide by, so it is reported as one-byte pixels.
         if (num != 0)
         {
-          // Integer division truncates, so an array shorter than one element per pixel gives 0 and
+          // Integer division truncates, so an array shorter than one byte per pixel gives 0 and
           // is treated as one-byte; a ratio of 3 or above 4 throws.
-          switch (this._pixels.Length / num)
+          switch (this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / num)
           {
             case 0:
             case 1:
