@@ -30,9 +30,9 @@ namespace Cognex.VisionPro.Implementation.Internal
 			get
 			{
 				int count = _height*_width;
-        // The ratio is array elements per pixel. For example, 10x2 pixels with 40 elements gives
+        // The ratio is array bytes per pixel. For example, 10x2 pixels with 40 bytes gives
         // 2. A zero area skips the division and maps to VT_UI1.
-        int pixelByteWidth = count == 0 ? 0 : _pixels.Length / count; // count could be zero
+        int pixelByteWidth = count == 0 ? 0 : _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType()) / count; // count could be zero
 
 				switch (pixelByteWidth)
 				{
