@@ -29,9 +29,9 @@ namespace Cognex.VisionPro.Implementation.Internal
 				// A zero-area image skips the division and is treated as one byte per pixel, so no
 				// DivideByZeroException occurs.
 				int size = _height * _width;
-				// Element count divided by pixel count gives elements per pixel; for example 640
-				// by 480 with 1228800 elements gives 2, so VT_UI2.
-				int pixsize = (size == 0) ? 1 : _pixels.Length/size;
+				// The array's byte count divided by pixel count gives bytes per pixel; for example 640
+				// by 480 with 1228800 bytes gives 2, so VT_UI2.
+				int pixsize = (size == 0) ? 1 : _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType())/size;
 				switch(pixsize)
 				{
 					case 1:
