@@ -22,9 +22,9 @@ namespace Cognex.VisionPro.Implementation.Internal
                 int num1 = unchecked(this._height * this._width);
                 if (num1 != 0)
                 {
-                    // Bytes per pixel is derived from the total element count, e.g. 40 elements
+                    // Bytes per pixel is derived from the array's byte count, e.g. 40 bytes
                     // over 4x5 pixels gives 2, mapped to VT_UI2.
-                    int num2 = this._pixels.Length / num1;
+                    int num2 = this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / num1;
                     switch (num2)
                     {
                         // A buffer shorter than width times height divides to 0 and is treated as
