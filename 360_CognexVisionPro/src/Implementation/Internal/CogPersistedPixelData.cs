@@ -25,13 +25,13 @@ namespace Cognex.VisionPro.Implementation.Internal {
         {
             get
             {
-                // Element count per pixel is the array length divided by width times height. For
-                // example, 10x10 with 200 elements gives 2, which is VT_UI2.
+                // Bytes per pixel is the array's byte length divided by width times height. For
+                // example, 10x10 with 200 bytes gives 2, which is VT_UI2.
                 var value = this._height * this._width;
                 // A zero width or height skips the division and falls back to VT_UI1.
                 if (value != 0) {
-                    var num = this._pixels.Length / value;
-                    // Integer division truncates. A ratio of 3, such as 300 elements for 10x10, is
+                    var num = this._pixels.Length * System.Runtime.InteropServices.Marshal.SizeOf(this._pixels.GetType().GetElementType()) / value;
+                    // Integer division truncates. A ratio of 3, such as 300 bytes for 10x10, is
                     // rejected. A ratio of 0 or 1 yields VT_UI1.
                     if (num < 0 || (num > 1 && num != 2 && num != 4))
                         throw new System.ArrayTypeMismatchException("Persisted pixels cannot be larger than 4 bytes each.");
