@@ -48,10 +48,10 @@ namespace Cognex.VisionPro.Implementation.Internal
                 int pixelSize = _height * _width;
                 if (pixelSize != 0)
                 {
-                    // Integer division gives elements per pixel. For example, 10x5 with 100
-                    // elements gives 2, which maps to VT_UI2. With 150 elements the ratio is 3,
+                    // Integer division gives bytes per pixel. For example, 10x5 with 100
+                    // bytes gives 2, which maps to VT_UI2. With 150 bytes the ratio is 3,
                     // which throws.
-                    pixelSize = _pixels.Length / pixelSize;
+                    pixelSize = _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType()) / pixelSize;
                     if (pixelSize < 0 || (pixelSize > 1 && pixelSize != 2 && pixelSize != 4))
                     {
                         throw new ArrayTypeMismatchException("Persisted pixels cannot be larger than 4 bytes each.");
