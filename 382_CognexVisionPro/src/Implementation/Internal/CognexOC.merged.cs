@@ -73,12 +73,12 @@ namespace Cognex.VisionPro.Implementation.Internal {
    int pixCount = _height*_width;
    if (pixCount != 0)
    {
-       // Bytes per pixel come from element count over pixel count, so this assumes the persisted
-       // array holds one element per byte. For example, a 10 by 20 image with 800 elements gives
+       // Bytes per pixel come from the array's byte count over pixel count. For example, a 10 by
+       // 20 image whose array holds 800 bytes gives
        // 800 / 200 = 4 and reports VT_UI4.
-       int size = _pixels.Length/pixCount;
+       int size = _pixels.Length * Marshal.SizeOf(_pixels.GetType().GetElementType())/pixCount;
        // Integer division truncates, so an array that is not an exact multiple of the pixel count
-       // still lands on a whole size. Fewer elements than pixels gives 0, which is treated like
+       // still lands on a whole size. Fewer bytes than pixels gives 0, which is treated like
        // one byte.
        switch (size)
        {
