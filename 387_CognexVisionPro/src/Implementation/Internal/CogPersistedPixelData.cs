@@ -31,9 +31,9 @@ namespace Cognex.VisionPro.Implementation.Internal
                 {
                     return VarEnum.VT_UI1;
                 }
-                // Bytes per pixel is the element count divided by the pixel count, for example 200
-                // elements over 10x10 gives 2, which maps to VT_UI2.
-                int num2 = this._pixels.Length / num;
+                // Bytes per pixel is the array's byte count divided by the pixel count, for example 200
+                // bytes over 10x10 gives 2, which maps to VT_UI2.
+                int num2 = this._pixels.Length * Marshal.SizeOf(this._pixels.GetType().GetElementType()) / num;
                 // The only sizes accepted are 0 or 1, 2 and 4. Any other size, including 3 or a
                 // negative size, throws.
                 if (num2 >= 0)
