@@ -177,6 +177,10 @@ namespace Cognex.VisionPro.PMAlign
                 if (this.ocx == null)
                     throw new AxHost.InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
 
+                if (mTool == null)
+                    if (this.ocx.Subject != null)
+                        mTool = (CogPMAlignTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(this.ocx.Subject);
+
                 // Assigning the same instance again is a no-op, so no changing or changed events
                 // fire for it.
                 if (!object.ReferenceEquals(mTool, value))
