@@ -71,6 +71,10 @@ namespace Cognex.VisionPro.Barcode
 				{
 					throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
 				}
+				if ((object)this.mTool == null && ((Cognex.VisionPro.Interop._CogBarcodeEdit)ocx).Subject != null)
+				{
+					mTool = (CogBarcodeTool)CogInteropMarshal.GetObjectForInteropInterface(((Cognex.VisionPro.Interop._CogBarcodeEdit)ocx).Subject);
+				}
 				// Assigning the same instance does nothing and raises no events; only a reference
 				// change reaches the editor.
 				if (!object.ReferenceEquals(mTool, value))
