@@ -54,6 +54,10 @@ namespace Cognex.VisionPro
 			{
 				if (ocx == null) throw new AxHost.InvalidActiveXStateException("Subject",AxHost.ActiveXInvokeKind.PropertySet);
 				
+				if (mTool == null && ocx.Subject != null)
+				{
+					mTool = (CogAcqFifoTool) CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
+				}
 				// Assigning the tool already held raises no events and leaves the control
 				// untouched.
 				if (! Object.ReferenceEquals(mTool, value))
