@@ -60,6 +60,8 @@ namespace Cognex.VisionPro
         {
 	  		if(null == this.ocx)
            throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
+	  		if((null == mTool) && (null != this.ocx.Subject))
+        		mTool = (CogFitLineTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
         // Assigning the same instance again is a no-op, so no Changing or Changed events are
         // raised.
         if(false == object.ReferenceEquals(mTool, value))
@@ -543,6 +545,8 @@ namespace Cognex.VisionPro
         {
 	  		if(null == this.ocx)
             	throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
+	  		if((null == mTool) && (null != this.ocx.Subject))
+        		mTool = (CogFitEllipseTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
         if(false == object.ReferenceEquals(mTool, value))
 			{
 				CogEditControlBase.CogSubjectChangeEventArgs cogSubjectChangeEventArgs = new CogEditControlBase.CogSubjectChangeEventArgs(
