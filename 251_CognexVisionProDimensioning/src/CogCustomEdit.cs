@@ -70,6 +70,8 @@ public class CogCustomEdit : AxHost
                 {
                     throw new InvalidActiveXStateException("Subject", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if(null == mTool && null != ((_CogCustomEdit)ocx).Subject)
+                    mTool = (ICogTool)CogInteropMarshal.GetObjectForInteropInterface(((_CogCustomEdit)ocx).Subject);
                 // Assigning the same instance is a no-op: no events fire and the COM subject is
                 // not rewritten.
                 if(!ReferenceEquals(mTool, value))
