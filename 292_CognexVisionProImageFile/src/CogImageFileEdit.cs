@@ -75,6 +75,9 @@ public class CogImageFileEdit : AxHost {
                 throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
             }
         
+            if (mTool == null && ocx.Subject != null) {
+                mTool = (CogImageFileTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
+            }
             // Assigning the same instance raises no events and leaves the control untouched.
             if (!object.ReferenceEquals(mTool, value)) {
                 Cognex.VisionPro.CogEditControlBase.CogSubjectChangeEventArgs cogSubjectChangeEventArgs =
