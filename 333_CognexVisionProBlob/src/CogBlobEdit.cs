@@ -45,6 +45,8 @@ public class CogBlobEdit : AxHost
         set
         {
             if (ocx == null) throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
+            if (mTool == null && ocx.Subject != null)
+                mTool = (CogBlobTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
             // Assigning the same instance raises no events and leaves the control untouched.
             if (!object.ReferenceEquals(mTool, value))
             {
