@@ -99,6 +99,8 @@ namespace Cognex.VisionPro.ImageProcessing
           if ( ocx == null )
             throw new InvalidActiveXStateException( "Subject", 
                                                     ActiveXInvokeKind.PropertySet );
+          if ( mTool == null && ocx.Subject != null )
+            mTool = (CogAffineTransformTool) CogInteropMarshal.GetObjectForInteropInterface( ocx.Subject );
           // Only a different reference counts as a change. Setting the same tool again raises no
           // events and does not touch the control.
           if (!ReferenceEquals(mTool, value))
