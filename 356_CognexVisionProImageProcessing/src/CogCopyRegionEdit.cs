@@ -101,6 +101,8 @@ namespace Cognex.VisionPro.ImageProcessing
           if ( ocx == null )
             throw new InvalidActiveXStateException( "Subject", 
                                                     ActiveXInvokeKind.PropertySet );
+          if ( mTool == null && ocx.Subject != null )
+            mTool = (CogCopyRegionTool) CogInteropMarshal.GetObjectForInteropInterface( ocx.Subject );
           // Assigning the same instance raises no events and makes no interop call; only a
           // different reference, null included, counts as a change.
           if (!ReferenceEquals(mTool, value))
