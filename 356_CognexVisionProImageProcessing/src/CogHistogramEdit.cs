@@ -132,6 +132,8 @@ namespace Cognex.VisionPro.ImageProcessing
                     {
                         throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                     }
+                    if (mTool == null && ocx.Subject != null)
+                        mTool = (CogHistogramTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                     // Assigning the same instance is a no-op with no events. A different instance,
                     // including null, raises both events.
                     if (!ReferenceEquals(mTool, value))
