@@ -132,6 +132,8 @@ namespace Cognex.VisionPro.ImageProcessing
                     {
                         throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                     }
+                    if (mTool == null && ocx.Subject != null)
+                        mTool = (CogIPOneImageTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                     // Reference comparison, so setting the same instance again raises no events
                     // and does not reassign the control's subject.
                     if (!ReferenceEquals(mTool, value))
