@@ -102,6 +102,8 @@ namespace Cognex.VisionPro.ImageProcessing
                     {
                         throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                     }
+                    if (mTool == null && ocx.Subject != null)
+                        mTool = (CogIPTwoImageAddTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                     // Only a different reference triggers events and reassignment.
                     if (!ReferenceEquals(mTool, value))
                     {
