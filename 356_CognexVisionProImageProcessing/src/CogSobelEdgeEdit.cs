@@ -98,6 +98,8 @@ namespace Cognex.VisionPro.ImageProcessing
           if ( ocx == null )
             throw new InvalidActiveXStateException( "Subject", 
                                                     ActiveXInvokeKind.PropertySet );
+          if ( mTool == null && ocx.Subject != null )
+            mTool = (CogSobelEdgeTool) CogInteropMarshal.GetObjectForInteropInterface( ocx.Subject );
           // A reference check: setting the same instance raises no events and makes no interop
           // call.
           if (!ReferenceEquals(mTool, value))
