@@ -78,6 +78,10 @@ namespace Cognex.VisionPro.Caliper
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                {
+                    mTool = (Cognex.VisionPro.Caliper.CogCaliperTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
+                }
                 // Assigning the same instance raises no events. Null clears the subject when one
                 // is set.
                 if (!object.ReferenceEquals(mTool, value))
