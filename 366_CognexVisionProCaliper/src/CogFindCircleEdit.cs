@@ -77,6 +77,10 @@ namespace Cognex.VisionPro.Caliper
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                {
+                    mTool = (Cognex.VisionPro.Caliper.CogFindCircleTool)Cognex.VisionPro.Implementation.CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
+                }
                 // Assigning the same instance does nothing and raises no events. Null is accepted
                 // and clears the subject when the current one is not already null.
                 if (!object.ReferenceEquals(mTool, value))
