@@ -189,6 +189,10 @@ namespace Cognex.VisionPro.TwoDSymbol
                 {
                     throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                 }
+                if ((this.mTool == null) && (this.ocx.Subject != null))
+                {
+                    this.mTool = (Cog2DSymbolTool)CogInteropMarshal.GetObjectForInteropInterface(this.ocx.Subject);
+                }
                 // Reassigning the current reference, including null, raises nothing.
                 if (!object.ReferenceEquals(this.mTool, value))
                 {
