@@ -171,6 +171,10 @@ namespace Cognex.VisionPro.TwoDSymbol
                 {
                     throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                 }
+                if ((this.mTool == null) && (this.ocx.Subject != null))
+                {
+                    this.mTool = (Cog2DSymbolVerifyTool)CogInteropMarshal.GetObjectForInteropInterface(this.ocx.Subject);
+                }
                 // A reference-equal assignment, including null over null, raises no events and
                 // does not touch the native control.
                 if (!object.ReferenceEquals(this.mTool, value))
