@@ -169,6 +169,10 @@ namespace Cognex.VisionPro.TwoDSymbol
                 {
                     throw new InvalidActiveXStateException("Subject", ActiveXInvokeKind.PropertySet);
                 }
+                if ((this.mTool == null) && (this.ocx.Subject != null))
+                {
+                    this.mTool = (CogPDF417Tool)CogInteropMarshal.GetObjectForInteropInterface(this.ocx.Subject);
+                }
                 // Assigning the same reference again, null included, raises no events.
                 if (!object.ReferenceEquals(this.mTool, value))
                 {
