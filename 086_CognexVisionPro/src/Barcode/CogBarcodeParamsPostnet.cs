@@ -35,7 +35,7 @@ namespace Cognex.VisionPro.Barcode
 		static private StateFlagsCollection _stateFlags = null;
 
 		/// <summary>
-		/// All four public Sf fields below are assigned this value, so each of them equals 1.
+		/// The four public Sf fields below each take a distinct bit shifted from this one.
 		/// </summary>
 		private const long Sf0 = 1 << 0;
 
@@ -47,17 +47,17 @@ namespace Cognex.VisionPro.Barcode
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by LengthMin may have changed. 
 		/// </summary>
-		public static long SfLengthMin = Sf0;
+		public static long SfLengthMin = Sf0 << 1;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by LengthMax may have changed. 
 		/// </summary>
-		public static long SfLengthMax = Sf0;
+		public static long SfLengthMax = Sf0 << 2;
 
 		/// <summary>
 		/// This bit will be set in the EventArgs of a Changed event every time the value returned by TransmitCheckChar may have changed. 
 		/// </summary>
-		public static long SfTransmitCheckChar = Sf0;
+		public static long SfTransmitCheckChar = Sf0 << 3;
 
 		private static long forceInit;
 
