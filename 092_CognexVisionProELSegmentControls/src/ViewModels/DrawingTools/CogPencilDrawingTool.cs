@@ -107,8 +107,8 @@ namespace Cognex.VisionPro.ELSegment.Controls.ViewModels.DrawingTools
             // At least three vertices are needed for an area; a click without a drag is cancelled.
             if (Vertices.Count > 2)
             {
-                this.CompletePolygon();
                 this.IsDrawing = false;
+                this.CompletePolygon();
                 return;
             }
             else
