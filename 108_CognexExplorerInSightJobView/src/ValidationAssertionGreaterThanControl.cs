@@ -50,6 +50,7 @@ namespace Cognex.Explorer.InSight.JobView
 					// NumericUpDown throws ArgumentOutOfRangeException for a limit outside
 					// updMax's Minimum and Maximum.
 					updMax.Value = (decimal)mGreaterThanAssertion.Limit;
+					UpdateToolTip();
 				}
 			}
 		}
