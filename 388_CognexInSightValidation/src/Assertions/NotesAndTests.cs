@@ -391,6 +391,7 @@ namespace Cognex.InSight.Validation.Assertions
 					// range makes this setter throw. The assignment also raises
 					// updMax_ValueChanged, which writes the value back.
 					this.updMax.Value = (decimal)mGreaterThanAssertion.Limit;
+					this.UpdateToolTip();
 				}
 			}
 		}
