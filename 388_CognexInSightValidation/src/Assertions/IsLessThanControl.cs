@@ -32,6 +32,7 @@ namespace Cognex.InSight.Validation.Assertions
 					lblSymbolicTag.Text = mLessThanAssertion.Tag;
 					// Throws if Limit lies outside the spinner's Minimum..Maximum.
 					updMax.Value = (decimal)mLessThanAssertion.Limit;
+					UpdateToolTip();
 				}
 			}
 		}
