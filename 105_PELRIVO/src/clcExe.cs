@@ -134,8 +134,8 @@ namespace PELRIVO
                     processInfo.Arguments = "--xml --transfer " + License.FulfillmentID + " --requestfile " + QuoteArgument(RequestFile);
                 }
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result;
         }
 
@@ -166,8 +166,8 @@ namespace PELRIVO
                 }
  
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result;
         }
         
@@ -191,9 +191,9 @@ namespace PELRIVO
                 t.Start(result);
                 t.Join();
                 Cursor.Current = Cursors.Default;
+                // ThrowIfError takes a clcXMLResult, and clcPrintResult derives from it.
+                ThrowIfError(result, processInfo.Arguments);
             }
-            // ThrowIfError takes a clcXMLResult, and clcPrintResult derives from it.
-            ThrowIfError(result, processInfo.Arguments);
             return result;
         }
 
@@ -310,8 +310,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --backup " + QuoteArgument(FileName);
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result;
         }
 
@@ -325,8 +325,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --restore " + QuoteArgument(FileName);
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; 
         }
 
@@ -340,8 +340,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --process " + QuoteArgument(FileName);
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; 
         }
         /*
@@ -354,8 +354,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --emergency remaining";
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; ;
         }
         /// <summary>
@@ -369,8 +369,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --emergency remaining --edir " + QuoteArgument(DirectoryName);
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; 
         }
         /*
@@ -383,8 +383,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --emergency install";
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; 
         }
         public static clcXMLResult EmergencyInstall(string DirectoryName)
@@ -394,8 +394,8 @@ namespace PELRIVO
             {
                 processInfo.Arguments = "--xml --emergency install --edir " + QuoteArgument(DirectoryName);
                 RunCSLCwithForm(result);
+                ThrowIfError(result, processInfo.Arguments);
             }
-            ThrowIfError(result, processInfo.Arguments);
             return result; 
         }
         /*
