@@ -190,7 +190,8 @@ namespace Cognex.VisionView.Platform.Internal
             {
                 // Every request gets exactly one reply, either success with its file list or an
                 // error message.
-                ReturnBackupErrorMsg(operation, APIUtils.ASCIIToUTF8Bytes(args.ErrorMsg, args.ErrorMsg.Length + 1));
+                string errorMsg = args.ErrorMsg ?? "";
+                ReturnBackupErrorMsg(operation, APIUtils.ASCIIToUTF8Bytes(errorMsg, errorMsg.Length + 1));
             }
             return result;
         }
