@@ -24,8 +24,8 @@ namespace Cognex.VisionView.Platform
 
 		    using (Stream rs = this.GetType().Assembly.GetManifestResourceStream("Cognex.VisionView.Platform.Resources.Splash.png"))
 		    {
-		        Bitmap bitmap = new Bitmap(rs);
-		        _image.Image = bitmap;
+		        using (Bitmap bitmap = new Bitmap(rs))
+		            _image.Image = new Bitmap(bitmap);
 		    }
 
 			//Center the form
