@@ -52,5 +52,14 @@ namespace Tests.SupportUtility
             Assert.Equal("page /container.html", File.ReadAllText(Path.Combine(folder, "logs", "codemeter", "container.html")));
             Assert.Contains("Downloading http://localhost:22352/container.html", File.ReadAllText(Path.Combine(folder, "info.log")));
         }
+
+        [Fact]
+        public void AMachineWithoutTheFramework4KeyIsReportedAsNotInstalled()
+        {
+            using (var responder = new ActionsResponder(Directory.CreateDirectory(folder), new ActionParameters(null)))
+                Assert.False(new LogNetFrameworkAction().PerformAction(responder).Result.Error);
+
+            Assert.Contains("Not Installed", File.ReadAllText(Path.Combine(folder, "installed_dotnetframeworks.json")));
+        }
     }
 }
