@@ -61,5 +61,18 @@ namespace Tests.SupportUtility
 
             Assert.Contains("Not Installed", File.ReadAllText(Path.Combine(folder, "installed_dotnetframeworks.json")));
         }
+
+        [Fact]
+        public void ACopyWithoutSubdirectoriesTakesOnlyTheTopFiles()
+        {
+            var source = Directory.CreateDirectory(Path.Combine(folder, "source"));
+            File.WriteAllText(Path.Combine(source.FullName, "top.log"), "top");
+            File.WriteAllText(Path.Combine(source.CreateSubdirectory("sub").FullName, "sub.log"), "sub");
+
+            using (var responder = new ActionsResponder(Directory.CreateDirectory(Path.Combine(folder, "report")), new ActionParameters(null)))
+                Assert.Equal(1, responder.CopyFilesFromDirectory(source, "logs", includeSubdirectories: false).Result);
+
+            Assert.False(File.Exists(Path.Combine(folder, "report", "logs", "sub.log")));
+        }
     }
 }
