@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Cognex.SupportUtility.Actions;
 using Cognex.SupportUtility.Framework;
+using Cognex.SupportUtility.Utility;
 using Xunit;
 
 namespace Tests.SupportUtility
@@ -73,6 +74,17 @@ namespace Tests.SupportUtility
                 Assert.Equal(1, responder.CopyFilesFromDirectory(source, "logs", includeSubdirectories: false).Result);
 
             Assert.False(File.Exists(Path.Combine(folder, "report", "logs", "sub.log")));
+        }
+
+        [Fact]
+        public void TheFirstLineIsIndentedLikeTheOthers()
+        {
+            var text = new StringWriter();
+            var writer = new IndentAwareTextWriter(text);
+            using (writer.Indent())
+                writer.Write("a\nb\n");
+
+            Assert.Equal("  a\n  b\n", text.ToString());
         }
     }
 }
