@@ -56,5 +56,13 @@ namespace Tests.DisplaySamples
             Assert.False(string.IsNullOrEmpty(shown.Texts["lblStatus"]));
             Assert.Equal(shown.Status, shown.Texts["lblStatus"]);
         }
+
+        [Fact]
+        public void AFailedConnectLeavesTheConnectButtonEnabledForARetry()
+        {
+            Shown shown = Connect("-a 127.0.0.57 -n camera57 -p secret", "127.0.0.57", "wrong");
+            Assert.False(shown.Connected);
+            Assert.True(shown.Enabled["cmdConnect"]);
+        }
     }
 }
