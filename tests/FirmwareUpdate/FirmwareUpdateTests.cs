@@ -40,5 +40,14 @@ namespace Tests.FirmwareUpdate
             var files = new HashSet<FirmwareFileModel> { new FirmwareFileModel { Path = "/fw/IS8000-6.1.0.upd" } };
             Assert.Contains(new FirmwareFileModel { Path = "/FW/is8000-6.1.0.UPD" }, files);
         }
+
+        // Part 075: a gateway whose last byte is 128 or more reads back as it was set.
+        [Fact]
+        public void HighGatewayReadsBack()
+        {
+            var settings = new Cognex.Launcher.Sdk.InSightController.CommCardIdSettings { GatewayString = IPAddress.Parse("192.168.0.254") };
+            Assert.Equal(IPAddress.Parse("192.168.0.254"), settings.GatewayString);
+        }
+
     }
 }
