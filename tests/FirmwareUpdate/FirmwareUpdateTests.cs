@@ -49,5 +49,12 @@ namespace Tests.FirmwareUpdate
             Assert.Equal(IPAddress.Parse("192.168.0.254"), settings.GatewayString);
         }
 
+        // Part 075: a product id with a wildcard family matches a device of its series.
+        [Fact]
+        public void WildcardFamilyMatchesDevice()
+        {
+            Assert.True(new ProductId("*.130.*.*").IsProductSupported(new ProductId("11.130.20.113")));
+        }
+
     }
 }
