@@ -56,5 +56,12 @@ namespace Tests.FirmwareUpdate
             Assert.True(new ProductId("*.130.*.*").IsProductSupported(new ProductId("11.130.20.113")));
         }
 
+        // Part 075: a copied startup state keeps its support for validation.
+        [Fact]
+        public void CopiedStartupStateKeepsValidate()
+        {
+            var state = new Cognex.Launcher.Sdk.InSightController.InSightControllerStartupState { SupportsValidate = true };
+            Assert.True(((Cognex.Launcher.Sdk.InSightController.InSightControllerStartupState)state.Copy()).SupportsValidate);
+        }
     }
 }
