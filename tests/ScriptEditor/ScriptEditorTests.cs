@@ -115,5 +115,52 @@ namespace Tests.ScriptEditor
                 }
             }
         }
+
+        [Fact]
+        public void DisposingAHostThatNeverLaunchedKeepsTheEditorForTheHostUsingIt()
+        {
+            WaitFor(() => Host.Editor == null);
+            using (var host = new Host())
+            {
+                try
+                {
+                    Assert.True(host.TryLaunchEditor(out Process process));
+                    WaitFor(host.Attached);
+                    new Host().Dispose();
+                    using (var other = new Host())
+                    {
+                        Assert.False(other.TryLaunchEditor(out Process none));
+                    }
+                }
+                finally
+                {
+                    Host.Editor?.Kill();
+                    WaitFor(() => Host.Editor == null);
+                }
+            }
+        }
+
+        [Fact]
+        public void ASecondHostGetsTheHiddenEditorWithItsScript()
+        {
+            WaitFor(() => Host.Editor == null);
+            using (var host = new Host())
+            using (var other = new Host())
+            {
+                try
+                {
+                    Assert.True(host.TryLaunchEditor(out Process process));
+                    WaitFor(host.Attached);
+                    host.HideEditor();
+                    Assert.True(other.TryLaunchEditor(out Process again));
+                    WaitFor(other.Attached);
+                }
+                finally
+                {
+                    Host.Editor?.Kill();
+                    WaitFor(() => Host.Editor == null);
+                }
+            }
+        }
     }
 }
