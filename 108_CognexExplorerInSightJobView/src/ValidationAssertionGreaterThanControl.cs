@@ -50,6 +50,7 @@ namespace Cognex.Explorer.InSight.JobView
 					// NumericUpDown throws ArgumentOutOfRangeException for a limit outside
 					// updMax's Minimum and Maximum.
 					updMax.Value = (decimal)mGreaterThanAssertion.Limit;
+					UpdateToolTip();
 				}
 			}
 		}
@@ -103,6 +104,10 @@ namespace Cognex.Explorer.InSight.JobView
 		{
 			if( disposing )
 			{
+				if (mInSight != null)
+				{
+					mInSight.ResultsChanged -= new EventHandler(mInSight_ResultsChanged);
+				}
 				if (components != null) 
 				{
 					components.Dispose();

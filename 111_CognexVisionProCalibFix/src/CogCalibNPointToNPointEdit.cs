@@ -99,6 +99,8 @@ namespace Cognex.VisionPro.CalibFix
                 {
                     throw new AxHost.InvalidActiveXStateException("Subject", AxHost.ActiveXInvokeKind.PropertySet);
                 }
+                if (mTool == null && ocx.Subject != null)
+                    mTool = (CogCalibNPointToNPointTool)CogInteropMarshal.GetObjectForInteropInterface(ocx.Subject);
                 // Reference equality means reassigning the current tool raises no events; null
                 // counts as a real change.
                 if (!(ReferenceEquals(mTool, value)))
@@ -237,8 +239,7 @@ namespace Cognex.VisionPro.CalibFix
 			}
 		}
 		/// <summary>
-		/// If mEditFrameSink is null or Dispose throws, the cookie is not disconnected, because all
-		/// three steps share one try block.
+		/// The cookie is disconnected even if mEditFrameSink is null.
 		/// </summary>
 		protected override void DetachSink()
 		{

@@ -40,5 +40,28 @@ namespace Tests.FirmwareUpdate
             var files = new HashSet<FirmwareFileModel> { new FirmwareFileModel { Path = "/fw/IS8000-6.1.0.upd" } };
             Assert.Contains(new FirmwareFileModel { Path = "/FW/is8000-6.1.0.UPD" }, files);
         }
+
+        // Part 075: a gateway whose last byte is 128 or more reads back as it was set.
+        [Fact]
+        public void HighGatewayReadsBack()
+        {
+            var settings = new Cognex.Launcher.Sdk.InSightController.CommCardIdSettings { GatewayString = IPAddress.Parse("192.168.0.254") };
+            Assert.Equal(IPAddress.Parse("192.168.0.254"), settings.GatewayString);
+        }
+
+        // Part 075: a product id with a wildcard family matches a device of its series.
+        [Fact]
+        public void WildcardFamilyMatchesDevice()
+        {
+            Assert.True(new ProductId("*.130.*.*").IsProductSupported(new ProductId("11.130.20.113")));
+        }
+
+        // Part 075: a copied startup state keeps its support for validation.
+        [Fact]
+        public void CopiedStartupStateKeepsValidate()
+        {
+            var state = new Cognex.Launcher.Sdk.InSightController.InSightControllerStartupState { SupportsValidate = true };
+            Assert.True(((Cognex.Launcher.Sdk.InSightController.InSightControllerStartupState)state.Copy()).SupportsValidate);
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Cognex.SupportUtility.Actions;
 using Cognex.SupportUtility.Framework;
+using Cognex.SupportUtility.Utility;
 using Xunit;
 
 namespace Tests.SupportUtility
@@ -51,6 +52,39 @@ namespace Tests.SupportUtility
             Assert.Equal("page /diagnosis/events.html", File.ReadAllText(Path.Combine(folder, "logs", "codemeter", "events.html")));
             Assert.Equal("page /container.html", File.ReadAllText(Path.Combine(folder, "logs", "codemeter", "container.html")));
             Assert.Contains("Downloading http://localhost:22352/container.html", File.ReadAllText(Path.Combine(folder, "info.log")));
+        }
+
+        [Fact]
+        public void AMachineWithoutTheFramework4KeyIsReportedAsNotInstalled()
+        {
+            using (var responder = new ActionsResponder(Directory.CreateDirectory(folder), new ActionParameters(null)))
+                Assert.False(new LogNetFrameworkAction().PerformAction(responder).Result.Error);
+
+            Assert.Contains("Not Installed", File.ReadAllText(Path.Combine(folder, "installed_dotnetframeworks.json")));
+        }
+
+        [Fact]
+        public void ACopyWithoutSubdirectoriesTakesOnlyTheTopFiles()
+        {
+            var source = Directory.CreateDirectory(Path.Combine(folder, "source"));
+            File.WriteAllText(Path.Combine(source.FullName, "top.log"), "top");
+            File.WriteAllText(Path.Combine(source.CreateSubdirectory("sub").FullName, "sub.log"), "sub");
+
+            using (var responder = new ActionsResponder(Directory.CreateDirectory(Path.Combine(folder, "report")), new ActionParameters(null)))
+                Assert.Equal(1, responder.CopyFilesFromDirectory(source, "logs", includeSubdirectories: false).Result);
+
+            Assert.False(File.Exists(Path.Combine(folder, "report", "logs", "sub.log")));
+        }
+
+        [Fact]
+        public void TheFirstLineIsIndentedLikeTheOthers()
+        {
+            var text = new StringWriter();
+            var writer = new IndentAwareTextWriter(text);
+            using (writer.Indent())
+                writer.Write("a\nb\n");
+
+            Assert.Equal("  a\n  b\n", text.ToString());
         }
     }
 }
