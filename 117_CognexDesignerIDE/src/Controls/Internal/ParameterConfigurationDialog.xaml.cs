@@ -93,7 +93,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
       List<Parameter> result = ObjectExplorer.GetParameters(appCompo).ToList();
 
       // find additional properties which are additionally browsable
-      float maxDefinedIndex = result.Select(p => p.Index).OrderBy(i => i).Last();
+      float maxDefinedIndex = result.Select(p => p.Index).OrderBy(i => i).LastOrDefault();
 
       foreach (var property in properties)
       {
