@@ -70,10 +70,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TagBrowser
                     IGrouping<string, Lazy<ISharpTreeNodeContextMenuEntry, IContextMenuEntryMetadata>> items = enumerator.Current;
                     // A separator goes before a group only when earlier groups added items, so the
                     // menu never starts with one.
-                    if (menu.Items.Count > 0)
-                    {
-                        menu.Items.Add(new Separator());
-                    }
+                    bool needSeparator = menu.Items.Count > 0;
                     Lazy<ISharpTreeNodeContextMenuEntry, IContextMenuEntryMetadata> item;
                     using (IEnumerator<Lazy<ISharpTreeNodeContextMenuEntry, IContextMenuEntryMetadata>> enumerator1 = (items as IEnumerable<Lazy<ISharpTreeNodeContextMenuEntry, IContextMenuEntryMetadata>>).GetEnumerator())
                     {
@@ -105,6 +102,11 @@ namespace Cognex.Designer.IDE.Controls.Internal.TagBrowser
                             else
                             {
                                 menuItem.Click += new RoutedEventHandler(OnMenuItemClick);
+                            }
+                            if (needSeparator)
+                            {
+                                menu.Items.Add(new Separator());
+                                needSeparator = false;
                             }
                             menu.Items.Add(menuItem);
                         }
