@@ -126,7 +126,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TagBrowser
         /// <returns> Overriden value.</returns>
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
-            return (DataTemplate)BrowserTemplateSelectorHelper.GetTemplate(item, container, "FunctionTemplate", "NamespaceTemplate", "FunctionTemplate");
+            return (DataTemplate)BrowserTemplateSelectorHelper.GetTemplate(item, container, "FunctionTemplate", "FunctionTemplate", "NamespaceTemplate");
         }
     }
 
