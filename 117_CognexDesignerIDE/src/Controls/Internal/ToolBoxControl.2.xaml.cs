@@ -10,8 +10,10 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
 		private void ToolBoxItem_DoubleClick(object sender, MouseButtonEventArgs e)
 		{
-			// The command acts on the tree's selected item, not on the sender; because the event
-			// bubbles, double-clicking a nested item also runs it for each ancestor item.
+			// The command acts on the tree's selected item, not on the sender; each ancestor item
+			// of a nested item gets its own double-click, so only the selected item runs it.
+			if (!((System.Windows.Controls.TreeViewItem)sender).IsSelected)
+				return;
 			this.AddSelectedItem.Execute(null);
 		}
 
