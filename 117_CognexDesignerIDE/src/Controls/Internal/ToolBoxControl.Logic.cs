@@ -234,7 +234,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 		private void AddComponent(ComponentMetadata component)
 		{
 			var item = this.ItemCreator.Create(component.DisplayName, component.Description, component, true, null);
-			this.AddItemToParent(item, component.Category, null);
+			this.AddItemToParent(item, component.Category, Cognex.Designer.Legacy.Resources.Strings.ToolBox_CategoryItems);
 		}
 
 		/// <summary>
