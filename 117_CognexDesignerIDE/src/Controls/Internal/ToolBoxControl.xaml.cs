@@ -264,7 +264,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 		private void ComponentManager_ComponentAdded(object sender, ComponentEventArgs e)
 		{
 			IApplicationComponent applicationComponent = Register.GetComponent(e.Handle.Ptr);
-			if (!this.componentProvider.TargetType.IsInstanceOfType(applicationComponent))
+			if (this.componentProvider == null || !this.componentProvider.TargetType.IsInstanceOfType(applicationComponent))
 			{
 				return;
 			}
@@ -275,7 +275,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 		private void StateManager_ComponentRemoving(object sender, ComponentEventArgs e)
 		{
 			IApplicationComponent component = e.Handle.GetComponent();
-			if (!this.componentProvider.TargetType.IsInstanceOfType(component))
+			if (this.componentProvider == null || !this.componentProvider.TargetType.IsInstanceOfType(component))
 			{
 				return;
 			}
