@@ -383,8 +383,8 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
                 // Back to the type loader, register each successful load
                 results.RegisterValidAssemblies();
 
-                // Rebuilding replaces the Namespaces instance, so namespace expansion state and
-                // the exclusion condition are not carried over.
+                // Rebuilding replaces the Namespaces instance, so namespace expansion state is
+                // not carried over.
                 refreshNamespaces();
                 autoExpand();
             }
@@ -401,6 +401,9 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
                                .AsParallel()
                                .Select(each_ns => new NamespaceItemViewModel(each_ns));
             Namespaces = new ObservableCollection<NamespaceItemViewModel>(nsCollection.OrderBy(a => a.Name));
+            if (m_ExcludeCondition != null)
+                foreach (var ns in Namespaces)
+                    ns.ExcludeCondition = m_ExcludeCondition;
 
             // A full pass is needed because the old m_Collection refers to the replaced
             // namespaces.
