@@ -123,8 +123,8 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
       var originalType = t;
       if (originalType != null)
       {
-        // Keeps the last dotted segment, e.g. "System.Int32" gives "Int32".
-        watermarkText.Text = originalType.FullName.Split('.').LastOrDefault();
+        // Shows the simple type name, e.g. "System.Int32" gives "Int32".
+        watermarkText.Text = originalType.Name;
       }
 
       SelectedType = _types.SingleOrDefault(p => p.Type == originalType);
