@@ -80,6 +80,13 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
             this.InitializeComponent();
         }
 
+        [ImportingConstructor]
+        public DropDownTypeSelector(ITypeNameResolver typeNameResolver)
+            : this()
+        {
+            this.typeNameResolver = typeNameResolver;
+        }
+
         public IEnumerable<DropDownTypeViewModel> Types
         {
             get
