@@ -248,7 +248,7 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 			{
 				// Only SelectedValue and LocallyDefinedTypes are copied to a new selector here.
 				// ResultView, Filter, IsFilteringAllowed and IsComplexTypeSelectorEnabled reach a
-				// selector only through their change callbacks.
+				// selector through their change callbacks and when a TypeContext change builds one.
 				this.selector = value;
 				if (value != null)
 				{
@@ -296,7 +296,16 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
 
 			// Every TypeContext change builds a fresh selector for that context and replaces the
 			// current one.
-			control.Selector = control.CreateSelector(e.NewValue);
+			var newSelector = control.CreateSelector(e.NewValue);
+			if (newSelector != null)
+			{
+				newSelector.ResultViewMode = control.ResultView;
+				newSelector.Filter = control.Filter;
+				newSelector.IsFilteringAllowed = control.IsFilteringAllowed;
+				newSelector.ComplexTypeSearchEnabled = control.IsComplexTypeSelectorEnabled;
+			}
+
+			control.Selector = newSelector;
 		}
 
 		private static void OnResultViewChanged(DependencyObject sender, DependencyPropertyChangedEventArgs e)
