@@ -116,8 +116,8 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser {
                     // to TypeUpdated. Any TypeUpdated raised by that call therefore does not reach
                     // OnTypeUpdated. The setter copies only the selected type and
                     // LocallyDefinedTypes onto the new selector. ResultView, IsFilteringAllowed,
-                    // Filter and IsComplexTypeSelectorEnabled reach a selector only when they
-                    // change afterwards.
+                    // Filter and IsComplexTypeSelectorEnabled are copied when a TypeContext change
+                    // builds a selector, and otherwise reach it only when they change afterwards.
                     if (this.SelectedValue != null) {
                         this.UpdateTypeValue(this.SelectedValue);
                     }
@@ -144,6 +144,12 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser {
             // factory. If the factory returns null, Selector becomes null and the other callbacks
             // stop forwarding.
             control.Selector = control.CreateDefaultTypeSelector(e.NewValue);
+            if (control.Selector != null) {
+                control.Selector.ResultViewMode = control.ResultView;
+                control.Selector.IsFilteringAllowed = control.IsFilteringAllowed;
+                control.Selector.Filter = control.Filter;
+                control.Selector.ComplexTypeSearchEnabled = control.IsComplexTypeSelectorEnabled;
+            }
         }
 
         private static void OnResultViewChanged(DependencyObject d, DependencyPropertyChangedEventArgs e) {
