@@ -51,6 +51,10 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
                 // Types that failed to load come back as null in this array, so they are skipped
                 // before their names are compared.
                 dotNetType = tle.Types.FirstOrDefault<Type>(p => (p != null) && (p.FullName == type.FullName));
+                if ((dotNetType == null) && type.IsGeneric)
+                {
+                    dotNetType = tle.Types.FirstOrDefault<Type>(p => (p != null) && (p.Name == type.MSILCompliantTypeName));
+                }
                 if (dotNetType == null)
                 {
                     throw new TypeLoadException(string.Format(Internal.TypeBrowser.Resources.InformatSpecificTypeLoadExceptions, tle));
