@@ -33,9 +33,12 @@ namespace Cognex.Designer.IDE.Controls.Internal.TypeBrowser
         return DEFAULT_URI;
       }
 
-      // The indexer throws KeyNotFoundException when type has no entry; there is no fallback for a
-      // missing key.
-      string result = instanceTypes[type];
+      // A missing key falls back to DEFAULT_URI.
+      string result;
+      if (!instanceTypes.TryGetValue(type, out result))
+      {
+        return DEFAULT_URI;
+      }
 
       if (!Uri.IsWellFormedUriString(result, UriKind.RelativeOrAbsolute))
       {
