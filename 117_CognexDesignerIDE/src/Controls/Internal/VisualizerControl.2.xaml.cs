@@ -59,17 +59,20 @@ namespace Cognex.Designer.IDE.Controls.Internal
             if (_visualizer.IsComplex)
             {
                 myContent.Visibility = Visibility.Collapsed;
+                ShowButton.Visibility = Visibility.Visible;
                 return;
             }
 
             if (_visualizer.IsActionVisualizer)
             {
                 myContent.Visibility = Visibility.Collapsed;
+                ShowButton.Visibility = Visibility.Visible;
                 return;
             }
 
             // Only simple visualizers reach here: they show inline in myContent, so the button is
             // hidden.
+            myContent.Visibility = Visibility.Visible;
             ShowButton.Visibility = Visibility.Collapsed;
         }
 
@@ -96,6 +99,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
         private void ShowButton_Click(object sender, RoutedEventArgs e)
         {
+            if (_visualizer == null && Value != null)
+            {
+                CreateVisualizer(Value.GetType());
+                UpdateDisplay();
+            }
+
             if (_visualizer == null)
                 return;
 
