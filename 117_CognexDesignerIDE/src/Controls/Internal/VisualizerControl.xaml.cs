@@ -87,10 +87,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
             if (_visualizer.IsComplex || _visualizer.IsActionVisualizer)
             {
                 myContent.Visibility = Visibility.Collapsed;
+                ShowButton.Visibility = Visibility.Visible;
                 return;
             }
 
             // Simple visualizers are shown inline, so the button is not needed.
+            myContent.Visibility = Visibility.Visible;
             ShowButton.Visibility = Visibility.Collapsed;
         }
 
@@ -127,6 +129,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
             }
 
             _visualizer = null;
+            _typeVisualized = null;
             dialog.Content = null;
         }
 
