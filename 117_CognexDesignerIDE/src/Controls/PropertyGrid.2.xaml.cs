@@ -347,6 +347,11 @@ namespace Cognex.Designer.IDE.Controls
 		private void SetObject(object selectedObject)
 		{
 			_objectCollectionPropertyItems.Clear();
+			foreach (var propertyGridItemViewModel in _customPropertyItems)
+			{
+				(propertyGridItemViewModel as IDisposable)?.Dispose();
+			}
+
 			_customPropertyItems.Clear();
 
 			// Null or a multi-selection shows no single-object properties, and the name entry is
@@ -390,9 +395,9 @@ namespace Cognex.Designer.IDE.Controls
 			// Falls back to the type name when there is no display name attribute.
 			ElementType = selectedObject.GetType().GetCustomAttribute<DisplayNameAttribute>(false)?.DisplayName ?? selectedObject.GetType().Name;
 
-			if (selectedObject is IApplicationComponent comp)
+			if (selectedObject is IApplicationComponent comp && comp.Handle != null)
 			{
-				// Read from comp.Handle without a null check.
+				// Read from comp.Handle once it is known to be set.
 				NameEntryViewModel.SetModel(comp.Handle);
 
 				ElementName = comp.Handle.ShortName;
