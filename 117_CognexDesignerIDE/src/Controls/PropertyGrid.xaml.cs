@@ -270,6 +270,8 @@ namespace Cognex.Designer.IDE.Controls
         private void UpdateCollectionForSingleObject(object propertyObject)
         {
             this.propertyItemViewModels.Clear();
+            foreach (var customViewModel in this.customPropertyListViewModels)
+                (customViewModel as IDisposable)?.Dispose();
             this.customPropertyListViewModels.Clear();
 
             if (propertyObject == null || propertyObject.GetType().IsArray)
@@ -359,7 +361,7 @@ namespace Cognex.Designer.IDE.Controls
 
             foreach (var property in resultSet)
             {
-                this.propertyItemViewModels.Add(new PropertyItemViewModel(property, new BindableObjectCollectionProxy(propertyObjects.Cast<IBindableObject>(), property.Name), collectionSetProperty ?? (collectionSetProperty = new CustomSetProperty((subject, path, value) => this.SetPropertyOverride(propertyObjects, path, value)))));
+                this.propertyItemViewModels.Add(new PropertyItemViewModel(property, new BindableObjectCollectionProxy(propertyObjects.Cast<IBindableObject>(), property.Name), collectionSetProperty ?? (collectionSetProperty = new CustomSetProperty((subject, path, value) => { if (this.SetPropertyOverride != null) this.SetPropertyOverride(propertyObjects, path, value); else foreach (var propertyObject in propertyObjects) propertyObject.GetType().GetProperty(path).SetValue(propertyObject, value); }))));
             }
 
             this.ElementName = "objects";
