@@ -116,8 +116,8 @@ namespace Cognex.Designer.IDE.Controls
 
 				string[] automationIDs = value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 				// Entries are trimmed and unknown IDs dropped, e.g. " Name, Foo,Type" becomes
-				// "Name,Type". Duplicates are not removed.
-				string[] names = automationIDs.Select(c => c.Trim()).Where(this.IsKnownColumn).ToArray();
+				// "Name,Type". Duplicates are removed, keeping the first occurrence.
+				string[] names = automationIDs.Select(c => c.Trim()).Where(this.IsKnownColumn).Distinct().ToArray();
 
                 // Reformat the string to normalize it.
                 this.mColumnConfiguration = string.Join(",", names);
@@ -356,6 +356,10 @@ namespace Cognex.Designer.IDE.Controls
 				this.mLastMouseDown = e.GetPosition(null);
 				this.mIsAboutToStartDrag = true;
 		    }
+		    else
+		    {
+				this.mIsAboutToStartDrag = false;
+		    }
 
 			base.OnPreviewMouseLeftButtonDown(e);
         }
@@ -411,6 +415,7 @@ namespace Cognex.Designer.IDE.Controls
 			// To figure out which node is right-clicked, we have to walk the visual tree looking for
 			// a ListViewItem.
 			var item = FindAncestor<ListViewItem>(e.OriginalSource as DependencyObject);
+			this.ContextMenu = null;
 			if (item == null)
 			{
 				return;
