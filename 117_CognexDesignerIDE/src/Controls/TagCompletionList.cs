@@ -23,9 +23,14 @@ public class TagCompletionList : AutoCompleteBox
         nameof(IncludeDollarSign),
         typeof(bool),
         typeof(TagCompletionList),
-        new PropertyMetadata(false));
+        new PropertyMetadata(false, OnIncludeDollarSignChanged));
 
     public event EventHandler IncludeDollarSignChanged;
+
+    private static void OnIncludeDollarSignChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+    {
+        ((TagCompletionList)d).IncludeDollarSignChanged?.Invoke(d, EventArgs.Empty);
+    }
 
     public TagCompletionList()
     {
@@ -147,7 +152,7 @@ public class TagCompletionList : AutoCompleteBox
                 {
                     // With IncludeDollarSign set, the prefix becomes part of each suggestion's
                     // text, and filtering and selection work on the prefixed text.
-                    items.Add($"`{key}");
+                    items.Add($"${key}");
                 }
                 else
                 {
