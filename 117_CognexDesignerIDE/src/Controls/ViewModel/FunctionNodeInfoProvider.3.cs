@@ -94,15 +94,15 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
       public override string GetDragText()
       {
          string retVal = String.Empty;
-         // Each argument becomes "Name=${TypeName;" and the pieces sit back to back inside the
-         // outer "${Function:...}" wrapper. Two arguments a:int and b:string give
-         // "a=${int;b=${string;".
+         // Each argument becomes "Name=${TypeName}, " inside the outer "${Function:...}" wrapper,
+         // and the last separator is trimmed. Two arguments a:int and b:string give
+         // "a=${int}, b=${string}".
          ArgumentDescriptor[] argList = ((IFunction)Component).Arguments;
 
          for (int i = 0; i < argList.Length; i++)
          {
             ArgumentDescriptor arg = argList[i];
-            retVal += String.Format("{0}=${1}{2};", arg.Name, "{", arg.TypeName);
+            retVal += String.Format("{0}=${1}{2}{3}, ", arg.Name, "{", arg.TypeName, "}");
          }
 
          // remove trailing comma
