@@ -82,7 +82,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 						{
 							Header = Cognex.Designer.IDE.Properties.Resources._FindReferences,
 							Tooltip = Cognex.Designer.IDE.Properties.Resources.FindReferences,
-							Command = new RelayCommand(FindReferencesMenu, o => Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode == DevEnvMode.Running)
+							Command = new RelayCommand(FindReferencesMenu, o => Locator.Current.GetInstance<IDevEnvModeProvider>(null).Mode != DevEnvMode.Running)
 						}
 				};
 		}
