@@ -30,7 +30,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
             // Register change events are batched in 500 ms windows and applied on the dispatcher
             // at ApplicationIdle, so tree edits happen on the UI thread only after pending input
             // and rendering are done.
-            Observable.FromEventPattern<System.Collections.Specialized.NotifyCollectionChangedEventArgs>(
+            m_registerSubscription = Observable.FromEventPattern<System.Collections.Specialized.NotifyCollectionChangedEventArgs>(
                     h => m_register.ComponentChanged += h,
                     h => m_register.ComponentChanged -= h)
                 .Buffer(TimeSpan.FromMilliseconds(500))
@@ -349,6 +349,9 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
         {
             if (disposing)
             {
+                if (m_registerSubscription != null)
+                    m_registerSubscription.Dispose();
+
                 foreach (var nodelist in m_cache.Values)
                 {
                     foreach (var node in nodelist)
@@ -368,6 +371,13 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 // The root is collapsed while its children are rebuilt and expanded again once the
                 // filter is applied.
                 m_rootNode.IsExpanded = false;
+                foreach (var nodelist in m_cache.Values)
+                {
+                    foreach (var node in nodelist)
+                    {
+                        node.Dispose();
+                    }
+                }
                 m_rootNode.Children.Clear();
                 // The cache must be cleared with the children, otherwise ApplyFilter would touch
                 // nodes no longer in the tree.
@@ -409,7 +419,10 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 // Only containers whose SubComponents is still null are subscribed;
                 // RemoveComponents unsubscribes every container regardless.
                 if (((ISubComponentContainer)component).SubComponents == null)
+                {
+                    ((ISubComponentContainer)component).SubComponentsModified -= ISCC_SubComponentsModified;
                     ((ISubComponentContainer)component).SubComponentsModified += ISCC_SubComponentsModified;
+                }
             }
 
             IEnumerable<ITreeNodeInfoProvider> providers = CreateInfoProviders(component);
@@ -464,6 +477,8 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
             if (df != null)
             {
                 //Ensure the display-folder path is kept up to date.
+                WeakEventManager<IDisplayFolder, NameChangedEventArgs>.RemoveHandler(
+                    df, "NameChanged", DF_NameChanged);
                 WeakEventManager<IDisplayFolder, NameChangedEventArgs>.AddHandler(
                     df, "NameChanged", DF_NameChanged);
             }
@@ -604,6 +619,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 
         // Fields
         private readonly IBackgroundWaiter m_backgroundWaiter;
+        private IDisposable m_registerSubscription;
         private readonly object m_Lock = new object();
         private readonly ConcurrentDictionary<int, List<RegisterTreeNodeViewModel>> m_cache = new ConcurrentDictionary<int, List<RegisterTreeNodeViewModel>>();
         private Func<IApplicationComponent, IEnumerable<ITreeNodeInfoProvider>> m_infoProviderFactory;
