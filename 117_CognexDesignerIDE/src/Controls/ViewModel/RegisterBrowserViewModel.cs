@@ -43,6 +43,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
         private string _zone;
         private Func<IApplicationComponent, bool> _customFilter;
         private int _resumeFilterUpdates;
+        private IDisposable _registerSubscription;
         private bool _dirty;
         private List<string> _scriptLanguageFilterOptions;
 
@@ -65,7 +66,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
             _infoProviderFactory = infoProviderFactory;
 
             // Run the refresh on the idle thread.
-            Observable.FromEventPattern<NotifyCollectionChangedEventArgs>(
+            _registerSubscription = Observable.FromEventPattern<NotifyCollectionChangedEventArgs>(
                 h => _register.ComponentChanged += h,
                 h => _register.ComponentChanged -= h)
                 .Buffer(TimeSpan.FromMilliseconds(500))
@@ -215,7 +216,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 {
                     _scriptLanguageFilter = value;
                     UpdateVisible();
-                    OnPropertyChanged("FilterReturnType");
+                    OnPropertyChanged("ScriptLanguageFilter");
                 }
             }
         }
@@ -378,6 +379,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
         {
             if (disposing)
             {
+                _registerSubscription?.Dispose();
                 foreach (var nodes in _handlesToNodes.Values)
                 {
                     foreach (var node in nodes)
@@ -402,6 +404,17 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                 Root.IsExpanded = false;
                 Root.RemoveChildren();
 
+                foreach (var mapped in _handlesToNodes.Values)
+                {
+                    foreach (var mappedNode in mapped)
+                    {
+                        var container = mappedNode.InfoProvider?.Component as ISubComponentContainer;
+                        if (container != null)
+                        {
+                            container.SubComponentsModified -= HandleSubComponentsModified;
+                        }
+                    }
+                }
                 _handlesToNodes.Clear();
 
                 foreach (var node in _register.GetAll())
