@@ -230,7 +230,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 				
 				this.hasVisibleChild = value;
 
-				this.OnPropertyChanged("IsComponentVisible");
+				this.OnPropertyChanged("HasVisibleChild");
 				
 				// If the component itself is visible, IsVisible is unchanged and nothing
 				// propagates.
@@ -401,7 +401,8 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 			if (!this.children.Remove(child))
 				return false;
 
-			child.Parent = null;
+			if (child.Parent == this)
+				child.Parent = null;
 
 			this.RemoveSelfIfNoComponentRemains();
 			// Removal may hide the last visible child, so all children are rescanned.
