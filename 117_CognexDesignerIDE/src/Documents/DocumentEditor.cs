@@ -283,7 +283,7 @@ namespace Cognex.Designer.IDE.Documents
         }
 
         /// <summary>
-        /// Any exception from SaveChanges is swallowed and reported as false.
+        /// Any exception from SaveChanges is logged and reported as false.
         /// </summary>
         public bool ApplyChanges()
         {
@@ -291,8 +291,9 @@ namespace Cognex.Designer.IDE.Documents
             {
                 return SaveChanges();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                logger_.ErrorException("SaveChanges failed", ex);
                 return false;
             }
         }
