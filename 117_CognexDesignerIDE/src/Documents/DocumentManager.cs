@@ -230,7 +230,7 @@ namespace Cognex.Designer.IDE.Documents
                     }
                     if(errors.Count > 0)
                     {
-                        MessageBoxHelper.ShowError(String.Format("ERR_PROBLEM_SAVING_FILE_D" + String.Join(Environment.NewLine, errors.Select(a => a.Title)) + "ERR_PROBLEM_CONTINUE_CLOSE_FILE", Environment.NewLine), "ERR_PROBLEM_SAVING_FILE");
+                        MessageBoxHelper.ShowError(String.Format("ERR_PROBLEM_SAVING_FILE_D" + String.Join(Environment.NewLine, errors.Select(a => a.Title.Replace("{", "{{").Replace("}", "}}"))) + "ERR_PROBLEM_CONTINUE_CLOSE_FILE", Environment.NewLine), "ERR_PROBLEM_SAVING_FILE");
 
                         // Activate the first document that has any problem
                         var firstDoc = errors.First();
@@ -297,10 +297,18 @@ namespace Cognex.Designer.IDE.Documents
                 // clients contain all object editors. In those cases
                 // a FileNotFoundException will be thrown during the
                 // lazy creation of the exported object.
-                if(!editor.IsValueCreated)
-                    continue;
+                var canOpen = false;
 
-                if(!editor.Value.CanOpen(subject, path))
+                try
+                {
+                    canOpen = editor.Value.CanOpen(subject, path);
+                }
+                catch(System.IO.FileNotFoundException)
+                {
+                    continue;
+                }
+
+                if(!canOpen)
                     continue;
 
                 return true;
@@ -522,9 +530,20 @@ namespace Cognex.Designer.IDE.Documents
             // one of them can open the required documents.
             foreach(var editor in DocumentManager.Instance.objectEditors)
             {
-                // Unlike CanEdit, this reads Value directly, which creates the exported editor on
-                // first use and can throw if its assembly cannot be loaded.
-                if(!editor.Value.CanOpen(objectToEdit, path))
+                // Reading Value creates the exported editor on first use; an editor whose
+                // assembly cannot be loaded is skipped.
+                var canOpen = false;
+
+                try
+                {
+                    canOpen = editor.Value.CanOpen(objectToEdit, path);
+                }
+                catch(System.IO.FileNotFoundException)
+                {
+                    continue;
+                }
+
+                if(!canOpen)
                     continue;
 
                 editor.Value.Open(objectToEdit, path);
