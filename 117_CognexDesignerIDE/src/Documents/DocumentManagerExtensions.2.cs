@@ -101,7 +101,7 @@ namespace Cognex.Designer.IDE.Documents
 			{
 				// The message text is built first and then used as the format string, with the new
 				// line as argument 0.
-				MessageBoxHelper.ShowError(string.Format(errorMsg + string.Join(Environment.NewLine, errorDocEditors.Select(d => (string)d.Title)) + Resources._00PleaseSeeErrorsAndOutputWindowForMore, Environment.NewLine), Resources.Error);
+				MessageBoxHelper.ShowError(string.Format(errorMsg + string.Join(Environment.NewLine, errorDocEditors.Select(d => (string)d.Title)).Replace("{", "{{").Replace("}", "}}") + Resources._00PleaseSeeErrorsAndOutputWindowForMore, Environment.NewLine), Resources.Error);
 				var errorDoc = errorDocEditors.First();
 				// The first failed document is brought forward later through its own dispatcher.
 				errorDoc.Dispatcher.BeginInvoke(new Action(errorDoc.Activate));
