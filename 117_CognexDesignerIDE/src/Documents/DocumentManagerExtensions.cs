@@ -68,7 +68,7 @@ namespace Cognex.Designer.IDE.Documents
                     if (failedToSave.Count > 0)
                     {
                         // Environment.NewLine fills the {0} placeholder in the resource text.
-                        MessageBoxHelper.ShowError(string.Format(Resources.FailedToSaveChangesToOneOrMoreOfTheFollowing + String.Join(Environment.NewLine,  failedToSave.Select(d => d.Title)) + Resources._00PleaseSeeErrorsAndOutputWindowForMore, Environment.NewLine),
+                        MessageBoxHelper.ShowError(string.Format(Resources.FailedToSaveChangesToOneOrMoreOfTheFollowing, Environment.NewLine) + String.Join(Environment.NewLine,  failedToSave.Select(d => d.Title)) + string.Format(Resources._00PleaseSeeErrorsAndOutputWindowForMore, Environment.NewLine),
                                     Resources.Error);
                         var firstDocSaveFailed = failedToSave.First();
                         // Activation is queued on the editor's dispatcher, so it runs after this
