@@ -106,7 +106,7 @@ namespace Cognex.Designer.IDE.Documents.Internal
 		/// <summary>
 		/// Gets a value indicating whether [item selected].
 		/// </summary>
-		public bool IsItemSelected => SelectedItem == null;
+		public bool IsItemSelected => SelectedItem != null;
 
 		/// <summary>
 		/// Gets or sets a value indicating whether this instance is editing.
@@ -175,13 +175,14 @@ namespace Cognex.Designer.IDE.Documents.Internal
 				{
 					tagViewModel.CreateOrUpdateObject();
 				}
-				// Any exception in this block is swallowed, so a failed commit leaves the row in
-				// the list without a connected model.
+				// Any exception in this block is reported to the user; a failed commit leaves the
+				// row in the list without a connected model.
 				SaveExtensions(tagViewModel);
 				((MemoryTag)(object)tagViewModel.Model).Connect();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				MessageBoxHelper.ShowError(ex.Message, Resources.Error);
 			}
 		}
 
