@@ -214,7 +214,7 @@ namespace Cognex.Designer.IDE.Documents.Internal
                     return true;
                 }
 
-                return tag.Name.IndexOf(type, StringComparison.OrdinalIgnoreCase) >= 0;
+                return type == null || tag.Name.IndexOf(type, StringComparison.OrdinalIgnoreCase) >= 0;
             };
         }
 
