@@ -24,7 +24,7 @@ namespace Cognex.Designer.IDE.Explorer.Nodes
     private IDevEnvModeProvider _modeProvider;
     private IRegister _register;
 
-    public virtual bool CanExecuteDefaultAction => ModeProvider.Mode == DevEnvMode.Designer && !IsRenaming;
+    public virtual bool CanExecuteDefaultAction => ModeProvider.Mode == DevEnvMode.Design && !IsRenaming;
 
     public override bool IsRenameValid => this.GetIsRenameValid();
 
