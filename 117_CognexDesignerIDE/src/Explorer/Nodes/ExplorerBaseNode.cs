@@ -110,13 +110,10 @@ namespace Cognex.Designer.IDE.Explorer.Nodes
             // check for collision, if so, number next one
             var items = (from c in Children orderby c.Text select c).Where(c => c.Text.StartsWith(Strings.New_Folder));
             int index = 1;
-            foreach (var item in items)
+            while (items.Any(item => item.Text.Equals(baseTitle, StringComparison.OrdinalIgnoreCase)))
             {
-                if (item.Text.Equals(baseTitle, StringComparison.OrdinalIgnoreCase))
-                {
-                    baseTitle = $"{Strings.New_Folder}{index}";
-                    index++;
-                }
+                baseTitle = $"{Strings.New_Folder}{index}";
+                index++;
             }
 
             var newFolder = new ExplorerFolderNode(baseTitle, ModeProvider, Register);
