@@ -86,7 +86,7 @@ namespace Cognex.Designer.IDE
 
             // Only Control, Alt and Shift are ever set here, so a combination registered with the
             // Windows key never matches.
-            var combination = new KeyCombination(e.Key, modifiers);
+            var combination = new KeyCombination(e.Key == Key.System ? e.SystemKey : e.Key, modifiers);
  
             // True is returned whenever the combination is registered, regardless of whether any
             // of its commands can currently execute.
