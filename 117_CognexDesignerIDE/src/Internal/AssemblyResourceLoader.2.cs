@@ -118,7 +118,8 @@ public sealed class AssemblyResourceLoader
                 "/{0};component/Resources/Images/{1}",
                 assemblyName,
                 path
-            )
+            ),
+            UriKind.Relative
         );
     }
 
