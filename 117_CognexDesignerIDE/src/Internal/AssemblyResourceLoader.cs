@@ -3,6 +3,7 @@ namespace Cognex.Designer.IDE.Internal
     using System;
     using System.Collections.Generic;
     using System.Reflection;
+    using System.Runtime.CompilerServices;
     using System.Windows.Media;
     using System.Windows.Media.Imaging;
     using Cognex.Designer.Core.Internal;
@@ -50,14 +51,18 @@ namespace Cognex.Designer.IDE.Internal
             return image;
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static ImageSource GetImage(string path, int decodeSize)
         {
-            return GetImage(GetResourceUri(path), decodeSize);
+            var uri = path.StartsWith("pack://") ? new Uri(path) : GetResourceUri(path, Assembly.GetCallingAssembly().GetName().Name);
+            return GetImage(uri, decodeSize);
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static ImageSource GetImage(string path)
         {
-            return GetImage(GetResourceUri(path));
+            var uri = path.StartsWith("pack://") ? new Uri(path) : GetResourceUri(path, Assembly.GetCallingAssembly().GetName().Name);
+            return GetImage(uri);
         }
 
         public static ImageSource GetImage(string path, string assembly)
