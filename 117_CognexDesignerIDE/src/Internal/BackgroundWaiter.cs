@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Composition;
 using System.Threading;
 using System.Windows;
@@ -106,6 +107,8 @@ namespace Cognex.Designer.IDE.Internal
             private object mDisposalLock;
             private bool mDisposededWhileCreating;
             private bool mClosedIt;
+            // Waiters whose dialog is shown, in show order; used only on the dispatcher thread.
+            private static readonly List<Waiter> sShownWaiters = new List<Waiter>();
 
             public Waiter(string message, Dispatcher d, Cognex.Designer.UI.Utils.Throbber.WaitingDialog2 waiter, IWindowManager windowManager, TimeSpan timeBeforeAppearing)
             {
@@ -156,6 +159,7 @@ namespace Cognex.Designer.IDE.Internal
 
             private void Show()
             {
+                sShownWaiters.Add(this);
                 mWaiter.Message = this.mMessage;
                 mWindowManager.ShowCentered(mWaiter);
                 WindowHelper.SetWindowToForeground(new WindowInteropHelper(mWaiter).Handle);
@@ -163,6 +167,15 @@ namespace Cognex.Designer.IDE.Internal
 
             private void Close()
             {
+                sShownWaiters.Remove(this);
+                Waiter remaining = sShownWaiters.FindLast(w => w.mWaiter == mWaiter);
+                if (remaining != null)
+                {
+                    // Another wait is still active, so keep the dialog and show its message.
+                    mWaiter.Message = remaining.mMessage;
+                    return;
+                }
+
                 // Hide rather than close, because the dialog is shared by later waiters.
                 mWaiter.Hide();
             }
