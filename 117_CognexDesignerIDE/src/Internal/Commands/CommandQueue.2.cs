@@ -161,14 +161,24 @@ namespace Cognex.Designer.IDE.Internal.Commands
       // An index past Count is clamped in effect, because Redo returns without moving at the end.
       while ( index > mCommandIndex )
       {
+        int previousIndex = mCommandIndex;
         Redo();
+        if ( mCommandIndex == previousIndex )
+        {
+          break;
+        }
       }
 
       // If Undo throws, the index has already been decremented, so the loop still ends. For index
       // below 0, Undo stops at 0.
       while ( index < mCommandIndex )
       {
+        int previousIndex = mCommandIndex;
         Undo();
+        if ( mCommandIndex == previousIndex )
+        {
+          break;
+        }
       }
     }
 
