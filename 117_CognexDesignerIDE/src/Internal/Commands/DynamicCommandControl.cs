@@ -132,8 +132,8 @@ namespace Cognex.Designer.IDE.Internal.Commands
         void OnComboSelectionChanged(object sender,
            SelectionChangedEventArgs e)
         {
-            // A null SelectedValue reaches the cast on this branch only while Value is still null.
-            if (Value == null)
+            // A null SelectedValue never reaches the cast on this branch.
+            if (Value == null && combo.SelectedValue != null)
             {
                 Value = new DynamicCommand() { Target = ((CommandItem)combo.SelectedValue).Target };
             }
