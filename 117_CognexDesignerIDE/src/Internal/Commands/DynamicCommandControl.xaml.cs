@@ -41,6 +41,7 @@ public partial class DynamicCommandControl
         combo.DisplayMemberPath = nameof(DynamicCommandValueDefinition.Name);
         SetupEvents();
         Unloaded += OnUnloaded;
+        Loaded += OnLoaded;
 
         initialChangeWatchDisposable = SetupTextSearchOfComboboxUsingPreviewTextInputEvent();
     }
@@ -87,6 +88,20 @@ public partial class DynamicCommandControl
         // Queued on the combo's dispatcher, so the list is replaced after this method returns and
         // the call also works from events raised off the UI thread.
         combo.Dispatcher.BeginInvoke(new Action(() => combo.ItemsSource = items));
+    }
+
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        // Attaches to the shared services again after an unload; removing first keeps one handler each.
+        register.ComponentRenamed -= Register_ComponentRenamed;
+        functionManager.FunctionsChanged -= FunctionManagerFunctionsChanged;
+        register.ComponentChanged -= RegisterComponentChanged;
+        register.ComponentRenamed += Register_ComponentRenamed;
+        functionManager.FunctionsChanged += FunctionManagerFunctionsChanged;
+        register.ComponentChanged += RegisterComponentChanged;
+        initialChangeWatchDisposable?.Dispose();
+        initialChangeWatchDisposable = SetupTextSearchOfComboboxUsingPreviewTextInputEvent();
+        UpdateList();
     }
 
     private void OnUnloaded(object sender, EventArgs e)
