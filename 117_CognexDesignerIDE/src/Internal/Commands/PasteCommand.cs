@@ -55,6 +55,13 @@ namespace Cognex.Designer.IDE.Internal.Commands
         private static string[] _cachedContentPasted;
 
         /// <summary>
+        /// Contents and their positions as they were before the last execute shifted them.
+        /// </summary>
+        private ProjectContent[] _contentsBeforeAdjust;
+
+        private Point[] _positionsBeforeAdjust;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="PasteCommand"/> class.
         /// </summary>
         /// <param name="container">Container to paste into.</param>
@@ -102,6 +109,8 @@ namespace Cognex.Designer.IDE.Internal.Commands
             // Starts as null so that the first content visited becomes the anchor the others keep
             // their distance to.
             Point? firstPoint = null;
+            _contentsBeforeAdjust = contentsToPaste;
+            _positionsBeforeAdjust = contentsToPaste.Select(c => new Point(GetX(c), GetY(c))).ToArray();
 
             foreach (var content in contentsToPaste)
             {
@@ -290,6 +299,18 @@ namespace Cognex.Designer.IDE.Internal.Commands
                     // with that name remains.
                     var item = Container.ChildComponents.First(c => c.Name == pastedItem.Name);
                     Container.RemoveChild(item);
+                }
+
+                // Null when the base adjustment did not run (a subclass that pastes by itself).
+                if (_contentsBeforeAdjust != null)
+                {
+                    for (var i = 0; i < _contentsBeforeAdjust.Length; i++)
+                    {
+                        SetX(_contentsBeforeAdjust[i], _positionsBeforeAdjust[i].X);
+                        SetY(_contentsBeforeAdjust[i], _positionsBeforeAdjust[i].Y);
+                    }
+
+                    ContentsToPaste = _contentsBeforeAdjust;
                 }
 
                 // Cleared so that a second undo without a new execute removes nothing.
