@@ -75,9 +75,9 @@ namespace Cognex.Designer.IDE.Internal.Commands
 				throw new ArgumentException("Invalid argument. Some elements are missing.");
 
 			var comps = from comp in rectangles select comp;
-			// Orders by the Y values before any move; the query is lazy, so every later Count and
-			// ElementAtOrDefault sorts again using the Y values changed by earlier passes.
-			var orderedComps = comps.OrderBy(comp => comp.Y);
+			// Orders by the Y values before any move; the order is taken once, so later
+			// passes keep it even after earlier passes change Y values.
+			var orderedComps = comps.OrderBy(comp => comp.Y).ToList();
 
 			for (var i = 0; i <= orderedComps.Count() - 2; ++i)
 			{
