@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
+using Cognex.Designer.UI.Utils;
 
 namespace Cognex.Designer.IDE.Internal.Controls;
 
@@ -23,6 +24,14 @@ public class ZoomControlViewModel : INotifyPropertyChanged
 
     private readonly ICommand _resetZoomCommand;
     private readonly ICommand _fitZoomCommand;
+
+    public ZoomControlViewModel()
+    {
+        _decreaseZoomCommand = new RelayCommand(OnZoomOutInvoke);
+        _increaseZoomCommand = new RelayCommand(OnZoomInInvoke);
+        _resetZoomCommand = new RelayCommand(OnResetInvoke);
+        _fitZoomCommand = new RelayCommand(OnFitZoomInvoke);
+    }
 
     public double MinScale
     {
