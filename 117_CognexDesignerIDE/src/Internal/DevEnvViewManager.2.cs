@@ -131,7 +131,8 @@ namespace Cognex.Designer.IDE.Internal
 
             ViewModeChanged?.Invoke(this, new UserViewModeChanged(old, CurrentView));
 
-            _generalProjectSettings.Settings.LayoutMode = layoutMode.LayoutID;
+            if (_generalProjectSettings.Settings != null)
+                _generalProjectSettings.Settings.LayoutMode = layoutMode.LayoutID;
         }
 
         public void LoadDefaultView()
