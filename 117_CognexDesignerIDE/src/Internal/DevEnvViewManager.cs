@@ -289,7 +289,7 @@ namespace Cognex.Designer.IDE.Internal
             var layoutMode = this.userViews.GetDefault();
             if (!string.IsNullOrWhiteSpace(this.generalProjectSettings.Settings.LayoutMode))
             {
-                layoutMode = this.userViews.GetView(this.generalProjectSettings.Settings.LayoutMode);
+                layoutMode = this.userViews.GetView(this.generalProjectSettings.Settings.LayoutMode) ?? layoutMode;
             }
 
             // A blank saved LayoutMode falls back to the default view. Closing saves the layout
@@ -307,7 +307,7 @@ namespace Cognex.Designer.IDE.Internal
 
         private void DocumentManagerOnCurrentDocumentChanged(object sender, EventArgs e)
         {
-            var name = this.documentManager.CurrentDocument?.Subject?.Handle.Name;
+            var name = this.documentManager.CurrentDocument?.Subject?.Handle?.Name;
             // Nothing is recorded when there is no current document or it has no name.
             if (name == null)
             {
