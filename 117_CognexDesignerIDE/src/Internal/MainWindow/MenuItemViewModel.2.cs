@@ -106,9 +106,9 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
             // action names them differently (Image, IsVisible) or because they are derived here.
             OnPropertyChanged(e.PropertyName);
 
-            if(e.PropertyName == nameof(Icon))
+            if(e.PropertyName == "Image")
                 OnPropertyChanged(() => Icon);
-            else if(e.PropertyName == nameof(Visibility))
+            else if(e.PropertyName == "IsVisible")
                 OnPropertyChanged(() => Visibility);
         }
 
