@@ -21,7 +21,7 @@ namespace Cognex.Designer.IDE.Internal.MainWindow
             ShortPath = path;
             if (action is INotifyPropertyChanged np)
             {
-                np.PropertyChanged += this.NpOnPropertyChanged;
+                PropertyChangedEventManager.AddHandler(np, this.NpOnPropertyChanged, string.Empty);
             }
 
             // The handler is attached right after the collection is created, so every child added
