@@ -85,6 +85,8 @@ namespace Cognex.Designer.IDE.Internal
                 // becomes UnsupportedType, keeps the old default and raises no notification;
                 // GetErrors reports it as invalid.
                 DefaultValue = TypeHelper.GenerateDefaultValueForType(_dataType);
+                OnPropertyChanged(nameof(DataType));
+                OnPropertyChanged(nameof(DataTypeId));
             }
         }
 
@@ -110,7 +112,7 @@ namespace Cognex.Designer.IDE.Internal
         /// </summary>
         public string DefaultValueString
         {
-            get { return _defaultValue.ToString(); }
+            get { return _defaultValue == null ? string.Empty : _defaultValue.ToString(); }
         }
 
         /// <summary>
