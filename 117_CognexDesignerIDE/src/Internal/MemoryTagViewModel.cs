@@ -79,6 +79,8 @@ namespace Cognex.Designer.IDE.Internal
 					{
 						this.DefaultValue = TypeHelper.GenerateDefaultValueForType(this.dataType);
 					}
+					this.OnPropertyChanged(nameof(DataType));
+					this.OnPropertyChanged(nameof(DataTypeId));
 				}
 			}
 		}
@@ -107,8 +109,8 @@ namespace Cognex.Designer.IDE.Internal
 		{
 			get
 			{
-				// DefaultValue must be non-null here, because ToString is called on it directly.
-				return this.defaultValue.ToString();
+				// A null DefaultValue is shown as an empty string.
+				return Convert.ToString(this.defaultValue);
 			}
 		}
 
@@ -575,6 +577,10 @@ namespace Cognex.Designer.IDE.Internal
 
 		private void OnModelNameChanged(object sender, NameChangedEventArgs e)
 		{
+			if (this.Model == null)
+			{
+				return;
+			}
 			this.Name = this.Model.Name;
 		}
 
