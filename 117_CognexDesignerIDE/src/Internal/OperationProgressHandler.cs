@@ -22,7 +22,7 @@ namespace Cognex.Designer.IDE.Internal
         {
             this.progressManager = progressManager;
             progressDialog = new BackgroundDialogThread<OperationProgressDialog>(() => new OperationProgressDialog(windowManager));
-            this.windowManager = Locator.Current.GetInstanceOrDefault<IWindowManager>(null);
+            this.windowManager = windowManager;
         }
 
         public bool Initialize()
