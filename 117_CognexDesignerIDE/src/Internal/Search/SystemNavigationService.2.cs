@@ -108,8 +108,8 @@ namespace Cognex.Designer.IDE.Internal.Search
             // Attempt to see if this target has child targets.
             try
             {
-                // Descent from the project roots throws when a segment has no period left to split
-                // on, so exceptions here mean "not a child path" and the next strategy is tried.
+                // Exceptions during descent from the project roots mean "not a child path" and the
+                // next strategy is tried.
                 if (NavigateToChildTarget(fullPath, parameters))
                 {
                     return;
@@ -201,10 +201,9 @@ namespace Cognex.Designer.IDE.Internal.Search
         private bool NavigateToProjectComponent(IProjectComponentContainer comp, string targetName, NavigationParameterDictionary parameters = null)
         {
             var indexOfPeriod = targetName.IndexOf('.');
-            // With no period left, IndexOf returns -1 and Substring throws; NavigateTo catches
-            // that.
-            var name = targetName.Substring(0, indexOfPeriod);
-            var path = targetName.Remove(0, indexOfPeriod + 1);
+            // With no period left, the whole text is the name and the remaining path is empty.
+            var name = indexOfPeriod == -1 ? targetName : targetName.Substring(0, indexOfPeriod);
+            var path = indexOfPeriod == -1 ? "" : targetName.Remove(0, indexOfPeriod + 1);
             var newComp = GetChildComponent(comp, name);
             var newContainer = newComp as IProjectComponentContainer;
             if (newComp == null)
