@@ -170,9 +170,11 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser
         {
             // A handler removed on another thread between this check and the call can still be
             // invoked once.
-            if (mStartupCompleted != null)
+            Action handler = mStartupCompleted;
+
+            if (handler != null)
             {
-                mStartupCompleted();
+                handler();
             }
         }
 
@@ -227,9 +229,19 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser
         /// </summary>
         private void ApplyQueueItems()
         {
-            while (mUpdateQueue.Count > 0)
+            while (true)
             {
-                LoadingNode node = mUpdateQueue.Dequeue();
+                LoadingNode node;
+
+                lock (mLockObject)
+                {
+                    if (mUpdateQueue.Count == 0)
+                    {
+                        return;
+                    }
+
+                    node = mUpdateQueue.Dequeue();
+                }
 
                 if (node.Add)
                 {
@@ -391,7 +403,7 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser
         }
 
         /// <summary>
-        /// Called once loading finishes. The first drain runs without the lock so most queued items
+        /// Called once loading finishes. The first drain holds the lock only per dequeue so most queued items
         /// are applied while notifications can still be enqueued; the second drain under the lock
         /// catches anything queued meanwhile, and the flag is set inside the same lock so no item
         /// can be enqueued after the final drain and then be left unapplied.
