@@ -30,6 +30,15 @@ namespace Cognex.Designer.IDE.Internal.Services.Browser {
             // OnRemoved will throw.
             this.tag = handle.GetComponent() as ITag;
             this.handle = handle;
+            this.canDelete = true;
+            if (this.tag != null) {
+                this.tag.LowPriorityValueChanged += this.OnValueChanged;
+                var memoryTag = this.tag as MemoryTag;
+                if (memoryTag != null)
+                    memoryTag.PropertyChanged += this.OnTagPropertyChanged;
+            }
+
+            this.handle.NameChanged += this.OnComponentChanged;
             // The cached name is kept separate from Name so that a rename can update the displayed
             // text through NameChanged.
             this.name = this.Name;
