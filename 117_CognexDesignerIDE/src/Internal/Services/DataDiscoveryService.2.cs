@@ -184,11 +184,15 @@ namespace Cognex.Designer.IDE.Internal.Services
             
             void RemoveComponentData()
             {
-                // This runs on a background task and reads _locatedDataByKey without _dataLock, so
-                // it can race with an insert or remove that is changing the dictionary at the same
-                // time.
-                RemoveData(_locatedDataByKey.Where(kvp => kvp.Value.BrowsableObject.Equals(iBrowsableObject))
-                    .Select(kvp => kvp.Value).ToList());
+                // This runs on a background task and reads _locatedDataByKey under _dataLock, so it
+                // does not race with an insert or remove that is changing the dictionary.
+                List<LocatedData> toRemove;
+                lock (_dataLock)
+                {
+                    toRemove = _locatedDataByKey.Where(kvp => kvp.Value.BrowsableObject.Equals(iBrowsableObject))
+                        .Select(kvp => kvp.Value).ToList();
+                }
+                RemoveData(toRemove);
             } 
         }
 
@@ -276,9 +280,10 @@ namespace Cognex.Designer.IDE.Internal.Services
 
                 var removeList = new List<LocatedData>();
 
-                for (i = 0; i < DiscoveredData.Count; i++)
+                var discovered = DiscoveredData;
+                for (i = 0; i < discovered.Count; i++)
                 {
-                    data = DiscoveredData[i];
+                    data = discovered[i];
                     
                     // A stored entry is kept when the search found any data for its part, even if
                     // that exact path no longer exists; stale paths of parts that are still
