@@ -135,8 +135,12 @@ namespace Cognex.Designer.IDE.Internal.Services
                 {
                     // All entries of the removed component are matched by object equality,
                     // whatever their path.
-                    var removed = _data.Where(kvp => kvp.Value.BrowsableObject.Equals(browsableObject)).Select(kvp => kvp.Value);
-                    RemoveData(removed.ToList());
+                    List<LocatedData> removed;
+                    lock (Locker)
+                    {
+                        removed = _data.Where(kvp => kvp.Value.BrowsableObject.Equals(browsableObject)).Select(kvp => kvp.Value).ToList();
+                    }
+                    RemoveData(removed);
                 }, "OnComponentRemoving");
             }
         }
@@ -267,9 +271,10 @@ namespace Cognex.Designer.IDE.Internal.Services
 
                 // Existing entries whose component returned nothing in this run are treated as
                 // stale and collected for removal.
-                for (var i = 0; i < DiscoveredData.Count; i++)
+                var currentData = DiscoveredData;
+                for (var i = 0; i < currentData.Count; i++)
                 {
-                    var location = DiscoveredData[i];
+                    var location = currentData[i];
                     if (discoveredData.Any(l => l.BrowsableObject.Equals(location.BrowsableObject)))
                     {
                         continue;
@@ -287,8 +292,9 @@ namespace Cognex.Designer.IDE.Internal.Services
 
                 _logger.Trace($"{GetServiceName()}: Refreshed our data in {stopWatch.ElapsedMilliseconds}");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _logger.DebugException("Error occurred during full data discovery", ex);
             }
             _areComponentsDiscovered = false;
         }
