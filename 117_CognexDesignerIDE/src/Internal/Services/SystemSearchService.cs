@@ -120,7 +120,7 @@ namespace Cognex.Designer.IDE.Internal.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDelayedSearch(object sender, EventArgs e)
         {
-            if (Enabled)
+            if (!Enabled)
             {
                 return;
             }
@@ -142,6 +142,7 @@ namespace Cognex.Designer.IDE.Internal.Services
                 resolveSignaturesDelegate = ResolveSignatures;
             }
 
+            resolvingSignatures = true;
             TaskManager.StartNew(resolveSignaturesDelegate, "Resolving search signatures");
         }
 
