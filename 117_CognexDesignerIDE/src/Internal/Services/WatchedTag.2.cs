@@ -201,6 +201,7 @@ namespace Cognex.Designer.IDE.Internal.Services
 				// Assigns the field rather than Value so that polling never writes the value back
 				// to the tag.
 				this.value = WatchedTag.TagValueProvider.GetTagValue(this.Name);
+				this.error = null;
 				PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
 				if (propertyChanged != null)
 				{
@@ -209,8 +210,7 @@ namespace Cognex.Designer.IDE.Internal.Services
 			}
 			catch (Exception ex)
 			{
-				// The error is kept and never cleared here, so it stays reported after later
-				// successful reads.
+				// The error is kept until a later successful read clears it.
 				this.error = ex.Message;
 			}
 		}
@@ -273,6 +273,7 @@ namespace Cognex.Designer.IDE.Internal.Services
 				try
 				{
 					WatchedTag.TagValueProvider.SetTagValue(this.Name, value);
+					this.valueError = null;
 					return;
 				}
 				catch (Exception ex)
