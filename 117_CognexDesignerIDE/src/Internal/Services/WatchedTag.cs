@@ -239,6 +239,7 @@ namespace Cognex.Designer.IDE.Internal.Services
                 // This writes the field rather than the Value property, so the value just read is
                 // not sent back to the tag.
                 _Value = Provider.GetTagValue(Name);
+                _intErrorInfo = null;
                 PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Value)));
             }
             catch (Exception ex)
@@ -310,6 +311,7 @@ namespace Cognex.Designer.IDE.Internal.Services
             try
             {
                 Provider.SetTagValue(Name, value);
+                _extErrorInfo = null;
             }
             catch (Exception ex)
             {
