@@ -97,8 +97,10 @@ namespace Cognex.Designer.IDE.Internal
 
         public static void Reset()
         {
-            // This also removes All and Invalid, which only the static constructor adds.
+            // All and Invalid are seeded again after clearing, as in the static constructor.
             obsTemplateTypeList.Clear();
+            obsTemplateTypeList.Add(TemplateType.All);
+            obsTemplateTypeList.Add(TemplateType.Invalid);
             TemplateTypeMap.Clear();
         }
 
