@@ -294,7 +294,7 @@ namespace Cognex.Designer.IDE.Internal.Templating
             if (!string.IsNullOrWhiteSpace(message))
                 throw new Exception("Failed to create template folder. Error: " + message);
 
-            using (var ds = File.OpenWrite(fi.FullName))
+            using (var ds = File.Create(fi.FullName))
             {
                 TemplateUtils.Serialize(this, ds);
             }
@@ -336,7 +336,7 @@ namespace Cognex.Designer.IDE.Internal.Templating
                 throw new Exception("Failed to create template folder. Error: " + message);
             }
 
-            File.Move(tempPath, FullName);
+            File.Copy(tempPath, FullName, true);
             FileHelper.DeleteTempFolder(tempPath);
         }
 
@@ -365,7 +365,7 @@ namespace Cognex.Designer.IDE.Internal.Templating
         {
             // Backslashes are doubled for JSON escaping, so "C:\Lib\a.cdtx" becomes
             // "C:\\Lib\\a.cdtx". FullName must not be null here.
-            return string.Format("{{ids: [{0}], TemplateType: \"{1}\"}}",
+            return string.Format("{{ids: [\"{0}\"], TemplateType: \"{1}\"}}",
                 FullName.Replace(@"\", @"\\"), Type);
         }
 
