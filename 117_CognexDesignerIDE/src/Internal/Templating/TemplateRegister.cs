@@ -96,8 +96,10 @@ namespace Cognex.Designer.IDE.Internal.Templating
     public static void Reset()
     {
       _templateTypeMap.Clear();
-      // Unlike the static constructor, this does not re-add All and Invalid.
+      // Like the static constructor, this re-adds All and Invalid without sorting.
       s_templateTypeList.Clear();
+      s_templateTypeList.Add(TemplateType.All);
+      s_templateTypeList.Add(TemplateType.Invalid);
     }
 
     #endregion //Public Methods
