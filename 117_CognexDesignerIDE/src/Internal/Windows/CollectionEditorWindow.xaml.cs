@@ -142,7 +142,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
     /// </summary>
     private void moveUp(CollectionItem a)
     {
-      int i = itemList.IndexOf(a.Value);
+      int i = this.lstCurrentItems.Items.IndexOf(a);
       // Stops at the first element; an item not found gives -1 and is also left alone.
       if (i > 0)
       {
@@ -168,7 +168,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
     /// </summary>
     private void moveDown(CollectionItem a)
     {
-      int i = itemList.IndexOf(a.Value);
+      int i = this.lstCurrentItems.Items.IndexOf(a);
       int c = this.itemList.Count;
       // Stops at the last element, e.g. with 3 items the one at index 2 fails 2 > 2 and stays put.
       if (c - 1 > i)
@@ -196,7 +196,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
     private void Remove(CollectionItem a)
     {
       // remove this ite from the item list
-      this.itemList.Remove(a.Value);
+      this.itemList.RemoveAt(this.lstCurrentItems.Items.IndexOf(a));
 
       // remove this ite from the list box 
       this.lstCurrentItems.Items.Remove(a);
