@@ -121,19 +121,22 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 }
             }
 
+            var previousCategory = currentCategory;
             currentCategory = newCategory;
 
             try
             {
                 var settingsView = View(currentCategory);
                 var applyCancel = settingsView.ViewModel as IApplyCancelCommands;
-                if (applyCancel != null)
+                if (applyCancel != null && applyCancelCommands.Contains(applyCancel) == false)
                     applyCancelCommands.Add(applyCancel);
                 BrdEditor.Child = settingsView;
             }
             catch (Exception ex)
             {
                 log.WarnException("Cannot create settings view for category " + currentCategory + ". Restore previous category and continue.", ex);
+                currentCategory = previousCategory;
+                LstCategories.SelectedItem = LstCategories.Items.OfType<Category>().FirstOrDefault(p => p.CategoryName == currentCategory);
             }
         }
 
