@@ -129,17 +129,15 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 }
             }
 
-            // Set only after the old editor passes validation, so a refused switch keeps pointing
-            // at the editor that still has errors.
-            oldSelection = localSelection;
-
+            // Set only after the old editor passes validation and the new view is created, so a
+            // refused switch keeps pointing at the editor that still has errors.
             try
             {
                 View view = SetEditor(localSelection);
-                // A view comes from the cache on every revisit, so the same view model can be
-                // added to savableViewModels more than once and will then be applied or cancelled
-                // more than once.
-                if (view.ViewModel is IApplyCancelCommands vm)
+                oldSelection = localSelection;
+                // A view comes from the cache on every revisit, so its view model is added to
+                // savableViewModels only once.
+                if (view.ViewModel is IApplyCancelCommands vm && !savableViewModels.Contains(vm))
                 {
                     savableViewModels.Add(vm);
                 }
