@@ -32,6 +32,8 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
         private readonly IDevEnvViewManager _viewManager;
 
+        private readonly HashSet<View> _visitedViews = new HashSet<View>();
+
         private bool _eventsInitialized;
 
         private string _activeSetting;
@@ -234,6 +236,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
         private void ApplyAll(IList<IApplyCancelCommands> applyCommands, bool preview)
         {
+            _visitedViews.Clear();
             foreach (var v in _viewMap.Values.ToList())
             {
                 CheckDependencies(v, applyCommands, preview);
@@ -259,12 +262,18 @@ namespace Cognex.Designer.IDE.Internal.Windows
                 return;
             }
 
+            // A view already entered in this pass is not entered again, which stops the recursion
+            // on views that name each other.
+            if (!_visitedViews.Add(view))
+            {
+                return;
+            }
+
             if (!string.IsNullOrEmpty(dependentSetting.PreRequisites))
             {
                 var preReqView = GetView(dependentSetting.PreRequisites);
                 var preReqCommand = preReqView.ViewModel as IApplyCancelCommands;
-                // A prerequisite whose command has already run is not visited again; this also
-                // stops the recursion on a pair of views that name each other.
+                // A prerequisite whose command has already run is not visited again.
                 if (preReqCommand != null && !applyCommands.Contains(preReqCommand))
                 {
                     CheckDependencies(preReqView, applyCommands, preview);
