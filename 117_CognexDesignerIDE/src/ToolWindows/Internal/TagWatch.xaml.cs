@@ -73,6 +73,7 @@ internal partial class TagWatchList : ToolViewModelBase
             {
                 // Detaching from the old timer stops it from raising ticks into this instance
                 // after it has been replaced.
+                this.timer.Stop();
                 this.timer.Tick -= this.Event_Tick;
             }
 
@@ -251,10 +252,11 @@ internal partial class TagWatchList : ToolViewModelBase
     private void OnMouseDragOver(object sender, DragEventArgs e)
     {
         if (e.Data.GetDataPresent("tag") ||
-            e.Data.GetDataPresent(typeof(string)))
+            e.Data.GetDataPresent(typeof(string)) ||
+            e.Data.GetDataPresent("System.Collections.ObjectModel.ReadOnlyCollection`1[[Cognex.Designer.IDE.Explorer.IBaseNode]]"))
         {
-            // Only "tag" and plain string data are offered Copy; tree-node drops get None here
-            // even though DataGridDrop can handle them.
+            // "tag", plain string and tree-node data are offered Copy, matching what DataGridDrop
+            // can handle.
             this.dragEffects = DragDropEffects.Copy;
         }
         else
