@@ -84,9 +84,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 
             if (typeColumn != null && typeColumn.DisplayIndex >= 0)
             {
-                // DisplayIndex is used as an index into Columns; this picks the Type column only
-                // while display order matches collection order.
-                this.dataGrid.Columns[typeColumn.DisplayIndex].IsReadOnly = !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestMode);
+                // The found column is updated directly, whatever its display position.
+                typeColumn.IsReadOnly = !this.WatchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestMode);
             }
         }
 
@@ -209,8 +208,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         /// </summary>
         private void dataGrid_DragEnter(object sender, DragEventArgs e)
         {
-            // Explorer item drops get None here, although Drop can handle that format.
-            if (e.Data.GetDataPresent(typeof(string[])) || e.Data.GetDataPresent(typeof(string)))
+            // Every format that Drop can handle gets Copy here.
+            if (e.Data.GetDataPresent(typeof(string[])) || e.Data.GetDataPresent(typeof(string)) || e.Data.GetDataPresent(DropDataFormat.SelectedExplorerItems))
             {
                 this.dragEffects = DragDropEffects.Copy;
             }
