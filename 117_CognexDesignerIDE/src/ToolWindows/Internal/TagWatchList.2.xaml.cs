@@ -139,6 +139,10 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 			{
 				_dragEffects = DragDropEffects.Copy;
 			}
+			else if (e.Data.GetDataPresent(Resources.NodeSelection))
+			{
+				_dragEffects = DragDropEffects.Copy;
+			}
 			else
 			{
 				_dragEffects = DragDropEffects.None;
