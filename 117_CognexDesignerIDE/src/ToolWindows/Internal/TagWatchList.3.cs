@@ -46,7 +46,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             var column = dataGrid.Columns.FirstOrDefault(c => (string)c.Header == StringTable.Value);
             if (column != null && column.DisplayIndex >= 0)
             {
-                dataGrid.Columns[column.DisplayIndex].IsReadOnly = !watchListPropertyProvider.AreValuesEditable(isTestModeStarted);
+                column.IsReadOnly = !watchListPropertyProvider.AreValuesEditable(isTestModeStarted);
             }
         }
 
