@@ -61,7 +61,7 @@ internal partial class TagWatchList : ToolViewModelBase
 		{
 			// Editability is decided by the property provider, which is only told whether the mode
 			// is Designer; any other connected mode passes false.
-			dataGrid.Columns[valueColumn.DisplayIndex].IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Designer);
+			valueColumn.IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Designer);
 		}
 	}
 
@@ -110,6 +110,7 @@ internal partial class TagWatchList : ToolViewModelBase
 		dispatcherTimer.Interval = TimeSpan.FromSeconds(2.0);
 		// Assigning through the property moves the Tick handler to the new timer, so a second
 		// Loaded event does not leave the old timer also ticking.
+		RefreshTimer?.Stop();
 		RefreshTimer = dispatcherTimer;
 		RefreshTimer.Start();
 		dataGrid.ItemsSource = _watchListService.WatchedTags;
@@ -137,17 +138,17 @@ internal partial class TagWatchList : ToolViewModelBase
 		{
 			foreach (string item in (IEnumerable<string>)e.Data.GetData("Locator"))
 			{
-				// TrimStart removes any leading run of the characters in "Locator", not the
-				// literal prefix, so a tag name that itself begins with one of those letters loses
-				// them too.
-				_watchListService.TryAddToWatchList(item.TrimStart("Locator".ToCharArray()));
+				// Only the literal "Locator" prefix is removed, so the tag name itself is left
+				// intact.
+				_watchListService.TryAddToWatchList(item.StartsWith("Locator", StringComparison.Ordinal) ? item.Substring("Locator".Length) : item);
 			}
 		}
 		else if (e.Data.GetDataPresent(typeof(string)))
 		{
-			// Plain text drops use the same character-set trim as locator drops, so text and
+			// Plain text drops use the same prefix removal as locator drops, so text and
 			// locator payloads arrive at the service in the same form.
-			string rowData = e.Data.GetData(typeof(string)).ToString().TrimStart("Locator".ToCharArray());
+			string rowData = e.Data.GetData(typeof(string)).ToString();
+			rowData = rowData.StartsWith("Locator", StringComparison.Ordinal) ? rowData.Substring("Locator".Length) : rowData;
 			_watchListService.TryAddToWatchList(rowData);
 		}
 		else if (e.Data.GetDataPresent("CognexDesigner.IDE.explorer_row_drop"))
