@@ -69,9 +69,8 @@ internal partial class TagWatchList : ToolViewModelBase
         if (idColumn == null || idColumn.DisplayIndex < 0)
             return;
 
-        // The column is looked up by its display index, so this only hits the ID column while
-        // display order matches collection order.
-        dataGrid.Columns[idColumn.DisplayIndex].IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestModeStarted);
+        // The flag is set on the ID column found above, whatever its display position.
+        idColumn.IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestModeStarted);
     }
 }
 
@@ -86,7 +85,10 @@ partial class TagWatchList
         // OnLoaded can run more than once, so the handler is detached from the old timer first so
         // it doesn't tick alongside the new one.
         if (this._dispatcherTimer != null)
+        {
+            this._dispatcherTimer.Stop();
             this._dispatcherTimer.Tick -= OnDispatcherTimerElapsed;
+        }
 
         this._dispatcherTimer = new DispatcherTimer
         {
