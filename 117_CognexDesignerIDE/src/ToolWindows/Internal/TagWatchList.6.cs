@@ -58,7 +58,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
                 {
                     // Values are editable only when the provider allows it for the current mode.
                     // It is told whether that mode is TestMode.
-                    this.dataGrid.Columns[column.DisplayIndex].IsReadOnly =
+                    column.IsReadOnly =
                         !this._watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestMode);
                 }
             }
@@ -73,6 +73,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
                 {
                     if(this._localTimer != null)
                     {
+                        this._localTimer.Stop();
                         this._localTimer.Tick -= this.OnTimer;
                     }
 
@@ -96,7 +97,18 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             {
                 this._isLoadedHandlerAttached = true;
                 this.Loaded += this.OnDataGridLoaded;
+                this.Unloaded += this.OnDataGridUnloaded;
             }
+        }
+
+        private void OnDataGridUnloaded(object sender, RoutedEventArgs e)
+        {
+            this._timer?.Stop();
+        }
+
+        private static string RemoveAtPrefix(string value)
+        {
+            return value.StartsWith("AT", StringComparison.Ordinal) ? value.Substring(2) : value;
         }
 
         private void OnPropertyChanged(object? sender, PropertyChangedEventArgs e)
@@ -122,7 +134,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             DispatcherTimer timer = new DispatcherTimer();
             // All watched tags are refreshed every two seconds.
             timer.Interval = TimeSpan.FromSeconds(2);
-            // Assigning through the _timer setter unhooks Tick from any earlier timer. If Loaded
+            // Assigning through the _timer setter stops and unhooks any earlier timer. If Loaded
             // fires again, only the newest timer drives OnTimer.
             this._timer = timer;
             this._timer.Start();
@@ -151,18 +163,17 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             {
                 foreach(string? item in (System.Collections.Generic.IEnumerable<string>)e.Data.GetData(DropDataFormat.Content))
                 {
-                    // TrimStart with a char array removes every leading 'A' and 'T' character, not
-                    // just an "AT" prefix. For example, "ATCam1" becomes "Cam1".
-                    this._watchListService.TryAddToWatchList(item.TrimStart("AT".ToCharArray()));
+                    // Only a leading "AT" prefix is removed. For example, "ATCam1" becomes "Cam1".
+                    this._watchListService.TryAddToWatchList(RemoveAtPrefix(item));
                 }
 
             }
             else if(((IDataObject)e.Data).GetDataPresent(typeof(string)))
             {
                 string? atPath = ((IDataObject)e.Data).GetData(typeof(string)).ToString();
-                // The same character-set trim applies to a dropped plain string before it is added
+                // The same prefix removal applies to a dropped plain string before it is added
                 // to the watch list.
-                atPath = atPath.TrimStart("AT".ToCharArray());
+                atPath = RemoveAtPrefix(atPath);
                 this._watchListService.TryAddToWatchList(atPath);
             }
             else if(((IDataObject)e.Data).GetDataPresent(DropDataFormat.Explorer))
@@ -190,7 +201,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         private void OnEnter(object sender, DragEventArgs e)
         {
             if(e.Data.GetDataPresent(DropDataFormat.Content)
-                || ((IDataObject)e.Data).GetDataPresent(typeof(string)))
+                || ((IDataObject)e.Data).GetDataPresent(typeof(string))
+                || ((IDataObject)e.Data).GetDataPresent(DropDataFormat.Explorer))
             {
                 // The effect is chosen once on enter and stored, so DragOver can repeat it without
                 // inspecting the data again.
