@@ -38,7 +38,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
                 return;
             }
 
-            dataGrid.Columns[valueColumn.DisplayIndex].IsReadOnly = !H5yvyL52tM.AreValuesEditable(args.Mode == DevEnvMode.Editing);
+            valueColumn.IsReadOnly = !H5yvyL52tM.AreValuesEditable(args.Mode == DevEnvMode.Editing);
         }
 
         private DispatcherTimer RefreshTimer {
@@ -76,6 +76,9 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
         }
 
         private void TagWatchList_Loaded(object sender, RoutedEventArgs e) {
+            if (RefreshTimer != null) {
+                RefreshTimer.Stop();
+            }
             DispatcherTimer timer = new DispatcherTimer();
             timer.Interval = TimeSpan.FromSeconds(2d);
             RefreshTimer = timer;
@@ -122,7 +125,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
         }
 
         private void DataGrid_DragEnter(object sender, DragEventArgs e) {
-            if (e.Data.GetDataPresent(LookupString(4374)) || e.Data.GetDataPresent(typeof(string))) {
+            if (e.Data.GetDataPresent(LookupString(4374)) || e.Data.GetDataPresent(typeof(string)) || e.Data.GetDataPresent(LookupString(4440))) {
                 dragEffects = DragDropEffects.Copy;
             }
             else {
