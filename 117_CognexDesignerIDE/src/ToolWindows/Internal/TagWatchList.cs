@@ -77,6 +77,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
                 {
                     if (this._timer != null)
                     {
+                        this._timer.Stop();
                         this._timer.Tick -= new EventHandler(this.OnTimerOnTick);
                     }
                     this._timer = value;
@@ -145,17 +146,17 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         {
             if (e.Data.GetDataPresent(DataFormat.Text))
             {
-                foreach (string str in (IEnumerable<string>)e.Data.GetData(DataFormat.Text))
+                foreach (string str in new[] { (string)e.Data.GetData(DataFormat.Text) })
                 {
-                    // TrimStart removes any run of leading 'C', 'S' or 'V' characters, not just
-                    // one literal prefix, so "CSVTank" becomes "Tank" and "Speed" becomes "peed".
-                    this.watchListService.TryAddToWatchList(str.TrimStart(DataFormat.CommaSeparatedValue.ToCharArray()));
+                    // Only one literal "CSV" prefix is removed, so "CSVTank" becomes "Tank" and
+                    // "Speed" stays "Speed".
+                    this.watchListService.TryAddToWatchList(TrimFormatPrefix(str));
                 }
                 return;
             }
             if (e.Data.GetDataPresent(typeof(string)))
             {
-                string data = e.Data.GetData(typeof(string)).ToString().TrimStart(DataFormat.CommaSeparatedValue.ToCharArray());
+                string data = TrimFormatPrefix(e.Data.GetData(typeof(string)).ToString());
                 this.watchListService.TryAddToWatchList(data);
                 return;
             }
@@ -173,6 +174,13 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
             }
         }
 
+        private static string TrimFormatPrefix(string value)
+        {
+            return value.StartsWith(DataFormat.CommaSeparatedValue, StringComparison.Ordinal)
+                ? value.Substring(DataFormat.CommaSeparatedValue.Length)
+                : value;
+        }
+
         /// <summary>
         /// Runs on DragEnter; the effect chosen here is stored so that DragOver can repeat it
         /// without checking the data again.
@@ -184,6 +192,10 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
                 this._allowedEffects = DragDropEffects.Copy;
             }
             else if (e.Data.GetDataPresent(typeof(string)))
+            {
+                this._allowedEffects = DragDropEffects.Copy;
+            }
+            else if (e.Data.GetDataPresent("BaseNodeList"))
             {
                 this._allowedEffects = DragDropEffects.Copy;
             }
