@@ -52,9 +52,9 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 				return;
 			}
 
-			// The Value column is indexed by its display position, so this assumes no column has
-			// been reordered; otherwise another column gets the read-only setting.
-			dataGrid.Columns[column.DisplayIndex].IsReadOnly = !((IWatchListPropertyProvider)watchListPropertyProvider).AreValuesEditable(args.Mode == DevEnvMode.TestRunning);
+			// The Value column found above gets the read-only setting directly, whatever its
+			// display position.
+			column.IsReadOnly = !((IWatchListPropertyProvider)watchListPropertyProvider).AreValuesEditable(args.Mode == DevEnvMode.TestRunning);
 		}
 
 		private DispatcherTimer RefreshTimer
@@ -101,11 +101,16 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 		}
 
 		/// <summary>
-		/// Each Loaded event builds a new timer; the setter unhooks the previous one but does not
-		/// stop it.
+		/// Each Loaded event builds a new timer; the previous one is stopped here and unhooked by
+		/// the setter.
 		/// </summary>
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
+			if (RefreshTimer != null)
+			{
+				RefreshTimer.Stop();
+			}
+
 			var timer = new DispatcherTimer();
 			timer.Interval = TimeSpan.FromSeconds(2);
 			RefreshTimer = timer;
@@ -181,6 +186,10 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 				dragEffects = DragDropEffects.Copy;
 			}
 			else if (e.Data.GetDataPresent(typeof(string)))
+			{
+				dragEffects = DragDropEffects.Copy;
+			}
+			else if (e.Data.GetDataPresent("CF_NODE_LIST"))
 			{
 				dragEffects = DragDropEffects.Copy;
 			}
