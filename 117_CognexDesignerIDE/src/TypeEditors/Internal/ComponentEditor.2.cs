@@ -43,6 +43,8 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
         public override void Attach(object initialValue, Type expectedDataType, object[] options)
         {
             base.Attach(initialValue, expectedDataType, options);
+            _register.ComponentAdded -= HandleComponentInserted;
+            _register.ComponentRemoving -= HandleComponentRemoving;
             // options[0] must be a Type; options[1], if present, must be convertible to bool and
             // selects short names.
             if (options != null && options.Length > 0)
@@ -67,8 +69,8 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
             Editor.DisplayMemberPath = nameof(ComponentItem.DisplayName);
             Editor.SelectedValuePath = nameof(ComponentItem.ComponentName);
             Editor.ItemsSource = _items;
-            // Each Attach call with options adds another subscription; none are removed in this
-            // class.
+            // Each Attach call replaces any earlier subscription; unloading removes it and loading
+            // restores it.
             _register.ComponentAdded += HandleComponentInserted;
             _register.ComponentRemoving += HandleComponentRemoving;
         }
@@ -90,6 +92,8 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
         /// </summary>
         private void EditorOnUnloaded(object sender, RoutedEventArgs routedEventArgs)
         {
+            _register.ComponentAdded -= HandleComponentInserted;
+            _register.ComponentRemoving -= HandleComponentRemoving;
             if (_items == null)
                 return;
             foreach (ComponentItem item in _items)
@@ -98,6 +102,13 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
 
         private void EditorLoaded(object sender, RoutedEventArgs e)
         {
+            if (Editor.ItemsSource != null)
+            {
+                _register.ComponentAdded -= HandleComponentInserted;
+                _register.ComponentRemoving -= HandleComponentRemoving;
+                _register.ComponentAdded += HandleComponentInserted;
+                _register.ComponentRemoving += HandleComponentRemoving;
+            }
             // Shows the empty choice instead of no selection when the bound name matches no item.
             if (Editor.SelectedItem == null)
                 Editor.SelectedItem = EmptyItem;
