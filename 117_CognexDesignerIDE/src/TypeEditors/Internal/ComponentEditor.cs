@@ -45,11 +45,22 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
             {
                 if (Editor.SelectedItem == null)
                     Editor.SelectedItem = _emptyComponentItem;
+
+                if (Editor.ItemsSource != null)
+                {
+                    _register.ComponentAdded -= OnRegisterComponentAdded;
+                    _register.ComponentRemoving -= OnRegisterComponentRemoving;
+                    _register.ComponentAdded += OnRegisterComponentAdded;
+                    _register.ComponentRemoving += OnRegisterComponentRemoving;
+                }
             };
             // Disconnecting each item unhooks its rename handler and releases its proxy. The empty
             // item has no proxy and is skipped.
             Editor.Unloaded += (a, b) =>
             {
+                _register.ComponentAdded -= OnRegisterComponentAdded;
+                _register.ComponentRemoving -= OnRegisterComponentRemoving;
+
                 if (_internalCollection == null)
                     return;
 
@@ -61,6 +72,9 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
         public override void Attach(object initialValue, Type expectedDataType, object[] options)
         {
             base.Attach(initialValue, expectedDataType, options);
+
+            _register.ComponentAdded -= OnRegisterComponentAdded;
+            _register.ComponentRemoving -= OnRegisterComponentRemoving;
 
             // Without options there is no component type, so the list stays empty and no register
             // events are subscribed.
@@ -118,7 +132,10 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
             {
                 var item = _internalCollection.FirstOrDefault(ce => ce.ComponentName == name);
                 if (item != null)
+                {
                     _internalCollection.Remove(item);
+                    item.Disconnect();
+                }
 
                 var selectedItem = Editor.SelectedItem as ComponentItem;
                 if (selectedItem == null)
