@@ -88,7 +88,19 @@ namespace Cognex.Designer.IDE.TypeEditors
                     return;
                 }
 
-                multiBinding.Bindings.Add(defaultBinding);
+                MultiBinding extendedBinding = new MultiBinding();
+                extendedBinding.Converter = multiBinding.Converter;
+                extendedBinding.ConverterParameter = multiBinding.ConverterParameter;
+                extendedBinding.ConverterCulture = multiBinding.ConverterCulture;
+                extendedBinding.Mode = multiBinding.Mode;
+                extendedBinding.UpdateSourceTrigger = multiBinding.UpdateSourceTrigger;
+                foreach (BindingBase existingBinding in multiBinding.Bindings)
+                {
+                    extendedBinding.Bindings.Add(existingBinding);
+                }
+
+                extendedBinding.Bindings.Add(defaultBinding);
+                BindingOperations.SetBinding(this.Editor, ValueProperty, extendedBinding);
                 return;
             }
 
