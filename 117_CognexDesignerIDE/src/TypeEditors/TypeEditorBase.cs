@@ -60,7 +60,12 @@ namespace Cognex.Designer.IDE.TypeEditors
             // give three inner bindings.
             if (existingMultiBinding != null)
             {
-                existingMultiBinding.Bindings.Add(myBinding);
+                var grownMultiBinding = new MultiBinding();
+                grownMultiBinding.Converter = existingMultiBinding.Converter;
+                foreach (var innerBinding in existingMultiBinding.Bindings)
+                    grownMultiBinding.Bindings.Add(innerBinding);
+                grownMultiBinding.Bindings.Add(myBinding);
+                BindingOperations.SetBinding(Editor, ValueProperty, grownMultiBinding);
                 return;
             }
 
