@@ -109,7 +109,7 @@ namespace Cognex.Designer.IDE.TypeEditors
                 }
 
                 this.hasEditor = value;
-                this.OnPropertyChanged("'");
+                this.OnPropertyChanged(nameof(HasEditor));
             }
         }
 
@@ -198,7 +198,7 @@ namespace Cognex.Designer.IDE.TypeEditors
         public IList<object> TypeEditorOptions
         {
             get { return (object[])this.GetValue(TypeEditorOptionsProperty); }
-            set { this.SetValue(TypeEditorOptionsProperty, value); }
+            set { this.SetValue(TypeEditorOptionsProperty, value as object[] ?? value?.ToArray()); }
         }
 
         /// <summary>
