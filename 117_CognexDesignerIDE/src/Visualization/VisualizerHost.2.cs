@@ -191,8 +191,8 @@ namespace Cognex.Designer.IDE.Visualization
 		{
 			if (this.visualizer != null)
 			{
-				// Any exception from the visualizer is swallowed, so the previous content stays on
-				// screen.
+				// Any exception from the visualizer is caught, and its message replaces the inline
+				// content.
 				try
 				{
 					this.visualizer.Subject = this.value;
@@ -208,8 +208,12 @@ namespace Cognex.Designer.IDE.Visualization
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					if (!this.visualizer.IsComplex)
+					{
+						this.TextContent.Content = ex.Message;
+					}
 				}
 			}
 		}
