@@ -178,6 +178,14 @@ namespace Cognex.Designer.IDE.Visualization
         {
             // A null result means no visualizer handles this type, and SupportsVisualization then
             // reports false.
+            this.TextContent.Content = null;
+            this.Sep.Visibility = System.Windows.Visibility.Visible;
+
+            if (_visualizer is IDisposable disposable)
+            {
+                disposable.Dispose();
+            }
+
             _visualizer = _service.CreateVisualizer(_typeToVisualize);
 
             if (_visualizer == null)
