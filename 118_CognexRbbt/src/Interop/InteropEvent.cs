@@ -64,6 +64,12 @@ namespace Cognex.Rbbt.Interop
                 if (_eventHandlers.TryGetValue(eventId, out var eventHandler))
                 {
                     ((InteropEventHandler<TArgs>) eventHandler).RemoveHandler(eventSourceHandle, handler);
+                    // A proxy left without handlers is dropped, so a later subscriber gets a freshly
+                    // connected one.
+                    if (!((InteropEventHandler<TArgs>) eventHandler).HasSubscribers)
+                    {
+                        _eventHandlers.TryRemove(eventId, out _);
+                    }
                 }
             }
         }
@@ -164,7 +170,12 @@ namespace Cognex.Rbbt.Interop
             // its function pointer.
             _unpinDelegate = () =>
             {
-                EventManager.Release<T>(_address, _eventId);
+                // A proxy left by its last handler is no longer held by the manager, so it unpins
+                // itself.
+                if (_subscribers.Count == 0)
+                    Release();
+                else
+                    EventManager.Release<T>(_address, _eventId);
             };
             Subscribe(handle.SharedPtr, _eventId,
                 Marshal.GetFunctionPointerForDelegate(_unpinDelegate));
@@ -214,5 +225,7 @@ namespace Cognex.Rbbt.Interop
         }
 
         private bool Pinned => _gcHandle.IsAllocated;
+
+        internal bool HasSubscribers => _subscribers.Count != 0;
     }
 }
