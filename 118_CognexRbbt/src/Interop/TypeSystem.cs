@@ -119,6 +119,7 @@ namespace Cognex.Rbbt.Interop
             // one takes the id returned by its registration.
             TypeIdBoolean = RegisterType("Boolean", typeof(bool));
             TypeIdString  = RegisterType("String", typeof(string));
+            TypeIdFloat   = RegisterType("Float", typeof(float));
             TypeIdDouble  = RegisterType("Double", typeof(double));
 
             // Signed and unsigned names map to the matching C# types, e.g. "Int8" to sbyte and
