@@ -21,13 +21,14 @@ namespace Cognex.InSight.Controls.Display.Internal
 
       protected virtual unsafe void Dispose( [MarshalAs( UnmanagedType.U1 )] bool disposing )
       {
-         if ( disposing )
+         if ( disposing && mResults != null )
          {
             // Native results are freed only when disposing is true, so a finalizer call releases
             // nothing.
             Module1.cip_lineSegmentFinderResultSet_destruct( mResults );
 
             Module1.delete( mResults );
+            mResults = null;
          }
       }
 
@@ -35,8 +36,8 @@ namespace Cognex.InSight.Controls.Display.Internal
       {
          Dispose( true );
 
-         // Calling Dispose twice would destruct and free mResults a second time, because the
-         // pointer is not cleared.
+         // Calling Dispose twice does not destruct and free mResults a second time, because the
+         // pointer is cleared.
          GC.SuppressFinalize( this );
       }
    }
