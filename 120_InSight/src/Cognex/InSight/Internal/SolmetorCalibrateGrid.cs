@@ -140,13 +140,13 @@ namespace Cognex.InSight.Internal {
 			if (image == null)
 				throw new ArgumentException("bitmap");
 
-			// A zero pitch is rejected here even though the pitch is passed by ref and may be
+			// A zero pitch is allowed here, since the pitch is passed by ref and may be
 			// rewritten by the native side.
-			if (gridPitchX <= 0) {
-				throw new ArgumentOutOfRangeException("gridPitchX", gridPitchX, "The pitch must be positive.");
+			if (gridPitchX < 0) {
+				throw new ArgumentOutOfRangeException("gridPitchX", gridPitchX, "The pitch must not be negative.");
 			}
-			if (gridPitchY <= 0) {
-				throw new ArgumentOutOfRangeException("gridPitchY", gridPitchY, "The pitch must be positive.");
+			if (gridPitchY < 0) {
+				throw new ArgumentOutOfRangeException("gridPitchY", gridPitchY, "The pitch must not be negative.");
 			}
 
 			// At least three points are needed to describe the region, since a rectangle or
