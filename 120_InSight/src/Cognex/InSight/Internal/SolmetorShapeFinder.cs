@@ -142,8 +142,8 @@ namespace Cognex.InSight.Internal {
 			// Apply the modified settings
 			if (Parameters.Modified) {
 				ShapeFinder.Parameters parameters = Parameters.Raw;
-				// The return status of SetParameters is not checked.
-				ShapeFinder.SetParameters(mHandle.Handle, ref parameters);
+				// The return status of SetParameters is checked.
+				ShapeFinder.SetParameters(mHandle.Handle, ref parameters).ThrowIfFailed();
 			}
 
 			// Construct and use the detector
