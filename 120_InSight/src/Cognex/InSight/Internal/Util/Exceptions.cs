@@ -31,9 +31,9 @@ namespace Cognex.InSight.Internal.Util
         public static void ThrowOnError(int status,
                                         System.Func<int, string> formatGeneralErrorMessage)
         {
-            // Any non-negative status, including zero, counts as success and returns without
-            // throwing.
-            if (status >= 0)
+            // Any non-negative status other than BadArgument, including zero, counts as success
+            // and returns without throwing.
+            if (status >= 0 && status != (int) CvtErrorCodes.BadArgument)
             {
                 // Success, no exception
             }
@@ -42,8 +42,8 @@ namespace Cognex.InSight.Internal.Util
                 switch (status)
                 {
 
-                // BadArgument is positive (0x10000009), so this case can never be reached while
-                // only negative statuses enter the switch.
+                // BadArgument is positive (0x10000009), so it is the only non-negative status that
+                // enters the switch.
                 case (int) CvtErrorCodes.BadArgument:
                     throw new ArgumentOutOfRangeException();
 
