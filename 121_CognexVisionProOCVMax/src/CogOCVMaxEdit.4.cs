@@ -347,9 +347,9 @@ namespace Cognex.VisionPro.OCVMax
                     return;
                 }
                 int iCharCount = Subject.Pattern.GetCharacterCount(0, 0); // both base indexes 0
-                // The array is one element longer than the count, so the last char stays '\0' and
-                // gets carried into the text box string.
-                char[] achAlphabet = new char[iCharCount + 1];
+                // The array holds exactly the counted characters, so nothing extra is carried into
+                // the text box string.
+                char[] achAlphabet = new char[iCharCount];
                 for (int i = 0; i <= (iCharCount - 1); i++)
                 {
                     achAlphabet[i] = charIterator.GetDisplayCharacter();
