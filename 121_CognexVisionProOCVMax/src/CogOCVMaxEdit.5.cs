@@ -649,7 +649,7 @@ namespace Cognex.VisionPro.OCVMax
 			{
 				return;
 			}
-			OpenFileDialog openFileDialog = new OpenFileDialog();
+			using OpenFileDialog openFileDialog = new OpenFileDialog();
 			string currentFile = selectedFontFileTextBox.Text;
 			if (Operators.CompareString(currentFile, "", false) != 0)
 			{
@@ -795,7 +795,7 @@ namespace Cognex.VisionPro.OCVMax
 			else
 			{
 				int charCode = availableCharacterKeys[selectedIndex];
-				if (charCode > 65536)
+				if (charCode > 65535)
 				{
 					charCode = (int)Math.Round((double)charCode / 65536.0);
 				}
