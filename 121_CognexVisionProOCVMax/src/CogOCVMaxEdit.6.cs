@@ -373,10 +373,9 @@ namespace Cognex.VisionPro.OCVMax
 				if (CharIter != null)
 				{
 					int count = Subject.Pattern.GetCharacterCount(0, 0);
-					// The array has one extra slot left as '\0', so sOld ends in a NUL and never
-					// equals the box text; the comparison below is always true and the text is
-					// always checked again.
-					char[] charsOld = new char[count + 1];
+					// The array holds exactly the current characters, so sOld equals the box text
+					// when nothing was edited and the text is then left alone.
+					char[] charsOld = new char[count];
 					for (int i = 0; i <= count - 1; i++)
 					{
 						charsOld[i] = CharIter.GetDisplayCharacter();
@@ -426,7 +425,7 @@ namespace Cognex.VisionPro.OCVMax
 				if (CharIter != null)
 				{
 					int count = Subject.Pattern.GetCharacterCount(0, 0);
-					char[] charsOld = new char[count + 1];
+					char[] charsOld = new char[count];
 					for (int i = 0; i <= count - 1; i++)
 					{
 						charsOld[i] = CharIter.GetDisplayCharacter();
