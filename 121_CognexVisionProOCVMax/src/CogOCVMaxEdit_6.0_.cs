@@ -108,12 +108,11 @@ namespace Cognex.VisionPro.OCVMax
                 // get the number of characters
                 int maxIndex = pModel.GetCharacterCount(0, 0);
                 // The result is clamped to the last position. Example: with 5 characters and index
-                // 4, 5 becomes 4, so nothing changes. With 0 characters this gives -1, which
-                // differs from the current index and is stored.
+                // 4, 5 becomes 4, so nothing changes. With 0 characters the index stays at 0.
                 int newIndex = mWildcardsCharacterIndex + 1;
                 if (newIndex >= maxIndex)
                 {
-                    newIndex = maxIndex - 1;
+                    newIndex = Math.Max(maxIndex - 1, 0);
                 }
 
                 // changed?
