@@ -84,10 +84,10 @@ namespace Cognex.Designer.Authentication.IDE
                     var originalField = fields.FirstOrDefault(s => s.Name == column.ColumnName);
                     if (this.table.Columns.Contains(column.ColumnName))
                         value = row[column.ColumnName];
-                    // A column missing from the old table, or whose field type differs from the
-                    // column type, falls back to the field's default instead of carrying over a
-                    // value of the wrong type.
-                    if (value == null || originalField.Type != column.DataType) {
+                    // A column missing from the old table, or whose old column type differs from
+                    // the new column type, falls back to the field's default instead of carrying
+                    // over a value of the wrong type.
+                    if (value == null || this.table.Columns[column.ColumnName].DataType != column.DataType) {
                         newRow[column.ColumnName] = originalField.DefaultValue;
                         continue;
                     }
