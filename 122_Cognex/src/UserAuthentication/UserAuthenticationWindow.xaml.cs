@@ -117,7 +117,7 @@ namespace UserAuthentication
                     {
                         newRow[column.ColumnName] = userField.DefaultValue;
                     }
-                    else if (userField.Type != column.DataType)
+                    else if (this.userEntries.Columns[column.ColumnName].DataType != column.DataType)
                     {
                         newRow[column.ColumnName] = userField.DefaultValue;
                     }
