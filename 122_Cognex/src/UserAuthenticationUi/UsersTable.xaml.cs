@@ -143,9 +143,9 @@ namespace UserAuthenticationUi
                     }
 
                     // A value counts only when the old column existed and the field's type still
-                    // matches the column's type; a renamed or retyped property falls back to the
+                    // matches the old column's type; a renamed or retyped property falls back to the
                     // field default. Note that a DBNull cell is not null, so it is copied as is.
-                    if (value != null && field.Type == column.DataType)
+                    if (value != null && field.Type == this._databaseObject.Columns[column.ColumnName].DataType)
                     {
                         newRow[column.ColumnName] = value;
                     }
