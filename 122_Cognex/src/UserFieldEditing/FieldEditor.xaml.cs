@@ -228,6 +228,7 @@ namespace UserFieldEditing
             if (e.Key != Key.Delete || !(e.OriginalSource is DataGridCell)) return;
 
             DeleteSelectedObject();
+            ColumnDefinitionModified = true;
             e.Handled = true;
         }
 
