@@ -69,6 +69,8 @@ namespace UserFieldViewModels
                         DefaultValue = null;
                     }
                 }
+                OnPropertyChanged("DataType");
+                OnPropertyChanged("DataTypeId");
             }
         }
 
