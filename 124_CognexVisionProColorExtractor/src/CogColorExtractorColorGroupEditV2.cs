@@ -259,7 +259,8 @@ namespace Cognex.VisionPro.ColorExtractor
             // full image; larger ones go through ScaleImage.
             if (ww1 < 5 || wh1 < 5)
             {
-                bmp = new Bitmap(aSrcImage.ToBitmap(), new Size(ww, wh));
+                using (Bitmap fullBmp = aSrcImage.ToBitmap())
+                    bmp = new Bitmap(fullBmp, new Size(ww, wh));
             }
             else
             {
@@ -458,8 +459,10 @@ namespace Cognex.VisionPro.ColorExtractor
                     return;
                 DataGridView dgv = this.cogEditGrid1.DataGridView;
 
-                // This swatch is the image at its own size, not passed through BitmapFromImage.
-                Bitmap bmp = cheye.Image.ToBitmap();
+                // This swatch is scaled to the cell through BitmapFromImage, like the other rows.
+                int dstWidth = dgv.Rows[index].Cells[1].Size.Width;
+                int dstHeight = dgv.Rows[index].Cells[1].Size.Height;
+                Bitmap bmp = BitmapFromImage(cheye.Image, dstWidth, dstHeight);
                 dgv.Rows[index].Cells[1].Value = bmp;
             }
         } // end of colorChanged
@@ -553,7 +556,10 @@ namespace Cognex.VisionPro.ColorExtractor
                 int dstWidth = dgv.Rows[row.Index].Cells[1].Size.Width;
                 int dstHeight = dgv.Rows[row.Index].Cells[1].Size.Height;
                 Bitmap bmp = BitmapFromImage(srcImage, dstWidth, dstHeight);
+                Image oldImage = dgv.Rows[row.Index].Cells[1].Value as Image;
                 dgv.Rows[row.Index].Cells[1].Value = bmp;
+                if (oldImage != null && oldImage != bmp)
+                    oldImage.Dispose();
             }
         } // end of UpdateGridColor
         #endregion End of Private methods
