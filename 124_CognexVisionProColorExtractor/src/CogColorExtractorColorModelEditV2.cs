@@ -315,7 +315,7 @@ namespace Cognex.VisionPro.ColorExtractor
         return;
 
       // Make sure that the row index is within a valid range
-      if ((e.RowIndex < 0) || (e.RowIndex >= mGroups.Count))
+      if ((e.RowIndex < 0) || (e.RowIndex > mGroups.Count))
         return;
 
       DataGridView groupGrid = cogEditGrid1.DataGridView;
