@@ -401,6 +401,12 @@ namespace Cognex.VisionPro.ColorExtractor
             // Set enabled for controls that for some reason cannot be as widely
             // controlled by the property provider.
             SetEnabledForColorNonProperties(); // Called by CancelNewColor.
+
+            // Bring the child editors' electric indicators up to date once the run has ended.
+            if (!SubjectInUse)
+            {
+                ShowElectricIndicatorsChanged();
+            }
         }
 
         protected override Control CreateFloatingResultsControl()
