@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -161,13 +162,21 @@ namespace App.Progress
 			// Set before closing so that OnClosing lets this close through; without it the window
 			// could never shut.
 			this.canClose = true;
-			if (base.Dispatcher.CheckAccess())
+			Action close = () =>
 			{
 				base.Close();
+				if (t.IsFaulted)
+				{
+					ExceptionDispatchInfo.Capture(t.Exception.InnerException).Throw();
+				}
+			};
+			if (base.Dispatcher.CheckAccess())
+			{
+				close();
 			}
 			else
 			{
-				base.Dispatcher.Invoke(new Action(base.Close));
+				base.Dispatcher.BeginInvoke(close);
 			}
 		}
 	}
