@@ -44,11 +44,10 @@ namespace App.TableExplorer
 
                 ITableProxy table = ((ITableProxy)Subject);
 
-                // All is reported as the single word "Creating" rather than the flag list; any
-                // other combination lists each set flag.
+                // All is reported as the full flag list; any other combination lists each set flag.
                 if (table.AccessMode == TableAccessMode.All)
                 {
-                    access = "Creating";
+                    access = "Read, Write, Create";
                 }
                 else
                 {
