@@ -310,7 +310,7 @@ namespace Cognex.Designer.Database.IDE.Internal.Actions
 				return;
 			}
 
-			IDatabase parent = table.Parent;
+			IDatabase parent = (IDatabase)table.Parent;
 			string tableName = tableDefinitionEditor.TableName;
 			// Identical column sequences mean there is nothing to update, so no progress window is
 			// shown.
