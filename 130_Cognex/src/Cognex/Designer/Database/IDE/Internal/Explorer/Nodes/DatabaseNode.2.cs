@@ -208,8 +208,11 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 				bool flag = n.Subject == item;
 				return flag;
 			}, this);
-			// Throws if no node in this subtree has the removed item as its subject.
-			baseNode.Remove();
+			// Nothing is removed if no node in this subtree has the removed item as its subject.
+			if (baseNode != null)
+			{
+				baseNode.Remove();
+			}
 		}
 
 		private void DelayedInitChildren()
@@ -253,9 +256,12 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 			bool flag2 = flag;
 			if (flag2)
 			{
-				// The icon is not refreshed here; only a change to the connection string updates
-				// the description.
+				// A change to the connection string updates the description.
 				this.OnPropertyChanged("Description");
+			}
+			if (e.PropertyName == "IsConnected")
+			{
+				this.OnPropertyChanged("Icon");
 			}
 		}
 	}
