@@ -174,6 +174,10 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 			{
 				OnPropertyChanged("Children");
 			}
+			else if (e.PropertyName == "ConnectionString")
+			{
+				OnPropertyChanged(nameof(Description));
+			}
 		}
 
 		/// <summary>
