@@ -403,7 +403,7 @@ namespace Cognex.Designer.Database.IDE.Windows
     /// </summary>
     private void SetQueryParameters()
     {
-      var queryParameterCollection = _queryParameters ?? new Dictionary<string, QueryParameter>();
+      var queryParameterCollection = new Dictionary<string, QueryParameter>();
 
       // Parameter names are taken from the query text each time, so a name typed by hand without
       // using Add Parameter is still picked up.
@@ -481,6 +481,7 @@ namespace Cognex.Designer.Database.IDE.Windows
       {
         if (!PromptUserForParameters(cmd, cmdParameters))
         {
+          cmd.Dispose();
           return false;
         }
       }
