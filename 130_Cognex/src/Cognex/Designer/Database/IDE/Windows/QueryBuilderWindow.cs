@@ -266,7 +266,10 @@ namespace Cognex.Designer.Database.IDE.Windows
             // When there are parameters, nothing runs unless the user supplies values. Cancelling
             // returns false.
             if (parameters.Any() && !showParameterDialog(command, parameters))
+            {
+                command.Dispose();
                 return false;
+            }
 
             IEnumerable<DataRow>? results = null;
 
@@ -277,7 +280,7 @@ namespace Cognex.Designer.Database.IDE.Windows
             bool succeeded = true;
             try
             {
-                var reader = command.ExecuteReader();
+                using var reader = command.ExecuteReader();
                 prepareDataColumns(reader);
 
                 // A statement with no result columns shows the records-affected count in place of
