@@ -24,6 +24,7 @@ namespace Cognex.Designer.Database.IDE.Windows
             this.txtRowsToPublish.PreviewKeyDown += (oSender, oArgs) => HandleOkButtonEnabled();
             this.txtRowsToPublish.PreviewKeyUp += (oSender, oArgs) => HandleOkButtonEnabled();
             this.txtRowsToPublish.ValueChanged += (oSender, oArgs) => HandleOkButtonEnabled();
+            this.txtParameterChangedPeriod.PreviewKeyUp += (oSender, oArgs) => HandleOkButtonEnabled();
         }
 
         public bool AutoPublishRows
@@ -67,7 +68,8 @@ namespace Cognex.Designer.Database.IDE.Windows
             // Reads Text rather than Value, which may not yet reflect typed text; empty or
             // non-numeric text, or a number outside Minimum (1 in XAML) and Maximum, disables OK.
             var enabled = Int32.TryParse(this.txtRowsToPublish.Text, out var value) &&
-                          value >= this.txtRowsToPublish.Minimum && value <= this.txtRowsToPublish.Maximum;
+                          value >= this.txtRowsToPublish.Minimum && value <= this.txtRowsToPublish.Maximum &&
+                          Int32.TryParse(this.txtParameterChangedPeriod.Text, out _);
 
             if (enabled)
                 OkButtonIsEnabled = true;
