@@ -18,7 +18,7 @@ namespace Cognex.Designer.Database.IDE.Windows
       {
         // Upper-cased before comparing, so the resource names must be upper case for a match;
         // "integer" and "INTEGER" map alike.
-        string strValue = value.ToString().ToUpper();
+        string strValue = value.ToString().ToUpperInvariant();
         if (strValue.Equals(Properties.Resources.DataTypeInteger)
           || strValue.Equals(Properties.Resources.DataTypeNumeric)
           || strValue.Equals(Properties.Resources.DataTypeLongInteger)
@@ -43,7 +43,7 @@ namespace Cognex.Designer.Database.IDE.Windows
         return null;
       else if (value is string)
       {
-        string strValue = value.ToString().ToUpper();
+        string strValue = value.ToString().ToUpperInvariant();
 
         if (strValue.Equals(Properties.Resources.DataTypeLongInteger))
           return Properties.Resources.DataTypeText;
