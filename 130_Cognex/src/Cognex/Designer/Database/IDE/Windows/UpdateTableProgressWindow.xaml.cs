@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -99,7 +100,7 @@ namespace Cognex.Designer.Database.IDE.Windows
         private void UpdateProgressWindow_OnLoaded(object sender, RoutedEventArgs e)
         {
             // ExecuteAction runs as a task. The continuation runs however that task ends and
-            // closes the window on the UI thread.
+            // closes the window on the UI thread, where any failure of the task is then rethrown.
             Task.Factory.StartNew(ExecuteAction).ContinueWith(task =>
             {
                 // This must be set before Close, otherwise the Closing handler cancels the close.
@@ -107,12 +108,21 @@ namespace Cognex.Designer.Database.IDE.Windows
 
                 if (!Dispatcher.CheckAccess())
                 {
-                    Dispatcher.Invoke(Close);
+                    Dispatcher.BeginInvoke(new Action(() => CloseAndRethrow(task)));
                     return;
                 }
 
-                this.Close();
+                CloseAndRethrow(task);
             });
+        }
+
+        private void CloseAndRethrow(Task task)
+        {
+            this.Close();
+            if (task.IsFaulted)
+            {
+                ExceptionDispatchInfo.Capture(task.Exception.GetBaseException()).Throw();
+            }
         }
 
         public Action ExecuteAction;
