@@ -28,7 +28,7 @@ namespace Cognex.Designer.Database.IDE.Windows.Validators
                 return new ValidationResult(false, Resources.TheFilenameCannotBeEmpty);
             }
 
-            if (FilenameRegex.IsMatch(path))
+            if (!Path.IsPathRooted(path) && !FilenameRegex.IsMatch(path))
             {
                 return new ValidationResult(false, Resources.TheGivenTextIsNotAValidAbsolutePathOrFilename);
             }
