@@ -224,9 +224,9 @@ namespace DatabaseExplorer
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveTable(object table)
         {
-            // This assumes a node for the item exists; when none is found, Remove is called on the
-            // result of Find.
-            ExplorerBaseNode.Find<IBaseNode>(BaseNode => BaseNode.Subject == table, this).Remove();
+            // When no node is found for the item, for example because it was already removed,
+            // nothing is removed.
+            ExplorerBaseNode.Find<IBaseNode>(BaseNode => BaseNode.Subject == table, this)?.Remove();
         }
     }
 }
