@@ -320,8 +320,9 @@ namespace QueryEditor
             bool success = true;
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Reset();
+            stopwatch.Start();
+            System.Data.Common.DbDataReader reader = null;
             try {
-                System.Data.Common.DbDataReader reader;
                 reader = command.ExecuteReader();
                 this.CreateColumns(reader);
                 if ((reader.FieldCount > 0)) {
@@ -341,6 +342,9 @@ namespace QueryEditor
             finally {
                 double timeMs = stopwatch.ElapsedMilliseconds;
                 this.lblExecutionTime.Content = string.Format("QuertDialog_ExectionTimeMessageLabel", timeMs);
+                if (reader != null) {
+                    reader.Dispose();
+                }
                 command.Dispose();
             }
             return success;
