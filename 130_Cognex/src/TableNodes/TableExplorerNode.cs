@@ -149,11 +149,12 @@ namespace TableNodes
 
 		private void OnSubjectPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			// Only AccessMode and DataColumns changes refresh the description, since those are the
+			// Only AccessMode, BufferSize and DataColumns changes refresh the description, since those are the
 			// properties it is built from.
 			base.TryRaiseDescriptionPropertyChanged(e, new string[]
 			{
 				"AccessMode",
+				"BufferSize",
 				"DataColumns"
 			});
 		}
