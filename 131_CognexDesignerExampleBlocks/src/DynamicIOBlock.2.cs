@@ -81,7 +81,7 @@ namespace Cognex.Designer.ExampleBlocks
             { 
                 // ReconfigureIO runs even when SetBackingField saw no change, and in Single mode
                 // it forces the count back to 1.
-                SetBackingField( ref _ioCount, value, "IOCount");
+                SetBackingField( ref _ioCount, Math.Max( 1, value ), "IOCount");
 
                 ReconfigureIO();
             }
