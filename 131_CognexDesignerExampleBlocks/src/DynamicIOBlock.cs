@@ -133,6 +133,10 @@ namespace Cognex.Designer.ExampleBlocks
 		{
 			// Outputs are the inputs rotated by one. With 3 pins, Out1 = In3, Out2 = In1 and Out3
 			// = In2.
+			if (_outputPins.Count == 0 || _inputPins.Count == 0)
+			{
+				return;
+			}
 			_outputPins[0].Value = _inputPins[_inputPins.Count - 1].Value;
 			for (int i = 1; i < _outputPins.Count && _outputPins.Count > 1; i++)
 			{
@@ -162,7 +166,7 @@ namespace Cognex.Designer.ExampleBlocks
 			{
 				// Remove from the highest index down so RemoveAt does not shift pins still waiting
 				// to be removed. The block's Inputs collection is kept in step by name.
-				for (int num = _inputPins.Count - 1; num >= IOCount; num--)
+				for (int num = _inputPins.Count - 1; num >= Math.Max(IOCount, 0); num--)
 				{
 					base.Inputs.Remove(_inputPins[num].Name);
 					_inputPins.RemoveAt(num);
@@ -177,7 +181,7 @@ namespace Cognex.Designer.ExampleBlocks
 			}
 			else if (IOCount < _outputPins.Count)
 			{
-				for (int num2 = _outputPins.Count - 1; num2 >= IOCount; num2--)
+				for (int num2 = _outputPins.Count - 1; num2 >= Math.Max(IOCount, 0); num2--)
 				{
 					base.Outputs.Remove(_outputPins[num2].Name);
 					_outputPins.RemoveAt(num2);
