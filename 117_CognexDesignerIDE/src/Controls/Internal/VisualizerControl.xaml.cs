@@ -100,6 +100,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
         private void HandleShowButtonClick(object sender, RoutedEventArgs e)
         {
+            if (_visualizer == null && Value != null)
+            {
+                CreateVisualizer(Value.GetType());
+                Update();
+            }
+
             if (_visualizer == null)
             {
                 return;
@@ -122,7 +128,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
             WindowManager.ShowCenteredDialog(dialog);
 
             // The content is disposed and the visualizer dropped after the dialog call returns, so
-            // further clicks do nothing until CreateVisualizer assigns a new one.
+            // the next click asks CreateVisualizer for a new one.
             if (_visualizer.VisualizerContent is IDisposable disposable)
             {
                 disposable.Dispose();
