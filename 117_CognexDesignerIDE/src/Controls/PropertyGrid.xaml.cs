@@ -319,7 +319,7 @@ namespace Cognex.Designer.IDE.Controls
             ElementType = attr == null ? objectType.Name : attr.DisplayName;
 
             // Update Element Name property
-            if (!(propertyObject is IApplicationComponent applicationComponent))
+            if (!(propertyObject is IApplicationComponent applicationComponent) || applicationComponent.Handle == null)
             {
                 this.ElementNameVisibility = Visibility.Collapsed;
                 return;
