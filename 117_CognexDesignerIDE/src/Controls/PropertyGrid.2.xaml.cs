@@ -458,8 +458,12 @@ namespace Cognex.Designer.IDE.Controls
 			_objectCollectionPropertyItems.Clear();
 
 			// The subject is ignored, so every set is applied to the whole selection through
-			// SetPropertyOverride.
-			CustomSetProperty setPropertyOverride = (subject, path, value) => SetPropertyOverride(selectedObjects, path, value);
+			// SetPropertyOverride, or, when none is set, on each selected object directly.
+			CustomSetProperty setPropertyOverride = (subject, path, value) =>
+			{
+				if (SetPropertyOverride != null) SetPropertyOverride(selectedObjects, path, value);
+				else foreach (var selectedObject in selectedObjects) selectedObject.GetType().GetProperty(path).SetValue(selectedObject, value);
+			};
 
 			foreach (var objectCollectionProxy in objectCollectionProxies)
 			{
