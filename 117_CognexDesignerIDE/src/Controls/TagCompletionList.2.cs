@@ -150,7 +150,7 @@ namespace Cognex.Designer.IDE.Controls
 
 		private RegisterItemListViewModel<ITag> FilteredTags;
 
-		public static readonly DependencyProperty IncludeDollarSignProperty = DependencyProperty.Register("IncludeDollarSign", typeof(bool), typeof(TagCompletionList), new PropertyMetadata(false));
+		public static readonly DependencyProperty IncludeDollarSignProperty = DependencyProperty.Register("IncludeDollarSign", typeof(bool), typeof(TagCompletionList), new PropertyMetadata(false, (d, e) => ((TagCompletionList)d).IncludeDollarSignChanged?.Invoke(d, EventArgs.Empty)));
 
 		private bool writeAccessRequired;
 	}
