@@ -116,11 +116,11 @@ namespace MivaNix.Framework.Implementation
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (!(obj is ScriptBase other)) {
+            if (!(obj is ScriptBase other) || other.Handle == null) {
                 return false;
             }
             // Two script wrappers are equal when they wrap the same native address, so distinct
-            // wrappers over one native script compare equal.
+            // wrappers over one native script compare equal; a disposed other script is unequal.
             return other.GetHashCode() == GetHashCode() && other.Handle.Address.Equals(Handle.Address);
         }
 
