@@ -404,7 +404,7 @@ namespace MivaNix.Framework.Implementation
     /// </summary>
     public override bool Equals(object obj)
     {
-      if (!(obj is ToolBlockScript other))
+      if (!(obj is ToolBlockScript other) || other.Handle == null)
         return false;
 
       return (other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address));
