@@ -124,7 +124,10 @@ namespace Cognex.Designer.IDE.TypeEditors.Internal
                 // Remove item in combobox, if it exists
                 var ce = _items.FirstOrDefault(i => i.ComponentName == name);
                 if (ce != null)
+                {
                     _items.Remove(ce);
+                    ce.Disconnect();
+                }
 
                 // If removed component is selected, empty selection
                 var selectedItem = (ComponentItem)Editor.SelectedItem;
