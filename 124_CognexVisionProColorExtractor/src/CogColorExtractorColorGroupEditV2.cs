@@ -298,8 +298,8 @@ namespace Cognex.VisionPro.ColorExtractor
             if (mm_Colors == null)
                 return;
             // Indexes outside the group are ignored, so a row event the group did not cause does
-            // not reselect anything.
-            if (e.RowIndex < 0 || e.RowIndex >= mm_Colors.Count)
+            // not reselect anything. The color is already removed, so a last row gives RowIndex == Count.
+            if (e.RowIndex < 0 || e.RowIndex > mm_Colors.Count)
                 return;
             DataGridView dgv = this.cogEditGrid1.DataGridView;
             // When the grid is now empty there is no row left to select.
