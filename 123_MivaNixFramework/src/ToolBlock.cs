@@ -1282,8 +1282,7 @@ namespace MivaNix.Framework
         public override bool Equals(object obj)
         {
             if (!(obj is ToolBlock other)) return false;
-            // Equality rests on matching hash codes, which come from native addresses for wrappers
-            // of this type.
+            // Equality rests on matching native addresses of two wrappers of this type.
             return other.GetHashCode() == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address);
         }
 
