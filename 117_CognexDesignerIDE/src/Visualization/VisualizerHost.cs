@@ -230,8 +230,12 @@ namespace Cognex.Designer.IDE.Visualization
                     this.TextContent.Height = _visualizer.DefaultSize.Height;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (!_visualizer.IsComplex)
+                {
+                    this.TextContent.Content = ex.Message;
+                }
             }
         }
 
