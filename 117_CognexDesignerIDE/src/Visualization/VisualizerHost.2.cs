@@ -170,6 +170,15 @@ namespace Cognex.Designer.IDE.Visualization
 		{
 			// A null result leaves the host without a visualizer; SupportsVisualization then turns
 			// false and UpdateContent does nothing.
+			this.TextContent.Content = null;
+			this.Sep.Visibility = Visibility.Visible;
+
+			var disposable = this.visualizer as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+
 			this.visualizer = this.service.CreateVisualizer(this.contentType);
 
 			if (this.visualizer == null)
