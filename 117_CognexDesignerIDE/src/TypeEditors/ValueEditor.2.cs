@@ -149,7 +149,7 @@ namespace Cognex.Designer.IDE.TypeEditors
         {
             // The stored value must be an object[], or reading this property throws.
             get => (object[])GetValue(TypeEditorOptionsProperty);
-            set => SetValue(TypeEditorOptionsProperty, value);
+            set => SetValue(TypeEditorOptionsProperty, value as object[] ?? value?.ToArray());
         }
 
         #endregion
