@@ -52,6 +52,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
                 {
                     // Unhooking the old timer keeps a replaced instance from still driving
                     // updates.
+                    this.watchUpdateTimer.Stop();
                     this.watchUpdateTimer.Tick -= this.WatchUpdateTimer_Tick;
                 }
 
