@@ -57,6 +57,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 					return;
 				if (_refreshTimer != null)
 				{
+					_refreshTimer.Stop();
 					_refreshTimer.Tick -= OnTick;
 				}
 				_refreshTimer = value;
