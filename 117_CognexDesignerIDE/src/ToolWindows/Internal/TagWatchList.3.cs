@@ -125,7 +125,8 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
         private void DragEnter(object sender, DragEventArgs eventArgs)
         {
             if (!eventArgs.Data.GetDataPresent(DataFormats.FileDrop)
-                && !eventArgs.Data.GetDataPresent(typeof(string)))
+                && !eventArgs.Data.GetDataPresent(typeof(string))
+                && !eventArgs.Data.GetDataPresent(DropDataFormat.BASE_NODE_LIST))
             {
                 dragEffects = DragDropEffects.None;
             }
@@ -191,6 +192,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 
                 if (layoutUpdatedTimer != null)
                 {
+                    layoutUpdatedTimer.Stop();
                     layoutUpdatedTimer.Tick -= LayoutUpdateTimerTick;
                 }
 
