@@ -166,9 +166,8 @@ internal partial class TagWatchList : ToolViewModelBase
 
 	private void OnDataGridDragEnter(object sender, DragEventArgs e)
 	{
-		// Explorer row drags are given no Copy effect here, so the explorer branch in the drop
-		// handler only runs if the drag source allows the drop anyway.
-		if (e.Data.GetDataPresent(typeof(string)) || e.Data.GetDataPresent("Locator"))
+		// Every format that the drop handler takes, explorer rows among them, gets Copy here.
+		if (e.Data.GetDataPresent(typeof(string)) || e.Data.GetDataPresent("Locator") || e.Data.GetDataPresent("CognexDesigner.IDE.explorer_row_drop"))
 		{
 			_dragDropEffects = DragDropEffects.Copy;
 			e.Effects = DragDropEffects.Copy;
