@@ -161,10 +161,12 @@ partial class TagWatchList
 
     private void OnTagWatchListDragEnter(object sender, DragEventArgs e)
     {
-        // Explorer node drags get no copy effect here, even though OnDrop accepts them.
+        // Every format that OnDrop accepts, explorer nodes among them, gets the copy effect here.
         if (e.Data.GetDataPresent(DataFormats.FileDrop))
             _dragDropEffects = DragDropEffects.Copy;
         else if (e.Data.GetDataPresent(typeof(string)))
+            _dragDropEffects = DragDropEffects.Copy;
+        else if (e.Data.GetDataPresent("BaseNodeList$"))
             _dragDropEffects = DragDropEffects.Copy;
         else
             _dragDropEffects = DragDropEffects.None;
