@@ -125,9 +125,9 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
         private void PromotedItem(CollectionEditorWindow.Items item)
         {
-            // current and lstCurrentItems.Items are kept in the same order, so an index found in
-            // current is also valid for the list box. IndexOf returns the first match by Equals.
-            int num = this.current.IndexOf(item.Value);
+            // current and lstCurrentItems.Items are kept in the same order, so the row's index in
+            // the list box is also valid for current, even when equal values repeat.
+            int num = this.lstCurrentItems.Items.IndexOf(item);
             // The first item (index 0) can't move up, and the check also rejects -1 (item not
             // found).
             if (num > 0)
@@ -144,7 +144,7 @@ namespace Cognex.Designer.IDE.Internal.Windows
 
         private void DemotedItem(CollectionEditorWindow.Items item)
         {
-            int num = this.current.IndexOf(item.Value);
+            int num = this.lstCurrentItems.Items.IndexOf(item);
             // The last item can't move down. For a list of 3, only indexes 0 and 1 move.
             if (num < this.current.Count - 1)
             {
@@ -158,12 +158,11 @@ namespace Cognex.Designer.IDE.Internal.Windows
         }
 
         /// <summary>
-        /// Removes the item from both lists so they keep matching. current.Remove drops the first
-        /// equal value only.
+        /// Removes the item from both lists so they keep matching, at the row's own index.
         /// </summary>
         private void RemoveItem(CollectionEditorWindow.Items item)
         {
-            this.current.Remove(item.Value);
+            this.current.RemoveAt(this.lstCurrentItems.Items.IndexOf(item));
             this.lstCurrentItems.Items.Remove(item);
         }
 
