@@ -60,7 +60,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 
 			if (column == null || column.DisplayIndex < 0)
 				return;
-			this.dataGrid.Columns[column.DisplayIndex].IsReadOnly = !_propertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TEST);
+			column.IsReadOnly = !_propertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TEST);
 		}
 
 		private DispatcherTimer UpdateTimer
@@ -70,7 +70,10 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 			{
 				if (_dispatcherTimer == value) return;
 				if (null != _dispatcherTimer)
+				{
+					_dispatcherTimer.Stop();
 					_dispatcherTimer.Tick -= new EventHandler(OnUpdateUITimeout);
+				}
 				_dispatcherTimer = value;
 				if (null != _dispatcherTimer)
 					_dispatcherTimer.Tick += new EventHandler(OnUpdateUITimeout);
@@ -131,13 +134,14 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 				IEnumerable<string> texts = (IEnumerable<string>)e.Data.GetData("Cognex.Designer.IDE.Controls.DataGridCellEditor.CellEditor");
 				foreach (string item in texts)
 				{
-					this._service.TryAddToWatchList(item.TrimStart("Tag:".ToCharArray()));
+					this._service.TryAddToWatchList(item.StartsWith("Tag:", StringComparison.Ordinal) ? item.Substring("Tag:".Length) : item);
 				}
 				return;
 			}
 			if (e.Data.GetDataPresent(typeof(string)))
 			{
-				text = e.Data.GetData(typeof(string)).ToString().TrimStart("Tag:".ToCharArray());
+				text = e.Data.GetData(typeof(string)).ToString();
+				text = text.StartsWith("Tag:", StringComparison.Ordinal) ? text.Substring("Tag:".Length) : text;
 				_service.TryAddToWatchList(text);
 				return;
 			}
@@ -159,7 +163,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 		{
 			bool dataPresent = e.Data.GetDataPresent(typeof(string));
 			bool dataPresent2 = e.Data.GetDataPresent("Cognex.Designer.IDE.Controls.DataGridCellEditor.CellEditor");
-			if (dataPresent || dataPresent2)
+			if (dataPresent || dataPresent2 || e.Data.GetDataPresent("BaseNodeList"))
 			{
 				this._dragDropEffect = DragDropEffects.Copy;
 			}
