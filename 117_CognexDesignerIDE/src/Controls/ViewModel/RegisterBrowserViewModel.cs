@@ -413,6 +413,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
                         {
                             container.SubComponentsModified -= HandleSubComponentsModified;
                         }
+                        mappedNode.Dispose();
                     }
                 }
                 _handlesToNodes.Clear();
@@ -491,6 +492,7 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
             {
                 // A weak handler lets the component be collected without first unsubscribing this
                 // view model.
+                WeakEventManager<IDisplayFolder, NameChangedEventArgs>.RemoveHandler(display, "ContainerNameChanged", ContainerNameChanged);
                 WeakEventManager<IDisplayFolder, NameChangedEventArgs>.AddHandler(display, "ContainerNameChanged", ContainerNameChanged);
             }
             return true;
