@@ -23,6 +23,7 @@ namespace Cognex.Designer.IDE.Internal.Windows {
 		private readonly List<IApplyCancelCommands> _editedViewModels;
 		private readonly List<IProjectSetting> _projectSettings;
 		private readonly IDictionary<string, View> _views;
+		private readonly HashSet<View> _visitedViews = new HashSet<View>();
 		private bool _isLoaded;
 		private string _oldName;
 
@@ -151,6 +152,11 @@ namespace Cognex.Designer.IDE.Internal.Windows {
             if (idependant == null) {
                 return;
             }
+			// A view already entered in this pass is not entered again, which stops the recursion
+			// on views that name each other.
+			if (!this._visitedViews.Add(view)) {
+				return;
+			}
 
             if (!string.IsNullOrEmpty(idependant.PreRequisites)) {
 				View prerequisitesView = GetView(idependant.PreRequisites);
@@ -177,6 +183,7 @@ namespace Cognex.Designer.IDE.Internal.Windows {
 		private void ApplyViews(IList<IApplyCancelCommands> closedViewModels, bool doApply) {
 			// Iterates over a copy because GetView can add views to _views during the walk, and
 			// changing a dictionary while enumerating it throws.
+			this._visitedViews.Clear();
 			foreach (var view in this._views.Values.ToList()) {
 				ApplyCancelCommandsAndPrerequisites(view, closedViewModels, doApply);
 			}
