@@ -110,7 +110,7 @@ namespace UserAuthenticationViews
                     {
                         newRow[column.ColumnName] = userField.DefaultValue;
                     }
-                    else if (column.DataType != userField.Type)
+                    else if (this._usersTable.Columns[column.ColumnName].DataType != column.DataType)
                     {
                         newRow[column.ColumnName] = userField.DefaultValue;
                     }
