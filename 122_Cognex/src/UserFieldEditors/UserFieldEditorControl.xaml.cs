@@ -437,6 +437,7 @@ namespace UserFieldEditors
             }
 
             this.RemoveFieldAndCopyOptions();
+            this.ColumnDefinitionModified = true;
             // Marking the key handled keeps the DataGrid's own Delete handling from removing rows
             // without the confirmation prompt.
             e.Handled = true;
