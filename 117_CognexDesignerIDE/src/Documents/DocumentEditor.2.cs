@@ -324,8 +324,8 @@ namespace Cognex.Designer.IDE.Documents
 		}
 
 		/// <summary>
-		/// Any exception from SaveChanges is swallowed and reported only as false, so callers must
-		/// treat false as "not saved" without knowing why.
+		/// Any exception from SaveChanges is logged and reported to callers only as false, meaning
+		/// "not saved".
 		/// </summary>
 		public bool ApplyChanges()
 		{
@@ -334,8 +334,9 @@ namespace Cognex.Designer.IDE.Documents
 			{
 				flag = this.SaveChanges();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				Logger.ErrorException("SaveChanges failed", ex);
 				flag = false;
 			}
 			return flag;
