@@ -39,12 +39,13 @@ namespace UserFieldViewModels
 				{
 					return;
 				}
-				this.dataType = value;
 				// A null type is stored as UnsupportedType, and the current default value is left
 				// as it is.
-				if (this.dataType == null)
+				this.dataType = value ?? typeof (UnsupportedType);
+				this.OnPropertyChanged(nameof (DataType));
+				this.OnPropertyChanged(nameof (DataTypeId));
+				if (value == null)
 				{
-					this.dataType = typeof (UnsupportedType);
 					return;
 				}
 				if (this.dataType == typeof (object))
