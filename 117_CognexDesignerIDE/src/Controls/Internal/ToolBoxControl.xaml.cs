@@ -325,6 +325,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
 		private void ToolBoxControl_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
+			// Each ancestor item of a nested item gets its own double-click, so only the selected
+			// item runs the command.
+			if (!((TreeViewItem)sender).IsSelected)
+			{
+				return;
+			}
 			this.AddSelectedItem.Execute(null);
 		}
 
