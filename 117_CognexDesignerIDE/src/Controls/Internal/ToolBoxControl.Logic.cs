@@ -396,9 +396,8 @@ namespace Cognex.Designer.IDE.Controls.Internal
 		{
 			var applicationComponent = Host.Register.GetComponent(e.Handle.Ptr);
 
-			// These handlers use dropCompProvider without a null check, so DoUpdate assumes a
-			// component provider was passed.
-			if (this.dropCompProvider.TargetType.IsInstanceOfType(applicationComponent))
+			// Without a component provider there is no collection to keep up to date.
+			if (this.dropCompProvider != null && this.dropCompProvider.TargetType.IsInstanceOfType(applicationComponent))
 			{
 				// The provider collection is updated first because FillToolBox reads from it.
 				this.dropCompProvider.Collection.Add(applicationComponent);
@@ -417,7 +416,7 @@ namespace Cognex.Designer.IDE.Controls.Internal
 			// register.
 			var applicationComponent = e.Handle.GetComponent();
 
-			if (this.dropCompProvider.TargetType.IsInstanceOfType(applicationComponent))
+			if (this.dropCompProvider != null && this.dropCompProvider.TargetType.IsInstanceOfType(applicationComponent))
 			{
 				this.dropCompProvider.Collection.Remove(applicationComponent);
 				this.FillToolBox();
