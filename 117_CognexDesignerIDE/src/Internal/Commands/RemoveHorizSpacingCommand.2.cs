@@ -21,7 +21,8 @@ namespace Cognex.Designer.IDE.Internal.Commands
       if (rectangles.Length <= 1)
         throw new ArgumentException(Resources.messageAlignmentCommandArgsInvalid);
       // Sorted by X, so the chain follows left-to-right order whatever the vertical positions are.
-      IOrderedEnumerable<IRectangle> orderedEnumerable = rectangles.Select<IRectangle, IRectangle>(comp => comp).OrderBy<IRectangle, double>((Func<IRectangle, double>) (comp => comp.X));
+      // The order is taken once, so moves made in earlier passes do not reorder the later ones.
+      IRectangle[] orderedEnumerable = rectangles.Select<IRectangle, IRectangle>(comp => comp).OrderBy<IRectangle, double>((Func<IRectangle, double>) (comp => comp.X)).ToArray<IRectangle>();
       for (int index = 0; index <= orderedEnumerable.Count<IRectangle>() - 2; ++index)
       {
         IRectangle elementAtOrDefault1 = orderedEnumerable.ElementAtOrDefault<IRectangle>(index);
