@@ -33,9 +33,9 @@ namespace Cognex.Designer.IDE.Internal.Commands
             }
 
             // The topmost component stays in place, and each following one is pulled against its
-            // neighbour's bottom edge. The query is lazy and is re-sorted on every Count and
-            // ElementAtOrDefault call, so Y values changed earlier affect later ordering.
-            var orderedRectangles = rects.Select(comp => comp).OrderBy(comp => comp.Y);
+            // neighbour's bottom edge. The order is taken once, by the Y values before any move,
+            // so moves made in earlier passes do not reorder the later ones.
+            var orderedRectangles = rects.Select(comp => comp).OrderBy(comp => comp.Y).ToList();
 
             for (var i = 0; i <= orderedRectangles.Count() - 2; i++)
             {
