@@ -138,8 +138,8 @@ namespace Cognex.Designer.IDE.Internal.Search
 
             try
             {
-                // The hierarchy walk needs at least one '.'. A path without one makes Substring
-                // throw, and the empty catch lets the next strategy run.
+                // Exceptions during the hierarchy walk mean "not a child path", and the empty
+                // catch lets the next strategy run.
                 if (this.FindChild(fullPath, parameters))
                 {
                     return;
@@ -226,9 +226,10 @@ namespace Cognex.Designer.IDE.Internal.Search
             // Example: for "Root.Folder.Item.Page", the walk descends while each child is a
             // container. When it reaches a non-container "Item", it navigates to Item with page
             // "Page".
+            // With no '.' left, the whole part is the component and the remaining path is empty.
             var split = part.IndexOf('.');
-            var component = part.Substring(0, split);
-            var childPath = part.Remove(0, split + 1);
+            var component = split == -1 ? part : part.Substring(0, split);
+            var childPath = split == -1 ? "" : part.Remove(0, split + 1);
             var child = this.FindChild(container, component);
 
             var childContainer = child as IProjectComponentContainer;
