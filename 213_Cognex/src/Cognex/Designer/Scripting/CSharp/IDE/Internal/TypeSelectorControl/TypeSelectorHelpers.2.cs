@@ -47,6 +47,8 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
                 // When some types fail to load, the ones that did load are still searched. Nulls
                 // stand for the failed ones.
                 addedType = ex.Types.FirstOrDefault(p => p != null && p.FullName == type.FullName);
+                if (addedType == null && type.IsGeneric)
+                    addedType = ex.Types.FirstOrDefault(p => p != null && p.Name == type.MsilCompliantTypeName);
 
                 if (addedType == null)
                     throw new TypeLoadException(string.Format(Cognex.Designer.Scripting.CSharp.IDE.Properties.Resources.TypeSelector_AssemblyNotFound, ex));
