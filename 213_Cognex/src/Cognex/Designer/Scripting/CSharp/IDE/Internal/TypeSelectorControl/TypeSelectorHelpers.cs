@@ -43,6 +43,10 @@ namespace Cognex.Designer.Scripting.CSharp.IDE.Internal.TypeSelectorControl
 				// Types holds null for every type that failed to load, so the type may still be
 				// found among those that did.
 				type2 = ex.Types.FirstOrDefault((Type p) => p != null && p.FullName == type.FullName);
+				if (type2 == null && type.IsGeneric)
+				{
+					type2 = ex.Types.FirstOrDefault((Type p) => p != null && p.Name == type.MsilCompliantTypeName);
+				}
 				if (type2 == null)
 				{
 					throw new TypeLoadException(string.Format("Unexpected type load issue: {0}", ex));
