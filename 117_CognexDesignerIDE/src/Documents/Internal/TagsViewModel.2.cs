@@ -231,7 +231,7 @@ namespace Cognex.Designer.IDE.Documents.Internal
 				}
 				// Rows without a name are always shown so new, unnamed rows do not disappear while
 				// a filter is active. The match is a case-insensitive substring.
-				return tag.Name.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
+				return filter == null || tag.Name.IndexOf(filter, StringComparison.OrdinalIgnoreCase) >= 0;
 			};
 		}
 
