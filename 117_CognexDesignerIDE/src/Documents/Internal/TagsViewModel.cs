@@ -97,12 +97,12 @@ namespace Cognex.Designer.IDE.Documents.Internal
         }
 
         /// <summary>
-        /// Gets whether no item is currently selected.
+        /// Gets whether an item is currently selected.
         /// </summary>
         /// <value>
-        ///   <c>true</c> if no item is selected; otherwise, <c>false</c>.
+        ///   <c>true</c> if an item is selected; otherwise, <c>false</c>.
         /// </value>
-        public bool IsItemSelected => SelectedItem == null;
+        public bool IsItemSelected => SelectedItem != null;
 
         /// <summary>
         /// Gets or sets if the user is editing a tag.
