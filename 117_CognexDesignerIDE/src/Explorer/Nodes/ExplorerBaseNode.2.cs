@@ -82,18 +82,13 @@ namespace Cognex.Designer.IDE.Explorer.Nodes
     {
       int num = 1;
       string baseString = "ExplorerView.CommandNewFolder";
-      // Children are sorted by text, so taken names come first; the loop stops at the first gap.
-      // With "X" and "X 1" present it yields "X 2"; with only "X 1" present it yields "X" itself.
-      foreach (IBaseNode child in ((IEnumerable<IBaseNode>) this.Children).OrderBy<IBaseNode, string>((Func<IBaseNode, string>) (c => (string) c.Text)).Where<IBaseNode>((Func<IBaseNode, bool>) (c => c.Text.StartsWith("ExplorerView.CommandNewFolder"))))
-      {
-        // The match ignores case, while the StartsWith filter above is case-sensitive, so names
-        // differing only in case at the start are skipped by the filter.
-        if (((string) child.Text).Equals(baseString, StringComparison.OrdinalIgnoreCase))
-          baseString = string.Format("{0} {1}", (object) "ExplorerView.CommandNewFolder", (object) num);
-        else
-          break;
-        ++num;
-      }
+      // Numbers are tried from 1 until the name is free, so with "X" and "X 1" present it yields
+      // "X 2" (even where "X 10" sorts before "X 2"); with only "X 1" present it yields "X" itself.
+      IEnumerable<IBaseNode> source = ((IEnumerable<IBaseNode>) this.Children).Where<IBaseNode>((Func<IBaseNode, bool>) (c => c.Text.StartsWith("ExplorerView.CommandNewFolder")));
+      // The match ignores case, while the StartsWith filter above is case-sensitive, so names
+      // differing only in case at the start are skipped by the filter.
+      while (source.Any<IBaseNode>((Func<IBaseNode, bool>) (c => ((string) c.Text).Equals(baseString, StringComparison.OrdinalIgnoreCase))))
+        baseString = string.Format("{0} {1}", (object) "ExplorerView.CommandNewFolder", (object) num++);
       ExplorerFolderNode newNode = new ExplorerFolderNode(baseString, this.ModeProvider, this.Register);
       this.AddChild((IBaseNode) newNode);
     }
