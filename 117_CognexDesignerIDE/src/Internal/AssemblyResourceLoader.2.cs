@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
@@ -42,14 +43,18 @@ public sealed class AssemblyResourceLoader
         return bitmapImage;
     }
 
+    // The calling assembly is read here, not in GetResourceUri(path), where it would be this
+    // loader's own assembly.
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public static ImageSource GetImage(string path, int decodeSize)
     {
-        return GetImage(GetResourceUri(path), decodeSize);
+        return GetImage(path.StartsWith("http") ? new Uri(path) : GetResourceUri(path, Assembly.GetCallingAssembly().GetName().Name), decodeSize);
     }
 
+    [MethodImpl(MethodImplOptions.NoInlining)]
     internal static ImageSource GetImage(string path)
     {
-        return GetImage(GetResourceUri(path));
+        return GetImage(path.StartsWith("http") ? new Uri(path) : GetResourceUri(path, Assembly.GetCallingAssembly().GetName().Name));
     }
 
     /// <summary>
