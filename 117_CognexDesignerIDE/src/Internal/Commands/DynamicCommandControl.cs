@@ -43,12 +43,23 @@ namespace Cognex.Designer.IDE.Internal.Commands
             InitializeComponent();
 
             m_Register = Locator.Current.GetInstance<IRegister>();
-            m_Register.ComponentRenamed += M_Register_ComponentRenamed;
-
             m_Manager = Locator.Current.GetInstance<IFunctionManager>();
+            m_View = Locator.Current.GetInstance<IDevEnvViewManager>().CurrentView;
+            Subscribe();
+
+            UpdateList();
+
+            combo.DisplayMemberPath = "Name";
+            HookSelectionChanged();
+            this.Unloaded += Control_Unloaded;
+            this.Loaded += Control_Loaded;
+        }
+
+        void Subscribe()
+        {
+            m_Register.ComponentRenamed += M_Register_ComponentRenamed;
             m_Manager.FunctionsChanged += M_Manager_FunctionsChanged;
 
-            m_View = Locator.Current.GetInstance<IDevEnvViewManager>().CurrentView;
             // Catalog changes are throttled so a burst of component changes within 200 ms rebuilds
             // the list only once.
             m_OnCatalogChangedSubscription = Observable.FromEventPattern<NotifyCollectionChangedEventArgs>(
@@ -58,11 +69,6 @@ namespace Cognex.Designer.IDE.Internal.Commands
                     .Throttle(TimeSpan.FromMilliseconds(200))
                     .Subscribe(OnCatalogChanged);
 
-            UpdateList();
-
-            combo.DisplayMemberPath = "Name";
-            HookSelectionChanged();
-            this.Unloaded += Control_Unloaded;
             // Typing is throttled by FILTER_DELAY, so filtering runs 500 ms after the last
             // keystroke rather than on each one.
             m_FilterTypingObservable = Observable
@@ -75,11 +81,27 @@ namespace Cognex.Designer.IDE.Internal.Commands
         }
 
         /// <summary>
+        /// A control loaded again after an unload (a tab shown again, a move in the designer)
+        /// attaches again what unloading dropped and refreshes the list it missed meanwhile.
+        /// </summary>
+        void Control_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (!m_Unloaded)
+                return;
+            m_Unloaded = false;
+            Subscribe();
+            UpdateList();
+        }
+
+        bool m_Unloaded;
+
+        /// <summary>
         /// Unloading drops the subscriptions and event handlers so the register and manager keep no
         /// reference to this control.
         /// </summary>
         void Control_Unloaded(object sender, EventArgs e)
         {
+            m_Unloaded = true;
             m_OnCatalogChangedSubscription.Dispose();
             m_Register.ComponentRenamed -= M_Register_ComponentRenamed;
             m_Manager.FunctionsChanged -= M_Manager_FunctionsChanged;
