@@ -20,7 +20,7 @@ namespace Cognex.Designer.Database.IDE.Windows
                     return null;
 
                 case string _:
-                    columnType = value.ToString().ToUpper();
+                    columnType = value.ToString().ToUpperInvariant();
 
                     switch (columnType)
                     {
@@ -52,7 +52,7 @@ namespace Cognex.Designer.Database.IDE.Windows
                     return null;
 
                 case string _:
-                    columnType = (string) value.ToString().ToUpper();
+                    columnType = (string) value.ToString().ToUpperInvariant();
 
                     switch (columnType)
                     {
