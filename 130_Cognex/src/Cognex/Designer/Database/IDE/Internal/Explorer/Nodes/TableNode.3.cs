@@ -172,9 +172,9 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 
     private void Subject_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      // Only changes to DataColumns, IsEditable or AccessMode refresh the description, since those
-      // are the properties whose changes are passed on.
-      this.TryRaiseDescriptionPropertyChanged(e, "DataColumns", "IsEditable", "AccessMode");
+      // Only changes to DataColumns, IsEditable, AccessMode or BufferSize refresh the description,
+      // since those are the properties whose changes are passed on.
+      this.TryRaiseDescriptionPropertyChanged(e, "DataColumns", "IsEditable", "AccessMode", "BufferSize");
     }
   }
 }
