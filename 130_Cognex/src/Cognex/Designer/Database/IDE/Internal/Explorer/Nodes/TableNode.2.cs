@@ -110,9 +110,9 @@ namespace Cognex.Designer.Database.IDE.Internal.Explorer.Nodes
 
     private void OnSubjectPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-      // Description is computed on each read, so only changes to AccessMode or DataColumns need to
-      // raise a change for it.
-      this.TryRaiseDescriptionPropertyChanged(e, "AccessMode", "DataColumns");
+      // Description is computed on each read, so only changes to AccessMode, BufferSize or
+      // DataColumns need to raise a change for it.
+      this.TryRaiseDescriptionPropertyChanged(e, "AccessMode", "BufferSize", "DataColumns");
     }
   }
 }
