@@ -206,9 +206,8 @@ namespace DatabaseExplorerNodes
 
 		private void RemoveChildNode(object item)
 		{
-			// Throws if no node with this subject exists, so a Remove event for an unseen item
-			// fails here.
-			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this).Remove();
+			// Nothing is removed if no node with this subject exists, e.g. one already removed.
+			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this)?.Remove();
 		}
 	}
 }
