@@ -200,9 +200,8 @@ namespace DIdik1Ao6WJxn66Ckq
 		private void RemoveNodeFor(object item)
 		{
 			// Searches this node's whole subtree, not just direct children, so a query nested
-			// under its table node is found. If nothing matches, Remove is called on whatever Find
-			// returns for no match.
-			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this).Remove();
+			// under its table node is found. If nothing matches, nothing is removed.
+			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this)?.Remove();
 		}
 	}
 }
