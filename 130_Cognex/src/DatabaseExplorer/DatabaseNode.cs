@@ -165,9 +165,9 @@ namespace DatabaseExplorer
 		private void RemoveItemNode(object item)
 		{
 			// The search starts at this node and also reaches queries nested under table nodes; if
-			// nothing matches, Remove is called on null and throws.
+			// nothing matches, nothing is removed.
 			IBaseNode iBaseNode = ExplorerBaseNode.Find<IBaseNode>(n => n.Subject == item, (IBaseNode)this);
-			iBaseNode.Remove();
+			iBaseNode?.Remove();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
