@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Composition;
 using System.Threading;
 using System.Windows;
@@ -70,6 +71,8 @@ namespace Cognex.Designer.UI.Utils
             private readonly Dispatcher dispatcher;
             private WaitingDialog2 waitingDialog;
             private IWindowManager windowManager;
+            // Messages whose dialog is shown, in show order; used only on the dialog's thread.
+            private static readonly List<WaitingMessage> shownMessages = new List<WaitingMessage>();
 
             public WaitingMessage(string message, Dispatcher dispatcher, WaitingDialog2 waitingDialog, IWindowManager windowManager)
             {
@@ -80,6 +83,7 @@ namespace Cognex.Designer.UI.Utils
                 // Invoke is synchronous, so the dialog is shown before Wait returns.
                 dispatcher.Invoke(() =>
                 {
+                    shownMessages.Add(this);
                     this.waitingDialog.Message = this.message;
                     this.windowManager.ShowCentered(this.waitingDialog);
                     WindowHelper.SetWindowToForeground(new WindowInteropHelper(this.waitingDialog).Handle);
@@ -88,8 +92,20 @@ namespace Cognex.Designer.UI.Utils
 
             public void Dispose()
             {
-                // Hides rather than closes, so the same dialog is reused by later calls.
-                this.dispatcher.Invoke(() => this.waitingDialog.Hide());
+                this.dispatcher.Invoke(() =>
+                {
+                    shownMessages.Remove(this);
+                    WaitingMessage remaining = shownMessages.FindLast(w => w.waitingDialog == this.waitingDialog);
+                    if (remaining != null)
+                    {
+                        // Another wait is still active, so keep the dialog and show its message.
+                        this.waitingDialog.Message = remaining.message;
+                        return;
+                    }
+
+                    // Hides rather than closes, so the same dialog is reused by later calls.
+                    this.waitingDialog.Hide();
+                });
             }
         }
 
