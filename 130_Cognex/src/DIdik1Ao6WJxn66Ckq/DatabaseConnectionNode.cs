@@ -163,6 +163,14 @@ namespace DIdik1Ao6WJxn66Ckq
 			{
 				OnPropertyChanged("Description");
 			}
+			else if (e.PropertyName == "ConnectionString")
+			{
+				OnPropertyChanged("Description");
+			}
+			else if (e.PropertyName == "IsConnected")
+			{
+				OnPropertyChanged("Icon");
+			}
 		}
 
 		private void RefreshChildren()
