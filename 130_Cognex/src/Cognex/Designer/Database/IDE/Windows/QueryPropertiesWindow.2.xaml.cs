@@ -104,14 +104,15 @@ namespace Cognex.Designer.Database.IDE.Windows
 		/// <summary>
 		/// Enables OK only when the row count text parses as an int within the control's Minimum
 		/// and Maximum (1 to 10000 as declared), so "0", "10001", empty or non-numeric text all
-		/// disable it. Only the row count is checked; the period is not.
+		/// disable it. The period must parse as an int too.
 		/// </summary>
 		private void ValidateValues()
 		{
 			int rowsValue;
 			if (int.TryParse(this.txtRowsToPublish.Text, out rowsValue)
 				&& this.txtRowsToPublish.Minimum <= rowsValue
-				&& this.txtRowsToPublish.Maximum >= rowsValue)
+				&& this.txtRowsToPublish.Maximum >= rowsValue
+				&& int.TryParse(this.txtParameterChangedPeriod.Text, out _))
 			{
 				base.OkButtonIsEnabled = true;
 				return;
@@ -122,6 +123,7 @@ namespace Cognex.Designer.Database.IDE.Windows
 		public QueryPropertiesWindow()
 		{
 			this.InitializeComponent();
+			this.txtParameterChangedPeriod.PreviewKeyUp += this.txtValidateNumericRange_PreviewKeyUp;
 		}
 	}
 }
