@@ -26,6 +26,7 @@ namespace RowPublishingDialogs
             txtRowsToPublish.PreviewKeyDown += Num_PreviewKeyDown;
             txtRowsToPublish.PreviewKeyUp += Num_PreviewKeyUp;
             txtRowsToPublish.ValueChanged += TxtRowsToPublish_ValueChanged;
+            txtParameterChangedPeriod.PreviewKeyUp += Num_PreviewKeyUp;
 
         }
 
@@ -65,7 +66,8 @@ namespace RowPublishingDialogs
         {
             get
             {
-                // No validation is wired to this control, so unparsable text throws here.
+                // OK is disabled while this text does not parse, so read this after an accepted
+                // dialog.
                 return Int32.Parse(txtParameterChangedPeriod.Text);
             }
             set
@@ -132,7 +134,8 @@ namespace RowPublishingDialogs
 
         /// <summary>
         /// Enables OK only when the text parses as an int and lies within Minimum..Maximum
-        /// inclusive. An empty or non-numeric text, or a value outside the range, disables it.
+        /// inclusive, and the period text parses as an int too. An empty or non-numeric text, or a
+        /// value outside the range, disables it.
         /// </summary>
         private void txtRowsToPublish_ValueChanged()
         {
@@ -140,7 +143,8 @@ namespace RowPublishingDialogs
             var min = txtRowsToPublish.Minimum;
             var max = txtRowsToPublish.Maximum;
 
-            if (int.TryParse(txtRowsToPublish.Text, out number) && min <= number && max >= number)
+            if (int.TryParse(txtRowsToPublish.Text, out number) && min <= number && max >= number
+                && int.TryParse(txtParameterChangedPeriod.Text, out _))
             {
                 OkButtonIsEnabled = true;
             }
