@@ -314,6 +314,7 @@ namespace QueryEditor
                 command.Parameters.Add(CreateQueryParameter(command, p));
             }
             if ((newParameters.Count > 0) && (this.PromptForParameters(command, newParameters) == false)) {
+                command.Dispose();
                 return false;
             }
             System.Collections.Generic.IEnumerable<DataRow> data = null;
