@@ -465,10 +465,9 @@ namespace QueryEditor
 
     void GatherParameterInformation()
     {
-      // this.parameters is never null here, so dictionary is the same instance as this.parameters
-      // and entries are updated in place, not rebuilt. Parameters that are no longer in the query
-      // text stay in the list.
-      var dictionary = this.parameters ?? new Dictionary<string, QueryParameter>();
+      // The list is rebuilt from the query text, keeping the stored entry of each name still found;
+      // parameters that are no longer in the query text are dropped.
+      var dictionary = new Dictionary<string, QueryParameter>();
 
       var split = QueryUtilities.FindParameters(this.txtQuery.Text);
 
