@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.ExceptionServices;
 using System.Threading.Tasks;
 using System.Windows;
 
@@ -89,16 +90,23 @@ namespace Cognex.Designer.Database.IDE.Windows
     /// </summary>
     private void Window_Loaded(object sender, EventArgs e)
     {
-      // The continuation runs whether the action completes or throws, so the window always closes.
+      // The continuation runs whether the action completes or throws, so the window always closes;
+      // a failure of the action is then rethrown on the UI thread.
       Task.Factory.StartNew(ExecuteAction)
-        .ContinueWith(_ =>
+        .ContinueWith(task =>
         {
           // Set before Close so Window_Closing lets this close through.
           _forceClose = true;
-          if (!Dispatcher.CheckAccess())
-            Dispatcher.Invoke(() => Close());
-          else
+          Action close = () =>
+          {
             Close();
+            if (task.IsFaulted)
+              ExceptionDispatchInfo.Capture(task.Exception.GetBaseException()).Throw();
+          };
+          if (!Dispatcher.CheckAccess())
+            Dispatcher.BeginInvoke(close);
+          else
+            close();
         });
     }
 
