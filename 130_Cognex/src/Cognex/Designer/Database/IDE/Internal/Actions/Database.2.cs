@@ -376,7 +376,16 @@ internal class Database
                     progressWindow.ReportProgress(Properties.Resources.Completed, 100);
                 };
 
-                WindowManager.ShowCenteredDialog(progressWindow);
+                // A failed update is rethrown by the progress window once it closes.
+                try
+                {
+                    WindowManager.ShowCenteredDialog(progressWindow);
+                }
+                catch (Exception e)
+                {
+                    LOGGER.Error("EditTable", e);
+                    MessageBoxHelper.ShowError(e.Message, Properties.Resources.UnableToModifyDatabase);
+                }
             }
         }
         else
