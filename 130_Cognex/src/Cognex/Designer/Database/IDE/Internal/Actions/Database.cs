@@ -334,7 +334,16 @@ namespace Cognex.Designer.Database.IDE.Internal.Actions
 				updateTableProgressWindow.ReportProgress(Resources.Completed, 100);
 			};
 
-			WindowManager.ShowCenteredDialog(updateTableProgressWindow);
+			// A failed update is rethrown by the progress window once it closes.
+			try
+			{
+				WindowManager.ShowCenteredDialog(updateTableProgressWindow);
+			}
+			catch (Exception ex)
+			{
+				logger.Error("EditTable", ex);
+				MessageBoxHelper.ShowError(ex.Message, Resources.UnableToModifyDatabase);
+			}
 		}
 
 		public static void EnableTableBuffer(ITableProxy table)
