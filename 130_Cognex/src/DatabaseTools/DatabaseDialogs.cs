@@ -369,7 +369,16 @@ namespace DatabaseTools
                         progressWindow.UpdateProgress(Resources.Completed, 100);
                     };
 
-                    WindowManager.ShowCenteredDialog(progressWindow);
+                    // A failed update is rethrown by the progress window once it closes.
+                    try
+                    {
+                        WindowManager.ShowCenteredDialog(progressWindow);
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Error("EditTable", ex);
+                        MessageBoxHelper.ShowError(ex.Message, Resources.UnableToModifyDatabase);
+                    }
                 }
             }
         }
