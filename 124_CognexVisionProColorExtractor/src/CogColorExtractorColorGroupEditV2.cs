@@ -259,7 +259,8 @@ namespace Cognex.VisionPro.ColorExtractor
             // full image; larger ones go through ScaleImage.
             if (ww1 < 5 || wh1 < 5)
             {
-                bmp = new Bitmap(aSrcImage.ToBitmap(), new Size(ww, wh));
+                using (Bitmap fullBmp = aSrcImage.ToBitmap())
+                    bmp = new Bitmap(fullBmp, new Size(ww, wh));
             }
             else
             {
@@ -297,8 +298,8 @@ namespace Cognex.VisionPro.ColorExtractor
             if (mm_Colors == null)
                 return;
             // Indexes outside the group are ignored, so a row event the group did not cause does
-            // not reselect anything.
-            if (e.RowIndex < 0 || e.RowIndex >= mm_Colors.Count)
+            // not reselect anything. The color is already removed, so a last row gives RowIndex == Count.
+            if (e.RowIndex < 0 || e.RowIndex > mm_Colors.Count)
                 return;
             DataGridView dgv = this.cogEditGrid1.DataGridView;
             // When the grid is now empty there is no row left to select.
@@ -458,8 +459,10 @@ namespace Cognex.VisionPro.ColorExtractor
                     return;
                 DataGridView dgv = this.cogEditGrid1.DataGridView;
 
-                // This swatch is the image at its own size, not passed through BitmapFromImage.
-                Bitmap bmp = cheye.Image.ToBitmap();
+                // This swatch is scaled to the cell through BitmapFromImage, like the other rows.
+                int dstWidth = dgv.Rows[index].Cells[1].Size.Width;
+                int dstHeight = dgv.Rows[index].Cells[1].Size.Height;
+                Bitmap bmp = BitmapFromImage(cheye.Image, dstWidth, dstHeight);
                 dgv.Rows[index].Cells[1].Value = bmp;
             }
         } // end of colorChanged
@@ -553,7 +556,10 @@ namespace Cognex.VisionPro.ColorExtractor
                 int dstWidth = dgv.Rows[row.Index].Cells[1].Size.Width;
                 int dstHeight = dgv.Rows[row.Index].Cells[1].Size.Height;
                 Bitmap bmp = BitmapFromImage(srcImage, dstWidth, dstHeight);
+                Image oldImage = dgv.Rows[row.Index].Cells[1].Value as Image;
                 dgv.Rows[row.Index].Cells[1].Value = bmp;
+                if (oldImage != null && oldImage != bmp)
+                    oldImage.Dispose();
             }
         } // end of UpdateGridColor
         #endregion End of Private methods

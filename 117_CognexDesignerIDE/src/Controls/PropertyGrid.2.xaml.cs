@@ -347,6 +347,11 @@ namespace Cognex.Designer.IDE.Controls
 		private void SetObject(object selectedObject)
 		{
 			_objectCollectionPropertyItems.Clear();
+			foreach (var propertyGridItemViewModel in _customPropertyItems)
+			{
+				(propertyGridItemViewModel as IDisposable)?.Dispose();
+			}
+
 			_customPropertyItems.Clear();
 
 			// Null or a multi-selection shows no single-object properties, and the name entry is
@@ -390,9 +395,9 @@ namespace Cognex.Designer.IDE.Controls
 			// Falls back to the type name when there is no display name attribute.
 			ElementType = selectedObject.GetType().GetCustomAttribute<DisplayNameAttribute>(false)?.DisplayName ?? selectedObject.GetType().Name;
 
-			if (selectedObject is IApplicationComponent comp)
+			if (selectedObject is IApplicationComponent comp && comp.Handle != null)
 			{
-				// Read from comp.Handle without a null check.
+				// Read from comp.Handle once it is known to be set.
 				NameEntryViewModel.SetModel(comp.Handle);
 
 				ElementName = comp.Handle.ShortName;
@@ -453,8 +458,12 @@ namespace Cognex.Designer.IDE.Controls
 			_objectCollectionPropertyItems.Clear();
 
 			// The subject is ignored, so every set is applied to the whole selection through
-			// SetPropertyOverride.
-			CustomSetProperty setPropertyOverride = (subject, path, value) => SetPropertyOverride(selectedObjects, path, value);
+			// SetPropertyOverride, or, when none is set, on each selected object directly.
+			CustomSetProperty setPropertyOverride = (subject, path, value) =>
+			{
+				if (SetPropertyOverride != null) SetPropertyOverride(selectedObjects, path, value);
+				else foreach (var selectedObject in selectedObjects) selectedObject.GetType().GetProperty(path).SetValue(selectedObject, value);
+			};
 
 			foreach (var objectCollectionProxy in objectCollectionProxies)
 			{

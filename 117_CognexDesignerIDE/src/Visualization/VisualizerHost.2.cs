@@ -170,6 +170,15 @@ namespace Cognex.Designer.IDE.Visualization
 		{
 			// A null result leaves the host without a visualizer; SupportsVisualization then turns
 			// false and UpdateContent does nothing.
+			this.TextContent.Content = null;
+			this.Sep.Visibility = Visibility.Visible;
+
+			var disposable = this.visualizer as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+
 			this.visualizer = this.service.CreateVisualizer(this.contentType);
 
 			if (this.visualizer == null)
@@ -191,8 +200,8 @@ namespace Cognex.Designer.IDE.Visualization
 		{
 			if (this.visualizer != null)
 			{
-				// Any exception from the visualizer is swallowed, so the previous content stays on
-				// screen.
+				// Any exception from the visualizer is caught, and its message replaces the inline
+				// content.
 				try
 				{
 					this.visualizer.Subject = this.value;
@@ -208,8 +217,12 @@ namespace Cognex.Designer.IDE.Visualization
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					if (!this.visualizer.IsComplex)
+					{
+						this.TextContent.Content = ex.Message;
+					}
 				}
 			}
 		}

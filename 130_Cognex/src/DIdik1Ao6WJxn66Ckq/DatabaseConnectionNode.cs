@@ -163,6 +163,14 @@ namespace DIdik1Ao6WJxn66Ckq
 			{
 				OnPropertyChanged("Description");
 			}
+			else if (e.PropertyName == "ConnectionString")
+			{
+				OnPropertyChanged("Description");
+			}
+			else if (e.PropertyName == "IsConnected")
+			{
+				OnPropertyChanged("Icon");
+			}
 		}
 
 		private void RefreshChildren()
@@ -200,9 +208,8 @@ namespace DIdik1Ao6WJxn66Ckq
 		private void RemoveNodeFor(object item)
 		{
 			// Searches this node's whole subtree, not just direct children, so a query nested
-			// under its table node is found. If nothing matches, Remove is called on whatever Find
-			// returns for no match.
-			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this).Remove();
+			// under its table node is found. If nothing matches, nothing is removed.
+			ExplorerBaseNode.Find<IBaseNode>((IBaseNode n) => n.Subject == item, this)?.Remove();
 		}
 	}
 }

@@ -314,14 +314,16 @@ namespace QueryEditor
                 command.Parameters.Add(CreateQueryParameter(command, p));
             }
             if ((newParameters.Count > 0) && (this.PromptForParameters(command, newParameters) == false)) {
+                command.Dispose();
                 return false;
             }
             System.Collections.Generic.IEnumerable<DataRow> data = null;
             bool success = true;
             Stopwatch stopwatch = new Stopwatch();
             stopwatch.Reset();
+            stopwatch.Start();
+            System.Data.Common.DbDataReader reader = null;
             try {
-                System.Data.Common.DbDataReader reader;
                 reader = command.ExecuteReader();
                 this.CreateColumns(reader);
                 if ((reader.FieldCount > 0)) {
@@ -341,6 +343,9 @@ namespace QueryEditor
             finally {
                 double timeMs = stopwatch.ElapsedMilliseconds;
                 this.lblExecutionTime.Content = string.Format("QuertDialog_ExectionTimeMessageLabel", timeMs);
+                if (reader != null) {
+                    reader.Dispose();
+                }
                 command.Dispose();
             }
             return success;

@@ -87,10 +87,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
             if (_visualizer.IsComplex || _visualizer.IsActionVisualizer)
             {
                 myContent.Visibility = Visibility.Collapsed;
+                ShowButton.Visibility = Visibility.Visible;
                 return;
             }
 
             // Simple visualizers are shown inline, so the button is not needed.
+            myContent.Visibility = Visibility.Visible;
             ShowButton.Visibility = Visibility.Collapsed;
         }
 
@@ -98,6 +100,12 @@ namespace Cognex.Designer.IDE.Controls.Internal
 
         private void HandleShowButtonClick(object sender, RoutedEventArgs e)
         {
+            if (_visualizer == null && Value != null)
+            {
+                CreateVisualizer(Value.GetType());
+                Update();
+            }
+
             if (_visualizer == null)
             {
                 return;
@@ -120,13 +128,14 @@ namespace Cognex.Designer.IDE.Controls.Internal
             WindowManager.ShowCenteredDialog(dialog);
 
             // The content is disposed and the visualizer dropped after the dialog call returns, so
-            // further clicks do nothing until CreateVisualizer assigns a new one.
+            // the next click asks CreateVisualizer for a new one.
             if (_visualizer.VisualizerContent is IDisposable disposable)
             {
                 disposable.Dispose();
             }
 
             _visualizer = null;
+            _typeVisualized = null;
             dialog.Content = null;
         }
 

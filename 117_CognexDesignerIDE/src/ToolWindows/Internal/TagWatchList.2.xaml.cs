@@ -57,6 +57,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 					return;
 				if (_refreshTimer != null)
 				{
+					_refreshTimer.Stop();
 					_refreshTimer.Tick -= OnTick;
 				}
 				_refreshTimer = value;
@@ -136,6 +137,10 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal
 				_dragEffects = DragDropEffects.Copy;
 			}
 			else if (e.Data.GetDataPresent(typeof(string)))
+			{
+				_dragEffects = DragDropEffects.Copy;
+			}
+			else if (e.Data.GetDataPresent(Resources.NodeSelection))
 			{
 				_dragEffects = DragDropEffects.Copy;
 			}

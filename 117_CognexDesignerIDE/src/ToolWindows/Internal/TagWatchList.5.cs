@@ -69,9 +69,8 @@ internal partial class TagWatchList : ToolViewModelBase
         if (idColumn == null || idColumn.DisplayIndex < 0)
             return;
 
-        // The column is looked up by its display index, so this only hits the ID column while
-        // display order matches collection order.
-        dataGrid.Columns[idColumn.DisplayIndex].IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestModeStarted);
+        // The flag is set on the ID column found above, whatever its display position.
+        idColumn.IsReadOnly = !_watchListPropertyProvider.AreValuesEditable(args.Mode == DevEnvMode.TestModeStarted);
     }
 }
 
@@ -86,7 +85,10 @@ partial class TagWatchList
         // OnLoaded can run more than once, so the handler is detached from the old timer first so
         // it doesn't tick alongside the new one.
         if (this._dispatcherTimer != null)
+        {
+            this._dispatcherTimer.Stop();
             this._dispatcherTimer.Tick -= OnDispatcherTimerElapsed;
+        }
 
         this._dispatcherTimer = new DispatcherTimer
         {
@@ -159,10 +161,12 @@ partial class TagWatchList
 
     private void OnTagWatchListDragEnter(object sender, DragEventArgs e)
     {
-        // Explorer node drags get no copy effect here, even though OnDrop accepts them.
+        // Every format that OnDrop accepts, explorer nodes among them, gets the copy effect here.
         if (e.Data.GetDataPresent(DataFormats.FileDrop))
             _dragDropEffects = DragDropEffects.Copy;
         else if (e.Data.GetDataPresent(typeof(string)))
+            _dragDropEffects = DragDropEffects.Copy;
+        else if (e.Data.GetDataPresent("BaseNodeList$"))
             _dragDropEffects = DragDropEffects.Copy;
         else
             _dragDropEffects = DragDropEffects.None;
