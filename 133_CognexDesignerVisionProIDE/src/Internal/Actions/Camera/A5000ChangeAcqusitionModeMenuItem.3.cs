@@ -25,6 +25,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
     [ExportContextMenuEntry(typeof(Resources), nameof(Resources.AcquisitionMode), null, CategorySet = "0Settings", OrderSet = 1)]
     internal partial class A5000ChangeAcqusitionModeMenuItem : BaseNodeContextMenuEntry, IBaseNodeContextMenuEntry
     {
+        private IBaseNode[] lastSelectedNodes;
+        private bool itemTitleHooked;
         public void Execute(IBaseNode[] selectedNodes)
         {
             var cam5000s = GetCamerasFromNode(selectedNodes);
@@ -75,7 +77,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Camera
 
             // Picking a sub-item changes ItemTitle, which runs Execute on a copy of this
             // selection.
-            this.ItemTitle.Changed += (s, o) => { this.Execute(selectedNodes.ToArray()); };
+            this.lastSelectedNodes = selectedNodes;
+            if (!this.itemTitleHooked)
+            {
+                this.itemTitleHooked = true;
+                this.ItemTitle.Changed += (s, o) => { this.Execute(this.lastSelectedNodes.ToArray()); };
+            }
             return (IEnumerable<IBaseNodeContextMenuEntry>)items;
         }
 
