@@ -1,5 +1,6 @@
 using System.IO;
 using System.Diagnostics;
+using System.ComponentModel;
 using Cognex.Designer.IDE.MainMenu;
 using System.Composition;
 using System.IO.Compression;
@@ -42,9 +43,13 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
             }
             catch (FileNotFoundException ex)
             {
-                // Only FileNotFoundException is caught. Any other failure from Process.Start
-                // propagates to the caller.
+                // FileNotFoundException and Win32Exception are caught. Any other failure from
+                // Process.Start propagates to the caller.
                 MessageBoxHelper.ShowError(string.Format(Resources.ErrorNavigatingTo0, ex.FileName), Resources.Error);
+            }
+            catch (Win32Exception)
+            {
+                MessageBoxHelper.ShowError(string.Format(Resources.ErrorNavigatingTo0, Path), Resources.Error);
             }
         }
     }
