@@ -6,6 +6,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 using System.Diagnostics;
 using Cognex.Designer.VisionPro.IDE.Exports.Internal;
 using System.Reflection;
+using System.ComponentModel;
 namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 {
 	[Export(typeof(IMenuAction))]
@@ -53,6 +54,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Actions.Help
 			{
 				MessageBoxHelper.ShowError(string.Format(Resources.ErrorNavigatingTo0, fileNotFoundException.FileName), Resources.Error);
 
+			}
+			catch (Win32Exception)
+			{
+				MessageBoxHelper.ShowError(string.Format(Resources.ErrorNavigatingTo0, indexHtml), Resources.Error);
 			}
 		}
 
