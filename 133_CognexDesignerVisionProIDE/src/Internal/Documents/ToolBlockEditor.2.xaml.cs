@@ -94,6 +94,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                 }
                 else
                 {
+                    this.ToolBlock = null;
                     this.HmiCommonToolBlockedit.Subject = null;
                 }
             }
@@ -203,10 +204,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             {
                 // An unprotected block opens the form to set a password; a protected block opens
                 // the window to remove it.
-                var guiProtectForm = new CogGuiProtectForm();
-                guiProtectForm.SetSubject(ToolBlock.CurrentToolBlock);
-                guiProtectForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-                guiProtectForm.ShowDialog();
+                using (var guiProtectForm = new CogGuiProtectForm())
+                {
+                    guiProtectForm.SetSubject(ToolBlock.CurrentToolBlock);
+                    guiProtectForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+                    guiProtectForm.ShowDialog();
+                }
             }
             else
             {
