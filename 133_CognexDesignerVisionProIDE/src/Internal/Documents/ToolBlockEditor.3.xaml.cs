@@ -76,6 +76,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             {
                 if (this.Subject == null)
                 {
+                    this.CogToolBlock = null;
                     this.ToolBlockEditV2.Subject = null;
                 }
                 else
@@ -214,6 +215,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                 cogGuiProtectForm.SetSubject(this.CogToolBlock.CurrentToolBlock);
                 cogGuiProtectForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 cogGuiProtectForm.ShowDialog();
+                cogGuiProtectForm.Dispose();
             }
         }
 
