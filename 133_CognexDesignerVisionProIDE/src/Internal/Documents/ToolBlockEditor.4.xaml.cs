@@ -131,6 +131,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
 
             if (this.Subject == null)
             {
+                this.ToolBlock = null;
                 m_ToolBlockEdit.Subject = null;
                 return;
             }
@@ -182,7 +183,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             OpenFileDialog
                                   c = new OpenFileDialog();
             c.Filter =
-                                 "Machine Vision Commands|*.tun|Toolblock Command Files|*.tun|Toolblock Artwork Files|*.vpp|The ToolBlock Editor converts CogToolBlockEdits (.vntune) into C# Code you can add to your ToolBlocks.";
+                                 "Machine Vision Commands|*.tun|Toolblock Command Files|*.tun|Toolblock Artwork Files|*.vpp";
             c.Multiselect = false;
 
             try
@@ -241,7 +242,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             SaveFileDialog
                                    c = new SaveFileDialog();
             c.Filter =
-                                  "Machine Vision Commands|*.tun|Toolblock Command Files|*.tun|Toolblock Artwork Files|*.vpp|The ToolBlock Editor converts CogToolBlockEdits (.vntune) into C# Code you can add to your ToolBlocks.";
+                                  "Machine Vision Commands|*.tun|Toolblock Command Files|*.tun|Toolblock Artwork Files|*.vpp";
 
             try
             {
@@ -336,6 +337,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                 protectForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 // ShowDialog blocks until the protect form closes.
                 protectForm.ShowDialog();
+                protectForm.Dispose();
             }
         }
 
