@@ -168,6 +168,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
 
             if (this.Subject == null)
             {
+                this.SetToolBlock(null);
                 this.toolBlockEdit.Subject = null;
                 return;
             }
@@ -302,10 +303,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                 return;
             }
 
-            var form = new CogGuiProtectForm();
-            form.SetSubject(this.GetToolBlock().CurrentToolBlock);
-            form.StartPosition = FormStartPosition.CenterParent;
-            form.ShowDialog();
+            using (var form = new CogGuiProtectForm())
+            {
+                form.SetSubject(this.GetToolBlock().CurrentToolBlock);
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.ShowDialog();
+            }
         }
 
         private void OnRunClick(object sender, RoutedEventArgs e)
