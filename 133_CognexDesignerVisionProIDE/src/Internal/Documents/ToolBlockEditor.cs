@@ -121,6 +121,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
 			}
 			else
 			{
+				ActiveJob = null;
 				CogToolBlockEditV2.Subject = null;
 			}
 		}
@@ -159,10 +160,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
 				return;
 			}
 
-			var passwordForm = new CogGuiProtectForm();
-			passwordForm.SetSubject(ActiveJob.CurrentToolBlock);
-			passwordForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			passwordForm.ShowDialog();
+			using (var passwordForm = new CogGuiProtectForm())
+			{
+				passwordForm.SetSubject(ActiveJob.CurrentToolBlock);
+				passwordForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+				passwordForm.ShowDialog();
+			}
 		}
 
 		private void BtnEditScript_Click(object sender, RoutedEventArgs e)
