@@ -135,6 +135,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                     this.toolBlockEdit.Subject = this.ToolBlock.CurrentToolBlock;
                     return;
                 }
+                this.ToolBlock = null;
                 this.toolBlockEdit.Subject = null;
             }
         }
@@ -256,6 +257,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
                 cogGuiProtectForm.SetSubject(this.ToolBlock.CurrentToolBlock);
                 cogGuiProtectForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 cogGuiProtectForm.ShowDialog();
+                cogGuiProtectForm.Dispose();
             }
         }
 
