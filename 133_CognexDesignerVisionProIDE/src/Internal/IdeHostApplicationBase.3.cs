@@ -12,7 +12,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal
     /// Derives from <see cref="Cognex.Designer.VisionPro.Common.HostApplicationBase"/> to create the master VisionPro
     /// application class. This implementation derivation is only used by the VisionPro IDE.
     /// </summary>
-    public abstract class IdeHostApplicationBase : Cognex.Designer.VisionPro.Common.HostApplicationBase
+    public abstract partial class IdeHostApplicationBase : Cognex.Designer.VisionPro.Common.HostApplicationBase
     {
         /// <summary>
         /// Post-load upgraders run before the base class finishes loading, so the restored layout
