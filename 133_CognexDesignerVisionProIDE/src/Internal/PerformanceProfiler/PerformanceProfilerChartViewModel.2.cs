@@ -49,11 +49,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
         {
             this.backgroundWaiter = backgroundWaiter;
             this.chartType = Cognex.Designer.VisionPro.IDE.Properties.Resources.ScatterPlot;
-            // Two loads run in parallel. This one reads at most 1000 rows so the scatter appears
-            // quickly. The second task reads every row for the stats and histogram, and
-            // LoadMoreResults waits on it. Both tasks assign Results and TotalNumberOfResults, so
-            // whichever finishes last decides the values.
-            Task.Run(
+            // Two loads run in turn. This one reads at most 1000 rows so the scatter appears
+            // quickly. The second task starts after it, reads every row for the stats and
+            // histogram, and LoadMoreResults waits on it. Both tasks assign Results and
+            // TotalNumberOfResults, so the full load decides the values.
+            var scatterTask = Task.Run(
                 () =>
                     {
                         try
@@ -65,13 +65,16 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
                             // chart cannot be panned or zoomed.
                             this.ScatterChartController.UnbindAll();
                             this.UpdateScatterSeries(1000);
-                            this.displayedResults = 1000;
+                            this.displayedResults = this.allResults;
                             this.OnPropertyChanged("DisplayedResultsText");
-                            Application.Current.Dispatcher.Invoke(
+                            // BeginInvoke, because the full load waits for this task and the UI
+                            // thread may be waiting for the full load.
+                            Application.Current.Dispatcher.BeginInvoke(
+                                new Action(
                                 () =>
                                     {
                                         this.ScatterChartModel.InvalidatePlot(true);
-                                    });
+                                    }));
                         }
                         catch (Exception exc)
                         {
@@ -88,6 +91,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
                         try
                         {
                             this.IsResultsLoading = true;
+                            scatterTask.Wait();
                             this.UpdateDistributionChartModel();
                             // int.MaxValue - 1 means no row limit. A larger value would overflow
                             // the + 1 in LoadPerformanceProfilerResults.
@@ -292,15 +296,15 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
             }
 
             double binStart = lowerBound;
-            // Every bar but the last counts values in (Min, Max]. A value equal to lowerBound is
-            // therefore counted in no bar.
+            // Every bar but the first and last counts values in (Min, Max]. The first bar also
+            // counts a value equal to lowerBound.
             for (int index = 0; index < numberOfBins - 1; index++)
             {
                 double binEnd = binStart + binWidth;
                 var bin = new FrequencyBar(binStart, binEnd);
                 binStart = binEnd;
                 bins[index] = bin;
-                bin.Frequency = array.Count(t => t > bin.Min && t <= bin.Max);
+                bin.Frequency = array.Count(t => (index == 0 ? t >= bin.Min : t > bin.Min) && t <= bin.Max);
             }
 
             // The last bar runs from the end of the previous bars to the largest value and takes
