@@ -31,10 +31,15 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 			this.scatterChartController = new PlotController();
 			this.chartTypes = new string[] { Resources.ScatterPlot, Resources.DistributionPlot };
 			this.selectedChartType = Resources.ScatterPlot;
-			// A quick first load of 1000 rows shows the scatter chart; the full load, which the chart
-			// switches and "load more" wait on, fills the statistics and the distribution.
-			Task.Run(() => this.LoadFirstResultsAndShowScatterChart(filePath));
-			this.loadingTask = Task.Run(() => this.LoadAllResults(filePath));
+			// A quick first load of 1000 rows shows the scatter chart; then the full load, which the
+			// chart switches and "load more" wait on, fills the statistics and the distribution.
+			Task firstLoadTask = Task.Run(() => this.LoadFirstResultsAndShowScatterChart(filePath));
+			this.loadingTask = Task.Run(() =>
+			{
+				this.IsResultsLoading = true;
+				firstLoadTask.Wait();
+				this.LoadAllResults(filePath);
+			});
 		}
 
 		/// <summary>
@@ -432,14 +437,15 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 				binWidth = (int)Math.Ceiling(1.0 * range / binCount);
 			}
 			double binStart = start;
-			// Only binCount - 1 bins get a fixed width. Bins hold values in (Min, Max].
+			// Only binCount - 1 bins get a fixed width. Bins hold values in (Min, Max], and the
+			// first bin also holds values equal to its Min.
 			for (int i = 0; i < binCount - 1; i++)
 			{
 				double binMin = binStart;
 				double binMax = binStart + binWidth;
 				binStart = binMax;
 				bins[i] = new HistogramBin(binMin, binMax);
-				bins[i].Count = values.Count(t => t > bins[i].Min && t <= bins[i].Max);
+				bins[i].Count = values.Count(t => (t > bins[i].Min || (i == 0 && t == bins[i].Min)) && t <= bins[i].Max);
 			}
 			// The last bin stretches to the largest value and counts everything above its start,
 			// so values past the fixed bins are never dropped.
@@ -773,9 +779,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 				this.InitializeScatterChart();
 				this.ScatterChartController.UnbindAll();
 				this.PopulateScatterChart(1000);
-				this.displayedResultCount = 1000;
+				this.displayedResultCount = this.scatterPointCount;
 				this.OnPropertyChanged("DisplayedResultsText");
-				Application.Current.Dispatcher.Invoke(new Action(() => this.ScatterChartModel.InvalidatePlot(true)));
+				// BeginInvoke, because the full load waits for this method and the UI thread may be
+				// waiting for the full load.
+				Application.Current.Dispatcher.BeginInvoke(new Action(() => this.ScatterChartModel.InvalidatePlot(true)), new object[0]);
 			}
 			catch (Exception ex)
 			{
