@@ -171,9 +171,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
           }
           // Several targets are joined with newlines into one /Version argument.
           var targetNames = string.Join("\n", TargetNames);
-          // Only the project path is quoted; a root output folder with spaces splits into several
-          // arguments.
-          var startInfo = new ProcessStartInfo(appPath.ToNormalizedPath(), "/StartupProfilerMode /Version " + targetNames + " /Path " + rootOutputDirectory + " /IdeTemporaryFolder \"" + _projectSource.ProjectPath.LocalPath + "\"");
+          // The root output folder and the project path are quoted so paths with spaces stay one
+          // argument each.
+          var startInfo = new ProcessStartInfo(appPath.ToNormalizedPath(), "/StartupProfilerMode /Version " + targetNames + " /Path \"" + rootOutputDirectory + "\" /IdeTemporaryFolder \"" + _projectSource.ProjectPath.LocalPath + "\"");
           // Needed to start the executable directly rather than through the shell.
           startInfo.UseShellExecute = false;
           var process = new Process();
