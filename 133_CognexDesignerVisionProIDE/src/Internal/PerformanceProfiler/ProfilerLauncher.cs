@@ -283,7 +283,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 
                     // The command line has the form: profiler /t:Task1,Task2 /o:output folder
                     // /p:project file path /ch: with an empty value for /ch.
-                    var startInfo = new ProcessStartInfo(profilingRunTimeDirectory.ToNormalizedPath(), @"profiler /t:" + profileTargetsArg + @" /o:" + rootOutputDirectory + @" /p:" + _projectSource.ProjectPath.LocalPath + @" /ch:")
+                    var startInfo = new ProcessStartInfo(profilingRunTimeDirectory.ToNormalizedPath(), @"profiler /t:" + profileTargetsArg + @" /o:""" + rootOutputDirectory + @""" /p:""" + _projectSource.ProjectPath.LocalPath + @""" /ch:")
                     {
                         UseShellExecute = false
                     };
