@@ -61,8 +61,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             // template needs.
             bool isNewProject = model.SelectedProjectType == model.EmptyProject;
             // The new project counts as untitled when it targets the path that is already open,
-            // and then no save prompt is shown.
-            bool isUntitled = _projectSource.ProjectPath.Equals(model.ProjectUri);
+            // or when the open project is temporary, and then no save prompt is shown.
+            bool isUntitled = _projectSource.ProjectPath.Equals(model.ProjectUri)
+                || _projectSource.ProjectPath.LocalPath.Contains(_projectSource.TemporaryProjectFolderBase);
             OpenInNewWindow(model.ProjectUri, isNewProject, isUntitled, model.NewProjectPluginPaths, !isNewProject);
 
             return model.ProjectUri;
@@ -103,10 +104,13 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             ApplicationClosingDialog dlg = new ApplicationClosingDialog();
             _windowManager.ShowCenteredDialog(dlg);
 
-            // The chosen result is returned even when the save itself fails.
+            // When the save itself fails, Cancel is returned instead of the chosen result.
             if (dlg.Result == SaveDialogResult.Save)
             {
-                Save();
+                if (!Save())
+                {
+                    return SaveDialogResult.Cancel;
+                }
             }
 
             return dlg.Result;
@@ -122,11 +126,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             Uri currentPath = _projectSource.ProjectPath;
 
             // A project stored under the temporary folder has no real location yet. Save therefore
-            // goes through New, which asks for a name and a folder, and it returns true even when
+            // goes through New, which asks for a name and a folder, and it returns false when
             // that dialog is cancelled.
             if (currentPath.LocalPath.Contains(_projectSource.TemporaryProjectFolderBase))
             {
-                New();
+                return New() != null;
             }
             else
             {
@@ -174,7 +178,13 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             _generalProjectSettings.Settings.Version = new Version(1, 0, 0, 0);
             _vproApplicationService.VproSettings.ProjectId = Guid.NewGuid();
 
-            ForceSaveUsingCurrentPath(viewModel.ProjectUri);
+            if (!ForceSaveUsingCurrentPath(viewModel.ProjectUri))
+            {
+                _generalProjectSettings.Settings.ProjectName = defaultProjectName;
+                _generalProjectSettings.Settings.Version = defaultVersion;
+                _vproApplicationService.VproSettings.ProjectId = defaultProjectId;
+                return null;
+            }
 
             // The dialog is shown only when the target differs from the current path. If the user
             // chooses Save, the captured name, version and id are written back, and the original
@@ -333,8 +343,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
                 _windowManager.ShowCenteredDialog(box);
             }
 
-            // The project is added to the recent list even when saving failed.
-            AddToRecentProjectsList(currentPath);
+            // The project is added to the recent list only when saving succeeded.
+            if (e == null)
+            {
+                AddToRecentProjectsList(currentPath);
+            }
 
             return e == null;
         }
