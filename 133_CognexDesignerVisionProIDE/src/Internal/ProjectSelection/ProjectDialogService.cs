@@ -100,9 +100,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             }
 
             var isEmptyProject = vm.SelectedProjectType == vm.EmptyProject;
-            // When the chosen location is the current project path, this value skips the save
-            // prompt in OpenProjectOrRestart.
-            var bShouldRestart = this.projectSource.ProjectPath.Equals(vm.ProjectUri);
+            // When the chosen location is the current project path, or the open project is
+            // temporary, this value skips the save prompt in OpenProjectOrRestart.
+            var bShouldRestart = this.projectSource.ProjectPath.Equals(vm.ProjectUri)
+                || this.projectSource.ProjectPath.LocalPath.Contains(this.projectSource.TemporaryProjectFolderBase);
             // Exactly one of useQuickWizard and isRestart is true here, so exactly one of
             // /quickNewProject and /restartApp is appended.
             this.OpenProjectOrRestart(vm.ProjectUri, isEmptyProject, bShouldRestart, vm.NewProjectPluginPaths, !isEmptyProject);
@@ -153,9 +154,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
         {
             var dialog = new ApplicationClosingDialog();
             this.windowManager.ShowCenteredDialog(dialog);
-            if (dialog.Result == SaveDialogResult.Save)
+            // When the save itself fails, Cancel is returned instead of the chosen result.
+            if (dialog.Result == SaveDialogResult.Save && !this.Save())
             {
-                this.Save();
+                return SaveDialogResult.Cancel;
             }
 
             return dialog.Result;
@@ -180,8 +182,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
                 return this.SaveProject(path);
             }
 
-            this.New();
-            return true;
+            return this.New() != null;
         }
 
         /// <summary>
@@ -223,7 +224,13 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             this.generalProjectSettings.Settings.ProjectName = vm.ProjectName;
             this.generalProjectSettings.Settings.Version = new Version(1, 0, 0, 0);
             this.vproSettings.VproSettings.ProjectId = Guid.NewGuid();
-            this.SaveProject(vm.ProjectUri);
+            if (!this.SaveProject(vm.ProjectUri))
+            {
+                this.generalProjectSettings.Settings.ProjectName = oldProjectName;
+                this.generalProjectSettings.Settings.Version = oldVersion;
+                this.vproSettings.VproSettings.ProjectId = oldProjectId;
+                return null;
+            }
 
             // A second prompt is shown only when the copy went to a different location. Saving
             // over the same path leaves no separate original to save.
@@ -327,7 +334,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
             // Login and password given to this instance are passed on to the new process.
             if (this.startupInfo.Exists("login"))
             {
-                args.Arguments += " /login " + this.startupInfo.Get("login") + "\"";
+                args.Arguments += " /login \"" + this.startupInfo.Get("login") + "\"";
             }
 
             if (this.startupInfo.Exists("password"))
@@ -403,8 +410,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
                 var exceptionMessage = new ExceptionMessageBox(exception, Resources.AnErrorOccurredDuringTheSave);
                 this.windowManager.ShowCenteredDialog(exceptionMessage);
             }
-
-            this.AddToRecent(path);
+            else
+            {
+                this.AddToRecent(path);
+            }
 
             return exception == null;
         }
