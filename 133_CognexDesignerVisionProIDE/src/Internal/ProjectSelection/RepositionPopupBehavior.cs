@@ -10,13 +10,15 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
     /// </summary>
     public class RepositionPopupBehavior : Behavior<Popup>
     {
+        private Window _parentWindow;
+
         protected override void OnAttached()
         {
             base.OnAttached();
 
             // The parent window is looked up only once, on attach. If PlacementTarget is not
             // inside a window yet, no handlers are attached.
-            Window parentWindow = Window.GetWindow(this.AssociatedObject.PlacementTarget);
+            Window parentWindow = _parentWindow = Window.GetWindow(this.AssociatedObject.PlacementTarget);
 
             if (parentWindow != null)
             {
@@ -30,7 +32,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
         {
             base.OnDetaching();
 
-            var parentWindow = Window.GetWindow(this.AssociatedObject.PlacementTarget);
+            var parentWindow = _parentWindow;
+            _parentWindow = null;
 
             if (parentWindow != null)
             {
