@@ -24,6 +24,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 
         private readonly ObservableCollection<ProjectDirViewModel> _projectList;
 
+        private readonly object _refreshLock = new object();
+
         public LocalProjectsProvider()
         {
             _command = new RelayCommand(_ => ResetRootDirectoryPath());
@@ -127,6 +129,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
             // Add can be called from here.
             return Task.Run(() =>
             {
+                lock (_refreshLock)
+                {
                 // Clearing before the null check means a null root leaves an empty list rather
                 // than stale entries.
                 ProjectList.Clear();
@@ -142,10 +146,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                         // Mark the project as Read-Only if the project file is marked Read-Only. The open operation must
                         // be explicitly forced by the user if they want to open the project read-write. 
                         IsReadOnly = (new FileInfo(ProjectUtilities.GetProjectName(di.FullName)).IsReadOnly)
-                    }).OrderByDescending(p => p.LastModified).ThenBy(p => p.FullPath))
+                    }).OrderByDescending(p => p.LastModified).ThenBy(p => p.FullPath.ToString(), StringComparer.Ordinal))
                 {
                     ProjectList.Add(di);
 
+                }
                 }
             });
         }
