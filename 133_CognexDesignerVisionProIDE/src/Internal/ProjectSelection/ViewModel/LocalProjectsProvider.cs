@@ -20,6 +20,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
         private EventHandler<ProjectDirViewModel> _openRequest;
         private EventHandler _selectedProjectChanged;
         private readonly System.Collections.ObjectModel.ObservableCollection<ProjectDirViewModel> _projectList;
+        private readonly object _refreshLock = new object();
 
         public LocalProjectsProvider()
         {
@@ -183,6 +184,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
         {
             return System.Threading.Tasks.Task.Run(() =>
             {
+              lock (_refreshLock)
+              {
                 // Runs on a pool thread, and the list is emptied before the null-path check, so a
                 // null path yields an empty list.
                 ProjectList.Clear();
@@ -203,11 +206,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                         return item;
                     })
                     .OrderByDescending(p => p.LastModified)
-                    .ThenBy(p => p.FullPath);
+                    .ThenBy(p => p.FullPath.ToString(), StringComparer.Ordinal);
                 foreach (var pd in projectDirs)
                 {
                     ProjectList.Add(pd);
                 }
+              }
             });
         }
     }
