@@ -13,6 +13,7 @@ using Cognex.Designer.VisionPro.IDE.Properties;
 using Cognex.Designer.VisionPro.Implementation;
 using Cognex.Diagnostics.Logging;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Globalization;
@@ -161,11 +162,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
         {
             return Task.Run(() =>
             {
+                // Collected first and swapped in as a whole so that a repeated refresh does not
+                // list the same samples twice.
+                var projects = new List<ProjectDirViewModel>();
                 try
                 {
-                    // Cleared first so that a repeated refresh does not list the same samples
-                    // twice.
-                    ProjectList.Clear();
 
                     // Only installed samples are sorted by full path; plug-in samples keep the
                     // order in which their directories are returned.
@@ -174,7 +175,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 
                     foreach (var path in orderedPath)
                     {
-                        ProjectList.Add(new ProjectDirViewModel(path.FullName) { Category = category });
+                        projects.Add(new ProjectDirViewModel(path.FullName) { Category = category });
                     }
 
                     // These startup values are used only when no current plug-in settings exist;
@@ -200,7 +201,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
 
                         foreach (var dir in ProjectUtilities.GetProjectDirectories(Path.Combine(plugin.DirectoryPath, PluginSamplesSubDir), false))
                         {
-                            ProjectList.Add(new ProjectDirViewModel(dir.FullName) { Category = category });
+                            projects.Add(new ProjectDirViewModel(dir.FullName) { Category = category });
                         }
                     }
                 }
@@ -210,7 +211,28 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                     // list.
                     _logger.WarnException(LoadingSamplesFailed, e);
                 }
+
+                ApplyProjectList(projects);
             });
+        }
+
+        private void ApplyProjectList(List<ProjectDirViewModel> projects)
+        {
+            var app = System.Windows.Application.Current;
+            if (app != null && !app.Dispatcher.CheckAccess())
+            {
+                app.Dispatcher.Invoke(new Action(() => ApplyProjectList(projects)));
+                return;
+            }
+
+            lock (_projectList)
+            {
+                ProjectList.Clear();
+                foreach (var p in projects)
+                {
+                    ProjectList.Add(p);
+                }
+            }
         }
 
         /// <summary>
