@@ -188,6 +188,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                     {
                         this.RemoveProvider(provider);
                     }
+
+                    if (this.selectedProvider != null)
+                    {
+                        this.selectedProvider.OpenRequested -= this.OnOpenRequested;
+                    }
                 }
 
                 // Set even when disposing is false, so a later call does nothing.
