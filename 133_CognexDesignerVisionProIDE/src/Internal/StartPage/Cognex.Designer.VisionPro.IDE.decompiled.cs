@@ -405,7 +405,7 @@ public class StartPageViewModel : NotifyObject, IRequestClose
 			// Blocks the constructor until the check finishes. It runs only when the last
 			// dismissal is more than 30 days old. For example, at 1,700,000,000 s the cutoff is
 			// 1,697,408,000 (30 × 86,400 = 2,592,000 s earlier), and a stored 0 is always older.
-			CheckForUpdatesAsync().Wait();
+			Task.Run(() => TryShowUpdateNotification(false)).Wait();
 		}
 		// IsWhatsNewAvailable is constant false, so this toast is never shown at startup.
 		IsWhatsNewVisible = IsWhatsNewAvailable && !Properties.Settings.Default.DismissedWhatsNewVersions.Contains(_systemInformation.DisplayVersion);
