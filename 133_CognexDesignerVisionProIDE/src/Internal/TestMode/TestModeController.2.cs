@@ -121,6 +121,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
                     S_Logger.Info("Stop test mode.");
 
                     ApplicationControl.OverrideShutdown(null);
+                    ApplicationControl.OverrideRestart(null);
                     this._documentManager.CurrentDocuments.CollectionChanged -= this.CurrentDocuments_CollectionChanged;
                     this._runtime.Mode = RuntimeMode.None;
                     this._devEnvModeProvider.ChangeMode(DevEnvMode.Editor);
