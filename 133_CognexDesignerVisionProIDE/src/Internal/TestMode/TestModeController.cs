@@ -128,6 +128,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.TestMode
                     _log.Info(Resources.StoppingTestMode);
 
                     ApplicationControl.OverrideShutdown(null);
+                    ApplicationControl.OverrideRestart(null);
                     _documentManager.CurrentDocuments.CollectionChanged -= HmiDocumentManager_CollectionChanged;
 
                     _runtime.Mode = RuntimeMode.Designer;
