@@ -112,7 +112,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
         private string FindReplaceTag(string[] recipeNames, string tag)
         {
             // The recipe name will be a prefix of all of the recipe defined tag names
-            var findTag = recipeNames.Single(tag.StartsWith);
+            var findTag = recipeNames.Where(tag.StartsWith).OrderByDescending(n => n.Length).First();
             // Chop off the prefix to later see if the right side matches a recipe value
             var tagValue = tag.Substring(findTag.Length + 1);
             // Rewriting is only attempted for values containing "Default." that do not already
