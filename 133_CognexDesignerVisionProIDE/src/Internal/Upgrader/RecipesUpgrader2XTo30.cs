@@ -79,9 +79,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
 
 		private string Correct(string[] recipeNames, string tagName)
 		{
-			// Throws unless exactly one recipe name prefixes the tag, so recipes named "A" and
-			// "AB" both match "AB_X" and throw.
-			string recipeName = recipeNames.Single(tagName.StartsWith);
+			// The longest recipe name that prefixes the tag is used, so with recipes named "A" and
+			// "AB" the tag "AB_X" resolves to "AB".
+			string recipeName = recipeNames.Where(tagName.StartsWith).OrderByDescending((string r) => r.Length).First();
 			// The +1 skips the separator after the recipe name; the result joins with a dot, e.g.
 			// "Recipe1_Gain" becomes "Recipe1.Gain".
 			string valueName = tagName.Substring(recipeName.Length + 1);
@@ -90,7 +90,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Upgrader
 				int index = valueName.IndexOf('_');
 				while (index > 0)
 				{
-					string candidate = valueName.Insert(index, "_").Remove(index + 1, 1);
+					string candidate = valueName.Insert(index, ".").Remove(index + 1, 1);
 					if (register.Exists(candidate))
 					{
 						valueName = candidate;
