@@ -237,6 +237,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
     private void AddNewResource(object obj)
     {
       System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+      try
+      {
       openFileDialog.Filter = Cognex.Designer.Resources.IDE.Properties.Resources.IconFileFilter;
       openFileDialog.Multiselect = false;
       openFileDialog.RestoreDirectory = true;
@@ -282,6 +284,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
         // be picked at once.
         ResourceService.GetService().AddChild((IProjectComponent) iconResourceComponent);
         this.OnPropertyChanged("IconList");
+      }
+      }
+      finally
+      {
+        openFileDialog.Dispose();
       }
     }
 
