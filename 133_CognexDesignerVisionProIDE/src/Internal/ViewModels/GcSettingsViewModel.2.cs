@@ -132,12 +132,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             }
         }
 
-        public UInt16 HighMemoryUseThresholdInMegabytes
+        public UInt32 HighMemoryUseThresholdInMegabytes
         {
             // Converts a percentage of physical memory to megabytes: bytes × percent / 100 /
             // 1,048,576, folded into one factor. For example, 17,179,869,184 bytes at 50 gives
             // 8192.
-            get { return (UInt16)(MemoryMonitor.PhysicalMemorySize * 9.5367431640625e-09 * this.HighMemoryUseThreshold); }
+            get { return (UInt32)(MemoryMonitor.PhysicalMemorySize * 9.5367431640625e-09 * this.HighMemoryUseThreshold); }
         }
 
         public byte LowMemoryUseThreshold
@@ -164,9 +164,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             }
         }
 
-        public UInt16 LowMemoryUseThresholdInMegabytes
+        public UInt32 LowMemoryUseThresholdInMegabytes
         {
-            get { return (UInt16)(MemoryMonitor.PhysicalMemorySize * 9.5367431640625e-09 * this.LowMemoryUseThreshold); }
+            get { return (UInt32)(MemoryMonitor.PhysicalMemorySize * 9.5367431640625e-09 * this.LowMemoryUseThreshold); }
         }
 
         public string SelectedGcMode
@@ -185,6 +185,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
                     }
                     else if (value == Resources.GcModeAutomatic)
                     {
+                        this.EnableDynamicGarbageCollection = false;
                         this.ShowGcOptions = true;
                         // Switching to automatic with a zero frequency would send it straight back
                         // to manual through the frequency setter, so a default of 5 is used
