@@ -92,12 +92,12 @@ internal class GcSettingsViewModel : ViewModelBase<TaskSettings>
         }
     }
 
-    public ushort HighMemoryUseThresholdInMegabytes
+    public uint HighMemoryUseThresholdInMegabytes
     {
         // Converts a percentage of physical memory to mebibytes: bytes × percent / (1024 × 1024 ×
         // 100). For example, 16 GiB (17179869184 bytes) at 75 gives 12288. The 1.0 keeps the math
         // in double.
-        get => (ushort)(1.0 / (1024 * 1024 * 100) * MemoryMonitor.PhysicalMemorySize * _highMemoryUseThreshold);
+        get => (uint)(1.0 / (1024 * 1024 * 100) * MemoryMonitor.PhysicalMemorySize * _highMemoryUseThreshold);
     }
 
     public byte LowMemoryUseThreshold
@@ -125,9 +125,9 @@ internal class GcSettingsViewModel : ViewModelBase<TaskSettings>
         }
     }
 
-    public ushort LowMemoryUseThresholdInMegabytes
+    public uint LowMemoryUseThresholdInMegabytes
     {
-        get => (ushort)(1.0 / (1024 * 1024 * 100) * MemoryMonitor.PhysicalMemorySize * _lowMemoryUseThreshold);
+        get => (uint)(1.0 / (1024 * 1024 * 100) * MemoryMonitor.PhysicalMemorySize * _lowMemoryUseThreshold);
     }
 
     public string SelectedGcMode
@@ -147,6 +147,7 @@ internal class GcSettingsViewModel : ViewModelBase<TaskSettings>
 
             if (value == Resources.GcModeAutomatic)
             {
+                EnableDynamicGarbageCollection = false;
                 ShowGcOptions = true;
 
                 // Reset to 5 if no frequency is set
