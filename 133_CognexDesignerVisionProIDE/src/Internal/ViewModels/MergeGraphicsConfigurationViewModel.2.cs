@@ -521,7 +521,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             if (allSelected != _selectAllGraphics)
             {
                 _selectAllGraphics = allSelected;
-                OnPropertyChanged("SelectedGraphics");
+                OnPropertyChanged("SelectAllGraphics");
             }
         }
 
@@ -553,7 +553,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             }
             MergeGraphicsRecord.Content = CurrentSelectedImage.Image;
             MergeGraphicsRecord.ContentType = typeof(ICogImage);
-            DisplayImageNull();
+            SetSelectedGraphics(null);
         }
 
         private void AddSubRecords(ICogRecord graphicsRecord, IList<MergeGraphicsRecordViewModel> selectableGraphics, string path, string blockPath, object item)
