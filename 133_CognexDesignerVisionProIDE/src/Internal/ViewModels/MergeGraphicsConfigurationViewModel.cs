@@ -482,7 +482,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             mergeGraphicsRecord.Content = CurrentSelectedImage.Image;
             mergeGraphicsRecord.ContentType = typeof(ICogImage);
 
-            GenerateMergedGraphicsPreview();
+            OnSelectedGraphicsChanged(sender, e);
         }
 
         /// <summary>
