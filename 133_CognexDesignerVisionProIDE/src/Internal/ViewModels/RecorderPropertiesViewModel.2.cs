@@ -116,6 +116,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
                     RecorderTypes = ImageRecorderFactory.GetRecorderList();
                 // The target decides which settings groups and downscaling are enabled, so the
                 // dependent properties are raised again here.
+                OnPropertyChanged(nameof(RecorderTarget));
                 OnPropertyChanged(nameof(RootDirectory));
                 OnPropertyChanged(nameof(LocalSettingIsEnabled));
                 OnPropertyChanged(nameof(RemoteSettingIsEnabled));
