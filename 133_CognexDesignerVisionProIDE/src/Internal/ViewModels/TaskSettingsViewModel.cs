@@ -85,12 +85,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels {
             }
         }
         
-        public ushort HighMemoryUseThresholdInMegabytes {
+        public uint HighMemoryUseThresholdInMegabytes {
             get {
                 // Converts a percentage of physical memory to megabytes (1048576 bytes each) and
                 // truncates toward zero. For example, 17179869184 bytes at 80 percent gives
                 // 17179869184 * 80 / 104857600 = 13107.2, which becomes 13107.
-                return ((ushort)((MemoryMonitor.PhysicalMemorySize * this._highMemoryUseThreshold) / (((double)(1048576)) * 100)));
+                return ((uint)((MemoryMonitor.PhysicalMemorySize * this._highMemoryUseThreshold) / (((double)(1048576)) * 100)));
             }
         }
         
@@ -115,11 +115,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels {
             }
         }
         
-        public ushort LowMemoryUseThresholdInMegabytes {
+        public uint LowMemoryUseThresholdInMegabytes {
             get {
                 // Same conversion as the high limit. For example, 17179869184 bytes at 50 percent
                 // gives 8192.
-                return ((ushort)((MemoryMonitor.PhysicalMemorySize * this._lowMemoryUseThreshold) / (((double)(1048576)) * 100)));
+                return ((uint)((MemoryMonitor.PhysicalMemorySize * this._lowMemoryUseThreshold) / (((double)(1048576)) * 100)));
             }
         }
         
