@@ -162,6 +162,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
                 {
                     enableHttps = false;
                     OnPropertyChanged("EnableHttps");
+                    OnPropertyChanged("HttpsPort");
                 }
             }
         }
@@ -320,16 +321,16 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             }
             else if (propertyName == "HttpPort" || propertyName == "HttpsPort")
             {
-                // Ports are checked only while the server is enabled. Both ports are checked
-                // whichever one changed, and only the first conflict is reported.
+                // Ports are checked only while the server is enabled. Each port is checked on its
+                // own field, and the HTTPS port only while HTTPS is enabled.
                 if (EnableWebServer)
                 {
                     // A port the running server already holds may also count as in use here.
-                    if (TcpHelper.IsPortInUse(HttpPort, true))
+                    if (propertyName == "HttpPort" && TcpHelper.IsPortInUse(HttpPort, true))
                     {
                         errorMessage = Resources.PortInUseByAnotherProcess;
                     }
-                    else if (TcpHelper.IsPortInUse(HttpsPort, true))
+                    else if (propertyName == "HttpsPort" && EnableHttps && TcpHelper.IsPortInUse(HttpsPort, true))
                     {
                         errorMessage = Resources.PortInUseByAnotherProcess;
                     }
