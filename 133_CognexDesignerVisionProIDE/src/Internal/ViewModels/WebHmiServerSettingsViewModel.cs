@@ -300,7 +300,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
 				return true;
 			}
 			// One message covers both ports, so it does not say which port is busy.
-			if (TcpHelper.IsPortInUse(HttpPort, true) || TcpHelper.IsPortInUse(HttpsPort, true))
+			if (TcpHelper.IsPortInUse(HttpPort, true) || (EnableHttps && TcpHelper.IsPortInUse(HttpsPort, true)))
 			{
 				errorMessage = Resources.PortInUseByAnotherProcess;
 			}
