@@ -145,8 +145,12 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Views
             if (e.NewValue is IRequestClose)
                 ((IRequestClose)e.NewValue).RequestClose += this.MergeGraphicsConfigurationWindow_RequestClose;
 
-            // This handler is added on every context change and never removed from the old view
-            // model.
+            // This handler is moved from the old view model to the new one on every context
+            // change.
+            var oldViewModel = e.OldValue as MergeGraphicsConfigurationViewModel;
+            if (oldViewModel != null)
+                oldViewModel.PropertyChanged -= this.vm_PropertyChanged;
+
             if (viewModel != null)
                 viewModel.PropertyChanged += this.vm_PropertyChanged;
         }
