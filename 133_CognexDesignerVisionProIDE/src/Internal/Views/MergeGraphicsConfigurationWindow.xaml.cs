@@ -52,6 +52,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Views
             if (oldValue != null)
                 oldValue.RequestClose -= this.CloseRequestHandler;
 
+            if (e.OldValue is MergeGraphicsConfigurationViewModel oldVm)
+                oldVm.PropertyChanged -= this.MergeGraphicsConfigurationWindow_PropertyChanged;
+
             if (sender is MergeGraphicsConfigurationWindow mergeWindow)
             {
                 MergeGraphicsConfigurationViewModel vm = mergeWindow.DataContext as MergeGraphicsConfigurationViewModel;
