@@ -56,7 +56,7 @@ namespace Cognex.Designer.VisionPro.IDE
                 // Binding in finally means the editor still follows later port changes even if
                 // reading the initial value threw.
                 if (ParentEditor != null)
-                    ((ITypeEditor)ParentEditor).Bind(this, "Value");
+                    ((ITypeEditor)ParentEditor).Bind(this, "ParentValue");
             }
         }
 
