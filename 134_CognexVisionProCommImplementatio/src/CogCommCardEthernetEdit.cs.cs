@@ -241,6 +241,17 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
                 var ethernetPortAccess = (CogEthernetPortAccess)null;
 
                 BlockUserAccessToModifications();
+                rbtnStatic.Enabled = false;
+                rbtnDHCP.Enabled = false;
+
+                if (mEthPort != null)
+                {
+                    mEthPort.Changed -= new CogChangedEventHandler(EthernetPortEventHandler);
+                    mEthPort.InterfaceUp -= new CogEthernetPortInterfaceUpEventHandler(EthernetPortInterfaceUpEventHandler);
+                }
+                mEthPort = null;
+                mEthPortSettingsCurrent = null;
+                mEthPortSettingsFlash = null;
 
                 if (mSubject != null)
                 {
@@ -483,10 +494,11 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
 
                     }
 
-                    // A difference in any one of the three fields enables both Apply and Cancel.
+                    // A difference in any one of the three fields or the hostname enables both Apply and Cancel.
                     if ((ValidateIPAddressChange(strIPAddrNew, strIPAddOld) == true) ||
                         (ValidateIPAddressChange(strSubNetNew, strSubNetOld) == true) ||
-                        (ValidateIPAddressChange(strGatewayNew, strGatewayOld) == true))
+                        (ValidateIPAddressChange(strGatewayNew, strGatewayOld) == true) ||
+                        txtHostNameNC.Text.Equals(mEthPortSettingsFlash.HostName) == false)
                     {
                         EnableDisableBtns(true);
                     }
@@ -856,6 +868,8 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
                     // restored. The Switch call below therefore decides the buttons on the
                     // restored text.
                     rbtnDHCP.Checked = mEthPortSettingsFlash.DHCPEnable;
+                    rbtnStatic.Checked = !mEthPortSettingsFlash.DHCPEnable;
+                    txtHostNameNC.Text = mEthPortSettingsFlash.HostName;
                     txtIPAddrNC.Text = mEthPortSettingsFlash.IPAddress.ToString();
                     txtSubnetNC.Text = mEthPortSettingsFlash.SubnetMask.ToString();
                     txtGatewayNC.Text = mEthPortSettingsFlash.DefaultGateway.ToString();
@@ -1013,6 +1027,11 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && mEthPort != null)
+            {
+                mEthPort.Changed -= new CogChangedEventHandler(EthernetPortEventHandler);
+                mEthPort.InterfaceUp -= new CogEthernetPortInterfaceUpEventHandler(EthernetPortInterfaceUpEventHandler);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
