@@ -37,7 +37,7 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
         /// </summary>
         private void BackgroundThread_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled)
+            if (e.Cancelled || e.Error != null)
             {
                 this.DialogResult = DialogResult.Abort;
                 return;
