@@ -33,21 +33,23 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
 
         private void LoadCards()
         {
-            var loadingForm = new CogCommCardEthernetLoadingForm();
-            loadingForm.WaitMessage = "Discovering IO Boards...";
-            loadingForm.WorkerAction = DiscoverCards;
-            // Items and the list are filled only when the dialog returns OK; otherwise nothing is
-            // chosen.
-            if (loadingForm.ShowDialog() == DialogResult.OK)
+            using (var loadingForm = new CogCommCardEthernetLoadingForm())
             {
-                Items = (loadingForm.Result as CogCommCards).ToList();
-                foreach (var card in Items)
-                    cmbCards.Items.Add(card.Name);
+                loadingForm.WaitMessage = "Discovering IO Boards...";
+                loadingForm.WorkerAction = DiscoverCards;
+                // Items and the list are filled only when the dialog returns OK; otherwise nothing is
+                // chosen.
+                if (loadingForm.ShowDialog() == DialogResult.OK)
+                {
+                    Items = (loadingForm.Result as CogCommCards).ToList();
+                    foreach (var card in Items)
+                        cmbCards.Items.Add(card.Name);
 
-                // Setting index 0 raises SelectedIndexChanged, so the first card is reported
-                // without a user pick.
-                if (cmbCards.Items.Count > 0)
-                    cmbCards.SelectedIndex = 0;
+                    // Setting index 0 raises SelectedIndexChanged, so the first card is reported
+                    // without a user pick.
+                    if (cmbCards.Items.Count > 0)
+                        cmbCards.SelectedIndex = 0;
+                }
             }
         }
 
