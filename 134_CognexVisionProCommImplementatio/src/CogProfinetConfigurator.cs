@@ -23,6 +23,15 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
         public CogProfinetConfigurator()
         {
             this.InitializeComponent();
+            this.Disposed += new EventHandler(ConfiguratorDisposed);
+        }
+
+        private void ConfiguratorDisposed(object sender, EventArgs e)
+        {
+            if (mGNDMProfinet != null)
+            {
+                mGNDMProfinet.ProfinetConfigChanged -= new CogNdmProfinetConfigChangedEventHandler(ProfinetConfigChangedEvent);
+            }
         }
 
         public CogCommCard Subject
@@ -57,7 +66,7 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Action<object, KeyEventArgs>(txtStationName_TextChanged), sender, e);
+                this.Invoke(new Action<object, EventArgs>(txtStationName_TextChanged), sender, e);
                 return;
             }
 
@@ -130,6 +139,7 @@ namespace Cognex.VisionPro.Comm.Implementation.Internal
             {
                 // Subscribed before the first read, so later changes to the stored configuration
                 // refresh the fields.
+                mGNDMProfinet.ProfinetConfigChanged -= new CogNdmProfinetConfigChangedEventHandler(ProfinetConfigChangedEvent);
                 mGNDMProfinet.ProfinetConfigChanged += new CogNdmProfinetConfigChangedEventHandler(ProfinetConfigChangedEvent);
 
                 ReadAndApplyProfinetConfigSettings();
