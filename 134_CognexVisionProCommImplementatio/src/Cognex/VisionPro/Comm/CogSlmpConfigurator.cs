@@ -43,10 +43,10 @@ namespace Cognex.VisionPro.Comm
     private CogNdmSlmpConfig slmpOrigConfig;  //Original Slmp Configuration.
     private CogNdmSlmpConfig slmpNewConfig;   //New Slmp Configuration.
     /// <summary>
-    /// Because this field is static, the protocol object is created once, from the first card whose
-    /// FfpAccess is available. Every instance and every later Subject reuses it.
+    /// The protocol object is created from the FfpAccess of the current card, and is created again
+    /// whenever a Subject with a card is assigned.
     /// </summary>
-    private static CogNdmSlmp mSlmpProtocol;  //Local object of CogNdmSlmp.
+    private CogNdmSlmp mSlmpProtocol;  //Local object of CogNdmSlmp.
     private CogMultiPropertyWatcher mWatcher;
     private IContainer components;
     private System.Windows.Forms.GroupBox grpSettings;
@@ -176,14 +176,17 @@ namespace Cognex.VisionPro.Comm
       // mFFPAccess is only replaced when a subject is present; a null Subject leaves the previous
       // access object in place.
       if(mSubject != null)
+      {
         mFFPAccess = mSubject.FfpAccess;
+        mSlmpProtocol = null;
+      }
 
       if(mFFPAccess == null)
       {
         ErrMsgDisplay("Error", "FFP is not suported.");
       }
 
-      // Created only once. If creation throws, the message is shown and the field stays null, so
+      // Created once per card subject. If creation throws, the message is shown and the field stays null, so
       // the next InitialSetup tries again.
       if(mSlmpProtocol == null && mFFPAccess != null)
       {
@@ -288,6 +291,7 @@ namespace Cognex.VisionPro.Comm
     //Grid View initializes
     private void InitializeGrid()
     {
+      mygrid.ToolStripItemRemoveClicked -= OnRemoveMappingBlock;
       mygrid.ToolStripItemRemoveClicked += OnRemoveMappingBlock;
       
       mygrid.AdditionMenu = GenerateAdditionMenu();
@@ -299,6 +303,7 @@ namespace Cognex.VisionPro.Comm
 
       ////Set the DataGridView instance properties.
       DataGridView myGridView = mygrid.DataGridView;
+      myGridView.DataError -= dataGridView_DataError;
       myGridView.DataError += dataGridView_DataError;
       myGridView.ShowEditingIcon = false;
       myGridView.RowHeadersVisible = false;
@@ -307,6 +312,11 @@ namespace Cognex.VisionPro.Comm
 
       // Inserting at positions 0 to 3 places these columns ahead of any columns the grid already
       // has.
+      foreach (string colName in new string[] { "Ndm Signal Block", "Selected Device", "Offset", "Size in Bits" })
+      {
+        if (myGridView.Columns.Contains(colName))
+          myGridView.Columns.Remove(colName);
+      }
       myGridView.Columns.Insert(0, ndmSignalBlock);
       myGridView.Columns.Insert(1, selectedDevice);
       myGridView.Columns.Insert(2, offset);
