@@ -675,17 +675,18 @@ namespace Cognex.VisionPro.QuickBuild.IO
                     {
                         throw new ArgumentNullException("device");
                     }
-                    // Existence is checked by key, but Remove works by reference. An equal but
-                    // different instance passes the check and yet nothing is removed.
-                    if (!IsAnotherDevicePresent(device))
+                    // Existence is checked by key, and the stored instance with that key is the
+                    // one removed, so an equal but different instance also works.
+                    CogIOTCPIP stored = GetTCPIPDevice(device.Mode, device.Host, device.PortNumber);
+                    if (stored == null)
                     {
                         throw new ArgumentException(string.Format(TCPIPDeviceDoesNotExist, device.Host, device.PortNumber));
                     }
                     lock (ipList.SyncRoot)
                     {
-                        ipList.Remove(device);
+                        ipList.Remove(stored);
                     }
-                    OnChanged(new CogIODeviceChangedEventArgs(Cognex.VisionPro.QuickBuild.IO.CogIODeviceList.SfRemoveTCPIPDevice, device));
+                    OnChanged(new CogIODeviceChangedEventArgs(Cognex.VisionPro.QuickBuild.IO.CogIODeviceList.SfRemoveTCPIPDevice, stored));
                 }
 
                 /// <summary>
