@@ -70,10 +70,11 @@ namespace Cognex.VisionPro.QuickBuild.IO
                 {
                     throw new ArgumentNullException("value");
                 }
-                // The pair is checked against every element, including the one at index itself.
-                // Storing any element whose (DeviceName, DeviceIndex) pair is already present
-                // throws, even at the position that holds it now.
-                if (FindIndex(value.DeviceName, value.DeviceIndex) > -1)
+                // The pair is checked against every element except the one at index itself.
+                // Storing any element whose (DeviceName, DeviceIndex) pair is present at another
+                // position throws; replacing the element that holds it now is allowed.
+                int existingIndex = FindIndex(value.DeviceName, value.DeviceIndex);
+                if (existingIndex > -1 && existingIndex != index)
                 {
                     throw new ArgumentException(string.Format(CogLocalizer.GetString(typeof(CogResourceKeys), "RkCogIOInfoIndexExists"), value.DeviceName, value.DeviceIndex.ToString()));
                 }
