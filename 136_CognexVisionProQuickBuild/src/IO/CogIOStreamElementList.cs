@@ -205,6 +205,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 				// the event.
 				if (list[index] != (object)value) 
 				{
+					AssertArgument	(!list.Contains(value), "RkElementAlreadyExists");
 					list[index] = value;
 					ResetOrder();
 					OnChanged(new CogIOStreamElementListChangedEventArgs(SfReplaceElement, value, index));
@@ -221,7 +222,6 @@ namespace Cognex.VisionPro.QuickBuild.IO
         /// Copies the elements into an array.
         /// </summary>
         public void CopyTo(CogIOStreamElement[] array, int index) {
-            AssertArgument((index < list.Count), "RkElementAlreadyExists" );
             list.CopyTo(array, index);
         }
         
