@@ -734,7 +734,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 						if(decimalPaces == 0)
 						{
 							//If decimalPaces is zero, then print an integer
-							int i4Result = (int)System.Math.Round((double)value);
+							int i4Result = (int)System.Math.Round(Convert.ToDouble(value));
 							result = base.ToString(i4Result);
 						}
 						else
@@ -751,8 +751,8 @@ namespace Cognex.VisionPro.QuickBuild.IO
 								{
 									strBuilder.AppendFormat(",{0}", zeroPadString);
 								}
-								strBuilder.Remove(0, 1);
 								strBuilder.AppendFormat(",{0}0", pad == "0" ? "000" : new string(pad[0], 2));
+								strBuilder.Remove(0, 1);
 								strBuilder.AppendFormat(".{0}", new string('0', decimalPaces));
 							}
 							else
@@ -764,7 +764,7 @@ namespace Cognex.VisionPro.QuickBuild.IO
 								strBuilder.AppendFormat("{0}0", fixedLength > decimalPaces + 1 ? new string('#', fixedLength - decimalPaces - 1) : pad);
 								strBuilder.AppendFormat(".{0}", new string('0', decimalPaces));
 							}
-							result = ((double)value).ToString(strBuilder.ToString());
+							result = Convert.ToDouble(value).ToString(strBuilder.ToString());
 						}
 					}
 					else
