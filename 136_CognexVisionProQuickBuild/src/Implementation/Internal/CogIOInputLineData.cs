@@ -57,7 +57,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         /// </summary>
         public void ThreadPoolCallback(object threadContext)
         {
-            _inputDelegate((bool)_lastInput);
+            IO.CogIODiscreteDevice.InputDelegateFn deleg = _inputDelegate;
+            if (deleg != null)
+                deleg((bool)_lastInput);
             _delegDone=true;
         }
 
