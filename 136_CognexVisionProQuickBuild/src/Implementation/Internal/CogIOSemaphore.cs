@@ -99,14 +99,14 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
         }
 
         /// <summary>
-        /// Waiters are not pulsed, so blocked threads stay blocked even if the count becomes
-        /// positive.
+        /// All waiters are pulsed so they recheck the count after it is restored.
         /// </summary>
         public void Reset ()
         {
             lock (_syncLock)
             {
                 _count = _initialCount;
+                Monitor.PulseAll (_syncLock);
             }
         }
 
