@@ -167,6 +167,10 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                             this._autoRetryThreadState.ProcessingThreadState = CogIOThreadsStateBase.States.Stopped;
                             this._wakeupAutoReconnect.WaitOne();
                         }
+                        else if (client != null)
+                        {
+                            try { client.Close(); } catch { }
+                        }
                         this._parent.UpdateClientConnectionChange(0);
                         if ((this._parent.ClientAutoReconnect == false) || (this._parent.IOEnabled == false) || (this._autoRetryThreadState.ProcessingThreadState == CogIOThreadsStateBase.States.Terminated))
                             break;
@@ -198,9 +202,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 //find the host
                 try
                 {
-                    // Only the first IPv4 address from the lookup is tried. If none is found, no
-                    // connect happens, yet the code below still proceeds with the unconnected
-                    // socket.
+                    // Only the first IPv4 address from the lookup is tried. If none is found, the
+                    // connect attempt fails.
                     IPHostEntry ips = Dns.GetHostEntry(_parent.Host);
                     IPEndPoint endP = null;
                     foreach (IPAddress thisIp in ips.AddressList)
@@ -212,6 +215,8 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                             break;
                         }
                     }
+                    if (endP == null)
+                        throw new SocketException((int)SocketError.HostNotFound);
                 }
                 catch (Exception)
                 {
@@ -388,9 +393,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                     Socket clientSocketResponded = (Socket)ar.AsyncState;
                     int total = clientSocketResponded.EndSend(ar);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    _parent.PostClientSocketWriteError(ex.Message, 0);
                 }
             }
         }
