@@ -559,9 +559,9 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 case CogIOEncodingConstants.UTF16BE:
                     return System.Text.Encoding.BigEndianUnicode;
                 case CogIOEncodingConstants.RAW8BIT:
-                    // The RAW8BIT setting is mapped to UTF7 by this switch. Any unlisted value
-                    // falls back to ASCII.
-                    return System.Text.Encoding.UTF7;
+                    // The RAW8BIT setting is mapped to ISO-8859-1 by this switch, which maps each
+                    // byte to one character. Any unlisted value falls back to ASCII.
+                    return System.Text.Encoding.GetEncoding("iso-8859-1");
                 default:
                     return System.Text.Encoding.ASCII;
             }
@@ -1139,10 +1139,11 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
 
             lock (this._syncOutputList)
             {
-                // The check is for equality, so the queue never holds more than QueueSize items
-                // while only this method and the string overload add to it. With the default size
-                // of 32, the 33rd pending item is refused until the writer thread dequeues one.
-                if (this._outputList.Count == this.QueueSize)
+                // The check refuses any item once QueueSize items are pending, so the queue never
+                // holds more than QueueSize items while only this method and the string overload
+                // add to it. With the default size of 32, the 33rd pending item is refused until
+                // the writer thread dequeues one.
+                if (this._outputList.Count >= this.QueueSize)
                      throw new ArgumentOutOfRangeException(CogLocalizer.GetString(typeof(CogResourceKeys), "RkIOHandlerStreamQueueOverflow"));
                 
                 _outputList.Add(data);
@@ -1172,7 +1173,7 @@ namespace Cognex.VisionPro.QuickBuild.Implementation.Internal
                 // Unlike the other overload, a full queue is reported by returning false instead
                 // of throwing, so callers must check the result to know whether the message was
                 // queued.
-                if (this._outputList.Count == this.QueueSize)
+                if (this._outputList.Count >= this.QueueSize)
                      return false;
                 
                 _outputList.Add(data);
