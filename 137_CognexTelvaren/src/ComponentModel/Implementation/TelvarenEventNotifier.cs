@@ -24,8 +24,8 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
     {
       try
       {
-        // From any other thread the event is posted and runs later. If the creating thread had no
-        // context, no handler is raised.
+        // From any other thread the event is sent when wait is set, else posted to run later. If
+        // the creating thread had no context, no handler is raised.
         if (_threadId != Thread.CurrentThread.ManagedThreadId)
         {
           SendOrPostCallback callback = o =>
@@ -38,7 +38,14 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 
           if (_currentSyncContext != null)
           {
-            _currentSyncContext.Post(callback, this);
+            if (wait)
+            {
+              _currentSyncContext.Send(callback, this);
+            }
+            else
+            {
+              _currentSyncContext.Post(callback, this);
+            }
           }
         }
         else
@@ -51,7 +58,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
       }
       catch (Exception ex)
       {
-        // Only handler exceptions on the direct path land here. A posted callback throws on the
+        // Handler exceptions on the direct or sent path land here. A posted callback throws on the
         // context's thread instead.
         Diagnostics.TelvarenTrace.LogCriticalException("OnNotifyAsync", ex);
       }
