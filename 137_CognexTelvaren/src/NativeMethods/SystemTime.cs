@@ -38,7 +38,8 @@ namespace Cognex.Telvaren.NativeMethods
         /// local time is converted to system time. This function updates the CMOS.
         /// </remarks>
         [DllImport(DllName, CharSet = CharSet.Auto, SetLastError = true)]
-        private static extern void SetLocalTime([In] ref SYSTEMTIME systemTime);
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool SetLocalTime([In] ref SYSTEMTIME systemTime);
 
         /// <summary>
         /// Sets the windows system time from a DateTime structure.
@@ -61,9 +62,11 @@ namespace Cognex.Telvaren.NativeMethods
             localTime.second = (short)dt.Second;
             localTime.milliseconds = (short)dt.Millisecond;
 
-            // The native call returns nothing here, so a missing time-change privilege or a
-            // rejected date goes unreported to the caller.
-            SetLocalTime(ref localTime);
+            // A missing time-change privilege or a rejected date is reported to the caller.
+            if (!SetLocalTime(ref localTime))
+            {
+                throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
+            }
         }
     }
 }
