@@ -30,12 +30,13 @@ namespace Cognex.Telvaren.Net
         public void Change(TelvarenEthernetSettings settings, ManualResetEvent stopEvt, Action<string> StatusCallBack)
         {
             _newSettings = settings;
+            ManualResetEvent ownedStopEvt = null;
 
             try
             {
                 if (stopEvt == null)
                 {
-                    stopEvt = new ManualResetEvent(false);
+                    stopEvt = ownedStopEvt = new ManualResetEvent(false);
                 }
 
                 _listener = new TelvarenCogNamerListener
@@ -119,6 +120,10 @@ namespace Cognex.Telvaren.Net
             finally
             {
                 _listener.Dispose();
+                if (ownedStopEvt != null)
+                {
+                    ownedStopEvt.Dispose();
+                }
             }
         }
     }
