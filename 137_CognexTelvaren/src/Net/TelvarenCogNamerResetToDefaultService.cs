@@ -35,8 +35,8 @@ namespace Cognex.Telvaren.Net
 
         /// <summary>
         /// Sets _done first so that the wait loop and the packet handler both stop. It then blocks
-        /// until _cmdProcDone is set, which happens only when the loop exits on _done or when the
-        /// outer catch runs.
+        /// until _cmdProcDone is set, which happens when the wait loop exits, when the reset attempt
+        /// ends or when the outer catch runs.
         /// </summary>
         private void Dispose()
         {
@@ -55,8 +55,8 @@ namespace Cognex.Telvaren.Net
         }
 
         /// <summary>
-        /// Exceptions are kept in _unhandledException rather than rethrown. stopEvt is never read;
-        /// cancelling relies on _done.
+        /// Exceptions are kept in _unhandledException rather than rethrown. Setting stopEvt or
+        /// _done cancels the wait.
         /// </summary>
         public void ResetToDefaults(ManualResetEvent stopEvt, Action<string> statusCallBack)
         {
@@ -76,8 +76,7 @@ namespace Cognex.Telvaren.Net
 
                 _listener = new TelvarenCogNamerListener {DiscoverMisconfiguredDevices = true};
                 // The handler is attached before the device is resolved, but it returns early
-                // until _device is set. It compares against _device, so a packet that arrived
-                // first with a null _device would fail there.
+                // until _device is set. It compares against _device only once _device is set.
                 _listener.PacketReceived += HandleCogNamerPacket;
 
                 // if we don't have a device, resolve it
@@ -107,7 +106,7 @@ namespace Cognex.Telvaren.Net
                 // Dispose.
                 while (!_ipConfigReceived.WaitOne(500, false))
                 {
-                    if (_done)
+                    if (_done || (stopEvt != null && stopEvt.WaitOne(0, false)))
                     {
                         _cmdProcDone.Set();
                         return;
@@ -161,14 +160,19 @@ namespace Cognex.Telvaren.Net
                 }
                 finally
                 {
-                    // This path never sets _cmdProcDone, so a later Dispose would block.
+                    // Signals _cmdProcDone so that Dispose can proceed.
                     _done = true;
+                    _cmdProcDone.Set();
                 }
             }
             catch (Exception e)
             {
                 _unhandledException = e;
                 _cmdProcDone.Set();
+            }
+            finally
+            {
+                Dispose();
             }
         }
 
@@ -190,7 +194,7 @@ namespace Cognex.Telvaren.Net
             }
 
             // verify that request came from the device of interest
-            if (e.Device.MacAddressLong == _device.MacAddressLong)
+            if (_device != null && e.Device.MacAddressLong == _device.MacAddressLong)
             {
                 _ipConfigReceived.Set();
             }
