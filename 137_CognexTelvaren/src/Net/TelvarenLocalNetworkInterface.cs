@@ -56,8 +56,8 @@ namespace Cognex.Telvaren.Net
         [XmlElement("Address")]
         public string AddressString
         {
-            // Throws when Address is null, which would break XML serialization; only the subnet
-            // mask has a null fallback.
+            // Throws when Address is null, which would break XML serialization; the other address
+            // strings have a null fallback.
             get { return Address.ToString(); }
             set { Address = TelvarenNetworkHelper.ParseIPString(value); }
         }
@@ -83,7 +83,7 @@ namespace Cognex.Telvaren.Net
         [XmlElement("PrimaryDNS")]
         public string PrimaryDNSString
         {
-            get { return PrimaryDNS.ToString(); }
+            get { return PrimaryDNS != null ? PrimaryDNS.ToString() : null; }
             set { PrimaryDNS = TelvarenNetworkHelper.ParseIPString(value); }
         }
         #endregion
@@ -104,7 +104,7 @@ namespace Cognex.Telvaren.Net
         [XmlElement("AlternateDNS")]
         public string AlternateDNSString
         {
-            get { return AlternateDNS.ToString(); }
+            get { return AlternateDNS != null ? AlternateDNS.ToString() : null; }
             set { AlternateDNS = TelvarenNetworkHelper.ParseIPString(value); }
         }
         #endregion
@@ -156,7 +156,7 @@ namespace Cognex.Telvaren.Net
         [XmlElement("DefaultGateway")]
         public string DefaultGatewayString
         {
-            get { return DefaultGateway.ToString(); }
+            get { return DefaultGateway != null ? DefaultGateway.ToString() : null; }
             set { DefaultGateway = TelvarenNetworkHelper.ParseIPString(value); }
         }
         #endregion
