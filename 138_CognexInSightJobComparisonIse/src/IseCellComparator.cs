@@ -123,6 +123,10 @@ namespace Cognex.InSight.Job.Comparison.Ise
                 outValue = doubleValue;
                 return true;
             }
+            if (value == null)
+            {
+                return false;
+            }
             try 
             {
                 outValue = Convert.ToDouble (value);
