@@ -260,8 +260,8 @@ namespace Cognex.InSight.EZBuilderView
             // The sender is cast directly. The designer attaches this handler only to the step
             // buttons.
             var button = (Telerik.WinControls.UI.RadToggleButtonElement)sender;
-            // A tooltip is supplied only when the button shows text alone.
-            if (button.DisplayStyle == Telerik.WinControls.DisplayStyle.Text)
+            // A tooltip is supplied only when the button shows its icon alone.
+            if (button.DisplayStyle == Telerik.WinControls.DisplayStyle.Image)
             {
                 e.ToolTipText = button.Text;
             }
