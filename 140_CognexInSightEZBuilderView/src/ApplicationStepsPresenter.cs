@@ -164,16 +164,17 @@ namespace Cognex.InSight.EZBuilderView
             _displayStateDisableFlags = new Dictionary<SolmetorDisplayState, string[]>();
             _EZBModeEnableFlags = new Dictionary<EasyBuilderMode, string[]>();
 
-            // Full access lists only RunMyJob and GetStarted. Protected and Locked list every
-            // state, and None lists only GetStarted.
-            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Full, new
+            // Full access lists every state. Protected and Locked list only RunMyJob and
+            // GetStarted, and None lists only GetStarted.
+            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Full, Array.ConvertAll
+                (Enum.GetValues(typeof(EasyBuilderState)) as EasyBuilderState[], EZBConvert));
+
+            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Protected, new
                 string[] { EasyBuilderState.RunMyJob.ToString(),
                     EasyBuilderState.GetStarted.ToString()});
-
-            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Protected, Array.ConvertAll
-                (Enum.GetValues(typeof(EasyBuilderState)) as EasyBuilderState[], EZBConvert));
-            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Locked, Array.ConvertAll
-                (Enum.GetValues(typeof(EasyBuilderState)) as EasyBuilderState[], EZBConvert));
+            _accessEnableFlags.Add(SolmetorInSightSecurityAccess.Locked, new
+                string[] { EasyBuilderState.RunMyJob.ToString(),
+                    EasyBuilderState.GetStarted.ToString()});
             _accessEnableFlags.Add(SolmetorInSightSecurityAccess.None, new string[] { EZBToString(EasyBuilderState.GetStarted) });
 
             _readyOnlyDisplayEnableFlags.Add(false, Array.ConvertAll(Enum.GetValues(typeof(EasyBuilderState))
