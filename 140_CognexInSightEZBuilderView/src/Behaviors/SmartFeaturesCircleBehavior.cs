@@ -183,6 +183,7 @@ namespace Cognex.InSight.EZBuilderView.Behaviors
             var results = EZSystem.InSight.Results;
             if (results != null)
             {
+                mSelectedGraphics.Clear();
                 mEditGraphics = GetGraphics();
 
                 // Subscribed only while the session is open. DefineCircleCompleted removes the
