@@ -63,6 +63,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             this.FeatureControl.Display = mEasyBuilderSystem.Display;
             this.FeatureControl.ImageHeight = ImageHeight;
             this.FeatureControl.ImageWidth = ImageWidth;
+            this.FeatureControl.Disposed -= new EventHandler(this.mControl_Disposed);
             this.FeatureControl.Disposed += new EventHandler(this.mControl_Disposed);
             list.Add(this.FeatureControl);
             return list;
@@ -262,9 +263,9 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 			get
 			{
 				string returnString = string.Empty;
-				if (mEasyBuilderSystem != null && mEasyBuilderSystem.InSight != null && mDimensionStringLocation.IsValid)
+				if (mEasyBuilderSystem != null && mEasyBuilderSystem.InSight != null && mDimensionStringLocation.IsValid && mEasyBuilderSystem.InSight.Results != null)
 				{
-					// Unlike Units, this getter does not check that Results is non-null before
+					// As in Units, this getter checks that Results is non-null before
 					// reading the cell.
 					SolmetorCellString cell = mEasyBuilderSystem.InSight.Results.Cells[mDimensionStringLocation] as SolmetorCellString;
 					if (cell != null)
@@ -307,6 +308,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
 						// The preview image is requested first. The handler added below then picks
 						// it up from the next results update.
 						ShowImage = true;
+						mLastCalibrated = false;
                         FeatureControl.DimensionString = DimensionString;
 						mEasyBuilderSystem.ResultsChanged += new EventHandler(mEasyBuilderSystem_ResultsChanged);
 					}
@@ -369,7 +371,10 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                                 SolmetorGraphicImage imageGraphic = graphic as SolmetorGraphicImage;
                                 // The image is copied into a new Bitmap so the control keeps its
                                 // own picture when the results change.
-                                FeatureControl.Image = new Bitmap(imageGraphic.Image.ToBitmap());
+                                using (Bitmap source = imageGraphic.Image.ToBitmap())
+                                {
+                                    FeatureControl.Image = new Bitmap(source);
+                                }
                                 ShowImage = false;
                                 break;
                             }
@@ -388,6 +393,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                 // most results updates skip the refresh.
                 if (Calibrated != mLastCalibrated)
                 {
+                    mLastCalibrated = Calibrated;
                     Update();
                 }
             }
