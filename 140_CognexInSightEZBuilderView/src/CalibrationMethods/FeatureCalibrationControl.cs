@@ -32,11 +32,13 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         private void DoDispose()
         {
             Display = null;
+            CalibrationMethod = null;
         }
 
 
         // We want the select graphics shown only when the 
         // setup image is part of the calibrationeditor.
+        private bool mSelectFeaturesVisible = false;
         internal bool SelectFeaturesVisible
         {
             get
@@ -49,6 +51,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                 // calibrate is visible.
                 ctlSelectFeatures.Visible = value;
                 ctlCalibrate.Visible = !value;
+                mSelectFeaturesVisible = value;
                 UpdateLayoutPanel();
                 // While features are being picked, the calibration type choice is disabled. It is
                 // enabled again when the calibrate pane returns. If no method control is attached
@@ -70,7 +73,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             tblMainLayout.SuspendLayout();
             int selectFeaturesColumn = tblMainLayout.GetColumn(ctlSelectFeatures);
             int calibrateColumn = tblMainLayout.GetColumn(ctlCalibrate);
-            if (SelectFeaturesVisible)
+            if (mSelectFeaturesVisible)
             {
                 tblMainLayout.ColumnStyles[calibrateColumn] = new ColumnStyle(SizeType.AutoSize);
                 tblMainLayout.ColumnStyles[selectFeaturesColumn] = new ColumnStyle(SizeType.Percent, 100f);
