@@ -29,6 +29,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             {
                 if (disposing)
                 {
+                    this.CalibrationMethod = null;
                     if (components != null)
                         components.Dispose();
                 }
