@@ -53,6 +53,7 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                     // Each property setter raises mUpdatingControls, so loading values here does
                     // not echo them back to the calibration.
                     ClassicOrientation = mCalibrationMethod.ClassicOrientation;
+                    ctlGraph.ClassicOrientation = ClassicOrientation;
                     Units = mCalibrationMethod.Units;
                     HorizontalScale = mCalibrationMethod.HorizontalScale;
                     VerticalScale = mCalibrationMethod.VerticalScale;
