@@ -77,6 +77,10 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         /// </summary>
         protected override void DisposeInternal()
         {
+            if (mEasyBuilderSystem != null)
+            {
+                mEasyBuilderSystem.ResultsChanged -= mEasyBuilderSystem_ResultsChanged;
+            }
             base.DisposeInternal();
             mUnitsLocation = SolmetorCellLocation.Invalid;
             mXDimensionLocation = SolmetorCellLocation.Invalid;
@@ -291,7 +295,10 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                         if (mTrainedImageLocation.Equals(graphic.CellLocation) && graphic is SolmetorGraphicImage)
                         {
                             SolmetorGraphicImage gi = graphic as SolmetorGraphicImage;
-                            image = new Bitmap(gi.Image.ToBitmap());
+                            using (Bitmap source = gi.Image.ToBitmap())
+                            {
+                                image = new Bitmap(source);
+                            }
                             break;
                         }
                     }
@@ -316,7 +323,10 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                         if (mCalibratedImageLocation.Equals(graphic.CellLocation) && graphic is SolmetorGraphicImage)
                         {
                             SolmetorGraphicImage gi = graphic as SolmetorGraphicImage;
-                            image = new Bitmap(gi.Image.ToBitmap());
+                            using (Bitmap source = gi.Image.ToBitmap())
+                            {
+                                image = new Bitmap(source);
+                            }
                             break;
                         }
                     }
