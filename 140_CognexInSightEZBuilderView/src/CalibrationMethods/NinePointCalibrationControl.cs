@@ -272,9 +272,8 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
             this.InitializeComponent();
 
             this.cboUnits.SelectedIndexChanged += this.cboUnits_SelectedIndexChanged;
-            // Click is wired to the same handler as SelectedIndexChanged. Clicking the list
-            // therefore writes the units back to the model and marks the control dirty even when
-            // the selection does not change.
+            // Click is wired to the same handler as SelectedIndexChanged. The handler returns
+            // without changes when no method is attached or the selection matches the model.
             this.cboUnits.Click += this.cboUnits_SelectedIndexChanged;
             // These items must stay in CalibrationUnits order, because the Units property casts
             // between the index and the enum.
@@ -329,8 +328,8 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
                     lblColumnOffset.Visible = offsetsSupported;
 
                     // Units is the only value set without detaching its handler. If the index
-                    // changes, cboUnits_SelectedIndexChanged runs against the new method and marks
-                    // the control dirty.
+                    // changes, cboUnits_SelectedIndexChanged runs against the new method, finds the
+                    // units already match and returns.
                     this.Units = this.mCalibrationMethod.Units;
                     this.UnitsString = this.mCalibrationMethod.UnitsString;
                     this.RowOffset = this.mCalibrationMethod.RowOffset;
@@ -501,6 +500,11 @@ namespace Cognex.InSight.EZBuilderView.CalibrationMethods
         {
             // Same index-to-enum cast as Units. The label text is then taken from the method
             // rather than the combo, so both unit labels match what the model reports.
+            if (this.CalibrationMethod == null || this.CalibrationMethod.Units == (CalibrationUnits)cboUnits.SelectedIndex)
+            {
+                return;
+            }
+
             this.CalibrationMethod.Units = (CalibrationUnits)cboUnits.SelectedIndex;
             this.UnitsString = this.CalibrationMethod.UnitsString;
             ((ICalibrationMethodControl)this).Dirty = true;
