@@ -228,7 +228,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
 
             foreach (var regionConstraint in mRegionConstraints)
             {
-                regionConstraint.Constrain(easyGraphic);
+                repaint |= regionConstraint.Constrain(easyGraphic);
             }
 
             // The flag guards the focus refresh, which can raise this handler again.
