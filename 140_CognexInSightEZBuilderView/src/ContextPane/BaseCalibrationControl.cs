@@ -164,6 +164,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     // is attached, an undo snapshot was taken on activation, and the sensor is
                     // still online.
                     if (Commit == true &&
+                        mEasyBuilderSystem != null &&
                         mEasyBuilderSystem.InSight != null &&
                         mUndo != null )
                     {
