@@ -1265,6 +1265,7 @@ using SolmetorStringDisplayControl = Cognex.InSight.EZBuilderView.Controls.Solme
             // extra tab.
             if (editCtls.Count > 0)
             {
+                InsertOcrMaxAutoTuneButton(tool, labels, editCtls);
                 tabCtl.AddTab(genericTabLabel, genericTabLabel, labels.ToArray(), editCtls.ToArray());
                 mLinksIconProvider.UpdateLinksControls(editCtls);
             }
@@ -1620,9 +1621,9 @@ using SolmetorStringDisplayControl = Cognex.InSight.EZBuilderView.Controls.Solme
                             {
                                 if (tool.CellRange.Contains(gfx.CellLocation))
                                 {
-                                    // The graphic chosen is the first visible region in the tool
-                                    // that is not the model region itself.
-                                    if (!tool.ModelRegionLocation.Equals(gfx.CellLocation))
+                                    // The graphic chosen is the visible region in the tool that
+                                    // is the model region itself.
+                                    if (tool.ModelRegionLocation.Equals(gfx.CellLocation))
                                     {
                                         mEasyBuilderSystem.Display.InteractiveGraphics.SetFocusGraphic(gfx as ISolmetorEditableDisplayGraphic);
                                         break;
@@ -2240,7 +2241,7 @@ using SolmetorStringDisplayControl = Cognex.InSight.EZBuilderView.Controls.Solme
                             {
                                 // The tool that supplied the old mask stops showing it before the
                                 // new mask source is set.
-                                testTool.ShowImage = SolmetorCellLocation.Invalid;
+                                testTool.ShowMaskImage = SolmetorCellLocation.Invalid;
                             }
                         }
 
@@ -3206,7 +3207,7 @@ using SolmetorStringDisplayControl = Cognex.InSight.EZBuilderView.Controls.Solme
             }
 
             // Do not alter the original object list
-            mFocusTool.ModifyDisplayGraphics(graphicList.Concat(graphicListOnTop));
+            mFocusTool?.ModifyDisplayGraphics(graphicList.Concat(graphicListOnTop));
 
             if (graphicList.Count > 0)
             {
