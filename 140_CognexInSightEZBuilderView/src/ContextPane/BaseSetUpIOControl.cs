@@ -162,6 +162,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 						if (this.mEasyBuilderSystem.InSight != null)
 						{
 							this.mIsOffline = !this.mEasyBuilderSystem.InSight.SoftOnline;
+							this.mUndo = null;
 							// An undo record is created only when the sensor is offline and its
 							// node is not locked.
 							if (this.mIsOffline && !this.mEasyBuilderSystem.InSight.GetInternalIsp().IsNodeLocked)
