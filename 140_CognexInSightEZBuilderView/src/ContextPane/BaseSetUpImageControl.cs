@@ -113,6 +113,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 {
                     // Release the managed resources you added in this derived class here.
                     this.EZSystem = null;
+                    // Deactivation only removes the OK/Cancel panel, so it is disposed here.
+                    this.pnlOkCancel.Dispose();
 
                     if (this.components != null)
                     {
@@ -608,11 +610,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         this.mEasyBuilderSystem.Display.Focus();
                     }
 
-                    // Every child is disposed, including the OK/Cancel panel and the edit panel,
-                    // so the next activation has to rebuild them all.
-                    foreach( Control child in this.Controls )
+                    // Every child except the OK/Cancel panel is disposed, including the edit panel,
+                    // so the next activation has to rebuild them; the OK/Cancel panel is only removed.
+                    foreach( Control child in this.Controls.Cast<Control>().ToArray() )
                     {
-                        if( child != null )
+                        if( child != null && child != this.pnlOkCancel )
                         {
                             child.Dispose();
                         }
