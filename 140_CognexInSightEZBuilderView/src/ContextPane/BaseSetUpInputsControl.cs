@@ -205,7 +205,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         //copied from base Setup I/O Panel
         private void cboLineType_SelectedIndexChanged(object sender, PositionChangedEventArgs e)
         {
-            HandleLineTypeSelectedIndexChanged(sender);
+            RadDropDownList cboLineType = sender as RadDropDownList;
+            if (mIgnoreTypeChangeAtInit || DiscreteInputTag.From(cboLineType).IgnoreChangeEvents)
+            {
+                return;
+            }
+            DeferHandleLineTypeSelectedIndexChanged(cboLineType);
         }
 
         //See comment inside.
@@ -624,9 +629,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                             if (mIsOffline == true && mEasyBuilderSystem.InSight.GetInternalIsp().IsNodeLocked == false)
                             {
                                 // An undo record is created only when the sensor is offline and
-                                // not node-locked; otherwise mUndo stays as it was and
-                                // deactivation records nothing new.
+                                // not node-locked; otherwise mUndo is cleared.
                                 mUndo = new UndoIOChanges(mEasyBuilderSystem.InSight, this);
+                            }
+                            else
+                            {
+                                mUndo = null;
                             }
 
                             SuppressSettingsDialogMenuItems(true);
