@@ -730,10 +730,14 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                             mIsOffline = !mEasyBuilderSystem.InSight.SoftOnline;
 
                             // An undo record is only started when the sensor is offline and not
-                            // node-locked; otherwise mUndo keeps its previous value.
+                            // node-locked; otherwise mUndo is cleared.
                             if (mIsOffline && !mEasyBuilderSystem.InSight.GetInternalIsp().IsNodeLocked)
                             {
                                 mUndo = new UndoIOChanges(mEasyBuilderSystem.InSight, this);
+                            }
+                            else
+                            {
+                                mUndo = null;
                             }
 
                             SuppressSettingsDialogMenuItems(true);
