@@ -233,7 +233,14 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     }
                 }
                 catch (SolmetorNotConnectedException)
-                { }
+                {
+                    this.mEZSystem.InSight.ResultsChanged -= new EventHandler(this.Calibrate_ResultsChanged);
+                    if (this.mShowingCalibrateGridDialog)
+                    {
+                        this.mShowingCalibrateGridDialog = false;
+                        this.mView.UnlockStep();
+                    }
+                }
             }
         }
 
@@ -356,6 +363,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         // case.
                         if (this.Mode == EZCalibrateMode.Dialog && this.mShowingCalibrateGridDialog)
                         {
+                            this.mShowingCalibrateGridDialog = false;
                             this.mView.UnlockStep();
                             this.mEZSystem.Display.ResultsChanged += new EventHandler(this.DisplayTags_ResultsChanged);
                         }
