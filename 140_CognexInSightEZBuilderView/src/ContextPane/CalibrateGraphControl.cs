@@ -130,8 +130,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             {
                 // The control owns the image. The previous bitmap is disposed when it is replaced,
                 // so callers must not keep using an image after handing over a new one. Assigning
-                // the same bitmap again disposes the one now held.
-                if (mBkgroundImage != null)
+                // the same bitmap again keeps the one now held.
+                if (mBkgroundImage != null && mBkgroundImage != value)
                 {
                     mBkgroundImage.Dispose();
                 }
@@ -279,6 +279,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             {
                 mBkgroundImage.Dispose();
             }
+            mLabelFont.Dispose();
+            mDimensionFont.Dispose();
         }
 
         /// <summary>
@@ -331,6 +333,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         /// </summary>
         private void UpdateTransform()
         {
+            if (mTransform != null)
+            {
+                mTransform.Dispose();
+            }
             try
             {
                 // A zero sensor width or height makes these divisions yield infinity or NaN rather
@@ -683,6 +689,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             // created before this early return.
             if (!Enabled)
             {
+                edgeSpacePen.Dispose();
+                edgePen.Dispose();
                 return;
             }
 
