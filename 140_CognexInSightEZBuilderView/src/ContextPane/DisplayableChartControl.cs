@@ -163,9 +163,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 // be there on the next paint.
 
                 List<SolmetorDisplayableChart.Series> series = this.mDisplayableChart.ChartSeries;
-                // Markers are refreshed only for a single-series chart with at least one cell to
-                // mark; otherwise markers from an earlier paint stay as they are.
-                if (series != null && series.Count == 1 && mCellLocations.Count > 0)
+                // Markers are refreshed only for a single-series chart; with no cells to mark the
+                // diamonds from an earlier paint are simply removed.
+                if (series != null && series.Count == 1)
                 {
                     SolmetorDisplayableChart.Marker[] markers = series[0].GetMarkers();
 
@@ -180,9 +180,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         }
                     }
 
-                    // Results is not null-checked here, unlike in the results handler; an InSight
-                    // with no results would fail at the next line.
-                    if (this.mEasyBuilderSystem != null && this.mEasyBuilderSystem.InSight != null)
+                    // Markers are added only when the InSight object has results.
+                    if (this.mEasyBuilderSystem != null && this.mEasyBuilderSystem.InSight != null && this.mEasyBuilderSystem.InSight.Results != null)
                     {
                         // Add markers for each of the results
                         SolmetorCellCollection resultCells = this.mEasyBuilderSystem.InSight.Results.Cells;
@@ -649,6 +648,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             if (disposing)
             {
                 this.EasyBuilderSystem = null;
+
+                if (this.mBackBuffer != null)
+                {
+                    this.mBackBuffer.Dispose();
+                    this.mBackBuffer = null;
+                }
 
                 if (components != null)
                 {
