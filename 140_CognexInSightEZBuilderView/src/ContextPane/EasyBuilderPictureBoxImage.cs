@@ -18,7 +18,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         /// </summary>
         public static Image CreateImage(SolmetorGraphicImage image, SolmetorDisplayableGraphic[] graphics, EasyBuilderSystem system)
         {
-                Bitmap img = new Bitmap(image.Image.ToBitmap());
+                Bitmap img;
+                using (Image source = image.Image.ToBitmap())
+                {
+                    img = new Bitmap(source);
+                }
                 using (Graphics g = Graphics.FromImage(img))
                 {
                     // The buffer wraps the same Graphics, so all painting lands in the copied
