@@ -53,6 +53,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
     private DataRow mSelectedRow;
 
+    private int mInitialIndex = -1;
+
     private DataTable mTable;
 
     private System.ComponentModel.IContainer components;
@@ -463,6 +465,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             // The list box cell's value is 1-based and item indexes are 0-based, so a value of 0
             // or anything past the item count selects nothing.
             int initialIndex = cellListBox.Value - 1;
+            mInitialIndex = initialIndex;
             // Suppresses the selection handler so that restoring the selection from the sheet does
             // not write the index back to the sensor.
             ignoreSelectionChangedEvents = true;
@@ -590,11 +593,21 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
       this.listView.DataSource = mTable;
       // DataSource and DisplayMember have to be set after the handlers above are attached, so that
       // ColumnCreating and ItemDataBound fire for the bound columns and rows.
-      this.listView.DisplayMember = mTable.Columns[0].ColumnName;
+      if (mTable.Columns.Count > 0)
+      {
+        this.listView.DisplayMember = mTable.Columns[0].ColumnName;
+      }
 
       this.View = View.Details;
 
       this.listView.AutoSizeColumns();
+
+      if (mInitialIndex >= 0 && mInitialIndex < this.listView.Items.Count)
+      {
+        ignoreSelectionChangedEvents = true;
+        this.listView.Select(this.listView.Items[mInitialIndex]);
+        ignoreSelectionChangedEvents = false;
+      }
     }
 
     /// <summary>
@@ -607,6 +620,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
       ImageList imageList = new ImageList();
       imageList.ImageSize = size;
       imageList.ColorDepth = ColorDepth.Depth32Bit;
+      // Creating the handle now makes the list copy each added image, so a source bitmap can be
+      // released once it has been added.
+      IntPtr imageListHandle = imageList.Handle;
 
       int selectedRow = -1;
       int selectedItemIndex = -1;
@@ -642,12 +658,18 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
               if (selectedRow == image.CellLocation.Row)
               {
+                Image previousThumbnail = this.pboxThumbnail.Image;
                 this.pboxThumbnail.Image = ImageFromGraphicImage(image, modelRegions, index, Size.Empty);
+                if (previousThumbnail != null)
+                {
+                  previousThumbnail.Dispose();
+                }
                 thumbnailDrawn = true;
               }
 
               Image temp = ImageFromGraphicImage(image, modelRegions, index, size);
               imageList.Images.Add(temp);
+              temp.Dispose();
               // setting imageIndex will trigger table.RowChanged event.
               mTable.Rows[index]["ImageIndex"] = imageList.Images.Count - 1;
             }
@@ -749,6 +771,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
       // An empty image list also hides the View submenu and its separator, and forces the details
       // view, because icon views have no images to show.
+      ImageList previousImageList = mLargeImageList;
       if (imageList.Images.Count > 0)
       {
         mLargeImageList = imageList;
@@ -767,6 +790,16 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         //force the display to be details only
         this.View = View.Details;
+      }
+
+      if (previousImageList != null)
+      {
+        previousImageList.Dispose();
+      }
+
+      if (mLargeImageList != imageList)
+      {
+        imageList.Dispose();
       }
     }
 
