@@ -47,6 +47,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 FontFamily theFamily = installedFonts.Families[i];
                 fontNames[i] = theFamily.Name;
             }
+            installedFonts.Dispose();
             control.AddRange(fontNames);
             UpdateFontNameControl(control, cellLocations);
             return control;
@@ -363,9 +364,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             control.Minimum = 1;
             control.Value = 1;
             UpdateLineWidthControl(control, cellLocations);
-            // UpdateLineWidthControl also attaches this handler, so one change runs it twice and
-            // sends the tags twice.
-            control.ValueChanged += numLineWidth_ValueChanged;
+            // UpdateLineWidthControl attaches the change handler.
             return control;
         }
 
@@ -395,7 +394,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             int hashCode = cellTags.GetHashCode();
             numLineWidth.Tag = hashCode;
-            if (linewidth != -1)
+            if (linewidth >= numLineWidth.Minimum && linewidth <= numLineWidth.Maximum)
             {
                 // Assigned before the handler is attached, so this does not send anything.
                 numLineWidth.Value = linewidth;
@@ -452,9 +451,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private void UpdateTextScaleModeControl(EasyBuilderComboBox cboTextScaleMode, List<SolmetorCellLocation> cellLocations)
         {
             SolmetorCellTagCollection cellTags = new SolmetorCellTagCollection();
-            // The index doubles as the marker: 0 is both "no cell seen yet" and the first mode,
-            // and -1 (cells differ) clears the selection when assigned to SelectedIndex.
-            int scalemode = 0;
+            // -2 marks "no cell seen yet", since 0 is the first mode, and -1 (cells differ)
+            // clears the selection when assigned to SelectedIndex.
+            int scalemode = -2;
 
             foreach (SolmetorCellLocation location in cellLocations)
             {
@@ -464,7 +463,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     cellTags.Add(cellTag);
                 }
                 int currentScaleMode = (int)GetCellFormatFromCellTag(cellTag).TextScaleMode;
-                if (scalemode == 0)
+                if (scalemode == -2)
                 {
                     scalemode = currentScaleMode;
                 }
@@ -476,7 +475,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             int hashCode = cellTags.GetHashCode();
             cboTextScaleMode.Tag = hashCode;
-            cboTextScaleMode.SelectedIndex = scalemode;
+            cboTextScaleMode.SelectedIndex = (scalemode == -2) ? 0 : scalemode;
             cboTextScaleMode.SelectedIndexChanged += cboTextScaleMode_SelectedIndexChanged;
             // Uses the boxed Tag as key; it boxes the same int value as the other controls, so
             // lookups by Tag still match.
