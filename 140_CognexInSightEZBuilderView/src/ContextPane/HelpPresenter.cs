@@ -57,6 +57,22 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private static string _rootHelpLocation;
         #endregion
 
+        /// <summary>
+        /// Owner window for the HTML Help viewer, created once and disposed with the presenter.
+        /// </summary>
+        private Form _helpTargetControl;
+
+        private Form GetHelpTargetControl()
+        {
+            if (_helpTargetControl == null || _helpTargetControl.IsDisposed)
+            {
+                _helpTargetControl = new Form();
+                components.Add(_helpTargetControl);
+            }
+            _helpTargetControl.CreateControl(); // need to create a control for help to show correctly
+            return _helpTargetControl;
+        }
+
         #region Public/Protected Methods
         protected override void Dispose(bool disposing)
         {
@@ -122,11 +138,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         #region Constructor and Destructor
         static HelpPresenter()
         {
-            // The dynamic help root is absolute under the startup path. The help root is relative,
-            // so chm paths built from it stay relative unless RootHelpDirectory is reassigned.
+            // Both help roots are absolute under the startup path, so Help.ShowHelp does not resolve
+            // the chm paths built from them against the current working directory.
             _rootDynamicHelpLocation = Path.Combine(Application.StartupPath,
                     global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help\\Content"));
-            _rootHelpLocation = global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help");          
+            _rootHelpLocation = Path.Combine(Application.StartupPath,
+                    global::Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.NL("Documentation\\Help"));
         }
 
         public HelpPresenter(IHelpView view, IHelpModel model)
@@ -200,8 +217,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 {
                     // show specific help topic
                     //
-                    Form helpTargetControl = new Form();
-                    helpTargetControl.CreateControl(); // need to create a control for help to show correctly
+                    Form helpTargetControl = GetHelpTargetControl();
                     string helpTopic = rawHelpArgs[1] + e.Url.Fragment;
                     string chmFile = Path.Combine(RootHelpDirectory, rawHelpArgs[0]);
                     Help.ShowHelp(helpTargetControl, chmFile, HelpNavigator.Topic, helpTopic);
@@ -210,8 +226,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     (rawHelpArgs.Length == 1))
                 {
                     // If the programmer didn't specify a specific linked help file show the help 'Contents'
-                    Form helpTargetControl = new Form();
-                    helpTargetControl.CreateControl(); // need to create a control for help to show correctly
+                    Form helpTargetControl = GetHelpTargetControl();
                     string chmFile = Path.Combine(RootHelpDirectory, rawHelpArgs[0]);
                     Help.ShowHelp(helpTargetControl, chmFile, HelpNavigator.TableOfContents);
                 }
