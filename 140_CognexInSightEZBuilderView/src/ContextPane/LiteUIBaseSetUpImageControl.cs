@@ -1029,6 +1029,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             if (autoExposureSupported)
             {
+                rbManualExposure.Enabled = true;
+                rbAutoExposure.Enabled = true;
                 var cellIndex = (AutoExposureIndex)autoExpCell.Value;
                 // SingleShot is shown as manual, because a one-shot compute returns to Disabled
                 // when it finishes. Compute is allowed only in this state.
