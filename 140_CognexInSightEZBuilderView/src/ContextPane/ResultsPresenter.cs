@@ -169,6 +169,19 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             if (disposing)
             {
                 DisconnectEvents();
+                if (_active)
+                {
+                    _easyBuilderModel.ResultsChanged -= new EventHandler(OnResultChanged);
+                    _easyBuilderModel.ToolsChanged -= new ToolsChangedEventHandler(OnToolsChanged);
+                    _easyBuilderModel.EasyBuilderJobChanged -= new EventHandler(OnNewJob);
+                    _active = false;
+                }
+                if (_currentInSight != null)
+                {
+                    _currentInSight.StateChanged -= new SolmetorStateChangedEventHandler(OnInSightStateChanged);
+                    _currentInSight.SensorChanged -= new EventHandler(OnSensorChanged);
+                    _currentInSight = null;
+                }
             }
 
             base.Dispose(disposing);
@@ -363,15 +376,15 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         private void OnClearPassFailTotals(object sender, EventArgs e)
         {
-            // _currentInSight is used without a null check; this expects a sensor to be attached.
+            // The host name is shown in the title only when a sensor is attached.
             SolmetorDialogResult buttonPressed = SolmetorMessageBox.Show(Strings.ResultsPresenterAreYouSure(),
-                _currentInSight.Sensor.HostName + " - " + Strings.ResultPresenterClearPassFail(),
+                (_currentInSight != null ? _currentInSight.Sensor.HostName + " - " : string.Empty) + Strings.ResultPresenterClearPassFail(),
                 SolmetorMessageBoxButtons.OKCancel,
                 SolmetorMessageBoxIcons.Question);
 
             if (buttonPressed == SolmetorDialogResult.OK)
             {
-                _easyBuilderModel.JobPassFail.ResetCounters();
+                _easyBuilderModel.JobPassFail?.ResetCounters();
             }
         }
 
@@ -633,6 +646,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             // are created.
             if (!(_easyBuilderModel.InSight == null) && !(_easyBuilderModel.InSight.State == SolmetorInSightState.Detached))
             {
+                bool initStarted = false;
                 try
                 {
                     _currentInSight = _easyBuilderModel.InSight;
@@ -643,6 +657,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
                     //Set up the job for the jobs row
                     _detailedResultsView.DisplayData.BeginInit();
+                    initStarted = true;
 
                     // Every tool, I/O line and the job totals are keyed to this single job name,
                     // so the same "Temp" value must be passed to SetupTool, SetupIO and
@@ -669,8 +684,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     {
                         _jobStatusView.Results.SelectedToolName = toolToKeepSelected.Name;
                     }
-                    // Ends the BeginInit above; an exception skips this call, and the catch then
-                    // only clears the tables.
+                    // Ends the BeginInit above; if an exception skips this call, the catch ends
+                    // the initialization before clearing the tables.
+                    initStarted = false;
                     _detailedResultsView.DisplayData.EndInit();
 
 
@@ -678,6 +694,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 catch (Exception exception)
                 {
                     // After a failure the view is left empty rather than half filled.
+                    if (initStarted)
+                    {
+                        _detailedResultsView.DisplayData.EndInit();
+                    }
                     Clear();
                     Trace.WriteLineIf(mSwitch.TraceError, exception.Message);
                 }
@@ -1674,15 +1694,21 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             add
             {
+                bool wasEmpty = (_selectToolHandler == null);
                 _selectToolHandler += value;
-                // Every add attaches OnToolSelect again, so each subscriber adds one more call per
-                // selection event.
-                _detailedResultsView.ToolSelected += OnToolSelect;
+                // OnToolSelect is attached once, when the first subscriber is added.
+                if (wasEmpty && _selectToolHandler != null)
+                {
+                    _detailedResultsView.ToolSelected += OnToolSelect;
+                }
             }
             remove
             {
                 _selectToolHandler -= value;
-                _detailedResultsView.ToolSelected -= OnToolSelect;
+                if (_selectToolHandler == null)
+                {
+                    _detailedResultsView.ToolSelected -= OnToolSelect;
+                }
             }
         }
 
