@@ -951,7 +951,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
 			if ( response == SolmetorDialogResult.Yes )
 			{
-				EZSystem.JobPassFail.ResetCounters();
+				EZSystem.JobPassFail?.ResetCounters();
 			}
 		}
 
