@@ -215,7 +215,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 				_view.StartupOptionsEnabled = !_system.InSight.SoftOnline &&
 					_system.InSight.ConnectedUser.HasModifyPermission(@"IS.SAVE");
 			else
+			{
+				_view.StartupOptionsEnabled = false;
 				Trace.WriteLineIf(mSwitch.TraceError, TELVAREN.Strings.NL("Disabled Startup Options - InSight not available"));
+			}
 		}
 
 		void OnSaveCompleted(object sender, SolmetorSaveCompletedEventArgs e)
@@ -244,8 +247,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 					settings.StartupJob = (_view.StartupJob == NoJobString ? string.Empty : _view.StartupJob);
 					_system.InSight.Sensor.SetSettings(settings);
 				}
-				catch (SolmetorCommunicationException)
+				catch (SolmetorCommunicationException ex)
 				{
+					SolmetorTrace.Ise.Error.TraceException(ex);
 				}
 				catch (ArgumentNullException)
 				{
@@ -266,8 +270,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 					settings.StartupOnline = _view.StartupOnline;
 					_system.InSight.Sensor.SetSettings(settings);
 				}
-				catch (SolmetorCommunicationException)
+				catch (SolmetorCommunicationException ex)
 				{
+					SolmetorTrace.Ise.Error.TraceException(ex);
 				}
 				catch (ArgumentNullException)
 				{
