@@ -128,6 +128,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 ctlDevice.DirtyChanged -= DirtyChanged;
                 ctlProtocol.DirtyChanged -= DirtyChanged;
                 ctlProtocolDevice.DirtyChanged -= DirtyChanged;
+                // Device entries are not in mRadObjectList; this disposes them.
+                RemoveDeviceItems();
                 EZSystem = null;
                 disposed = true;
                 GC.SuppressFinalize(this);
@@ -246,7 +248,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         private CommStateItem AddListItem(string text, CommState state, EasyBuilderProtocol protocol = null)
         {
             CommStateItem item = new CommStateItem(text, state, protocol);
-            mRadObjectList.Add(item);
+            // Device entries are disposed when RemoveDeviceItems takes them out, so only the fixed
+            // entries are kept for disposal with the control.
+            if (state != CommState.ConfigureProtocol)
+            {
+                mRadObjectList.Add(item);
+            }
             lstCommunications.Items.Add(item);
             return item;
         }
@@ -282,6 +289,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         if (item.State == CommState.ConfigureProtocol)
                         {
                             lstCommunications.Items.Remove(item);
+                            item.Dispose();
                         }
                     }
                     else
@@ -655,6 +663,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                             // The snapshot is taken here, before any edit, so that undo returns to
                             // the state on entry.
                             mUndo = new UndoCommChanges(mEasyBuilderSystem, this);
+                        }
+                        else
+                        {
+                            mUndo = null;
                         }
                         SuppressSettingsDialogMenuItems(true);
                         if (mEasyBuilderSystem.Communication != null)
