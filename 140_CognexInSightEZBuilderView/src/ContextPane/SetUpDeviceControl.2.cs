@@ -507,7 +507,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     || cell is SolmetorCellEditString
                     || cell is SolmetorCellCheckBox
                     || cell is SolmetorCellListBox
-                    || this.mEasyBuilderSystem.Communication.IsInputLocation(symTag.Location))
+                    || (this.mEasyBuilderSystem.Communication != null
+                        && this.mEasyBuilderSystem.Communication.IsInputLocation(symTag.Location)))
                 {
                     // Skip acquisition cells.
                     if (!acqCellRange.Contains(symTag.Location))
@@ -562,7 +563,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         {
             this.mToolOutputs.Clear();
 
-            SolmetorCellCollection cells = this.mEasyBuilderSystem.InSight.Results.Cells;
+            SolmetorCellCollection cells = this.mEasyBuilderSystem.InSight.Results?.Cells;
 
             // Get all the cells that are exposed to FFPs.
             IEnumerable<SolmetorSymbolicTag> exposedSymbolicTags = this.mEasyBuilderSystem.GetSymbolicTagsExposedToFfp();
