@@ -480,8 +480,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
               }
             }
           }
-          catch (SolmetorCommunicationException)
+          catch (SolmetorCommunicationException exception)
           {
+            ExceptionHelper.Log(exception);
           }
           catch (System.ArgumentNullException)
           {
