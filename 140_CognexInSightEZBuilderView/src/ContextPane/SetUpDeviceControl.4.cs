@@ -656,7 +656,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
 		/// <summary>
 		/// Rebuilds the output list from the given elements. Each item is given the first output
-		/// register plus the running register offset, and each element takes (Size + 1) / 2
+		/// register plus the running register offset, and each element takes (TotalSize + 1) / 2
 		/// registers, so a 3-byte element uses 2 registers and a 4-byte element uses 2. Example:
 		/// with FirstOutputRegister 100 and element sizes 4, 1, 3, the starting addresses come out
 		/// as 100, 102 and 103.
@@ -719,7 +719,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 					formatOutputItems.Add( new FormatIODataItem() { DataType = element.DataTypeString, Name = name, Size = element.TotalSize, StartingAddress = ( FirstOutputRegister + i ).ToString(), Tag = element, Value = value, Error = error } ) ;
           // Sizes are rounded up to whole two-byte registers, so an odd-sized element still takes
           // a full register and the next one starts on a register boundary.
-          i += ( element.Size + 1 ) / 2;
+          i += ( element.TotalSize + 1 ) / 2;
       	}
 			}
 		}
