@@ -162,9 +162,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         internal void OutputBufferHighlightText(int start, int length)
         {
             txtBufferDisplay.Select(start, length);
-            // The selection takes the text box's background color so the selected range looks like
+            // The selection takes the system highlight color so the selected range looks like
             // a highlight.
-            txtBufferDisplay.SelectionColor = txtBufferDisplay.BackColor;
+            txtBufferDisplay.SelectionColor = SystemColors.Highlight;
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
