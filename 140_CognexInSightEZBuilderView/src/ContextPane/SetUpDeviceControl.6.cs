@@ -857,6 +857,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 e.RowElement.ForeColor = Color.Red;
                 e.RowElement.ToolTipText = item.Error;
             }
+            else
+            {
+                e.RowElement.ResetValue(LightVisualElement.ForeColorProperty, Telerik.WinControls.ValueResetFlags.Local);
+                e.RowElement.ToolTipText = string.Empty;
+            }
         }
 
         #endregion
