@@ -30,6 +30,13 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     {
       // Lock every output buffer editing control while the selection dialog is open, so the list
       // cannot change under the dialog.
+      var addEnabled = OutputBufferAddEnabled;
+      var removeEnabled = OutputBufferRemoveEnabled;
+      var moveUpEnabled = OutputBufferMoveUpEnabled;
+      var moveDownEnabled = OutputBufferMoveDownEnabled;
+      var cellTextEnabled = OutputBufferCellTextEnabled;
+      var dataTypeEnabled = OutputBufferDataTypeEnabled;
+      var elementSizeEnabled = OutputBufferElementSizeEnabled;
       mSelectFormatViewDialogOpen = true;  
       OutputBufferAddEnabled = false;
       OutputBufferRemoveEnabled = false;
@@ -44,11 +51,22 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
       selectBufferDialog.Setup(FormatElement.Converter(mEasyBuilderSystem.InSight.Results, (IEnumerable<SolmetorSymbolicTag>)mToolOutputs));
       mEasyBuilderSystem.Display.OpenDialog(selectBufferDialog, true, true);
       // Cancel, or OK with nothing selected, leaves the buffer and the dirty flag unchanged. The
-      // controls disabled above are not re-enabled here.
+      // controls disabled above get back their earlier state in that case.
       if (selectBufferDialog.DialogResult == DialogResult.OK && selectBufferDialog.SelectedFormatStrings.Count > 0)
       {
         Dirty = true;
         mFormatOutputBufferController.OnAdd(selectBufferDialog.SelectedFormatStrings);
+      }
+      else
+      {
+        mSelectFormatViewDialogOpen = false;
+        OutputBufferAddEnabled = addEnabled;
+        OutputBufferRemoveEnabled = removeEnabled;
+        OutputBufferMoveUpEnabled = moveUpEnabled;
+        OutputBufferMoveDownEnabled = moveDownEnabled;
+        OutputBufferCellTextEnabled = cellTextEnabled;
+        OutputBufferDataTypeEnabled = dataTypeEnabled;
+        OutputBufferElementSizeEnabled = elementSizeEnabled;
       }
     }
 
