@@ -36,6 +36,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 		private IEasyBuilderStateControl parent;
 		private readonly BindingList<SolmetorEasyViewItem> easyViewItems = new BindingList<SolmetorEasyViewItem>();
 		private EasyBuilderSystem mEasyBuilderSystem;
+		private Font labelFont;
 
 		/// <summary>
 		/// Constructor.
@@ -76,6 +77,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 					if (components != null)
 					{
 						components.Dispose();
+					}
+					if (labelFont != null)
+					{
+						labelFont.Dispose();
+						labelFont = null;
 					}
 				}
 				disposed = true;
@@ -740,8 +746,12 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 			if (rde != null && rde.ItemType == SolmetorEasyViewItemType.Label)
 			{
 				e.CellElement.ForeColor = Color.Goldenrod;
-				// A new Font is created on every formatting pass for label cells.
-				e.CellElement.Font = new Font(gridSelections.Font, FontStyle.Bold);
+				// One bold Font is created once and shared by all label cells.
+				if (labelFont == null)
+				{
+					labelFont = new Font(gridSelections.Font, FontStyle.Bold);
+				}
+				e.CellElement.Font = labelFont;
 			}
 			else
 			{
