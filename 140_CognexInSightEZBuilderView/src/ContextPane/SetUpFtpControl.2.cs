@@ -321,7 +321,6 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             using (mGridImageSelections.DeferRefresh())
             {
                 mGridImageSelections.ClearSelection();
-                mFtpItems.Clear();
 
                 List<FtpImageSnippet> snippets = this.GetWriteImageFtpSnippets();
 
