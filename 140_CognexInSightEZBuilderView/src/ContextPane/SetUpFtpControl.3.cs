@@ -341,7 +341,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
          {
             // When secure FTP is supported the combo index is cast straight to FtpConnectionTypes,
             // so the combo items must keep the enum's order.
-            var secureFtp = mEasyBuilderSystem.WriteFtpSettings == null || mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
+            if (mEasyBuilderSystem.WriteFtpSettings == null) return;
+            var secureFtp = mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
 
             if (secureFtp)
             {
@@ -375,7 +376,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
          try
          {
-            var secureFtp = mEasyBuilderSystem.WriteFtpSettings == null || mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
+            if (mEasyBuilderSystem.WriteFtpSettings == null) return;
+            var secureFtp = mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
 
             if (secureFtp)
             {
