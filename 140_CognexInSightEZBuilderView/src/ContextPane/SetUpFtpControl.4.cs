@@ -95,8 +95,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                                 }
                                 else
                                 {
-                                    // FileNameError keeps its previous value on this path; only
-                                    // the text shows the general error.
+                                    // The row is marked as erroneous and the text shows the
+                                    // general error.
+                                    item.FileNameError = true;
                                     item.ActualFileName = TelvarenStrings.GeneralStringError();
                                 }
                             }
