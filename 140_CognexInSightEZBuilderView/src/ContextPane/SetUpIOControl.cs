@@ -253,10 +253,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         // The module control is synced again from the inner control, since the
                         // inner settings may have been replaced while inactive.
                         ioModuleCtrl.Settings = ctrlSetupIO.Settings;
+                        base.Enabled = true;
                         // I/O editing is locked during live acquisition; the check box follows the
                         // same rule, and the live-acquisition handler repeats it on every change.
                         ctrlSetupIO.Enabled = (mEZSystem.InSightLiveAcquisition == false);
-                        chkDeEnergizeOutputsWhileOffline.Enabled = (mEZSystem.InSightLiveAcquisition == false);
+                        this.UpdatePermissionFromEasyBuilderSystem(mEZSystem);
                     }
                     catch (SolmetorNotConnectedException)
                     {
@@ -506,10 +507,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
         /// </remarks>
         public void UpdatePermissions(ISolmetorConnectedUser inSightUser, ISolmetorConnectedUser explorerUser)
         {
-            // The check box depends only on the sensor user's IS.CFG modify right; the explorer
-            // user is ignored. This can re-enable the check box during live acquisition when
-            // permissions are updated.
-            chkDeEnergizeOutputsWhileOffline.Enabled = inSightUser.HasModifyPermission("IS.CFG");
+            // The check box depends on the sensor user's IS.CFG modify right and stays locked
+            // during live acquisition; the explorer user is ignored.
+            chkDeEnergizeOutputsWhileOffline.Enabled = inSightUser.HasModifyPermission("IS.CFG")
+                && ((mEZSystem == null) || (mEZSystem.InSightLiveAcquisition == false));
         }
         #endregion IFenvavelPermissionBasedUsingEasyBuilder Members
         
@@ -565,7 +566,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 // Both controls are unlocked again when live acquisition stops, keeping the same
                 // rule as activation.
                 ctrlSetupIO.Enabled = (mEZSystem.InSightLiveAcquisition == false);
-                chkDeEnergizeOutputsWhileOffline.Enabled = (mEZSystem.InSightLiveAcquisition == false);
+                this.UpdatePermissionFromEasyBuilderSystem(mEZSystem);
             }
         }
 
