@@ -580,7 +580,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
 		{
 			// Calibration stays disabled while live acquisition runs and while the pane is
 			// inactive.
-			grpCalibration.Enabled = Active && !mEasyBuilderSystem.InSight.LiveAcquisition;
+			grpCalibration.Enabled = Active && (mEasyBuilderSystem.InSight.State == SolmetorInSightState.Online) && !mEasyBuilderSystem.InSight.LiveAcquisition;
 		}
 
 		#endregion InSight
@@ -991,7 +991,17 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
 			}
 
 			// Not all the data is synced when the page is made active.
-			ctlBaseSetUpImage.Init();
+			if (mIsLiteUISupported)
+			{
+				if (mLiteUIBaseSetUpImageControl != null)
+				{
+					mLiteUIBaseSetUpImageControl.Parse();
+				}
+			}
+			else
+			{
+				ctlBaseSetUpImage.Init();
+			}
 		}
 
 		/// <summary>
