@@ -304,6 +304,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                     // not. This replaces the Subject on both the input editor and the module
                     // display.
                     this.Subject = this.mEZSystem.InSight.Sensor.GetSettings();
+                    this.Enabled = true;
                     // Live acquisition is checked only on activation. Deactivating leaves the
                     // inner control's Enabled as it was.
                     if (value)
