@@ -301,7 +301,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 						var undoAction = new UndoOpcTagEditorAction(isp, oldTags, newTags);
 						undoAction.Do();
 					}
-					catch (Exception) { }
+					catch (Exception ex)
+					{
+						SolmetorMessageBox.Show(ex.Message, Resources.EZBuilderView.GeneralStringError, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+					}
 				}
 			}
 
