@@ -386,7 +386,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
     {
       // Dirty raises DirtyChanged only on a change from false to true. Resetting it to false
       // raises nothing.
-      Dirty = tabControl.Pages.Select(p => p.Tag).OfType<IEasyBuilderProtocolControl>().Any(c => c.Dirty);
+      Dirty = tabControl.Pages.Select(p => mPageInfo[p].Control).OfType<IEasyBuilderProtocolControl>().Any(c => c.Dirty);
 
       foreach (RadPageViewPage page in tabControl.Pages)
       {
