@@ -210,11 +210,18 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             if (mEasyBuilderSystem != null && mEasyBuilderSystem.InSight != null)
             {
                 mUpdatingControls = true;
+                try
+                {
 
                 // The optional connection types are removed before any index is selected, because
                 // the row indexes chosen below depend on which rows are still present. Removal is
-                // by display text and is skipped when the item is already gone, so reloading for
-                // another job is harmless; items are never added back here.
+                // by display text and is skipped when the item is already gone; the full lists are
+                // restored first, so reloading for another job starts from every row.
+                if (mEasyBuilderSystem.WriteFtpSettings != null)
+                {
+                    ResetConnectionTypeList(mCboConnectionType1);
+                    ResetConnectionTypeList(mCboConnectionType2);
+                }
                 if (mEasyBuilderSystem.WriteFtpSettings != null && !mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp)
                 {
                     SafeRemoveItemFromConnectionTypeLists(Resources.EZBuilderView.SecureFTP);
@@ -299,7 +306,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         mCboConnectionType2.SelectedIndex = 0;
                     }
                 }
-                mUpdatingControls = false;
+                }
+                finally
+                {
+                    mUpdatingControls = false;
+                }
             }
             Dirty = false;
         }
@@ -326,6 +337,14 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 mUpdatingControls = false;
             }
             Dirty = false;
+        }
+
+        private void ResetConnectionTypeList(DropDownList list)
+        {
+            list.Items.Clear();
+            list.Items.Add(Resources.EZBuilderView.StandardFTP);
+            list.Items.Add(Resources.EZBuilderView.SecureFTP);
+            list.Items.Add(Resources.EZBuilderView.MelvirixGOT);
         }
 
         private void SafeRemoveItemFromConnectionTypeLists(string itemText)
@@ -462,9 +481,9 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             try
             {
-                // A null settings object counts as supporting secure FTP, so the row index is cast
-                // straight to the enum as in the full three-row list.
-                var supportsSecure = mEasyBuilderSystem.WriteFtpSettings == null || mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
+                // With no settings object there is nothing to store the connection type in.
+                if (mEasyBuilderSystem.WriteFtpSettings == null) return;
+                var supportsSecure = mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
                 if (supportsSecure)
                 {
                     // The row index is cast to the enum directly, which relies on the list order
@@ -498,7 +517,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             try
             {
-                var supportsSecure = mEasyBuilderSystem.WriteFtpSettings == null || mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
+                if (mEasyBuilderSystem.WriteFtpSettings == null) return;
+                var supportsSecure = mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp;
                 if (supportsSecure)
                 {
                     mEasyBuilderSystem.WriteFtpSettings.ConnectionType2Index = (FtpConnectionTypes)mCboConnectionType2.SelectedIndex;
