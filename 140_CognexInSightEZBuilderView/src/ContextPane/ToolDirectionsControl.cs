@@ -43,10 +43,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
       }
       set
       {
-        // Update the display to reflect the ez builder system's display.
+        // Clear the display bound for the previous ez builder system.
         if (this.mEasyBuilderSystem != null && this.mEasyBuilderSystem.Display != null)
         {
-          this.Display = this.mEasyBuilderSystem.Display;
+          this.Display = null;
         }
 
         this.mEasyBuilderSystem = value;
