@@ -118,8 +118,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
             SolmetorSettings settings = mInSight.Sensor.GetSettings();
 
-            // A null settings object leaves the new serial snapshot null, and SettingsChanged then
-            // throws on it.
+            // A null settings object leaves the new serial snapshot null, which SettingsChanged
+            // treats as changed only when an old snapshot exists.
             if (settings != null)
             {
                 mNewSerialSettings = (SolmetorSerialSettings)settings.SerialPort1Settings.Clone();
@@ -260,12 +260,16 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
         /// <summary>
         /// Compares only serial port 1 settings; MC protocol, CC-Link and tag map differences are
-        /// not counted. Throws if SaveState never captured serial settings.
+        /// not counted. A missing new snapshot counts as changed only when an old snapshot exists.
         /// </summary>
         public bool SettingsChanged
         {
             get
             {
+                if (mNewSerialSettings == null)
+                {
+                    return mOldSerialSettings != null;
+                }
                 return !mNewSerialSettings.IsEqual(mOldSerialSettings);
             }
         }
