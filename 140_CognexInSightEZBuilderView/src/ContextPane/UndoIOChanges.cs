@@ -134,20 +134,22 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             }
             catch (SolmetorCommunicationException) { }
 
-            // Throws if the sensor returns no settings, because unlike the constructor there is no
-            // null check here.
+            // If the sensor returns no settings, the restore is skipped, as in the constructor.
             SolmetorSettings settings = mInSight.Sensor.GetSettings();
-            settings.SetIOSettings(mNewLocalIO, mNewExpansionIO, mNewUniversalIO, mNewEthernetIO, mNewModule, mNewDeEnergizeOutputsWhileOffline);
-
-            try
+            if (settings != null)
             {
-                // The spreadsheet is restored only after SetSettings succeeds, since an exception
-                // skips the paste.
-                mInSight.Sensor.SetSettings(settings);
-                mInSight.GetInternalIsp().SendRestorePaste(mSheet, mNewSpreadsheet);
+                settings.SetIOSettings(mNewLocalIO, mNewExpansionIO, mNewUniversalIO, mNewEthernetIO, mNewModule, mNewDeEnergizeOutputsWhileOffline);
+
+                try
+                {
+                    // The spreadsheet is restored only after SetSettings succeeds, since an exception
+                    // skips the paste.
+                    mInSight.Sensor.SetSettings(settings);
+                    mInSight.GetInternalIsp().SendRestorePaste(mSheet, mNewSpreadsheet);
+                }
+                catch (SolmetorCommunicationException) { }
+                catch (ArgumentNullException) { }
             }
-            catch (SolmetorCommunicationException) { }
-            catch (ArgumentNullException) { }
 
             if (mControl != null)
             {
@@ -164,15 +166,18 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             catch (SolmetorCommunicationException) { }
 
             SolmetorSettings settings = mInSight.Sensor.GetSettings();
-            settings.SetIOSettings(mOldLocalIO, mOldExpansionIO, mOldUniversalIO, mOldEthernetIO, mOldModule, mOldDeEnergizeOutputsWhileOffline);
-
-            try
+            if (settings != null)
             {
-                mInSight.Sensor.SetSettings(settings);
-                mInSight.GetInternalIsp().SendRestorePaste(mSheet, mOldSpreadsheet);
+                settings.SetIOSettings(mOldLocalIO, mOldExpansionIO, mOldUniversalIO, mOldEthernetIO, mOldModule, mOldDeEnergizeOutputsWhileOffline);
+
+                try
+                {
+                    mInSight.Sensor.SetSettings(settings);
+                    mInSight.GetInternalIsp().SendRestorePaste(mSheet, mOldSpreadsheet);
+                }
+                catch (SolmetorCommunicationException) { }
+                catch (ArgumentNullException) { }
             }
-            catch (SolmetorCommunicationException) { }
-            catch (ArgumentNullException) { }
 
             if (mControl != null)
             {
