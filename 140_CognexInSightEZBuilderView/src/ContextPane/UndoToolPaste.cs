@@ -258,6 +258,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 									{
 										// On an exception the remaining children are not pasted.
 										// Entries already handled stay aligned with newChildren.
+										children.RemoveRange(newChildren.Count, children.Count - newChildren.Count);
 										break;
 									}
 									finally
