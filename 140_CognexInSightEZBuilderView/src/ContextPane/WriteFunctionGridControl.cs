@@ -1121,10 +1121,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 UpdateControls();
                 if (chkAppendTimestamp.Checked)
                 {
-                    if (!string.IsNullOrEmpty(selecteditem?.DateTimeFormat?.CellValue))
+                    if (string.IsNullOrEmpty(selecteditem?.DateTimeFormat?.CellValue))
                     {
-                        // When the stored format has a cell value, selecting index 1 leaves the
-                        // none entry at index 0.
+                        // When the stored format has no cell value, the format at index 1 is
+                        // selected as the default.
                         cboDateTimeFormat.SelectedIndex = 1;
                     }
                 }
@@ -1231,6 +1231,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             }
             else
             {
+                ftpItem.FileNameError = true;
                 ftpItem.ActualFileName = EZBuilderView.GeneralStringError;
             }
         }
