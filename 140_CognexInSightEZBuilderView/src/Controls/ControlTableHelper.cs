@@ -16,13 +16,14 @@ namespace Cognex.InSight.EZBuilderView.Controls
         public static TableLayoutPanel CreateControlTable(IEasyBuilderControl[] controls, IEasyBuilderControl[] labels)
         {
             var panel = CreatePanel();
+            int extraRows = 0;
             for (int i = 0; i < controls.Length; i++)
             {
                 var label = labels[i];
                 var control = controls[i];
                 panel.RowCount++;
                 panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-                panel.Controls.Add(label.RootControl, 0, i);
+                panel.Controls.Add(label.RootControl, 0, i + extraRows);
                 label.Anchor = AnchorStyles.Left;
 
                 // This is cheesy, but I didn't want to include use of SolmetorEditStringControl in the interface that all controls implement.
@@ -33,13 +34,14 @@ namespace Cognex.InSight.EZBuilderView.Controls
                 {
                     panel.RowCount++;
                     panel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-                    panel.Controls.Add(control.RootControl, 0, i + 1);
+                    extraRows++;
+                    panel.Controls.Add(control.RootControl, 0, i + extraRows);
                     panel.SetColumnSpan(control.RootControl, 2);
                     control.RootControl.Height = control.RootControl.Height * 3;
                 }
                 else
                 {
-                    panel.Controls.Add(control.RootControl, 1, i);
+                    panel.Controls.Add(control.RootControl, 1, i + extraRows);
                 }
 
                 control.RootControl.Anchor = (AnchorStyles.Left | AnchorStyles.Right);
