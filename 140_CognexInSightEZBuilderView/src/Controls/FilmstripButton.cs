@@ -16,6 +16,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 	public class FilmstripButton : UserControl, IFilmstripButton
 	{
 		private int mUpdateId;
+		private Image mDisabledImage;
 
 		public FilmstripButton()
 		{
@@ -109,8 +110,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
 		Image IFilmstripButton.DisabledImage
 		{
-			get { return mButton.Image; }
-			set { mButton.Image = value; }
+			get { return mDisabledImage; }
+			set { mDisabledImage = value; }
 		}
 
 		void IFilmstripButton.Dispose()
