@@ -212,7 +212,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                     // One slider step per resolution unit. A resolution of 0.5 gives Maximum 200,
                     // and 0.1 gives 1000. The cast truncates.
                     Maximum = (int)(100.0 / percentRes);
-                    mDistance.Percent = (decimal)mFocusModel.DistancePercentage;
+                    UpdateDistanceTrackBarValue((decimal)mFocusModel.DistancePercentage);
 
                     var diff = Maximum - Minimum;
                     // Integer division: for diff 200, small ticks come every 2 and large ticks
@@ -409,6 +409,10 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                InSight = null;
+            }
             if (disposing && components != null)
             {
                 components.Dispose();
