@@ -40,11 +40,12 @@ namespace Cognex.InSight.EZBuilderView.Controls
         #endregion
 
         /// <summary>
-        /// On the first call the initial selection is set before the handler is attached, so
+        /// On every call the selection is set while the handler is detached, so
         /// loading does not write back to the tool.
         /// </summary>
         public void InitLoadInputImageComboBox()
         {
+            this.SelectedIndexChanged -= CboInputImageSelectedIndexChanged;
             this.Items.Clear();
             var imageItems = mEasyBuilderSystem.GetAvailableImages(mTool);
             this.AddRange(imageItems);
