@@ -82,7 +82,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && trbResultRange != null)
             {
                 DetachInSightValueChangedEventHandlers();
             }
@@ -275,6 +275,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             cboEnabled.InSightValueChanged += control_InSightValueChanged;
             btnFixture.InSightValueChanged += control_InSightValueChanged;
             txtDescription.InSightValueChanged += control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged += control_InSightValueChanged;
         }
 
         private void DetachInSightValueChangedEventHandlers()
@@ -285,6 +286,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             cboEnabled.InSightValueChanged -= control_InSightValueChanged;
             btnFixture.InSightValueChanged -= control_InSightValueChanged;
             txtDescription.InSightValueChanged -= control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged -= control_InSightValueChanged;
         }
     #endregion
 
