@@ -97,6 +97,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
       this.InitColorTilesControl();
       this.InitShowDetailsToggleButton();
 
+      this.mInputImageContract = contract;
       this.InitImageInputComboBox(contract);
       // Every editable child forwards its change to FireInSightValueChanged; Dispose removes the
       // same set, so both lists must be kept in step.
@@ -120,6 +121,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
       if (disposing && this.btnAutoRange != null)
         this.btnAutoRange.Click -= new System.EventHandler(this.btnAutoRange_Click);
+
+      if (disposing && this.ctlColorTiles != null)
+        this.ctlColorTiles.Click -= new System.EventHandler(this.ctlColorTiles_Click);
 
       // The training control is created in code and added to Controls rather than to components,
       // so it is disposed here by hand.
@@ -307,6 +311,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
     private void InitColorTilesControl()
     {
       this.ctlColorTiles.Init(this.mEasyBuilderSystem, this.mTool);
+      this.ctlColorTiles.Click += new System.EventHandler(this.ctlColorTiles_Click);
       this.UpdateColorTilesControlEnabledStatus();
     }
 
@@ -412,6 +417,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
       this.btnFixture.InSightValueChanged += this.control_InSightValueChanged;
       this.txtDescription.InSightValueChanged += this.control_InSightValueChanged;
       this.btnShowDetails.InSightValueChanged += this.control_InSightValueChanged;
+      this.chkIncludeInJobPass.InSightValueChanged += this.control_InSightValueChanged;
     }
 
     private void DetachInSightValueChangedEventHandlers()
@@ -424,6 +430,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
       this.btnFixture.InSightValueChanged -= this.control_InSightValueChanged;
       this.txtDescription.InSightValueChanged -= this.control_InSightValueChanged;
       this.btnShowDetails.InSightValueChanged -= this.control_InSightValueChanged;
+      this.chkIncludeInJobPass.InSightValueChanged -= this.control_InSightValueChanged;
     }
 
     private void InitializeComponent()
