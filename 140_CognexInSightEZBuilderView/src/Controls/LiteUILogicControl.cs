@@ -61,7 +61,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && btnInvert != null)
             {
                 // Detached before the callback is cleared, so a late child event cannot reach a
                 // host that is going away.
@@ -194,6 +194,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             txtName.ToolNameChanged += txtName_ToolNameChanged;
             cboEnabled.InSightValueChanged += control_InSightValueChanged;
             txtDescription.InSightValueChanged += control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged += control_InSightValueChanged;
         }
 
         private void DetachInSightValueChangedEventHandlers()
@@ -203,6 +204,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             txtName.ToolNameChanged -= txtName_ToolNameChanged;
             cboEnabled.InSightValueChanged -= control_InSightValueChanged;
             txtDescription.InSightValueChanged -= control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged -= control_InSightValueChanged;
         }
     }
 }
