@@ -44,6 +44,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             mEasyBuilderSystem = easyBuilderSystem;
             mInSight = easyBuilderSystem.InSight;
             mTrainButtonHandler = trainButtonHandler;
+            mInputImageContract = contract;
             mIsLocationPattern = mTool.Manager.IsLocateTool;
 
             // This subscription is removed in Dispose, so the system does not keep calling into a
@@ -73,7 +74,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && mTool != null)
             {
                 // Each handler attached in AttachInSightValueChangedEventHandlers is removed here,
                 // using the same condition for the scale tolerance button.
@@ -359,6 +360,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             cboTrainInput.InSightValueChanged += cboTrainInput_InSightValueChanged;
             btnFixture.InSightValueChanged += control_InSightValueChanged;
             txtDescription.InSightValueChanged += control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged += control_InSightValueChanged;
         }
 
         private void DetachInSightValueChangedEventHandlers()
@@ -377,6 +379,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
             cboTrainInput.InSightValueChanged -= cboTrainInput_InSightValueChanged;
             btnFixture.InSightValueChanged -= control_InSightValueChanged;
             txtDescription.InSightValueChanged -= control_InSightValueChanged;
+            chkIncludeInJobPass.InSightValueChanged -= control_InSightValueChanged;
         }
 
         private void FireInSightValueChanged()
