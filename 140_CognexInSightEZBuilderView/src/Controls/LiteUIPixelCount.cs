@@ -27,8 +27,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		private readonly EasyBuilderSystem mEasyBuilderSystem;
 		private Boolean mPassFail;
 		/// <summary>
-		/// Never assigned here, so FireInSightValueChanged does nothing unless this is set; Dispose
-		/// clears it.
+		/// Set from the constructor's contract; FireInSightValueChanged does nothing while this is
+		/// null; Dispose clears it.
 		/// </summary>
 		private IInspectMyPartManager mInputImageContract;
 		/// <summary>
@@ -54,6 +54,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
 			mTool = focusTool;
 			mEasyBuilderSystem = easyBuilderSystem;
+			mInputImageContract = contract;
 			mInSight = easyBuilderSystem.InSight;
 			mEasyBuilderSystem.ResultsChanged += this.mEasyBuilderSystem_ResultsChanged;
 
@@ -86,7 +87,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		/// <param name="disposing"><b>true</b> to release both managed and unmanaged resources; <b>false</b> to release only unmanaged resources.</param>
 		protected override void Dispose(Boolean disposing)
 		{
-			if(disposing)
+			if(disposing && mTool != null)
 			{
 				// Detach from child controls and from the system event so a disposed panel is no
 				// longer called on results updates.
@@ -311,6 +312,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			btnFixture.InSightValueChanged += this.control_InSightValueChanged;
 			txtDescription.InSightValueChanged += this.control_InSightValueChanged;
 			btnShowDetails.InSightValueChanged += this.control_InSightValueChanged;
+			chkIncludeInJobPass.InSightValueChanged += this.control_InSightValueChanged;
 		}
 
 		private void DetachInSightValueChangedEventHandlers()
@@ -324,6 +326,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			btnFixture.InSightValueChanged -= this.control_InSightValueChanged;
 			txtDescription.InSightValueChanged -= this.control_InSightValueChanged;
 			btnShowDetails.InSightValueChanged -= this.control_InSightValueChanged;
+			chkIncludeInJobPass.InSightValueChanged -= this.control_InSightValueChanged;
 		}
 
 		#endregion //Initialization
