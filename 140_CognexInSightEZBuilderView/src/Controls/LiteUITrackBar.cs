@@ -929,10 +929,12 @@ namespace Cognex.InSight.EZBuilderView.Controls {
                 if (mIsPercentageMode != value) {
                     mIsPercentageMode = value;
                     if (mIsPercentageMode) {
+                        float originalValue = base.Value;
+                        mOriginalMaximum = base.Maximum;
                         SmallTickFrequency = 0;
                         Minimum = base.Minimum;
-                        Maximum = base.Maximum;
-                        Value = base.Value;
+                        Maximum = mOriginalMaximum;
+                        Value = originalValue;
 
                         if (IsMultipleThumbs) {
                             EnsurePercentageRanges();
@@ -968,6 +970,7 @@ namespace Cognex.InSight.EZBuilderView.Controls {
                     }
                 }
 
+                base.ValueChanged -= TrackBar_ValueChanged;
                 if (TrackBarMode == TrackBarRangeMode.SingleThumb)
                     base.ValueChanged += TrackBar_ValueChanged;
                 else
