@@ -105,6 +105,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                 {
                     txtValue.MaxLength = maxLength;
                     txtValue.Text = label;
+                    mLastValue = label;
                     txtValue.SetToolTip(toolTip1, comment);
                 }
                 finally
@@ -182,8 +183,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
                                 }
                                 catch (SolmetorNetworkException)
                                 {
-                                    // A network failure disables the text box.
-                                    txtValue.Enabled = false;
+                                    // A network failure disables the control until its enabled state is next updated.
+                                    this.Enabled = false;
                                 }
                             }
                         }
