@@ -53,7 +53,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         {
             // Eat the event if the letter pressed is not valid for a name.
             if (!char.IsLetterOrDigit(e.KeyChar) && (e.KeyChar != '_') &&
-                (e.KeyChar != 0x08) && (e.KeyChar != 0x18) && (e.KeyChar != 0x16))
+                (e.KeyChar != 0x08) && (e.KeyChar != 0x18) && (e.KeyChar != 0x16) && (e.KeyChar != 0x03))
                 e.Handled = true;
         }
 
