@@ -323,16 +323,19 @@ namespace Cognex.InSight.EZBuilderView.Controls
                         Bitmap trackImageTop = CreateBackgroundImageWithGradient(verticalImageWidth, (verticalImageHeight / 2), Color.Gray,
                             Color.White);
                         graphics.DrawImage(trackImageTop, new Point(thumbRadius, thumbRadius));
+                        trackImageTop.Dispose();
 
                         Bitmap trackImageBottom = CreateBackgroundImageWithGradient(verticalImageWidth, (verticalImageHeight / 2), Color.Gray,
                             Color.Black);
                         graphics.DrawImage(trackImageBottom, new Point(thumbRadius, trackBarHeight / 2));
+                        trackImageBottom.Dispose();
                     }
                     else
                     {
                         Bitmap trackImage = CreateBackgroundImageWithGradient(verticalImageWidth, verticalImageHeight, Color.Black,
                             Color.White);
                         graphics.DrawImage(trackImage, new Point(thumbRadius, thumbRadius));
+                        trackImage.Dispose();
                     }
 
                     // The result is placed by its offset from Minimum, scaled to the track width
