@@ -73,6 +73,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
 		[DllImport("user32.dll", EntryPoint = "LoadCursorFromFile")]
 		static extern IntPtr LoadCursorFromFile(string lpFileName);
 
+		[DllImport("user32.dll", EntryPoint = "DestroyCursor")]
+		static extern bool DestroyCursor(IntPtr hCursor);
+
 		private TableLayoutPanel mLibraryTable;
 		private SolmetorTrainExtractColorEditor mTool;
 		private EasyBuilderSystem mEasyBuilderSystem;
@@ -127,6 +130,18 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			if (disposing && (mTool != null))
 			{
 				mTool.Detach();
+			}
+
+			if (disposing && (mColorAddCursor != null))
+			{
+				DestroyCursor(mColorAddCursor.Handle);
+				mColorAddCursor.Dispose();
+			}
+
+			if (disposing && (mColorSubtractCursor != null))
+			{
+				DestroyCursor(mColorSubtractCursor.Handle);
+				mColorSubtractCursor.Dispose();
 			}
 
 			if (disposing && (components != null))
@@ -377,6 +392,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
 				{
 					UpdateMatteLineAndHighLight(colorModel);
 				}
+
+				FireInSightValueChanged();
 			}
 		}
 
@@ -528,8 +545,11 @@ namespace Cognex.InSight.EZBuilderView.Controls
 
 				var filledCircleRelativeTop = margin + croppedImage.Size.Height + margin;
 				var filledCircleRelativeLeft = margin + (croppedImage.Size.Width - filledCircleDiameter) / 2;
-				g.FillRectangle(new System.Drawing.SolidBrush(color),
-					filledCircleRelativeTop, filledCircleRelativeLeft, filledCircleDiameter, filledCircleDiameter);
+				using (var colorBrush = new System.Drawing.SolidBrush(color))
+				{
+					g.FillRectangle(colorBrush,
+						filledCircleRelativeTop, filledCircleRelativeLeft, filledCircleDiameter, filledCircleDiameter);
+				}
 				g.DrawRectangle(borderPen, filledCircleRelativeTop, filledCircleRelativeLeft, filledCircleDiameter, filledCircleDiameter);
 				g.DrawRectangle(borderPrimaryPen, filledCircleRelativeTop + 1, filledCircleRelativeLeft + 1, filledCircleDiameter - 2, filledCircleDiameter - 2);
 
