@@ -26,6 +26,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
 			};
 			
 			this.mBtnValue.AddToParent(this);
+			this.mBtnValue.CheckedChanged += mBtnValue_CheckedChanged;
 		}
 
 		#region Event Handling
@@ -91,8 +92,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
 				}
 				catch (SolmetorNetworkException)
 				{
-					// A network failure disables the button rather than throwing.
-					this.mBtnValue.Enabled = false;
+					// A network failure disables the control, until its enabled state is next
+					// updated, rather than throwing.
+					this.Enabled = false;
 				}
 			}
 
