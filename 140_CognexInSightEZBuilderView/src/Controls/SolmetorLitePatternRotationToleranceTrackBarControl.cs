@@ -317,9 +317,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
                             }
                             catch (SolmetorNetworkException)
                             {
-                                // After a network failure the slider is disabled, and only this
-                                // bar is affected.
-                                mTrbValue.Enabled = false;
+                                // After a network failure this bar is disabled until its enabled
+                                // state is next updated; the partner bar is not affected.
+                                this.Enabled = false;
                             }
                         }
                     }
