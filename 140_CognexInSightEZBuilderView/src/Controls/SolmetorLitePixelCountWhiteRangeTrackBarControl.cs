@@ -488,8 +488,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
         /// <param name="index">The index.</param>
         private void UpdatePolarityToInSight(int index)
         {
-            // Unlike range updates, a network failure here sets Enabled rather than ForceDisabled
-            // and logs nothing.
+            // As with range updates, a network failure here is logged and sets ForceDisabled.
             if (this.InSight != null && this.InSight.State != SolmetorInSightState.Offline)
             {
                 if (this.CellLocation.IsValid)
@@ -501,9 +500,10 @@ namespace Cognex.InSight.EZBuilderView.Controls
                         {
                             this.InSight.SetListBoxIndex(this.CellLocation, index);
                         }
-                        catch (SolmetorNetworkException)
+                        catch (SolmetorNetworkException ex)
                         {
-                            this.Enabled = false;
+                            ExceptionHelper.LogAndDebug(ex);
+                            this.ForceDisabled = true;
                         }
                     }
                 }
