@@ -224,6 +224,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
             if (!string.IsNullOrEmpty(tabText))
             {
                 mTabControl.Pages.Remove(GetTabPage(tabText));
+                mLabels.Remove(tabText);
+                mControls.Remove(tabText);
             }
         }
 
