@@ -238,8 +238,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
         #endregion
 
         /// <summary>
-        /// Only the first page with this text is removed. Its stored label and field lists stay in
-        /// place.
+        /// Only the first page with this text is removed. Its stored label and field lists are
+        /// removed with it.
         /// </summary>
         public override void RemoveTab(string tabText)
         {
@@ -250,6 +250,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
                     if (page.Text.Equals(tabText))
                     {
                         mTabControl.Pages.Remove(page);
+                        mLabels.Remove(tabText);
+                        mControls.Remove(tabText);
                         // Stops right after the removal, so the loop does not keep enumerating a
                         // changed Pages collection.
                         break;
