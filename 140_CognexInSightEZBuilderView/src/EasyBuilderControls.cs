@@ -78,6 +78,10 @@ namespace Cognex.InSight.EZBuilderView {
                     var toolsControl = new ToolTypeTreeControl();
                     toolsControl.ContextPane = this.ContextPane;
                     this.ToolTreePalette = toolsControl;
+                    if (null != this.mOwnedToolTree) {
+                        this.mOwnedToolTree.Dispose();
+                    }
+                    this.mOwnedToolTree = toolsControl;
                 }
             }
         }
@@ -149,6 +153,14 @@ namespace Cognex.InSight.EZBuilderView {
 
                 if (this.ToolTreePalette != null) {
                     ToolTreePalette.EZSystem = mEasyBuilderSystem;
+                }
+
+                if (mEncoderPalette != null) {
+                    mEncoderPalette.EZSystem = mEasyBuilderSystem;
+                }
+
+                if (mPermissionsPalette != null) {
+                    mPermissionsPalette.EasyBuilderSystem = mEasyBuilderSystem;
                 }
                 _ = this.mEasyBuilderSystem;
             }
@@ -496,6 +508,7 @@ namespace Cognex.InSight.EZBuilderView {
         }
 
         IToolTypeTreeControl mToolTreePalette;
+        ToolTypeTreeControl mOwnedToolTree;
 
         /// <summary>
         /// Gets an object for interacting with the EasyBuilder ToolTypeTreeControl dialog.
@@ -706,6 +719,9 @@ namespace Cognex.InSight.EZBuilderView {
                 // Palettes are cleaned up before the context pane, and the context pane's events
                 // are unhooked before it is disposed, so no late event reaches a handler here
                 // after it is gone.
+                if (null != this.mEasyBuilderDisplay && null != this.mEasyBuilderDisplay.Display) {
+                    this.EZDisplay = null;
+                }
                 ExplorerOptions.Options.UseEnglishSymbolicTagsForEasyBuilderChanged -= Options_UseEnglishSymbolicTagsForEasyBuilderChanged;
 
                 this.CleanupHelpPalette();
@@ -735,7 +751,13 @@ namespace Cognex.InSight.EZBuilderView {
                     this.mContextPane.Dispose();
                     this.mContextPane = null;
                 }
+
+                if (null != this.mOwnedToolTree) {
+                    this.mOwnedToolTree.Dispose();
+                    this.mOwnedToolTree = null;
+                }
             }
+            base.Dispose(disposing);
         }
     }
 }
