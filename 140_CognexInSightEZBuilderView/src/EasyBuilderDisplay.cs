@@ -1480,15 +1480,17 @@ namespace Cognex.InSight.EZBuilderView
 
         public void ConnectToSensor(SolmetorHostSensor sensor, string userName, string password)
         {
-            // A network device that cannot be resolved leaves Device null, yet the connect is
-            // still started.
-            TrySetDevice(new SolmetorInSightSensor(sensor));
+            // A network device that cannot be resolved leaves Device null, so no connect is
+            // started.
+            if (!TrySetDevice(new SolmetorInSightSensor(sensor)))
+                return;
             InternalBeginConnect(userName, password, false);
         }
 
         public void ConnectToSensor(SolmetorHostSensor sensor, string userName, string password, string displayName)
         {
-            TrySetDevice(new SolmetorInSightSensor(sensor, displayName));
+            if (!TrySetDevice(new SolmetorInSightSensor(sensor, displayName)))
+                return;
             mDisplay.DisplayableHostName = displayName;
             InternalBeginConnect(userName, password, false);
         }
