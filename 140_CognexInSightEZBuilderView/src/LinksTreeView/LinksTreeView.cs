@@ -470,13 +470,13 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                 return;
             }
 
-            // Links that touch a removed item are dropped. That change raises
+            // Links that touch a removed tool are dropped. That change raises
             // HandleLinkPairsCollectionChanged, which marks the links changed and requests a
             // redraw.
             if (args.OldItems != null)
             {
                 //This will cascade to the other event which will redraw and fix up existing links
-                foreach (var pair in mLinkPairs.Where(p => args.OldItems.Contains(p.Output) || args.OldItems.Contains(p.Input)).ToList()) mLinkPairs.Remove(pair);
+                foreach (var pair in mLinkPairs.Where(p => args.OldItems.Contains(p.Output.Tool) || args.OldItems.Contains(p.Input.Tool)).ToList()) mLinkPairs.Remove(pair);
             }
 
             // don't redraw, because they'll get auto-removed when this is called
@@ -637,6 +637,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             };
 
             graphics.FillPolygon(brush, points);
+            brush.Dispose();
         }
 
         #endregion Drawing
@@ -651,7 +652,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
         {
             get
             {
-                var node = treLinksView.Nodes.FirstOrDefault(n => n.Selected);
+                var node = treLinksView.SelectedNode;
                 // A selected property node resolves to the tool that owns it.
                 return node == null ? null : (TreeViewCollection.GetFromNode<Tool>(node) ?? TreeViewCollection.GetFromNode<Property>(node).Tool);
             }
@@ -758,7 +759,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                 components.Dispose();
             }
 
-            DoDispose();
+            if (disposing)
+            {
+                DoDispose();
+            }
             base.Dispose(disposing);
         }
 
