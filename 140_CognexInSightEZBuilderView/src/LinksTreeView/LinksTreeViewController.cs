@@ -439,9 +439,9 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
 					{
 						if (property.Location.Equals(propertyTag.Location))
 						{
-							// The name is compared by suffix, so a tag renamed from "A.Score" to
-							// "B.Score" keeps its property name and only its tool name changes.
-							if (!propertyTag.Name.EndsWith(property.Name))
+							// The name is compared without its tool prefix, so a tag renamed from
+							// "A.Score" to "B.Score" keeps its property name and only its tool name changes.
+							if (GetPropertyName(propertyTag.Name) != property.Name)
 							{
 								// Update the symname, cut off the word before the .
 								string updatedSymbolicName = propertyTag.Name;
