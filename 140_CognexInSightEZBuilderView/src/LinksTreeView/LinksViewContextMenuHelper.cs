@@ -16,6 +16,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         private readonly TreeView mTreeView;
         private readonly LinksTreeView mView;
         private readonly RadContextMenu mSelectPropertiesContextMenu;
+        private RadContextMenu mPropertyContextMenu;
         private static readonly Bitmap StringImage;
         private static readonly Bitmap MathImage;
 
@@ -49,6 +50,12 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         }
 
         public void Dispose() {
+            mTreeView.ContextMenuOpening -= HandleContextMenuOpening;
+            mSelectPropertiesContextMenu.Dispose();
+            if (mPropertyContextMenu != null) {
+                mPropertyContextMenu.Dispose();
+                mPropertyContextMenu = null;
+            }
         }
 
         private void HandleContextMenuOpening(object sender, TreeViewContextMenuOpeningEventArgs e) {
@@ -70,7 +77,11 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
             if (tool != null) {
                 menu = mSelectPropertiesContextMenu;
             } else if (property != null) {
+                if (mPropertyContextMenu != null) {
+                    mPropertyContextMenu.Dispose();
+                }
                 menu = ConstructPropertyContextMenu(property);
+                mPropertyContextMenu = menu;
             }
             if (menu != null) {
                 menu.Show(point);
@@ -109,7 +120,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         private RadMenuItem ConstructPossibleLinksToTool(Property inputProperty, Tool tool)
         {
             RadMenuItem returnItem = null;
-            // Offering the input's own tool, or a tool it already depends on, would create a
+            // Offering the input's own tool, or a tool that already depends on it, would create a
             // dependency loop.
             if (inputProperty.Tool == tool || inputProperty.Tool.IsDependantOn(tool)) {
                 return null; // Don't allow.  creates loops!
