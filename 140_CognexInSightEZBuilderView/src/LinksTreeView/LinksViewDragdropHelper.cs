@@ -70,7 +70,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         internal event Action<PropertyLink> DisplayDragLink;
 
         /// <summary>
-        /// A drag counts as active from a mouse down on an output until a drop clears mSource.
+        /// A drag counts as active from a mouse down on an output until the drag ends.
         /// </summary>
         public bool IsDragging {
             get {
@@ -171,6 +171,9 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
                 // afterwards.
                 mTreeView.DoDragDrop((mSelfDrag), DragDropEffects.Link);
                 mShouldCancelDragging = false;
+                RemoveLinkLine();
+                mSource = null;
+                mDestination = null;
             }
         }
 
@@ -236,6 +239,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         //! Dragging left the tree view
         private void HandleDragLeave(object sender, EventArgs e) {
             mDestination = null;
+            RemoveLinkLine();
         }
 
         // Dragging into TreeView but not staring from treeview inputs
@@ -250,7 +254,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
             e.Effect = DragDropEffects.None;
             mShouldCancelDragging = false;
 
-            Property property = GetPropertyAt(e.X, e.Y);
+            Property property = GetPropertyAt(e.X, e.Y, true);
             if (property == null) {
                 return;
             }
