@@ -77,7 +77,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView {
         #endregion
 
         public Image LoadImage() {
-            return mTool.Manager.GetBitmap(false);
+            return mTool.Manager?.GetBitmap(false);
         }
 
         /// <summary>
