@@ -191,7 +191,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
         components.Dispose();
       }
 
-      DoDispose();
+      if (disposing)
+      {
+        DoDispose();
+      }
 
       base.Dispose(disposing);
     }
@@ -413,9 +416,9 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
       }
       else if (args.OldItems != null)
       {
-        // For removals, any link whose output or input is among the removed items is dropped. The
+        // For removals, any link whose output or input belongs to one of the removed tools is dropped. The
         // resulting change to mLinkPairs triggers the redraw.
-        mLinkPairs.Remove(pair => args.OldItems.Contains(pair.Output) || args.OldItems.Contains(pair.Input));
+        mLinkPairs.Remove(pair => args.OldItems.Contains(pair.Output.Tool) || args.OldItems.Contains(pair.Input.Tool));
       }
     }
 
@@ -552,27 +555,28 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
 
     private static void DrawIndicator(Graphics graphics, Point start, Point end, int indicatorSize)
     {
-      var brush = new SolidBrush(Color.Blue);
+      using (var brush = new SolidBrush(Color.Blue))
+      {
+        // The source dot is centred vertically on the start point; its diameter is 2*size -
+        // LinkWidthSelected, e.g. 4 for size 3.
+        graphics.FillEllipse(
+          brush,
+          start.X,
+          start.Y - indicatorSize + 1,
+          (indicatorSize * 2) - LinkWidthSelected,
+          (indicatorSize * 2) - LinkWidthSelected);
 
-      // The source dot is centred vertically on the start point; its diameter is 2*size -
-      // LinkWidthSelected, e.g. 4 for size 3.
-      graphics.FillEllipse(
-        brush,
-        start.X,
-        start.Y - indicatorSize + 1,
-        (indicatorSize * 2) - LinkWidthSelected,
-        (indicatorSize * 2) - LinkWidthSelected);
+        // The arrowhead points left at the end: its tip is at end.X+ArrowOffset and its base is
+        // 2*size further right, with a half-height of size+LinkWidth.
+        var polygon = new PointF[] 
+           { 
+              new Point(end.X + ArrowOffset, end.Y),
+              new Point(end.X + ArrowOffset + (indicatorSize * 2), end.Y + indicatorSize + LinkWidth),
+              new Point(end.X + ArrowOffset + (indicatorSize * 2), end.Y - indicatorSize - LinkWidth)
+           };
 
-      // The arrowhead points left at the end: its tip is at end.X+ArrowOffset and its base is
-      // 2*size further right, with a half-height of size+LinkWidth.
-      var polygon = new PointF[] 
-         { 
-            new Point(end.X + ArrowOffset, end.Y),
-            new Point(end.X + ArrowOffset + (indicatorSize * 2), end.Y + indicatorSize + LinkWidth),
-            new Point(end.X + ArrowOffset + (indicatorSize * 2), end.Y - indicatorSize - LinkWidth)
-         };
-
-      graphics.FillPolygon(brush, polygon);
+        graphics.FillPolygon(brush, polygon);
+      }
     }
 
     public ObservableCollection<Tool> Tools { get { return mTools; } }
@@ -583,13 +587,13 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
     {
       get
       {
-        var node = treLinksView.Nodes.FirstOrDefault(n => n.Selected);
+        var node = treLinksView.SelectedNode;
         if (node == null)
         {
           return null;
         }
         // A selected node that is not a tool is taken to be a property, and its owning tool is
-        // returned. Only top-level nodes are searched.
+        // returned.
         return TreeViewCollection.GetFromNode<Tool>(node) ?? TreeViewCollection.GetFromNode<Property>(node).Tool;
       }
       set
