@@ -21,6 +21,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
         readonly TreeView mTreeView;
         readonly LinksTreeView mView;
         readonly RadContextMenu mSelectPropertiesContextMenu;
+        RadContextMenu mPropertyContextMenu;
         static readonly Bitmap StringImage;
         static readonly Bitmap MathImage;
 
@@ -54,6 +55,13 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
 
         public void Dispose()
         {
+            mTreeView.ContextMenuOpening -= HandleContextMenuOpening;
+            mSelectPropertiesContextMenu.Dispose();
+            if (mPropertyContextMenu != null)
+            {
+                mPropertyContextMenu.Dispose();
+                mPropertyContextMenu = null;
+            }
         }
 
         void HandleContextMenuOpening(object sender, TreeViewContextMenuOpeningEventArgs e)
@@ -83,7 +91,12 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
             }
             else if (property != null)
             {
-                contextMenu = ConstructPropertyContextMenu(property);
+                if (mPropertyContextMenu != null)
+                {
+                    mPropertyContextMenu.Dispose();
+                    mPropertyContextMenu = null;
+                }
+                contextMenu = mPropertyContextMenu = ConstructPropertyContextMenu(property);
             }
 
             if (contextMenu != null)
@@ -141,7 +154,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
         {
             RadMenuItem item = null;
 
-            // The input's own tool and any tool it depends on are never offered as link sources.
+            // The input's own tool and any tool that depends on it are never offered as link sources.
             if (inputProperty.Tool == tool || inputProperty.Tool.IsDependantOn(tool))
             {
                 return null;
