@@ -163,6 +163,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
             mSource = prop;
             mTreeView.DoDragDrop(mSelfDrag, DragDropEffects.Link);
 
+            RemoveLinkLine();
+            mSource = null;
+            mDestination = null;
+
             mShouldCancelDragging = false;
         }
 
@@ -242,6 +246,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
         void HandleDragLeave(object sender, EventArgs e)
         {
             mDestination = null;
+            RemoveLinkLine();
         }
 
         void HandleDragOver(object sender, DragEventArgs e)
@@ -284,7 +289,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
                 mShouldCancelDragging = false;
             }
 
-            var p = GetPropertyAt(e.X, e.Y);
+            var p = GetPropertyAt(e.X, e.Y, true);
 
             if (p == null)
             {
