@@ -35,6 +35,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
                     // This is removed again when the tool leaves, so removed tools keep no handler
                     // pointing back at this helper.
                     addedTool.Properties.CollectionChanged += Properties_CollectionChange;
+                    foreach (Property existingProperty in addedTool.Properties)
+                    {
+                        existingProperty.PropertyChanged += OnToolOrPropertyChange;
+                    }
                 }
             }
             if (e.OldItems != null)
@@ -43,6 +47,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView.Tree
                 foreach (Tool removedTool in e.OldItems)
                 {
                     removedTool.Properties.CollectionChanged -= Properties_CollectionChange;
+                    foreach (Property existingProperty in removedTool.Properties)
+                    {
+                        existingProperty.PropertyChanged -= OnToolOrPropertyChange;
+                    }
                 }
             }
         }
