@@ -38,10 +38,13 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
         private EasyBuilderSystem mEasyBuilderSystem;
         private SolmetorCellLocation mCellLocation;
         /// <summary>
-        /// Holds the reason from the last IsCompatible call; it is never reset, so a later call can
-        /// report an earlier failure again.
+        /// Holds the reason from the last IsCompatible call; it is reset at the start of each call.
         /// </summary>
         private NodeCompatibleType mNodeCompatibleInfo;
+        /// <summary>
+        /// The context menu last opened from the keyboard.
+        /// </summary>
+        private ContextMenuStrip mKeyContextMenuStrip;
         private ExplorerImageList mImageSource;
         private bool mVisible;
         #endregion
@@ -228,6 +231,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
         protected override bool IsCompatible(SolmetorTreeNode other)
         {
             bool compatible = base.IsCompatible(other);
+            mNodeCompatibleInfo = NodeCompatibleType.Compatible;
             SolmetorCellCollection cells = mEasyBuilderSystem.InSight.Results.Cells;
             if (compatible)
             {
@@ -245,10 +249,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                         // Refused when the source's tool is among this tool's dependent tools,
                         // since linking would create a loop.
                         compatible = !this.IsDependency(otherPropertyNode);
-                    }
-                    if (!compatible)
-                    {
-                        mNodeCompatibleInfo = NodeCompatibleType.CircularReference;
+                        if (!compatible)
+                        {
+                            mNodeCompatibleInfo = NodeCompatibleType.CircularReference;
+                        }
                     }
                     if (compatible)
                     {
@@ -267,10 +271,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                             (sourceCellType == SolmetorCellDataType.Real && targetCellType == SolmetorCellDataType.Integer) ||
                             (sourceCellType == SolmetorCellDataType.Integer && targetCellType == SolmetorCellDataType.Integer)
                             );
-                    }
-                    if (!compatible)
-                    {
-                        mNodeCompatibleInfo = NodeCompatibleType.DifferentDataType;
+                        if (!compatible)
+                        {
+                            mNodeCompatibleInfo = NodeCompatibleType.DifferentDataType;
+                        }
                     }
                 }
                 else
@@ -320,7 +324,12 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             }
             else if (e.KeyData.Equals(Keys.Apps))
             {
-                ContextMenuStrip contextMenuStrip = GetContextMenuStrip();
+                if (mKeyContextMenuStrip != null)
+                {
+                    mKeyContextMenuStrip.Dispose();
+                }
+                mKeyContextMenuStrip = GetContextMenuStrip();
+                ContextMenuStrip contextMenuStrip = mKeyContextMenuStrip;
                 if (contextMenuStrip != null)
                 {
                     contextMenuStrip.Show(this.TreeView, Bounds.X + 10, Bounds.Y + Bounds.Height / 2);
@@ -434,7 +443,7 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                         }
                     }
 
-                    if (linkFromItem != null)
+                    if (subMenu.Items.Count > 0)
                     {
                         strip.Items.Add(linkFromItem);
                     }
