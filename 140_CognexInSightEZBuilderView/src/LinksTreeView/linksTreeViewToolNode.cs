@@ -153,9 +153,9 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
                 if (this.Index > 0)
                 {
                     // Up from a tool goes to the last property of an expanded previous tool,
-                    // otherwise to that tool itself; an expanded tool with no children would fail
-                    // here.
-                    if (this.SiblingNodes[this.Index - 1].IsExpanded)
+                    // otherwise to that tool itself; an expanded tool with no children counts as
+                    // the tool itself.
+                    if (this.SiblingNodes[this.Index - 1].IsExpanded && this.SiblingNodes[this.Index - 1].Nodes.Count > 0)
                     {
                         SolmetorTreeNodeCollection siblings = this.SiblingNodes;
                         int nodeId = siblings[this.Index - 1].Nodes.Count - 1;
@@ -170,10 +170,10 @@ namespace Cognex.InSight.EZBuilderView.LinksTreeView
             }
             else if (e.KeyData.Equals(Keys.Down))
             {
-                if (this.IsExpanded)
+                if (this.IsExpanded && this.Nodes.Count > 0)
                 {
                     // Down from an expanded tool enters its first property; an expanded tool with
-                    // no children would fail here.
+                    // no children moves on to the next tool.
                     this.Nodes[0].Selected = true;
                     this.Selected = false;
                 }
