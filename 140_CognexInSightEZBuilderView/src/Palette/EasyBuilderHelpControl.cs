@@ -62,9 +62,9 @@ namespace Cognex.InSight.EZBuilderView.Palette
             // Default location next to the executable. A configured directory replaces it below,
             // but only if that directory exists.
             RootDynamicHelpDirectory = Path.Combine(Application.StartupPath, @"Documentation\Help\Content");
-            // Relative path. Help.ShowHelp resolves it against the current working directory, not
-            // the startup path.
-            RootHelpDirectory = @"Documentation\Help";
+            // Full path next to the executable. Help.ShowHelp would resolve a relative path
+            // against the current working directory.
+            RootHelpDirectory = Path.Combine(Application.StartupPath, @"Documentation\Help");
             
 
             string easyBuilderHelpPath = Cognex.Explorer.Framework.AppConfigSettings.EasyBuilderRootDynamicHelpDirectory;
@@ -497,12 +497,12 @@ namespace Cognex.InSight.EZBuilderView.Palette
         {
             if (e.ClickedItem == BackFwdButtonItem.BackButton)
             {                
-                mGoingBack = true;
+                mGoingBack = helpBrowser.CanGoBack;
                 GoBack();
             }
             else if (e.ClickedItem == BackFwdButtonItem.ForwardButton)
             {
-                mGoingFoward = true;
+                mGoingFoward = helpBrowser.CanGoForward;
                 GoForward();
             }            
         }
