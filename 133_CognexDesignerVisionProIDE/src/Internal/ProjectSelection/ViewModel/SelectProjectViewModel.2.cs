@@ -41,6 +41,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection.ViewModel
                 {
                     DettachFromProvider(provider);
                 }
+
+                if (null != selectedProvider)
+                    selectedProvider.OpenRequested -= Provider_OpenRequested;
             }
 
             IsDisposed = true;
