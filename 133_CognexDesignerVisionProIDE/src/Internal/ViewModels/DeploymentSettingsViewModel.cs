@@ -53,7 +53,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             => _printCollectHelpCommand ??= new RelayCommand(
                     obj =>
                     {
-                        var dialog = new OpenFileDialog { Filter = "All files (*.*)|*.*", Multiselect = false, RestoreDirectory = true };
+                        using var dialog = new OpenFileDialog { Filter = "All files (*.*)|*.*", Multiselect = false, RestoreDirectory = true };
                         if (dialog.ShowDialog() != DialogResult.OK)
                         {
                             return;
