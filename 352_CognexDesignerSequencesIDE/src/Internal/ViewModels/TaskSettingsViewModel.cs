@@ -54,8 +54,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.ViewModels
         /// <summary>
         /// The LowMemoryUseThreshold expressed in megabytes of physical memory.
         /// </summary>
-        public UInt16 LowMemoryUseThresholdInMegabytes =>
-            (UInt16)(1.0 / 1048576 / 100 * MemoryMonitor.PhysicalMemorySize * LowMemoryUseThreshold);
+        public UInt32 LowMemoryUseThresholdInMegabytes =>
+            (UInt32)(1.0 / 1048576 / 100 * MemoryMonitor.PhysicalMemorySize * LowMemoryUseThreshold);
 
         /// <summary>
         /// Memory usage threshold to engage low memory policy for garbage collection
@@ -99,8 +99,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.ViewModels
         /// <summary>
         /// The HighMemoryUseThreshold expressed in megabytes of physical memory.
         /// </summary>
-        public UInt16 HighMemoryUseThresholdInMegabytes =>
-            (UInt16)(1.0 / 1048576 / 100 * MemoryMonitor.PhysicalMemorySize * HighMemoryUseThreshold);
+        public UInt32 HighMemoryUseThresholdInMegabytes =>
+            (UInt32)(1.0 / 1048576 / 100 * MemoryMonitor.PhysicalMemorySize * HighMemoryUseThreshold);
 
         /// <summary>
         /// Memory usage threshold to engage low memory policy for garbage collection
