@@ -45,10 +45,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Plugin
 
             var cdpFileName = startupInfo.Get(StartupInfoKeys.ProjectFullName);
             // With no project given, browsing starts at Documents, then the system name, then the
-            // sample projects folder; otherwise at the full path of the given project.
+            // sample projects folder; otherwise at the folder of the given project.
             InitialDirectoryToBrowse = string.IsNullOrEmpty(cdpFileName) ?
                                        System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), sysInfo.Name, Properties.Resources.SampleProjectsFolder) :
-                                       System.IO.Path.GetFullPath(cdpFileName);
+                                       System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(cdpFileName));
         }
 
         #endregion
