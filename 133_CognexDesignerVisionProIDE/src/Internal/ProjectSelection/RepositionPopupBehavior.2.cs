@@ -12,12 +12,14 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
     /// </summary>
     public class RepositionPopupBehavior : Behavior<Popup>
     {
+        private Window _window;
+
         protected override void OnAttached()
         {
             base.OnAttached();
             // The window is looked up once at attach time; if the target is not yet in a window,
             // no handlers get subscribed.
-            var window = Window.GetWindow(this.AssociatedObject.PlacementTarget);
+            var window = _window = Window.GetWindow(this.AssociatedObject.PlacementTarget);
 
             if (window != null)
             {
@@ -32,9 +34,10 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection
         {
             base.OnDetaching();
 
-            // The window is looked up again the same way so the handlers added in OnAttached are
-            // removed.
-            var window = Window.GetWindow(this.AssociatedObject.PlacementTarget);
+            // The window found in OnAttached is used, so its handlers are removed even when the
+            // target has left the window by now.
+            var window = _window;
+            _window = null;
 
             if (window != null)
             {
