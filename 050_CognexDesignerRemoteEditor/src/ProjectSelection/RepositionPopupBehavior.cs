@@ -9,11 +9,13 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection {
     /// This is a hack to get the popup to reposition itself when the parent window is moved or changed size.
     /// </summary>
     public class RepositionPopupBehavior : Behavior<Popup> {
+        private Window _window;
+
         protected override void OnAttached() {
             base.OnAttached();
             // The window is looked up once here, so a placement target not yet in a window means
             // no handlers are attached.
-            Window window = Window.GetWindow(AssociatedObject.PlacementTarget);
+            Window window = _window = Window.GetWindow(AssociatedObject.PlacementTarget);
             if (window != null) {
                 window.LocationChanged += RepositionPopup;
                 window.SizeChanged += RepositionPopup;
@@ -27,8 +29,9 @@ namespace Cognex.Designer.Remote.Editor.ProjectSelection {
         protected override void OnDetaching() {
             base.OnDetaching();
             // Unsubscribing must reach the same window found on attach, or the handlers keep this
-            // behavior alive.
-            Window window = (Window)Window.GetWindow(AssociatedObject.PlacementTarget);
+            // behavior alive, so the stored window is used.
+            Window window = _window;
+            _window = null;
             
             if (window != null) {
                 window.LocationChanged -= RepositionPopup;
