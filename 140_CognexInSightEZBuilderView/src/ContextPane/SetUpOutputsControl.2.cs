@@ -286,7 +286,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 				// Editing is locked while live acquisition runs; the checkbox follows the same
 				// rule.
 				baseSetUpOutputsControl1.Enabled = !this.EZSystem.InSightLiveAcquisition;
-				this.chkDeEnergizeOutputsWhileOffline.Enabled = !this.EZSystem.InSightLiveAcquisition;
+				this.UpdatePermissionFromEasyBuilderSystem(this.mEZSystem);
 			}
 		}
 
@@ -331,9 +331,10 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 							// Reapplies the subject on activation, so Active should be set before
 							// Subject as documented above.
 							this.ioModuleCtrl.Settings = this.baseSetUpOutputsControl1.Subject;
+							this.Enabled = true;
 
 							this.baseSetUpOutputsControl1.Enabled = !this.EZSystem.InSightLiveAcquisition;
-							this.chkDeEnergizeOutputsWhileOffline.Enabled = !this.EZSystem.InSightLiveAcquisition;
+							this.UpdatePermissionFromEasyBuilderSystem(this.mEZSystem);
 						}
 					}
 					catch (SolmetorNotConnectedException)
@@ -423,7 +424,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 		{
 			// Needs modify permission on "IS.CFG"; inSightUser must not be null, as it is
 			// dereferenced without a check.
-			chkDeEnergizeOutputsWhileOffline.Enabled = inSightUser.HasModifyPermission("IS.CFG");
+			chkDeEnergizeOutputsWhileOffline.Enabled = inSightUser.HasModifyPermission("IS.CFG")
+				&& (this.mEZSystem == null || !this.mEZSystem.InSightLiveAcquisition);
 		}
 
 		#endregion
