@@ -290,6 +290,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
             if (this.mEasyBuilderSystem != null && this.mEasyBuilderSystem.InSight != null)
             {
                 mUpdatingControls = true;
+                try
+                {
                 if (mEasyBuilderSystem.WriteFtpSettings != null)
                 {
                     if (!mEasyBuilderSystem.WriteFtpSettings.SupportsSecureFtp)
@@ -302,6 +304,19 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         if (this.mCboConnectionType2.Items.Count == 3)
                         {
                             this.mCboConnectionType2.Items.RemoveAt(1);
+                        }
+                    }
+                    else
+                    {
+                        // A job that supports secure FTP gets back the row an older job removed.
+                        if (this.mCboConnectionType1.Items.Count == 2)
+                        {
+                            this.mCboConnectionType1.Items.Insert(1, new RadListDataItem(Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.SecureFTP()));
+                        }
+
+                        if (this.mCboConnectionType2.Items.Count == 2)
+                        {
+                            this.mCboConnectionType2.Items.Insert(1, new RadListDataItem(Cognex.Explorer.InSight.EZBuilderView.Internal.Strings.SecureFTP()));
                         }
                     }
                 }
@@ -341,7 +356,11 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                         }
                     }
                 }
-                mUpdatingControls = false;
+                }
+                finally
+                {
+                    mUpdatingControls = false;
+                }
             }
             Dirty = false;
         }
