@@ -186,15 +186,15 @@ namespace Cognex.Telvaren.Diagnostics
 				typeId16 = (ushort) Serialization.TelvarenCoreTypeId16.String8;
 				// This buffer is owned by the value and freed by Dispose.
 				data = TelvarenTraceSystem.AllocUtf8String(value);
-				// The length counts UTF-16 characters plus one for the terminator.
-				length16 = (ushort)(value.Length + 1);
+				// The length counts UTF-8 bytes plus one for the terminator.
+				length16 = (ushort)(System.Text.Encoding.UTF8.GetByteCount(value) + 1);
 			}
 
 			/// <summary>
 			/// Create a trace value and store the specified Object to it.
 			/// </summary>
 			/// <remarks>
-			/// An IPEndPoint is stored as port and IPv4 address.  Any other object is stored as its string
+			/// An IPv4 IPEndPoint is stored as port and IPv4 address.  Any other object is stored as its string
 			/// representation, and null results in a 0 length value.
 			/// </remarks>
 			unsafe public cdiag_traceValue(object value)
@@ -224,8 +224,8 @@ namespace Cognex.Telvaren.Diagnostics
 					// ToString that throws propagates to the caller's catch.
 					string sValue = value.ToString();
 					data = TelvarenTraceSystem.AllocUtf8String( sValue );
-					// The length counts UTF-16 characters plus one for the terminator.
-					length16 = (ushort)(sValue.Length + 1);
+					// The length counts UTF-8 bytes plus one for the terminator.
+					length16 = (ushort)(System.Text.Encoding.UTF8.GetByteCount( sValue ) + 1);
 				}
 				else
 				{
