@@ -53,6 +53,7 @@ namespace Cognex.Telvaren.Net
         public void Change(TelvarenEthernetSettings settings, ManualResetEvent stopEvt, Action<string> StatusCallBack)
         {
             _newSettings = settings;
+            ManualResetEvent ownedStopEvt = null;
 
             try
             {
@@ -60,7 +61,7 @@ namespace Cognex.Telvaren.Net
                 // without null checks.
                 if (null == stopEvt)
                 {
-                    stopEvt = new ManualResetEvent(false);
+                    stopEvt = ownedStopEvt = new ManualResetEvent(false);
                 }
 
                 _listener = new TelvarenCogNamerListener();
@@ -144,6 +145,10 @@ namespace Cognex.Telvaren.Net
             {
                 // Runs only after the listener was created. An earlier throw would leave it null.
                 _listener.Dispose();
+                if (ownedStopEvt != null)
+                {
+                    ownedStopEvt.Dispose();
+                }
             }
         }
 
