@@ -47,8 +47,7 @@ namespace Cognex.Telvaren.Net
         }
 
         /// <summary>
-        /// Blocks until the device sends an IP request or _done is set. The stopEvt parameter is
-        /// never read here.
+        /// Blocks until the device sends an IP request, stopEvt is set or _done is set.
         /// </summary>
         public void ResetToDefaults(ManualResetEvent stopEvt, Action<string> statusCallBack)
         {
@@ -79,7 +78,7 @@ namespace Cognex.Telvaren.Net
                 // Polls every 500 ms so the _done flag set from Dispose is noticed.
                 while (!_ipConfigReceived.WaitOne(500, false))
                 {
-                    if (_done)
+                    if (_done || (stopEvt != null && stopEvt.WaitOne(0, false)))
                     {
                         _cmdProcDone.Set();
                         return;
@@ -109,12 +108,17 @@ namespace Cognex.Telvaren.Net
                 finally
                 {
                     _done = true;
+                    _cmdProcDone.Set();
                 }
             }
             catch (Exception ex)
             {
                 _unhandledException = ex;
                 _cmdProcDone.Set();
+            }
+            finally
+            {
+                Dispose();
             }
         }
 
@@ -131,7 +135,7 @@ namespace Cognex.Telvaren.Net
             }
 
             if (e.Command == Cognex.Telvaren.Net.Implementation.Attributes.TelvarenCogNamerCommand.IPRequest &&
-                 e.Device.MacAddressLong == _device.MacAddressLong)
+                 _device != null && e.Device.MacAddressLong == _device.MacAddressLong)
             {
                 _ipConfigReceived.Set();
             }
