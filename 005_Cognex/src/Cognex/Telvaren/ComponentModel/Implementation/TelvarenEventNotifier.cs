@@ -6,7 +6,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
 {
     /// <summary>
     /// Raises Notify on the thread that constructed this notifier. Calls from other threads are
-    /// posted to the MySynchronizationContext captured at construction.
+    /// sent or posted to the MySynchronizationContext captured at construction.
     /// </summary>
     public class TelvarenEventNotifier
     {
@@ -27,7 +27,7 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
             try
             {
                 // On the owning thread handlers run before this returns. From any other thread
-                // they run later through Post, so the caller does not wait for them; without a
+                // they run through Send when wait is set, else later through Post; without a
                 // captured context they run directly on the calling thread.
                 if (_threadId != Thread.CurrentThread.ManagedThreadId)
                 {
@@ -36,7 +36,9 @@ namespace Cognex.Telvaren.ComponentModel.Implementation
                                                     if (Notify != null)
                                                         Notify(this, e);
                                                 };
-                    if (_currentSyncContext != null)
+                    if (_currentSyncContext != null && wait)
+                        _currentSyncContext.Send(cb, this);
+                    else if (_currentSyncContext != null)
                         _currentSyncContext.Post(cb, this);
                     else
                         cb(this);
