@@ -35,11 +35,12 @@ namespace Cognex.Telvaren.NativeMethods
 
     #region Native Method Declarations
     /// <summary>
-    /// The time is local time, so the device's time zone setting applies. There is no return value,
-    /// and the error is only available through Marshal.GetLastWin32Error.
+    /// The time is local time, so the device's time zone setting applies. False means failure,
+    /// and the error is then available through Marshal.GetLastWin32Error.
     /// </summary>
     [DllImport(DllName, CharSet = CharSet.Auto, SetLastError = true)]
-    private static extern void SetLocalTime([In] ref SYSTEMTIME systemTime);
+    [return: MarshalAs(UnmanagedType.Bool)]
+    private static extern bool SetLocalTime([In] ref SYSTEMTIME systemTime);
     #endregion
     
     /// <summary>
@@ -58,7 +59,8 @@ namespace Cognex.Telvaren.NativeMethods
       st.second  = (Int16)dt.Second;
       // DateTime has sub-millisecond precision, but anything below a millisecond is dropped here.
       st.milliseconds = (Int16)dt.Millisecond;
-      SetLocalTime(ref st);
+      if (!SetLocalTime(ref st))
+        throw new System.ComponentModel.Win32Exception(Marshal.GetLastWin32Error());
     }
     }
 }
