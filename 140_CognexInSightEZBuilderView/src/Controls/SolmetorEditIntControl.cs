@@ -145,8 +145,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
                             }
                             catch (SolmetorNetworkException)
                             {
-                                // A network failure disables the editor.
-                                updValue.Enabled = false;
+                                // A network failure disables the control until its enabled state is next updated.
+                                this.Enabled = false;
                             }
                         }
                     }
