@@ -246,7 +246,7 @@ namespace Cognex.InSight.EZBuilderView.Controls
                             }
                             catch (SolmetorNetworkException)
                             {
-                                updValue.Enabled = false;
+                                this.Enabled = false;
                             }
                         }
                     }
