@@ -97,9 +97,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
             }
             catch (SolmetorNetworkException)
             {
-              // A network failure disables the button instead of letting the exception escape the
-              // event handler.
-              this.mBtnValue.Enabled = false;
+              // A network failure disables the control, until its enabled state is next updated,
+              // instead of letting the exception escape the event handler.
+              this.Enabled = false;
             }
           }
         }
