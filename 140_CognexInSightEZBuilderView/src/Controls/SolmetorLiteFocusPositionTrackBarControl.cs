@@ -147,8 +147,9 @@ namespace Cognex.InSight.EZBuilderView.Controls
               }
               catch (SolmetorNetworkException)
               {
-                // The slider is disabled on network failure, and mLastValue is not advanced.
-                trbValue.Enabled = false;
+                // The control is disabled on network failure until its enabled state is next
+                // updated, and mLastValue is not advanced.
+                this.Enabled = false;
               }
             }
           }
