@@ -311,9 +311,8 @@ namespace Cognex.InSight.EZBuilderView.Controls
                             }
                             catch (SolmetorNetworkException)
                             {
-                                // Only the inner track bar is disabled on network failure, not the
-                                // whole control.
-                                mTrbValue.Enabled = false;
+                                // A network failure disables the control until its enabled state is next updated.
+                                this.Enabled = false;
                             }
                         }
                     }
