@@ -116,9 +116,10 @@ namespace Cognex.InSight.EZBuilderView.Controls
 						}
 						catch (SolmetorNetworkException)
 						{
-							// A network failure disables the button rather than propagating, so
-							// the user cannot keep toggling a value that is not being stored.
-							mBtnValue.Enabled = false;
+							// A network failure disables the control rather than propagating, so
+							// the user cannot keep toggling a value that is not being stored,
+							// until its enabled state is next updated.
+							this.Enabled = false;
 						}
 					}
 				}
