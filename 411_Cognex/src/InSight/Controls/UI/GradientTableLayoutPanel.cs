@@ -29,7 +29,7 @@ namespace Cognex.InSight.Controls.UI
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            if (this.DrawGradient)
+            if (this.DrawGradient && this.ClientSize.Width > 0 && this.ClientSize.Height > 0)
             {
                 Rectangle rect = new Rectangle(0, 0, this.ClientSize.Width, this.ClientSize.Height);
                 // Angle 90 runs the gradient from top to bottom, from the first colour to the
