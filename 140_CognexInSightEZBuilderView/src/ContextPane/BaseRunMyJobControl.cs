@@ -531,7 +531,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 			// cannot be undone here.
 			if (SolmetorMessageBox.Show(Cognex.InSight.EZBuilderView.Resources.EZBuilderView.ResultsPresenterAreYouSure, EZSystem.InSight.Sensor.HostName + " - " + Cognex.InSight.EZBuilderView.Resources.EZBuilderView.ResultPresenterClearPassFail, SolmetorMessageBoxButtons.OKCancel, SolmetorMessageBoxIcons.Question) == SolmetorDialogResult.OK)
 			{
-				EZSystem.JobPassFail.ResetCounters();
+				EZSystem.JobPassFail?.ResetCounters();
 			}
 		}
 
