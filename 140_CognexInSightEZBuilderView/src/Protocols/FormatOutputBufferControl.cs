@@ -594,7 +594,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                             else
                             {
                                 // round size up to full address size
-                                register += (element.Size + 1) / 2;
+                                register += (element.TotalSize + 1) / 2;
                             }
                         }
                         else
@@ -1404,13 +1404,18 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         private void lstFormatOutputItems_RowFormatting(object sender, RowFormattingEventArgs e)
         {
-            // Colors rows with error text red. Rows without error keep whatever the grid's row
-            // element already shows.
+            // Colors rows with error text red. Rows without error get the grid's default color
+            // and no tooltip back.
             FormatIODataItem item = e.RowElement.Data.DataBoundItem as FormatIODataItem;
             if (item.Error != null && item.Error.Length > 0)
             {
                 e.RowElement.ForeColor = System.Drawing.Color.Red;
                 e.RowElement.ToolTipText = item.Error;
+            }
+            else
+            {
+                e.RowElement.ResetValue(VisualElement.ForeColorProperty, ValueResetFlags.Local);
+                e.RowElement.ToolTipText = string.Empty;
             }
         }
 
