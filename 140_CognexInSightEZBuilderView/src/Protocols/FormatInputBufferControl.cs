@@ -238,7 +238,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), System.ComponentModel.Browsable(false)]
     bool IFormatIOBufferView.DataTypeEnabled { get { return cboDataTypeInputData.Enabled; } set { cboDataTypeInputData.Enabled = value; } }
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), System.ComponentModel.Browsable(false)]
-    int IFormatIOBufferView.ElementSize {get{ return (int)numElementSizeInputData.Value;} set{ numElementSizeInputData.ValueChanged -= numElementSizeInputData_ValueChanged; numElementSizeInputData.Value = SolmetorMath.Clamp(value, numElementIndexInputData.Minimum, numElementIndexInputData.Maximum); numElementSizeInputData.ValueChanged += numElementSizeInputData_ValueChanged;}}
+    int IFormatIOBufferView.ElementSize {get{ return (int)numElementSizeInputData.Value;} set{ numElementSizeInputData.ValueChanged -= numElementSizeInputData_ValueChanged; numElementSizeInputData.Value = SolmetorMath.Clamp(value, numElementSizeInputData.Minimum, numElementSizeInputData.Maximum); numElementSizeInputData.ValueChanged += numElementSizeInputData_ValueChanged;}}
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), System.ComponentModel.Browsable(false)]
     bool IFormatIOBufferView.ElementSizeEnabled { get { return numElementSizeInputData.Enabled; } set { numElementSizeInputData.Enabled = value; } }
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), System.ComponentModel.Browsable(false)]
@@ -832,11 +832,12 @@ namespace Cognex.InSight.EZBuilderView.Protocols
     }
 
     /// <summary>
-    /// Delete always removes the selection, then still goes to the base handling.
+    /// Delete removes the selection unless an element field is being edited, then still goes to the
+    /// base handling.
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-      if(keyData == Keys.Delete)
+      if(keyData == Keys.Delete && !formatIODataItemControl1.ContainsFocus)
       {
         RemoveFromFormatInput();
       }
