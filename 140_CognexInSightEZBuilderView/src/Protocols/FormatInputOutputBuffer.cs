@@ -229,8 +229,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             List<FormatBufferElement> outputElements = new List<FormatBufferElement>();
             foreach (FormatBufferElement element in formatBufferElements)
             {
-                // Output elements whose argument is not a cell location are left out of
-                // outputElements, so they are dropped if any other output is deleted.
+                // Output elements whose argument is not a cell location are always kept in
+                // outputElements.
                 SolmetorCellLocation location = SolmetorCellLocation.TryParse(element.ArgumentString);
                 if (location.IsValid)
                 {
@@ -242,6 +242,10 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     {
                         outputElements.Add(element);
                     }
+                }
+                else
+                {
+                    outputElements.Add(element);
                 }
             }
             if (outputChanged)
