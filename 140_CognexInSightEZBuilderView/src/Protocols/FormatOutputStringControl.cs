@@ -60,9 +60,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 mProtocol = value;
                 if (mProtocol != null)
                 {
-                    // Sets the text box directly, so the character count label is not updated
-                    // until the next refresh.
-                    txtSerialFormattedString.Text = mProtocol.FormattedString;
+                    // Sets the text box and the character count label together.
+                    FormattedString = mProtocol.FormattedString ?? string.Empty;
                 }
             }
         }
