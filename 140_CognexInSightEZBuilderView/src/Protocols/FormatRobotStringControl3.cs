@@ -387,9 +387,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             // The bound rows are cleared and rebuilt from mDataValues. Selection is then restored
             // only through the given indices.
+            mIsUpdating = true;
             mFormatItems.Clear();
 
-            mIsUpdating = true;
             foreach (MelvirixDataValue dataVal in mDataValues)
             {
                 FormatIODataItem formatItem = new FormatIODataItem();
@@ -422,16 +422,22 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     }
 
                     formatItem.Value = ReadValueFromCell(dataVal);
+                }
+                else
+                {
+                    // A data value whose cell no longer exists still gets a row, named by its location.
+                    formatItem.Name = dataVal.Location.ToString();
+                    formatItem.DataType = String.Empty;
+                    formatItem.Value = String.Empty;
+                }
 
-                    mFormatItems.Add(formatItem);
+                mFormatItems.Add(formatItem);
 
-                    // The index counts only rows actually added, because data values with no cell
-                    // are skipped.
-                    int parsedIndex = mFormatItems.Count - 1;
-                    if (indices.Contains(parsedIndex))
-                    {
-                        lstFormatOutputItems.Rows[parsedIndex].IsSelected = true;
-                    }
+                // Every data value gets a row, so row i stays paired with data value i.
+                int parsedIndex = mFormatItems.Count - 1;
+                if (indices.Contains(parsedIndex))
+                {
+                    lstFormatOutputItems.Rows[parsedIndex].IsSelected = true;
                 }
             }
             mIsUpdating = false;
@@ -547,9 +553,10 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             int focusIndex = -1;
 
             // Remove the selection
-            for (int i = lstFormatOutputItems.SelectedRows.Count - 1; i >= 0; i--)
+            List<int> selectedIndices = lstFormatOutputItems.SelectedRows.Select(r => r.Index).OrderByDescending(x => x).ToList();
+            for (int i = 0; i < selectedIndices.Count; i++)
             {
-                int index = lstFormatOutputItems.SelectedRows[i].Index;
+                int index = selectedIndices[i];
                 if (index >= 0 && index < mDataValues.Count)
                 {
                     mDataValues.RemoveAt(index);
@@ -717,8 +724,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, System.Windows.Forms.Keys keyData)
         {
-            // Delete removes the selected rows and is still passed on to the base handler.
-            if (keyData == System.Windows.Forms.Keys.Delete)
+            // Delete removes the selected rows when Remove is enabled and the decimal places box is
+            // not being edited, and is still passed on to the base handler.
+            if (keyData == System.Windows.Forms.Keys.Delete && btnFormatOutputRemove.Enabled && !updDecimalPlaces.ContainsFocus)
             {
                 RemoveFromFormatOutput();
             }
