@@ -68,7 +68,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 }
                 mView.SetItems(mFixtureList);
             }
-            // Runs even with a null protocol, where reading MaxRobotPositions would throw.
+            // Runs even with a null protocol, which then allows no robot positions.
             UpdateEnables();
         }
 
@@ -174,7 +174,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             bool isInSightOnline = (mEasyBuilderSystem.InSight.State == SolmetorInSightState.Online);
             int fixtureCount = mFixtureList.Count;
-            int maxFixtureCount = mProtocol.MaxRobotPositions;
+            int maxFixtureCount = mProtocol != null ? mProtocol.MaxRobotPositions : 0;
             int selectedIndex = mView.SelectedItemIndex;
             FixtureItem[] displayFixtures = mEasyBuilderSystem.GetDisplayFixtures();
             // Add is allowed while under both the protocol maximum and the number of display
@@ -183,8 +183,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             mView.AddEnabled = isInSightOnline && fixtureCount < maxFixtureCount && fixtureCount < displayFixtures.Length - 1;
             mView.RemoveEnabled = isInSightOnline && !(selectedIndex == -1);
             mView.MoveUpEnabled = isInSightOnline && selectedIndex > 0;
-            // With nothing selected (-1) this is true whenever the list has any items.
-            mView.MoveDownEnabled = isInSightOnline && selectedIndex < (fixtureCount - 1);
+            // Requires a selected item that is not the last one.
+            mView.MoveDownEnabled = isInSightOnline && selectedIndex >= 0 && selectedIndex < (fixtureCount - 1);
         }
         
         #endregion
