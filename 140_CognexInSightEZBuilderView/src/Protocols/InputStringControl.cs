@@ -245,7 +245,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
 			if(protocol != null && !protocol.IsDisposed)
 			{
-				var element = cboReadSerialInputName.SelectedItem as FormatElement;
+				var element = (cboReadSerialInputName.SelectedItem as GridViewRowInfo)?.DataBoundItem as FormatElement;
 				// Selection is only re-synced when it differs from the protocol, so an in-sync
 				// combo does not fire a needless change.
 				if(element == null || !element.CellLocation.Equals(mProtocol.InputCellLocation))
