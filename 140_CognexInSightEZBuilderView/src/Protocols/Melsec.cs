@@ -293,8 +293,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
                     // The same addresses are applied again so they are parsed under the new
                     // controller type, which can change device code, radix and buffer limits.
-                    DestinationAddress = mLastDestAddr;
-                    SourceAddress = mLastSourceAddr;
+                    DestinationAddress = DestinationAddress;
+                    SourceAddress = SourceAddress;
 
                     mEasyBuilderSystem.UpdateResults();
                 }
