@@ -73,14 +73,15 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     }
 
                     mSettings.ControllerType = controllerType;
+                    LoadLists();
                     mSettings.IpAddress = mProtocol.IpAddress;
                     mSettings.Port = mProtocol.Port;
                     mSettings.Timeout = mProtocol.Timeout;
 
-                    mDevice[SOURCE].ControllerType = mProtocol.ControllerType;
+                    mDevice[SOURCE].ControllerType = controllerType;
                     mDevice[SOURCE].FullAddress = mProtocol.SourceAddress;
 
-                    mDevice[DESTINATION].ControllerType = mProtocol.ControllerType;
+                    mDevice[DESTINATION].ControllerType = controllerType;
                     mDevice[DESTINATION].FullAddress = mProtocol.DestinationAddress;
 
                     UpdateView();
@@ -391,7 +392,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         public void OnPortKeyPress(KeyPressEventArgs e)
         {
-            CheckAddressKey(e, true);
+            CheckAddressKey(e, false);
         }
 
         public void OnPortChanged()
