@@ -60,12 +60,14 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         private void mEasyBuilderSystem_PreToolDelete(object sender, PreSnippetDeleteEventArgs e)
         {
-            HandleFormatStringToolDeletion(mEasyBuilderSystem.InSight, e, mFormatStringLocation);
+            if (mFormatStringLocation.IsValid)
+                HandleFormatStringToolDeletion(mEasyBuilderSystem.InSight, e, mFormatStringLocation);
         }
 
         private void mEasyBuilderSystem_PreToolPropertyDelete(object sender, PreToolPropertyDeleteEventArgs e)
         {
-            HandleFormatStringToolDeletion(mEasyBuilderSystem.InSight, e, mFormatStringLocation);
+            if (mFormatStringLocation.IsValid)
+                HandleFormatStringToolDeletion(mEasyBuilderSystem.InSight, e, mFormatStringLocation);
         }
 
         /// <summary>
@@ -238,8 +240,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     }
                 }
 
-                // Collects cell references at odd indexes that fall inside the deletion; the first
-                // argument that will not parse as a cell location ends the scan.
+                // Collects cell references at odd indexes that fall inside the deletion; arguments
+                // that will not parse as a cell location are skipped.
                 for (int i = 3; i < splitExpression.Count - 1; ++i)
                 {
                     if (i % 2 == 1)
@@ -253,7 +255,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                         }
                         catch (Exception)
                         {
-                            break;
+                            continue;
                         }
                     }
                 }
