@@ -63,23 +63,29 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
             if ( EnableProtocolInNetworkSettings(out settings) )
             {
+                bool settingsWritten = true;
                 try
                 {
-                    // A communication failure or null argument is ignored here, and the protocol
-                    // is still created.
+                    // A null argument is ignored here. A communication failure is shown in place
+                    // of the restart message. The protocol is still created in both cases.
                     EZSystem.InSight.Sensor.SetSettings(settings);
                     // Need to update in order to NOT pop up messages box asking to restart.
                     EZSystem.InSight.GetInternalIsp().UpdateSystemConfigSettings();
                 }
-                catch (SolmetorCommunicationException)
+                catch (SolmetorCommunicationException ex)
                 {
+                    settingsWritten = false;
+                    if (ShowMessageBoxOnCreateProtocol)
+                    {
+                        SolmetorMessageBox.Show(ex.Message, EZBuilderView.Resources.EZBuilderView.GeneralStringError, SolmetorMessageBoxButtons.OK, SolmetorMessageBoxIcons.Error);
+                    }
                 }
                 catch (ArgumentNullException)
                 {
                 }
 
                 // Tests can turn this off to avoid a modal dialog.
-                if (ShowMessageBoxOnCreateProtocol)
+                if (ShowMessageBoxOnCreateProtocol && settingsWritten)
                 {
                     // Tell the user that we are done and that the insight will need to be restarted.
                     bool isEmulator = EZSystem.InSight.Sensor.SystemType.IsEmulator();
