@@ -275,6 +275,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                         }
                     }
                 }
+                RobotPositions = cellRanges;
             }
         }
 
