@@ -194,13 +194,14 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     // before the whole object is sent, so other settings go out as they were
                     // loaded.
                     settings.SetSerialPort1Settings(mController.Subject);
-                    // Any exception from building or sending the settings is swallowed, so a
-                    // failed write leaves no trace to the caller.
+                    // Any exception from building or sending the settings is shown to the user,
+                    // so a failed write is reported rather than appearing to succeed.
                     mEasyBuilderSystem.InSight.Sensor.SetSettings(settings);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message);
             }
         }
 
