@@ -79,7 +79,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
     /// Rewrites the FormatString expression so that it no longer refers to cells being deleted. The
     /// format text is split on '%', and each segment is kept or dropped together with its argument.
     /// Pairs of arguments starting at even indexes are checked against the deleted cells. The first
-    /// and last arguments are always kept.
+    /// argument, and a last argument that is not part of a pair, are always kept.
     /// </summary>
     private void RestoreFormatStringLocation(IEasyBuilderDeleteArgs iDeleteArgs)
     {
@@ -130,6 +130,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
           StringBuilder cellsBuilder = new StringBuilder();
           expressionBuilder.Append(@"FormatString(");
           newFormatText.Append('\"');
+          newFormatText.Append(formatConversions[0]);
           idx = 0;
           for(; idx < args.Count; idx++)
           {
@@ -140,7 +141,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols {
                 cellsBuilder.Append(args[idx]);
                 newFormatText.Append("%" + formatConversions[idx]);
               }
-              else if (idx == args.Count - 1)
+              else if (idx == args.Count - 1 && 0 == idx % 2)
               {
                 cellsBuilder.Append("," + args[idx]);
                 newFormatText.Append("%" + formatConversions[idx]);
