@@ -100,8 +100,12 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             // Reading Value on Leave also commits text typed into the box, so a typed port is
             // stored even without a ValueChanged.
-            mProtocol.PortNumber = (int)updPort.Value;
-            mDirty = true;
+            int port = (int)updPort.Value;
+            if (mProtocol.PortNumber != port)
+            {
+                mProtocol.PortNumber = port;
+                mDirty = true;
+            }
         }
         #endregion
     }
