@@ -393,6 +393,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 				// A non-empty host must parse as a DNS name or an IPv4 or IPv6 address. An empty
 				// host is valid only when AllowBlankHostName is set.
 				bool hostValid = !string.IsNullOrEmpty(txtHostName.Text) ? (UriHostNameType.Unknown != Uri.CheckHostName(txtHostName.Text)) : AllowBlankHostName;
+				epPort.Clear();
+				lblStatusMessage.Text = string.Empty;
 				if (txtHostName.Enabled && !hostValid)
 				{
 					epHostName.SetError(txtHostName, Resources.EZBuilderView.InvalidAddress);
