@@ -301,14 +301,16 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             mFormatStringCtl.Text = Resources.EZBuilderView.FormatOutputString;
             controlList.Add(mFormatStringCtl);
 
-            // Input is read in the server modes. Output is formatted in the client modes and in
-            // ServerWResponse. Here ClientWResponse disables input, but the UdpMode setter enables
-            // it, so the two switches disagree for that mode.
+            // Input is read in the server modes and in ClientWResponse. Output is formatted in the
+            // client modes and in ServerWResponse. This matches the UdpMode setter.
             switch (mUdpMode)
             {
                 case UdpServerClientMode.Client:
-                case UdpServerClientMode.ClientWResponse:
                     mInputStringCtl.Enabled = false;
+                    mFormatStringCtl.Enabled = true;
+                    break;
+                case UdpServerClientMode.ClientWResponse:
+                    mInputStringCtl.Enabled = true;
                     mFormatStringCtl.Enabled = true;
                     break;
                 case UdpServerClientMode.Server:
