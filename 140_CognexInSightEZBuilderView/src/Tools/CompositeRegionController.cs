@@ -214,6 +214,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 var gfxFocused = EzSystem.Display.InteractiveGraphics.FocusGraphic;
                 if (gfxFocused != null && gfxFocused.CellLocation == EditCompositeCellLocation)
                     EzSystem.Display.InteractiveGraphics.SetFocusGraphic((ISolmetorEditableDisplayGraphic)null);
+                mAwaitingMoveOperation = false;
                 UpdateCell(result, SetFocusedDisplayGraphic);
             }
             catch (Exception ex)
@@ -263,6 +264,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 }
                 else
                 {
+                    mAwaitingMoveOperation = false;
                     mPostUpdateOperation = SetFocusedDisplayGraphic;
                     mTool.ModelRegionEnabled = true;
                 }
@@ -672,8 +674,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 EzSystem.InSight.SetEditGraphic(composite);
                 mView.FireToolChanged();
             }
-            catch (SolmetorCommunicationException) { }
-            catch (Exception ex) { ExceptionHelper.LogAndDebug(ex, string.Format("SetEditGraphic failed. location={0}", location)); }
+            catch (SolmetorCommunicationException) { mAwaitingMoveOperation = false; }
+            catch (Exception ex) { mAwaitingMoveOperation = false; ExceptionHelper.LogAndDebug(ex, string.Format("SetEditGraphic failed. location={0}", location)); }
         }
 
         private void UpdateCell(SolmetorCompositeSubregion[] subregions, Action postUpdateOperation)
@@ -687,8 +689,9 @@ namespace Cognex.InSight.EZBuilderView.Tools
         /// <summary>
         /// Sets mAwaitingMoveOperation before the cell is rewritten, so that shape-selection events
         /// raised by the list refresh are ignored while the move is pending. The flag is cleared
-        /// only inside the post-update action, after the new results have arrived and the selection
-        /// has been restored.
+        /// inside the post-update action, after the new results have arrived and the selection
+        /// has been restored, or when the rewrite fails or a delete or the train button replaces the
+        /// pending action.
         /// </summary>
         private void UpdateCellAfterMove(SolmetorCompositeSubregion[] result, Func<CompositeRegionListElement> getSelectedElement)
         {
