@@ -116,9 +116,9 @@ namespace Cognex.InSight.EZBuilderView.Tools
             SolmetorCellCheckBox maskCheckbox = system.InSight.Results.Cells[maskLocation] as SolmetorCellCheckBox;
             if (maskCheckbox != null)
             {
-                // When the mask is a checkbox, invert is set true first; it is cleared again at
+                // When the mask is a checkbox, the mask is set true first; it is cleared again at
                 // the end of the method.
-                system.InSight.SetCheckBox(invertLocation, true);
+                system.InSight.SetCheckBox(maskLocation, true);
             }
             // The invert cell is read only when its location is valid, so checkbox stays null
             // otherwise.
@@ -133,7 +133,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             if (maskCheckbox != null)
             {
                 //return back to the default 
-                system.InSight.SetCheckBox(invertLocation, false);
+                system.InSight.SetCheckBox(maskLocation, false);
             }
         }
         public override List<Control> GetEditControls(EasyBuilderTool tool)
