@@ -215,7 +215,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 mPreviousImage = mEasyBuilderSystem.InSight.Results.Image;
             }
 
-            if (tool != null)
+            if (tool != null && system != null)
             {
                 // We have to access EasyBuilderSystem.ColorLibraries under a Connect1 instance.  Under a
                 // connect2 instance, the user can know the index, and just read ColorLibraries(index), and
@@ -266,8 +266,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     mInspectEditor.Init(mEasyBuilderSystem.InSight, colorLocation, false);
                 }
                 
-                // This dereferences the train editor even if the system was null and no editor was
-                // created here.
+                // A valid library location is only found with a system, so the train editor was
+                // created above.
                 if (mTrainEditor.ColorGroups.Length > 0)
                 {
                     this.mSelectedGroup = mTrainEditor.ColorGroups[0];
@@ -277,7 +277,10 @@ namespace Cognex.InSight.EZBuilderView.Tools
             this.PopulateGroupList();
             this.PopulateColorList();
 
-            this.UpdatePermissionsFromInSight(system.InSight);
+            if (system != null)
+            {
+                this.UpdatePermissionsFromInSight(system.InSight);
+            }
         }
 
         private void HandleLibraryChanged(SolmetorCellLocation trainLocation)
