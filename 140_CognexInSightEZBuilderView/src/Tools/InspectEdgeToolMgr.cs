@@ -157,7 +157,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
             float angleInRadians = (float)((angle * Math.PI) / 180);    // Convert angle to radians.
             float length = EasyBuilderSystem.PointToPointDist(line.StartPoint, line.EndPoint);
             // The region is offset away from the center line and extended out from the ends for ease of editing.
-            SolmetorImageLocation loc = new SolmetorImageLocation(line.StartPoint.Row - 30 * Math.Cos(angleInRadians), line.StartPoint.Column - 60 * Math.Sin(angleInRadians));
+            SolmetorImageLocation loc = new SolmetorImageLocation(line.StartPoint.Row - 30 * Math.Cos(angleInRadians), line.StartPoint.Column - 30 * Math.Sin(angleInRadians));
             SolmetorGraphicRegion region = new SolmetorGraphicRegion(SolmetorCellLocation.Invalid, loc, 60f, length, (float)angle, 0, string.Empty);
 
             return MaskedRegionFromRegion(region);
