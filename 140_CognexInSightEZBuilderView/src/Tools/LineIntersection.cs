@@ -386,6 +386,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
             // This stops the guide line and the rebuilding on new results once picking ends.
             mPlotEnabled = false;
             EZSystem.ResultsChanged -= EZSystem_ResultsChanged;
+            EZSystem.Display.PaintGraphics -= Display_PaintGraphics;
+            EZSystem.Display.MouseMove -= Display_MouseMove;
 
             // A step is added only when exactly two graphics were picked. Cancelling with fewer
             // adds nothing, but the tool still completes.
