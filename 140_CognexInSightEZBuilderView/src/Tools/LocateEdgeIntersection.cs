@@ -358,8 +358,10 @@ namespace Cognex.InSight.EZBuilderView.Tools
 		private void LineIntersectionCompleted(object sender, SolmetorEditEventArgs e)
 		{
 			mPlotEnabled = false;
-			// PaintGraphics and MouseMove stay subscribed here; only ResultsChanged is removed.
+			// PaintGraphics, MouseMove and ResultsChanged are all removed here.
 			base.EZSystem.ResultsChanged -= EZSystem_ResultsChanged;
+			base.EZSystem.Display.PaintGraphics -= Display_PaintGraphics;
+			base.EZSystem.Display.MouseMove -= Display_MouseMove;
 			if (mSelectedGraphics.Count == 2)
 			{
 				SolmetorCellRange[] inputRanges = base.EZSystem.ConvertGraphicsToCellRanges(SourceImageCellLocation, mSelectedGraphics, addPerimeter: false);
