@@ -618,6 +618,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 }
                 catch (SolmetorCommunicationException)
                 {
+                    this.errorProvider.SetError(txtExpression, Resources.EZBuilderView.MathToolExpressionError);
                     return;
                 }
                 catch (ArgumentException)
