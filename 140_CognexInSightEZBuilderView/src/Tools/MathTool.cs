@@ -170,7 +170,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                                     int index = row + col * maxRow;
                                     // Labels outside the grid, or left of or above the margin,
                                     // give an out-of-range index and are ignored.
-                                    if (index >= 0 && index < graphicLocation.Length)
+                                    if ((int)imgLoc.Column >= 10 && (int)imgLoc.Row >= 10 && row < maxRow && index >= 0 && index < graphicLocation.Length)
                                     {
                                         graphicLocation[index] = true;
                                     }
