@@ -263,8 +263,16 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 expr = cell != null ? mEasyBuilderSystem.ConvertExpressionToTags(cell.GetExpression()) : "0";
             }
 
-            // The reload uses the full tag map, not the filtered copy made in Init.
-            txtExpression.Init(expr, mCellLocation, false, mEasyBuilderSystem.InSight.GetInternalIsp().EvMessageHandler.TagMapCollection);
+            // The reload uses a copy of the tag map without the dependent cells, as Init does.
+            var clone = new SolmetorSymbolicTagCollection();
+            foreach (SolmetorSymbolicTag symTag in mEasyBuilderSystem.InSight.GetInternalIsp().EvMessageHandler.TagMapCollection)
+            {
+                if (!mDependentCells.Contains(symTag.Location))
+                {
+                    clone.Add(symTag);
+                }
+            }
+            txtExpression.Init(expr, mCellLocation, false, clone);
             if (ExpressionChanged != null)
             {
                 ExpressionChanged(this, EventArgs.Empty);
