@@ -352,7 +352,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
         private void MeasureDistanceCompleted(object sender, SolmetorEditEventArgs e)
         {
             // Reset the results changed event
-            EZSystem.InSight.ResultsChanged -= EZSystem_ResultsChanged;
+            EZSystem.ResultsChanged -= EZSystem_ResultsChanged;
             // remove the paint event
             EZSystem.Display.PaintGraphics -= Display_PaintGraphics;
             EZSystem.Display.MouseMove -= Display_MouseMove;
