@@ -106,8 +106,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         private void AddToolPrivate()
         {
-            mEditGraphics = GetGraphics();
             mSelectedGraphics.Clear();
+            mEditGraphics = GetGraphics();
             EZSystem.ResultsChanged += EzSystemResultsChanged;
             EZSystem.Display.EditInternalGraphics(mEditGraphics, null, OnGraphicChanged, ComputeCalibrationCompleted);
         }
@@ -350,15 +350,17 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     // depends on the world out fields still being tagged in the same order after
                     // assignment.
                     mEditTool.AssignInputs(selectedLocations);
+                    taggedOutCoordsWorldX = mEditTool.FindAllTaggedLocations("WorldX");
+                    taggedOutCoordsWorldY = mEditTool.FindAllTaggedLocations("WorldY");
 
                     ////restore the current world (out) coords to edit tool after assign
-                    for (int i = 0; i < selectedLocations.Length; i++)
+                    for (int i = 0; i < selectedLocations.Length && i < taggedOutCoordsWorldX.Count && i < taggedOutCoordsWorldY.Count; i++)
                     {
                         // This writes by position: slot i of the tagged out fields gets the value
                         // from the i-th new selection, so entered coordinates follow their image
-                        // point even when the order or count of selections changed. If more points
-                        // are selected than the tool has tagged out fields, indexing
-                        // taggedOutCoordsWorldX fails.
+                        // point even when the order or count of selections changed. The tagged
+                        // out fields are reread after assignment, and slots beyond them are
+                        // skipped.
                         EZSystem.SetCellEditFloat(taggedOutCoordsWorldX[i], (float)editWorldX[i]);
                         EZSystem.SetCellEditFloat(taggedOutCoordsWorldY[i], (float)editWorldY[i]);
                     }
