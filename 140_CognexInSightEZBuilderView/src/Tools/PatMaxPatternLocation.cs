@@ -145,6 +145,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
             loc.Row = bounds.Location.Y;
             searchRegion.Region.Location = loc;
           }
+          searchRegion.Region.Width = Math.Max(searchRegion.Region.Width, bounds.Width);
+          searchRegion.Region.Height = Math.Max(searchRegion.Region.Height, bounds.Height);
           // A right overhang moves the search region right by the overhang. Example: model Right
           // 120, search Column 50 and Width 60 (edge 110), so Column becomes 60.
           if (bounds.Right > searchRegion.Region.Location.Column + searchRegion.Region.Width)
