@@ -119,7 +119,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 EasyEditRange[] toolOutputs = tool.GetOutputs();
                 foreach (EasyEditRange range in toolOutputs)
                 {
-                    if (range.Shape == EasyEditShapes.Point || range.Shape == EasyEditShapes.Cross)
+                    if (range.Shape == EasyEditShapes.Point || range.Shape == EasyEditShapes.Cross || range.Shape == EasyEditShapes.Circle)
                     {
                         var rangeGraphic = range.GetGraphic(EZSystem.InSight.Results.Cells);
                         if (rangeGraphic != null)
