@@ -258,6 +258,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
             }
 
             listView1.Columns.Clear();
+            mSnippetColumns.Clear();
 
             if (InsertIndexColumn)
             {
@@ -267,8 +268,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
             if (TableRange.IsValid)
             {
                 var loc = TableRange.Location;
-                // Columns are appended without clearing mSnippetColumns first, so the list is only
-                // in step with the range on the first build.
+                // mSnippetColumns is cleared above, so the list is rebuilt in step with the range
+                // on every build.
                 for (int col = TableRange.Column; col <= TableRange.LastColumn; col++)
                 {
                     loc.Column = col;
