@@ -97,6 +97,8 @@ namespace Cognex.VisionPro.ID
         /// </summary>
         private void DisposeManaged()
         {
+            if (mQRCode == null)
+                return;
             mQRCode.Changed -= new CogChangedEventHandler(OnQRCodeChanged);
             mDataMatrix.Changed -= new CogChangedEventHandler(OnDMChanged);
             mCode39 = null;
