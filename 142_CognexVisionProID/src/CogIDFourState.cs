@@ -187,11 +187,11 @@ namespace Cognex.VisionPro.ID
                         break;
                     default:
                         throw new ArgumentException(
-                            @"Type",
                             String.Format(
                             CogLocalizer.GetString(typeof(CogCoreResourceKeys), CogCoreResourceKeys.RkInvalidArgEnum_1),
                             @"Type"
-                            )
+                            ),
+                            @"Type"
                         );
                 }
             }
