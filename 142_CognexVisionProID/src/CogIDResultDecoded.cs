@@ -82,9 +82,9 @@ namespace Cognex.VisionPro.ID
             mSymbology = other.mSymbology;
             mSymbologySubtype = other.mSymbologySubtype;
             mDecodedString = other.mDecodedString;
-            mRawByteArray = new byte[other.mRawByteArray.Length];
+            mRawByteArray = (other.mRawByteArray == null) ? null : new byte[other.mRawByteArray.Length];
             int ii = 0;
-            for (ii=0; ii<other.mRawByteArray.Length; ii++)
+            for (ii=0; mRawByteArray != null && ii<other.mRawByteArray.Length; ii++)
             {
                 mRawByteArray[ii] = other.mRawByteArray[ii];
             }
@@ -338,8 +338,8 @@ namespace Cognex.VisionPro.ID
                 // default.
                 default:
                     {
-                        throw (new ArgumentException("Symbology", 
-                            string.Format(CogLocalizer.GetString(typeof(Resources.CogIDResourceKeys), Resources.CogIDResourceKeys.RkSymbology), "Symbology")));
+                        throw (new ArgumentException(
+                            string.Format(CogLocalizer.GetString(typeof(Resources.CogIDResourceKeys), Resources.CogIDResourceKeys.RkSymbology), "Symbology"), "Symbology"));
                     }
             }
             return eCogSymb;
