@@ -615,7 +615,7 @@ namespace Cognex.VisionPro.ID
             // else branch. DataMatrix trained data is checked before QR code data. If neither
             // exists, mTrainedGraphics stays null, as OnRunParamsChanged left it. While RunParams
             // is not trained, the flag stays set and the rebuild waits.
-            if (mShowLearnedResults && mRunParams.Trained && mRunParams.TrainedData != null)
+            if (mShowLearnedResults && mRunParams != null && mRunParams.Trained && mRunParams.TrainedData != null)
             {
                 mShowLearnedResults = false;
 
