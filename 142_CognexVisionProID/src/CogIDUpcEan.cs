@@ -46,11 +46,11 @@ namespace Cognex.VisionPro.ID
         /// <summary>Flag that marks a change of <see cref="EAN8AddOnValid"/>.</summary>
         public const long SfEAN8AddOnValid = 4;
         /// <summary>Flag that marks a change of <see cref="UPCE1Enabled"/>.</summary>
-        public const long SfUPCE1Enabled = 4;
+        public const long SfUPCE1Enabled = 8;
         /// <summary>Flag that marks a change of <see cref="UPCEExpanded"/>.</summary>
-        public const long SfUPCEExpanded = 8;
+        public const long SfUPCEExpanded = 16;
         /// <summary>First flag available to derived classes.</summary>
-        protected const long SfNextSf = 16;
+        protected const long SfNextSf = 32;
 
         private CogIDUpcEan(SerializationInfo Info, StreamingContext Ctxt)
             : base(Info, Ctxt)
