@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace Cognex.Designer.Communications.DataFormatProviders
 {
-    public class SingleDataFromat : PlcDataFormat<double, float>
+    public partial class SingleDataFromat : PlcDataFormat<double, float>
     {
         public override byte[] ConvertToByteArray(object value)
         {
