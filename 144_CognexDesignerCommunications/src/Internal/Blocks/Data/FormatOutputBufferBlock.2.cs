@@ -141,7 +141,7 @@ namespace Cognex.Designer.Communications.Internal.Blocks.Data
         {
             int totalLength = 0;
 
-            var dataDescription = this.DataFormat.InnerList.OrderBy(d => d.Offset).FirstOrDefault();
+            var dataDescription = this.DataFormat.InnerList.OrderByDescending(d => d.Offset + d.Length).FirstOrDefault();
             if (dataDescription != null)
             {
                 totalLength = dataDescription.Offset + dataDescription.Length;
