@@ -360,6 +360,10 @@ namespace Cognex.VisionProUI.Controls
             {
                 CustomPropertyTypeConstants type = access.GetFeatureType(item);
 
+                // Skip features without a type
+                if (type == CustomPropertyTypeConstants.CPNoType)
+                    continue;
+
                 CustomPropertyTypeConstants type1 = CustomPropertyTypeConstants.CPValue;
                 if ((type == type1) || access.IsWritable(item))
                 {
@@ -544,21 +548,23 @@ namespace Cognex.VisionProUI.Controls
         private void btbBrowseFieldCalDataFile_Click(object sender, System.EventArgs e)
         {
             AssertSafe();
-            OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.RestoreDirectory = true;
-            openFileDialog.Title = "Load Field Calibration Data File";
-            // Only files with the .car or .ar extensions are listed, and the file must exist
-            // before the dialog returns OK.
-            openFileDialog.Filter = "Files(*.car;*.ar)|*.car;*.ar;";
-            openFileDialog.CheckFileExists = true;
-
-            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
-                // The wait cursor covers the load and the field refresh, and is restored when the
-                // using block ends, even on an exception.
-                using (new WaitCursor())
+                openFileDialog.RestoreDirectory = true;
+                openFileDialog.Title = "Load Field Calibration Data File";
+                // Only files with the .car or .ar extensions are listed, and the file must exist
+                // before the dialog returns OK.
+                openFileDialog.Filter = "Files(*.car;*.ar)|*.car;*.ar;";
+                openFileDialog.CheckFileExists = true;
+
+                if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    LoadFieldCalibrationDataFile(openFileDialog.FileName);
+                    // The wait cursor covers the load and the field refresh, and is restored when the
+                    // using block ends, even on an exception.
+                    using (new WaitCursor())
+                    {
+                        LoadFieldCalibrationDataFile(openFileDialog.FileName);
+                    }
                 }
             }
         }
