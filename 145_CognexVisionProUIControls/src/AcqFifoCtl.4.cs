@@ -307,6 +307,7 @@ namespace Cognex.VisionProUI.Controls
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, ex.Message, "AcqFifoEdit");
+				this.tbbLiveDisplay.Checked = false;
 			}
 		}
 
