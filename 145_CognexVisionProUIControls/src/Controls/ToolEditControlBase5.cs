@@ -552,9 +552,9 @@ namespace Cognex.VisionProUI.Controls.Controls
 
         void ISupportInitialize.EndInit()
         {
-            // The default tool is created only at run time inside a form, and only when
+            // The default tool is created only at run time, and only when
             // AutoCreateTool is left on. A missing subject property throws.
-            if (_mAutoCreateSubject && ParentForm != null)
+            if (_mAutoCreateSubject && !DesignMode)
             {
                 PropertyInfo subjectPropertyInfo = GetSubjectPropertyInfo();
                 if (subjectPropertyInfo == null)
