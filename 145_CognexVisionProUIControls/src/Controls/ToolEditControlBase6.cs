@@ -118,7 +118,9 @@ namespace Cognex.VisionProUI.Controls.Controls
             {
                 if (MainSplitContainer.Panel1.Controls.ContainsKey("guiAccessCtl"))
                 {
-                    MainSplitContainer.Panel1.Controls.Remove(MainSplitContainer.Panel1.Controls["guiAccessCtl"]);
+                    Control guiAccessCtl = MainSplitContainer.Panel1.Controls["guiAccessCtl"];
+                    MainSplitContainer.Panel1.Controls.Remove(guiAccessCtl);
+                    guiAccessCtl.Dispose();
                 }
                 var guiProtectRemoveEdit = new GuiProtectRemoveEdit();
                 guiProtectRemoveEdit.SetSubject(Tool);
@@ -128,7 +130,9 @@ namespace Cognex.VisionProUI.Controls.Controls
             }
             else if (MainSplitContainer.Panel1.Controls.ContainsKey("guiAccessCtl"))
             {
-                MainSplitContainer.Panel1.Controls.Remove(MainSplitContainer.Panel1.Controls["guiAccessCtl"]);
+                Control guiAccessCtl = MainSplitContainer.Panel1.Controls["guiAccessCtl"];
+                MainSplitContainer.Panel1.Controls.Remove(guiAccessCtl);
+                guiAccessCtl.Dispose();
             }
             OnProtectedChanged(flag);
         }
