@@ -119,7 +119,7 @@ namespace Cognex.VisionProUI.Controls
 			foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				//for each type in the assembly...
-				foreach (Type type in assembly.GetTypes())
+				foreach (Type type in GetLoadableTypes(assembly))
 				{
 					//if the type is a non-abstract class...
 					if (type.IsClass && !type.IsAbstract)
@@ -157,6 +157,27 @@ namespace Cognex.VisionProUI.Controls
 			}
 
 			return (Type[]) subTypes.ToArray(typeof(Type));
+		}
+
+		//get the types of an assembly that could be loaded
+		private static Type[] GetLoadableTypes(System.Reflection.Assembly assembly)
+		{
+			try
+			{
+				return assembly.GetTypes();
+			}
+			catch (System.Reflection.ReflectionTypeLoadException e)
+			{
+				ArrayList loaded = new ArrayList();
+				foreach (Type type in e.Types)
+				{
+					if (type != null)
+					{
+						loaded.Add(type);
+					}
+				}
+				return (Type[]) loaded.ToArray(typeof(Type));
+			}
 		}
 
 		#endregion // Implementation methods
