@@ -635,6 +635,10 @@ namespace Cognex.VisionProUI.Controls
                 e.DrawBackground();
                 e.Graphics.DrawString(cbCombo.Items[e.Index].ToString(), font, br, e.Bounds);
                 e.DrawFocusRectangle();
+                if (font != e.Font)
+                {
+                    font.Dispose();
+                }
             }
         }
 
