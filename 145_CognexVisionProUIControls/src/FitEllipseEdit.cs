@@ -75,8 +75,9 @@ namespace Cognex.VisionProUI.Controls
             {
                 // The wrapper is rebuilt before SetSubject so that InitializeFromSubject, reached
                 // through the base, sees a wrapper for the new tool and not the old one; a null
-                // tool gives a null wrapper.
-                _internalSubject = WrapSubject(value);
+                // tool gives a null wrapper. The same tool again keeps its wrapper.
+                if (!ReferenceEquals(value, GetSubject()))
+                    _internalSubject = WrapSubject(value);
                 SetSubject(value);
             }
         }
@@ -164,8 +165,9 @@ namespace Cognex.VisionProUI.Controls
         {
             Vision.Geometry.FitEllipseTool externalSubject = (Vision.Geometry.FitEllipseTool)base.OnResetSubject(subjectType);
             // A reset produces a new tool, so the wrapper must be rebuilt or it would keep
-            // reporting on the previous tool.
-            _internalSubject = WrapSubject(externalSubject);
+            // reporting on the previous tool. A cancelled reset keeps the tool and its wrapper.
+            if (externalSubject != null)
+                _internalSubject = WrapSubject(externalSubject);
 
             return externalSubject;
         }
@@ -179,8 +181,9 @@ namespace Cognex.VisionProUI.Controls
         {
             Vision.Geometry.FitEllipseTool externalSubject = (Vision.Geometry.FitEllipseTool)base.OnLoadSubject(filename);
             // A load from file replaces the tool, so the wrapper is rebuilt in the same way as on
-            // reset.
-            _internalSubject = WrapSubject(externalSubject);
+            // reset. A failed load keeps the tool and its wrapper.
+            if (externalSubject != null)
+                _internalSubject = WrapSubject(externalSubject);
 
             return externalSubject;
         }
@@ -298,6 +301,12 @@ namespace Cognex.VisionProUI.Controls
 
         private FitEllipseToolWrapper WrapSubject(Vision.Geometry.FitEllipseTool externalSubject)
         {
+            // The wrapper being replaced is released so its Changed handlers are detached.
+            if (_internalSubject != null)
+            {
+                _internalSubject.Dispose();
+            }
+
             return (externalSubject != null) ? new FitEllipseToolWrapper(externalSubject) : null;
         }
 
