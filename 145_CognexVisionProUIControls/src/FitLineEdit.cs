@@ -518,10 +518,12 @@ namespace Cognex.VisionProUI.Controls
 				return (FitLineTool)GetSubject();
 			}
 			// The wrapper is rebuilt before SetSubject, so InitializeFromSubject, reached through
-			// the base, finds a wrapper for the new tool rather than the old one.
+			// the base, finds a wrapper for the new tool rather than the old one. The same tool
+			// again keeps its wrapper.
 			set
 			{
-				_internalSubject = WrapSubject(value);
+				if (!ReferenceEquals(value, GetSubject()))
+					_internalSubject = WrapSubject(value);
 				SetSubject(value);
 			}
 		}
@@ -582,14 +584,17 @@ namespace Cognex.VisionProUI.Controls
 		protected override object OnResetSubject(Type subjectType)
 		{
 			FitLineTool subject = (FitLineTool)base.OnResetSubject(subjectType);
-			_internalSubject = WrapSubject(subject);
+			// A cancelled reset keeps the tool and its wrapper.
+			if (subject != null)
+				_internalSubject = WrapSubject(subject);
 			return subject;
 		}
 
 		protected override object OnLoadSubject(string filename)
 		{
 			FitLineTool subject = (FitLineTool)base.OnLoadSubject(filename);
-			_internalSubject = WrapSubject(subject);
+			if (subject != null)
+				_internalSubject = WrapSubject(subject);
 			return subject;
 		}
 
@@ -651,6 +656,7 @@ namespace Cognex.VisionProUI.Controls
 
 		private FitLineToolWrapper WrapSubject(FitLineTool externalSubject)
 		{
+			_internalSubject?.Dispose();
 			return externalSubject != null ? new FitLineToolWrapper(externalSubject) : null;
 		}
 
