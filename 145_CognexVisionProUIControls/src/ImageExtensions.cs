@@ -58,10 +58,13 @@ namespace Cognex.VisionProUI.Controls
             Image.GetThumbnailImageAbort dummyThumbnailGetter =
                 new Image.GetThumbnailImageAbort(() => { return false; });
             
-            var thumbnail = image.ToBitmap().GetThumbnailImage(
-                imageWidth, imageHeight, dummyThumbnailGetter, IntPtr.Zero);
+            using (var fullBitmap = image.ToBitmap())
+            {
+                var thumbnail = fullBitmap.GetThumbnailImage(
+                    imageWidth, imageHeight, dummyThumbnailGetter, IntPtr.Zero);
 
-            return thumbnail;
+                return thumbnail;
+            }
         }
 
         /// <summary>
