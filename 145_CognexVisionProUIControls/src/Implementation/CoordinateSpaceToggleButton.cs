@@ -128,10 +128,10 @@ namespace Cognex.VisionProUI.Controls.Implementation
                 double x;
                 double y;
                 // The same linear map is applied directly to (value,0). For example, with (1,0)
-                // mapping to (0.03,0.04), 50 pixels becomes 2.5. Because a length is taken, the
-                // result is never negative, even for a negative input.
+                // mapping to (0.03,0.04), 50 pixels becomes 2.5. A length is taken, and the sign
+                // of the input is then restored.
                 _mSpaceTreeProvider.GetTransform(_mAlternateUnitsSpaceName, ".").LinearTransform(0,0).MapVector(srcValueInDefaultUnits, 0, out x, out y);
-                return Math.Sqrt(x*x + y*y);
+                return srcValueInDefaultUnits < 0 ? -Math.Sqrt(x*x + y*y) : Math.Sqrt(x*x + y*y);
             }
 
             return srcValueInDefaultUnits;
