@@ -69,6 +69,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
             MPropertyProvider = new UiToolPropertyProvider();
             MPropertyProvider.ElectricProvider = new ElectricProvider();
             MPropertyProvider.ErrorProvider = new ErrorProvider();
+            _mSubjectInUse = subjectInUse;
             MPropertyProvider.SubjectInUse = subjectInUse;
             MPropertyProvider.EnableDelegateQueuing = enableDelegateQueuing;
         }
