@@ -105,6 +105,15 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
         public void Dispose()
         {
+            if (_mBaseRecordIsLastRun)
+            {
+                _mTec.LastRunRecordChanged -= mTEC_RecordChanged;
+            }
+            else
+            {
+                _mTec.CurrentRecordChanged -= mTEC_RecordChanged;
+            }
+            _mTec.SubjectChanged -= mTEC_SubjectChanged;
             UnregisterSelectionHandlers();
         }
 
