@@ -164,13 +164,15 @@ namespace Cognex.VisionProUI.Controls.Implementation
 		public virtual Boolean EditingControlWantsInputKey(Keys keyData,
 			Boolean dataGridViewWantsInputKey)
 		{
-			// Space and Escape always go to the check box. Other keys go to it only when the grid
-			// does not claim them.
+			// Space always goes to the check box and Escape always goes to the grid. Other keys go
+			// to it only when the grid does not claim them.
 			switch (keyData & Keys.KeyCode)
 			{
 				case Keys.Space:
-				case Keys.Escape:
 					return true;
+
+				case Keys.Escape:
+					return false;
 
 				default:
 					return !dataGridViewWantsInputKey;
