@@ -37,6 +37,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
         public GridViewComboBoxCell()
             : base()
         {
+            this.mElectricIconAlignment = GridViewComboBoxCell.MDefaultElectricIconAlignment;
             this.mErrorIconAlignment = ErrorIconAlignment.MiddleRight;
             this.mErrorIconPadding = GridViewComboBoxCell.MDefaultErrorIconPadding;
 
