@@ -31,7 +31,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
         /// Gets or sets the cell template of the column.
         /// </summary>
         /// <exception cref="InvalidCastException">
-        /// If a non-<c>null</c> value that is not of type <c>DataGridViewComboBoxCell</c> is
+        /// If a non-<c>null</c> value that is not of type <c>GridViewComboBoxCell</c> is
         /// set to this column.
         /// </exception>
         public override DataGridViewCell CellTemplate
@@ -46,9 +46,9 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
                 gridViewComboBoxCellTemplate = value as GridViewComboBoxCell;
 
-                // Accepts null, a GridViewComboBoxCell, or any other DataGridViewComboBoxCell.
+                // Accepts null or a GridViewComboBoxCell.
                 // Anything else throws InvalidCastException before the base template is touched.
-                if (value != null && gridViewComboBoxCellTemplate == null && !(value is DataGridViewComboBoxCell))
+                if (value != null && gridViewComboBoxCellTemplate == null)
                 {
                     throw new InvalidCastException("Value provided for CellTemplate must be of type GridViewComboBoxCell or derive from it.");
                 }
