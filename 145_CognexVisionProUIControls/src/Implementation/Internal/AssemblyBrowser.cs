@@ -110,12 +110,13 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
         /// <summary>
         /// This runs when focus leaves the list, for example when OK is clicked. Cancel has
-        /// CausesValidation off, so cancelling adds nothing. Every run appends the current
-        /// selection again without clearing earlier entries.
+        /// CausesValidation off, so cancelling adds nothing. Every run replaces earlier entries
+        /// with the current selection.
         /// </summary>
         private void lvNames_Validating(Object sender, CancelEventArgs e)
         {
             // Fill in the referenced assemblies list
+            ReferencedAssemblies.Clear();
             foreach (ListViewItem i in _lvNames.SelectedItems)
             {
                 String name = i.Text;
