@@ -67,6 +67,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 // OK with a null result adds nothing.
                 if (ane.ReferencedAssembly != null)
                 {
+                    if (_mRefAsms == null) _mRefAsms = new ArrayList();
                     _mRefAsms.Add(ane.ReferencedAssembly);
                 }
             }
@@ -83,6 +84,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             if (ab.ShowDialog() == DialogResult.OK)
             {
                 // The browser's picks are appended without any duplicate check.
+                if (_mRefAsms == null) _mRefAsms = new ArrayList();
                 _mRefAsms.AddRange(ab.ReferencedAssemblies);
             }
             DisplayRefAsms();
@@ -167,6 +169,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             // return list of paths that are needed beyond those
             // in the vision var
             ArrayList paths = new ArrayList();
+            if (_mRefAsms == null) return paths;
             foreach (ReferencedAssembly ra in _mRefAsms)
             {
 				if (ra.DirectoryPathType == Cognex.VisionProUI.Implementation.Internal.ReferencedAssemblyPathConstants.NoPathConstant)
