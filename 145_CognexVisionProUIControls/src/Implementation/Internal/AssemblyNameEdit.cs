@@ -193,11 +193,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 				// Path.GetExtension rejects counts as having no extension.
 				if ( (null == extFromName) || (string.Empty == extFromName) || (4 != extFromName.Length) )
 				{
-                    MessageBox.Show(String.Format(Resources.RkAssemblyNameEditMsgBox1), expandedAssemblyName + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox2 + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox3);
+                    MessageBox.Show(String.Format(Resources.RkAssemblyNameEditMsgBox1, expandedAssemblyName + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox2 + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox3));
 				}
 				else
 				{
-                    MessageBox.Show(String.Format(Resources.RkAssemblyNameEditMsgBox1), expandedAssemblyName + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox2);
+                    MessageBox.Show(String.Format(Resources.RkAssemblyNameEditMsgBox1, expandedAssemblyName + Environment.NewLine + Resources.RkAssemblyNameEditMsgBox2));
 				}
 
                 // Cancelling keeps focus in the text box. Selecting the whole text lets the user
