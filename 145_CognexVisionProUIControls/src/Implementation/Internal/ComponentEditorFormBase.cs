@@ -283,6 +283,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 				if (_mFormClosing == ComponentSyncSteps.Starting)
 				{
 					//OnClosing has been called multiple times quickly cancel further processing.
+					e.Cancel = true;
 					return;
 				}
 				else if (_mFormClosing == ComponentSyncSteps.Ending)
