@@ -314,18 +314,21 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         private Dictionary<string, ToolEditorWindowSettings> TryRetrieveEditorWindowSettings()
         {
             string jsonText = Settings.Default.ToolEditorsWindowSettings;
-            // The JSON is parsed before the emptiness check below. An empty settings string
-            // therefore still reaches ReadJsonFromFile.
-            var dictionary = JsonHelper.ReadJsonFromFile(jsonText);
             string toolKey = Subject.GetType().FullName;
 
-            // When nothing has been stored yet, null is returned. Callers then neither load nor
-            // save, so an empty settings string stays empty.
-            if (string.IsNullOrEmpty(jsonText) || string.IsNullOrEmpty(toolKey))
+            if (string.IsNullOrEmpty(toolKey))
             {
                 return null;
             }
 
+            // When nothing has been stored yet, an empty dictionary is returned so the first save
+            // can create the settings.
+            if (string.IsNullOrEmpty(jsonText))
+            {
+                return new Dictionary<string, ToolEditorWindowSettings>();
+            }
+
+            var dictionary = JsonHelper.ReadJsonFromFile(jsonText);
             return dictionary;
         }
 
@@ -470,7 +473,21 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 {
                     // The Icon is built from the stream while it is still open, inside the using
                     // block.
-                    return new System.Drawing.Icon(stream);
+                    using (var bitmap = new System.Drawing.Bitmap(stream))
+                    {
+                        IntPtr hIcon = bitmap.GetHicon();
+                        try
+                        {
+                            using (var temp = System.Drawing.Icon.FromHandle(hIcon))
+                            {
+                                return (System.Drawing.Icon)temp.Clone();
+                            }
+                        }
+                        finally
+                        {
+                            DestroyIcon(hIcon);
+                        }
+                    }
                 }
             }
 
@@ -486,11 +503,15 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 Frames = { System.Windows.Media.Imaging.BitmapFrame.Create(bitmapSource) }
             };
 
-            // Save leaves the stream position at its end, and the stream is handed back without
-            // being rewound.
+            // Save leaves the stream position at its end, so the stream is rewound before it is
+            // handed back.
             encoder.Save(stream);
+            stream.Position = 0;
             return stream;
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr handle);
 
         private System.Windows.Forms.FormWindowState Convert(System.Windows.WindowState state)
         {
@@ -636,7 +657,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     return;
                 }
                 _mEnableDelegateQueuing = value;
-                _registerComponentImpl.PushEnableDelegateQueuingToComponents();
+                _registerComponentImpl?.PushEnableDelegateQueuingToComponents();
             }
         }
         #endregion
