@@ -120,12 +120,14 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// <param name="e">We use the Mouse Event Args to determine on which tab control is pressed.</param>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             if (_hovering)
             {
+                _hoverIndex = -1;
                 for (int i = 0; i < TabCount; i++)
                 {
                     // Uses the global cursor position mapped to client coordinates rather than
-                    // e.Location. Moving over the area with no tab keeps the last hovered index.
+                    // e.Location. Moving over the area with no tab clears the hovered index.
                     if (GetTabRect(i).Contains(PointToClient((Control.MousePosition))))
                     {
                         _hoverIndex = i;
@@ -145,6 +147,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// <param name="e">MouseEvent Args.</param>
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             SetHoverState(true);
             Invalidate();
         }
@@ -155,6 +158,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         /// <param name="e">MouseEvent Args.</param>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             SetHoverState(false);
             Invalidate();
         }
@@ -203,14 +207,14 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
                 e.Graphics.FillRectangle(headerBackgroundBrush, headerAreaRect);
 
+                e.Graphics.FillRectangle(backgroundBrush, tabPageAreaRect);
+                e.Graphics.DrawRectangle(borderPen, tabPageAreaRect);
+
                 // Render the tabs into the control.
                 for (int i = 0; i < TabCount; i++)
                 {
                     RenderTab(e, borderPen, activeBrush, inactiveBrush, hoveredBrush, activeTextBrush, inactiveTextBrush, i);
                 }
-
-                e.Graphics.FillRectangle(backgroundBrush, tabPageAreaRect);
-                e.Graphics.DrawRectangle(borderPen, tabPageAreaRect);
             }
         }
         
