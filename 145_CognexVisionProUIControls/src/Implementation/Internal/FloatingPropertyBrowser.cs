@@ -52,7 +52,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			PropertyTreeCaption = new System.Windows.Forms.Label();
 			DisplayedNameCaption = new System.Windows.Forms.Label();
 			DisplayedName = new System.Windows.Forms.TextBox();
-			DisplayedNameToolTip = new System.Windows.Forms.ToolTip();
+			_components = new System.ComponentModel.Container();
+			DisplayedNameToolTip = new System.Windows.Forms.ToolTip(_components);
 			SearchNameCaption = new System.Windows.Forms.Label();
 			SearchName = new System.Windows.Forms.TextBox();
 			Panel1.SuspendLayout();
@@ -405,7 +406,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
 		private void displayedName_Leave(object sender, EventArgs e)
 		{
-			if (this.DisplayedName.Text == String.Empty)
+			if (this.DisplayedName.Text == String.Empty && this.PropertyTree.SelectedProperty != null)
 			{
 				// An empty name is not kept; leaving the box fills it with the selected property's
 				// path as the default name.
