@@ -40,7 +40,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
                 // No usable whitespace was found, so the word is cut at lineLength; for example,
                 // lineLength 30 with a 40-letter word gives 30 letters, then 10.
-                if (breakPos == 20)
+                if (breakPos == 20 && !char.IsWhiteSpace(c))
                 {
                     breakPos = lineLength;
                 }
