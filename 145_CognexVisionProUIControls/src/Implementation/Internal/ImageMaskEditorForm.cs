@@ -5,6 +5,7 @@ using Cognex.VisionProUI.Controls.Implementation.Internal;
 using Cognex.VisionProUI.Implementation.Internal;
 using System;
 using System.Diagnostics.Contracts;
+using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -317,6 +318,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			base.Dispose(disposing);
 		}
 
+		[DllImport("user32.dll", SetLastError = true)]
+		private static extern bool DestroyIcon(IntPtr hIcon);
+
 		/// <summary>
 		/// Required method for Designer support - do not modify
 		/// the contents of this method with the code editor.
@@ -398,7 +402,10 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			this.ClientSize = new System.Drawing.Size(604, 404);
 			this.Controls.Add(this.imeControl);
 			this.Controls.Add(this.tableLayoutPanel1);
-			this.Icon = System.Drawing.Icon.FromHandle(Properties.Resources.Toolbar_MaskEditor.GetHicon());
+			IntPtr hIcon = Properties.Resources.Toolbar_MaskEditor.GetHicon();
+			using (System.Drawing.Icon tempIcon = System.Drawing.Icon.FromHandle(hIcon))
+				this.Icon = (System.Drawing.Icon)tempIcon.Clone();
+			DestroyIcon(hIcon);
 			this.Name = "ImageMaskEditorForm";
 			this.Text = "ImageMaskEditorForm";
 			this.tableLayoutPanel1.ResumeLayout(false);
