@@ -476,7 +476,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         private void LiveThread(CancellationToken cancelToken)
         {
             // Starts at zero. Each Complete event releases one count, with at most 32 pending.
-            _liveThreadPool = new Semaphore(0, 32);
+            Semaphore liveThreadPool = _liveThreadPool = new Semaphore(0, 32);
 
             // Activate the complete event to enable image updates as images
             // are acquired.
@@ -495,9 +495,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
                 while (!cancelToken.IsCancellationRequested)
                 {
-                    // Blocks until a Complete event releases a count. Cancellation is seen only
-                    // after the next release.
-                    _liveThreadPool.WaitOne();
+                    // Blocks until a Complete event releases a count or cancellation is requested.
+                    if (WaitHandle.WaitAny(new WaitHandle[] { liveThreadPool, cancelToken.WaitHandle }) != 0)
+                        break;
                     try
                     {
                         // An exception on one frame is swallowed so the loop keeps running.
@@ -509,9 +509,9 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     }
                 }
             }
-            catch (Exception) { /* No logger - must supress any exceptions. */ }
+            catch (Exception) { /* No logger - must supress any exceptions. */ if (!cancelToken.IsCancellationRequested) Stop(); }
 
-            _liveThreadPool.Close();
+            liveThreadPool.Close();
 
         }
 
