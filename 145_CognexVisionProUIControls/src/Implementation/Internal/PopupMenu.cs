@@ -167,7 +167,7 @@ using InvalidCastException = System.InvalidCastException;
         /// <param name="subMenus">Collection of submenu format names</param>
         public void AddSubMenus(int index, StringCollection subMenus)
         {
-            if ((index < 0) || (index > _contextMenuVideoFormats.Items.Count))
+            if ((index < 0) || (index >= _contextMenuVideoFormats.Items.Count))
             {
                 throw new ArgumentOutOfRangeException(nameof(index), Resources.RkMenuBounds);
             }
@@ -306,6 +306,8 @@ using InvalidCastException = System.InvalidCastException;
         /// <param name="e">Event argument</param>
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
+
             if (e.Button == MouseButtons.Left)
             {
                 // The menu opens only when the left button is released at the same client point
@@ -331,6 +333,9 @@ using InvalidCastException = System.InvalidCastException;
                 {
                     this.components.Dispose();
                 }
+
+                _contextMenuVideoFormats.Dispose();
+                _contextMenuCopy.Dispose();
             }
 
             base.Dispose(disposing);
@@ -365,14 +370,14 @@ using InvalidCastException = System.InvalidCastException;
             {
                 // Listeners receive the clicked submenu item as sender, so its Text is the chosen
                 // format name.
-                this.Selected(sender as ToolStripMenuItem, new EventArgs());
+                this.Selected?.Invoke(sender as ToolStripMenuItem, new EventArgs());
                 this.DroppedDown = false;
             }
             catch (Exception ex)
             {
                 // Any exception from a Selected listener is caught here and shown in a message
                 // box, so it never reaches the menu's click dispatch.
-                MessageBox.Show(string.Format(Resources.RkMenu_ClickCogPopupMenu), ex.Message);
+                MessageBox.Show(string.Format(Resources.RkMenu_ClickCogPopupMenu, ex.Message));
             }
         }
 
