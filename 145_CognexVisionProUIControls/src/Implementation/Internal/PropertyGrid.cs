@@ -315,8 +315,12 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
                 if (lastInfo is TypeMeta)
                 {
-                    path.Remove(lastInfo);
-                    return AssignableProperty(path);
+                    MemberMetaCollection parentPath = new MemberMetaCollection();
+                    for (int i = 0; i < path.Count - 1; i++)
+                    {
+                        parentPath.Add(path[i]);
+                    }
+                    return AssignableProperty(parentPath);
                 }
 
                 if (lastInfo is PropertyMeta)
@@ -532,7 +536,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (this.MemberValue == null)
                 {
                     // Exception rule - void methods should not be rendered gray or ignored
-                    if (this.MemberType.GetType() == typeof(void) && validParent)
+                    if (this.MemberType.Name == "void" && validParent)
                     { } // no-op
                     else
                     {
@@ -745,6 +749,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 (TreeNode)_propTreeView.Nodes[0] : null;
             if ((oldTopLevelNode != null))
                 _propTreeView.Nodes.Remove(oldTopLevelNode);
+            _propTreeView.Nodes.Clear();
             _propTreeView.Nodes.Add(subjectContainerNode);
 
             // The filter must not be null. A null filter counts as active and reaches
