@@ -176,7 +176,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			}
 			set
 			{
-				_ = PropertyWatcher.Value;
+				if (PropertyWatcher == null)
+				{
+					OnPropertyValueSetFailed(new System.InvalidOperationException("The property liaison is not connected."));
+					return;
+				}
 
 				try
 				{
