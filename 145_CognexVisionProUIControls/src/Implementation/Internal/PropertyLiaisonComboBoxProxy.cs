@@ -66,7 +66,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 				if (_enumType != null)
 				{
 					ComboBoxEnumItem comboBoxEnumItem = (ComboBoxEnumItem)_comboBox.SelectedItem;
-					return comboBoxEnumItem.Value;
+					return comboBoxEnumItem?.Value;
 				}
 
 				if (_propertyDescriptor != null)
