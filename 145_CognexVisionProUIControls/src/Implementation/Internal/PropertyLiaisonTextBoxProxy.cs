@@ -88,7 +88,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     else
                     {
                         _validatedText = _textBox.Text;
-                        _textBox.BackColor = ToolPropertyProvider.ValueWrittenBackColor;
+                        if (!_textBox.ReadOnly)
+                            _textBox.BackColor = ToolPropertyProvider.ValueWrittenBackColor;
                     }
                 }
                 else if (_validatedText == _textBox.Text && !_textBox.ReadOnly)
