@@ -66,6 +66,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         {
             if (_controlProxy != null)
             {
+                _controlProxy.ValueChanged -= new Cognex.VisionProUI.Controls.Implementation.ValueChangedEventHandler(_facade_ValueChanged);
+                _controlProxy.ControlTouched -= new EventHandler(_facade_ControlTouched);
                 if (_controlProxy is PropertyLiaisonControlProxy)
                 {
                     _controlProxy.Dispose();
@@ -226,11 +228,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     return;
                 }
 
-                // Checks the current adapter, not the incoming one, against the proxy's value
+                // Checks the incoming adapter against the proxy's value
                 // type.
-                if ((_controlValueConverter is IControlValueAdapter) &&
+                if ((value is IControlValueAdapter) &&
                     _controlProxy != null &&
-                    ((IControlValueAdapter)_controlValueConverter).AdaptedType != _controlProxy.ValueType)
+                    ((IControlValueAdapter)value).AdaptedType != _controlProxy.ValueType)
                 {
                     throw new ApplicationException("Value converter must adapt to the type " +
                                                     "expected by the control proxy.");
@@ -461,11 +463,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 if (_propertyValueConverter != null)
                 {
                     IEnumPropertyValueConverter enumPropertyValueConverter = _propertyValueConverter as IEnumPropertyValueConverter;
-                    // An enum converter with no enum type picks up the underlying type of the
+                    // An enum converter with no enum type picks up the enum type of the
                     // first enum property it sees.
                     if (enumPropertyValueConverter != null && enumPropertyValueConverter.EnumType == null && t.IsEnum)
                     {
-                        enumPropertyValueConverter.EnumType = t.GetEnumUnderlyingType();
+                        enumPropertyValueConverter.EnumType = t;
                     }
 
                     if (!TypeMeta.CanConvertType(t.GetTypeMeta(), _propertyValueConverter.PropertyType.GetTypeMeta()))
@@ -637,25 +639,26 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         {
             if (_controlProxy != null && ctlValue != null)
             {
+                Type targetType = _controlProxy.ValueType;
                 if (_controlValueConverter != null)
                 {
                     ctlValue = _controlValueConverter.ConvertBack(ctlValue);
-                    // This target type is computed but not used after this point.
-                    Type targetType = _controlValueConverter is IControlValueAdapter
+                    // This target type is the type of the converted-back value.
+                    targetType = _controlValueConverter is IControlValueAdapter
                         ? ((IControlValueAdapter)_controlValueConverter).UnadaptedType
                         : _controlProxy.ValueType;
                 }
                 Type sourceType;
                 if (_propertyValueConverter != null)
                 {
-                    ctlValue = TypeConvertUtils.ConvertValue(ctlValue, _controlProxy.ValueType,
+                    ctlValue = TypeConvertUtils.ConvertValue(ctlValue, targetType,
                         _propertyValueConverter.TargetType);
                     ctlValue = _propertyValueConverter.ProcessSetPropertyValue(ctlValue);
                     sourceType = ctlValue.GetType();
                 }
                 else
                 {
-                    sourceType = _controlProxy.ValueType;
+                    sourceType = targetType;
                 }
                 ctlValue = TypeConvertUtils.ConvertValue(ctlValue, sourceType.GetTypeMeta(),
                                                          PropertyMeta.PropertyType);
