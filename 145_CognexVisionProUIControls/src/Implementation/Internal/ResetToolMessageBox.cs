@@ -28,10 +28,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
     public static DialogResult Show(bool hasVtt)
     {
       // The button DialogResults map Template to Yes, Default to No and Cancel to Cancel.
-      ResetToolForm myForm = new ResetToolForm(hasVtt);
-
-      // "Default" or "Template" depending on whether the tool has a VTT.
-      return myForm.ShowDialog();
+      using (ResetToolForm myForm = new ResetToolForm(hasVtt))
+      {
+        // "Default" or "Template" depending on whether the tool has a VTT.
+        return myForm.ShowDialog();
+      }
     }
 
 
