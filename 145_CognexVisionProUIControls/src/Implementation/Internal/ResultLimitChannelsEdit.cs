@@ -185,12 +185,11 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             colName.HeaderText = Cognex.VisionProUI.Controls.Properties.Resources.RkResultLimitEditName;
             colName.Path = "Name";   
             colName.ToolTipText = "";
-            // This line sets colValue, not colName. The colValue block below sets Electric again,
-            // so the later value is the one that holds.
-            colValue.Electric = false;
+            // Name edits are not applied live.
+            colName.Electric = false;
             colName.Width = 110;
-            // Also sets colValue; it is overridden further down by the Queue mode.
-            colValue.SubjectInUseMode = SubjectInUseModeConstants.ReadOnly;
+            // Channel names cannot be edited while the operator is in use.
+            colName.SubjectInUseMode = SubjectInUseModeConstants.ReadOnly;
             colName.SortMode = DataGridViewColumnSortMode.NotSortable;
             colName.CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             colName.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
