@@ -25,6 +25,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
     public TreeLinks(TreeLinks other)
       :base(other)
     {
+      Parent = other.Parent;
     }
 
 
