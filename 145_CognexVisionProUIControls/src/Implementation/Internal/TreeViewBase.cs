@@ -699,6 +699,16 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 			private const int GWL_STYLE = -16;
 			private const int TVS_NOTOOLTIPS = 0x0080;
 
+			protected override CreateParams CreateParams
+			{
+				get
+				{
+					CreateParams cp = base.CreateParams;
+					cp.Style |= TVS_NOTOOLTIPS;
+					return cp;
+				}
+			}
+
 			// ********************
 			// Properties
 			// ********************
@@ -1119,7 +1129,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 
 			/// <summary>
 			/// Nodes whose vertical lines share an X and overlap in Y are separated by moving the
-			/// shorter line (or B on a tie) right by LinkSpacing. Passes repeat until no collision
+			/// longer line (or B on a tie) right by LinkSpacing. Passes repeat until no collision
 			/// is found, up to about 1000 passes.
 			/// </summary>
 			private static void AdjustNodeLinkPositions( ArrayList nodeList, ArrayList linkList )
@@ -1140,7 +1150,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
 							// if co-linear and lines overlap 
 							if( B.VerticalX == A.VerticalX && B.VerticalY2 >= A.VerticalY1 && B.VerticalY1 <= A.VerticalY2 )
 							{
-								// adjust whichever vertical line is shorter
+								// adjust whichever vertical line is longer
 								if( (A.VerticalY2 - A.VerticalY1) > (B.VerticalY2 - B.VerticalY1) )
 									A.VerticalX += LinkSpacing;
 								else
