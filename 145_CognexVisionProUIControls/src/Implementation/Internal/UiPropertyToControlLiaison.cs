@@ -28,6 +28,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
         public const long SfControl = SfPropertyDescriptor * 2;
         private delegate void QueuedUpdateValueDelegate(object value, Type controlValueType, IControlValueConverter controlValueConverter, IPropertyValueConverter propertyValueConverter, Type propertyDescriptorTargetType, bool wasQueued);
         private bool                         _cachedIsConnected;
+        private bool                         _ownsPropertyWatcher;
         private Control                      _control;
         private IPropertyLiaisonControl      _controlProxy;
         private IControlValueAdapter         _controlValueConverter;
@@ -148,6 +149,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             // and the control(s) associated with the PropertyLiaison
             if (_controlProxy != null)
             {
+                _controlProxy.ValueChanged -= Facade_ValueChanged;
+                _controlProxy.ControlTouched -= Facade_ControlTouched;
                 if (_controlProxy is PropertyLiaisonControlProxy)
                 {
                     (_controlProxy as IDisposable).Dispose();
@@ -165,6 +168,10 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                     PropertyWatcher.Changed -= PropertyWatcher_Changed;
                     PropertyWatcher.PropertyValueRejected -= OnPropertyValueRejected;
                     PropertyWatcher.PropertyValueSetButNoChangedEventFired -= OnPropertyValueSetButNoChangedEventFired;
+                    if (_ownsPropertyWatcher)
+                    {
+                        PropertyWatcher.Dispose();
+                    }
                     PropertyWatcher = null;
                 }
                 // -1 sets every flag bit, so listeners see every state as changed.
@@ -709,7 +716,8 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 // Delay set ComboBoxEnumValueConverter.EnumType until PropertyWatcher
                 // is constructed
                 if (PropertyValueConverter is ComboBoxEnumValueConverter && ((ComboBoxEnumValueConverter)PropertyValueConverter).EnumType == null
-                    && potentialPropertyWatcher != null && potentialPropertyWatcher.PropertyDescriptor != null)
+                    && potentialPropertyWatcher != null && potentialPropertyWatcher.PropertyDescriptor != null
+                    && potentialPropertyWatcher.PropertyDescriptor.PropertyType.IsEnum)
                 {
                     ((ComboBoxEnumValueConverter)PropertyValueConverter).EnumType = Enum.GetUnderlyingType(potentialPropertyWatcher.PropertyDescriptor.PropertyType);
                 }
@@ -728,6 +736,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                 }
 
                 PropertyWatcher = potentialPropertyWatcher;
+                _ownsPropertyWatcher = true;
 
                 if (PropertyWatcher != null)
                 {
@@ -1088,6 +1097,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
             }
 
             PropertyWatcher = potentialPropertyWatcher;
+            _ownsPropertyWatcher = false;
             if (PropertyWatcher != null)
             {
                 PropertyWatcher.PropertyValueRejected += OnPropertyValueRejected;
