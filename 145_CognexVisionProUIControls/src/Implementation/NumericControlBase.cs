@@ -330,7 +330,8 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
     void IDisposable.Dispose()
     {
-      base.Dispose(true);
+      Dispose(true);
+      GC.SuppressFinalize(this);
     }
     /// <summary>
     /// Gets the value that the displayed value represents, after
