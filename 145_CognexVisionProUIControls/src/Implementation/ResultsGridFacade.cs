@@ -225,6 +225,9 @@ namespace Cognex.VisionProUI.Controls.Implementation
             _mResultsGrid.Rows.CollectionChanged -= mResultsGridRows_CollectionChanged;
             _mResultsGrid.SortCompare -= mResultsGrid_SortCompare;
             _mResultsGrid.Sorted -= mResultsGrid_Sorted;
+            _mResultsGrid.HandleCreated -= mResultsGrid_HandleCreated;
+            _mResultsGrid.SelectionChanged -= mResultsGrid_SelectionChanged;
+            _mResultsGrid.Paint -= mResultsGrid_Paint;
         }
 
         #endregion
@@ -475,13 +478,13 @@ namespace Cognex.VisionProUI.Controls.Implementation
         }
 
         /// <summary>
-        /// Until the first paint, pins the selection to the captured ID. The ID is also used as a
-        /// row index, so it must be below Rows.Count; otherwise the selection is cleared.
+        /// Until the first paint, pins the selection to the row carrying the captured ID. With no
+        /// such row the selection is cleared.
         /// </summary>
         private void mResultsGrid_SelectionChanged(object sender, EventArgs e)
         {
-            if ((_mDefaultSelectedResultID > -1) &&
-                (_mDefaultSelectedResultID < _mResultsGrid.Rows.Count))
+            DataGridViewRow defaultRow = GetRowWithID(_mDefaultSelectedResultID);
+            if (defaultRow != null)
             {
                 foreach (DataGridViewRow row in _mResultsGrid.SelectedRows)
                 {
@@ -491,9 +494,9 @@ namespace Cognex.VisionProUI.Controls.Implementation
                     }
                 }
 
-                if (!_mResultsGrid.Rows[_mDefaultSelectedResultID].Selected)
+                if (!defaultRow.Selected)
                 {
-                    _mResultsGrid.Rows[_mDefaultSelectedResultID].Selected = true;
+                    defaultRow.Selected = true;
                 }
             }
             else
@@ -535,7 +538,8 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
         /// <summary>
         /// Records the ID column, including one added directly to the grid, and throws on a second.
-        /// Auto-resize columns are fitted once on arrival.
+        /// Auto-resize columns are fitted on arrival; as in AutoSizeColumnsIfAppropriate, they are
+        /// marked sized only when the grid has rows and is visible.
         /// </summary>
         private void mResultsGrid_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
         {
@@ -562,7 +566,10 @@ namespace Cognex.VisionProUI.Controls.Implementation
                         column.Width = width;
                     }
 
-                    SetInitiallySized(column);
+                    if ((_mResultsGrid.RowCount > 0) && (_mResultsGrid.Visible))
+                    {
+                        SetInitiallySized(column);
+                    }
                 }
             }
         }
