@@ -115,7 +115,10 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
 			// Handlers must restore the base data before the replay below, since the remaining
 			// entries are applied on top of whatever state is current.
-			OnRestoreData ();
+			if (_mUndoStack.Count > 0)
+			{
+				OnRestoreData ();
+			}
       
 
 			if (_mUndoStack.Count > 0)
