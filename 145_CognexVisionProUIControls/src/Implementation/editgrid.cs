@@ -992,7 +992,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
             // Single-threaded mode selects the destination row by index. The other mode reselects
             // the moved item wherever it ended up.
-            if (_mSingleThreadedMode)
+            if (_mSingleThreadedMode && !actionWasQueued)
             {
                 ConcludeGUIHandler(newIdx);
             }
@@ -1113,7 +1113,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
             // In single-threaded mode the new item is taken to be the last one: with 3 items after
             // the add, row 2 is selected.
-            if (_mSingleThreadedMode)
+            if (_mSingleThreadedMode && !actionWasQueued)
             {
                 int desiredIndex = -1;
                 try
@@ -1235,9 +1235,9 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
             if (!IsDisposed)
             {
-                // Indices outside the grid leave the selection as it is. A value equal to
-                // Rows.Count passes this check and fails on the lookup below.
-                if (selectedIndex > cogGridView1.Rows.Count || selectedIndex < 0)
+                // Indices outside the grid leave the selection as it is, including a value equal
+                // to Rows.Count.
+                if (selectedIndex >= cogGridView1.Rows.Count || selectedIndex < 0)
                     return;
 
                 GridViewRow row = cogGridView1.Rows[selectedIndex] as GridViewRow;
