@@ -3,6 +3,7 @@ namespace Cognex.VisionProUI.Controls.Internal.AttachedProperties
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using System.Windows.Media;
 
     /// <summary>
     /// Ignores the mouse wheel on a control/container and sends it to parent control/window.
@@ -38,17 +39,19 @@ namespace Cognex.VisionProUI.Controls.Internal.AttachedProperties
 
         /// <summary>
         /// Marking the preview handled stops the original wheel event, which started at the element
-        /// under the pointer. The copy starts at the element that carries the behaviour, so its
-        /// descendants never see the wheel while its ancestors still do.
+        /// under the pointer. The copy starts at the parent of the element that carries the behaviour,
+        /// so neither that element nor its descendants see the wheel while its ancestors still do.
         /// </summary>
         private static void AssociatedObject_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
             e.Handled = true;
             var eventArg = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta)
             {
-                RoutedEvent = UIElement.MouseWheelEvent
+                RoutedEvent = UIElement.MouseWheelEvent,
+                Source = sender
             };
-            (sender as UIElement)?.RaiseEvent(eventArg);
+            var parent = sender is DependencyObject current ? VisualTreeHelper.GetParent(current) as UIElement : null;
+            parent?.RaiseEvent(eventArg);
         }
 
         [AttachedPropertyBrowsableForChildren(IncludeDescendants = false)]
