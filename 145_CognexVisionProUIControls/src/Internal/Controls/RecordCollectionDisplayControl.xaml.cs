@@ -50,9 +50,9 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
             if (recordDisplay == null)
                 return;
 
-            // An equality test, so an event whose flags combine SelectedRecordKey with other flags
-            // is not mirrored.
-            if (e.StateFlags == RecordDisplayStateFlags.SelectedRecordKey)
+            // A bitwise test, so an event whose flags combine SelectedRecordKey with other flags
+            // is mirrored too.
+            if ((e.StateFlags & RecordDisplayStateFlags.SelectedRecordKey) != 0)
             {
                 SelectedRecordKey = recordDisplay.SelectedRecordKey;
             }
