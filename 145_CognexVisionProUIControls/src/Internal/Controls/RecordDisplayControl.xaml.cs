@@ -69,8 +69,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
         }
 
         /// <summary>
-        /// Only unhooks the mouse handlers; the Forms display and its host are left for the WPF
-        /// host to clean up.
+        /// Unhooks the mouse handlers, then disposes the Forms display and its host.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -86,6 +85,13 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
                     this.RecordDisplay.MouseDown -= RecordDisplay_MouseDown;
                     this.RecordDisplay.MouseHover -= RecordDisplay_MouseHover;
                     this.RecordDisplay.MouseLeave -= RecordDisplay_MouseLeave;
+                    this.RecordDisplay.Dispose();
+                }
+
+                var host = this.Content as IDisposable;
+                if (host != null)
+                {
+                    host.Dispose();
                 }
             }
 
