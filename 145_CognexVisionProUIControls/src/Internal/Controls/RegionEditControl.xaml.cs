@@ -69,7 +69,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
 
         public RegionModeConstants Mode
         {
-            get => (RegionModeConstants)GetValue(ModeProperty);
+            get => (RegionModeConstants?)GetValue(ModeProperty) ?? default(RegionModeConstants);
             set => SetValue(ModeProperty, value);
         }
 
