@@ -262,6 +262,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
         protected override void OnIncrement()
         {
             double newValue;
+            if (!this.Value.HasValue) this.Value = this.ComputeDisplayedValue(this._rawvalue);
             // Increment and Value must be non-null here, because reading .Value of a null nullable
             // throws InvalidOperationException.
             double value = (this.Increment * this.ValueScale).Value;
@@ -295,6 +296,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
         protected override void OnDecrement()
         {
             double newValue;
+            if (!this.Value.HasValue) this.Value = this.ComputeDisplayedValue(this._rawvalue);
             double value = (this.Increment * this.ValueScale).Value;
             double adjustedVal = this.ApplyRoundingIfRequired(this.Value.Value, value);
             if (adjustedVal >= this.Value ||
