@@ -98,7 +98,10 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
                 // The old view model is detached first, so its subject replacements no longer
                 // reach this control.
                 if (base.ViewModel != null)
+                {
                     base.ViewModel.SubjectReplaced -= OnViewModelSubjectReset;
+                    BindingOperations.ClearBinding(this, WpfEditBase.SubjectInUseProperty);
+                }
 
                 base.ViewModel = value;
 
@@ -241,6 +244,8 @@ namespace Cognex.VisionProUI.Controls.Internal.Controls
         public virtual void Dispose()
         {
             (Template.FindName("DisplayControl", this) as RecordCollectionDisplayControl)?.Dispose();
+            if (this.DataContext is ITooltipServiceSupporter serviceSupporter)
+                serviceSupporter.PropertyChanged -= this.TooltipService_PropertyChanged;
             ViewModel = null;
         }
 
