@@ -30,7 +30,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Converters{
             }
 
             if (value is IImage image) {
-                System.Drawing.Bitmap momento = ImageExtensions.ToBitmap(image);
+                using (System.Drawing.Bitmap momento = ImageExtensions.ToBitmap(image))
                 using (MemoryStream outStream = new MemoryStream()) {
                     momento.Save(outStream, System.Drawing.Imaging.ImageFormat.Png);
 
