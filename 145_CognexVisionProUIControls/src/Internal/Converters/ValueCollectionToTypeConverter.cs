@@ -27,6 +27,9 @@ namespace Cognex.VisionProUI.Controls.Internal.Converters
       catch (Vision.ArgumentException)
       {
       }
+      catch (System.Reflection.TargetInvocationException ex) when (ex.InnerException is ArgumentException || ex.InnerException is Vision.ArgumentException)
+      {
+      }
 
       return null;
     }
