@@ -138,12 +138,11 @@ namespace Cognex.VisionProUI.Controls.Internal.Utils
             }
             catch (Exception ex)
             {
-                result.ErrorMessage = ex.Message;
+                errors.Add(ex.Message);
             }
             finally
             {
                 imageFileOperator.Close();
-                loadingCancellationTokenSource.Dispose();
                 // Awaiting the dispatcher operation makes sure the window is closed and the cursor
                 // restored before the result is returned.
                 await uiDispatcher.BeginInvoke(new Action(() =>
@@ -151,6 +150,7 @@ namespace Cognex.VisionProUI.Controls.Internal.Utils
                     loadingWindow.Close();
                     Mouse.OverrideCursor = null;
                 }));
+                loadingCancellationTokenSource.Dispose();
             }
 
             // Success is true only when the formatted error text is empty or whitespace.
@@ -239,7 +239,6 @@ namespace Cognex.VisionProUI.Controls.Internal.Utils
                                 }
 
                                 result.ImportedImages.Add(new ImportedImage(importedImage));
-                                loadingWindowVm.CurrentProgress++;
                             }
                         }
                         catch (VisionException ex)
@@ -252,13 +251,14 @@ namespace Cognex.VisionProUI.Controls.Internal.Utils
                         finally
                         {
                             imageFileOperator.Close();
+                            loadingWindowVm.CurrentProgress++;
                         }
                     }
                 }, loadingCancellationTokenSource.Token);
             }
             catch (Exception ex)
             {
-                result.ErrorMessage = ex.Message;
+                errors.Add(ex.Message);
             }
             finally
             {
