@@ -217,7 +217,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
         private Vision.IRegion CreateNewRegion(Type shapeType)
         {
             Vision.IRegion newShape = null;
-            if (shapeType != typeof(object))
+            if (shapeType != null && shapeType != typeof(object))
             {
                 newShape = (Vision.IRegion)Activator.CreateInstance(shapeType);
             }
