@@ -160,7 +160,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
                 }
                 // A name missing from the tree is still listed, so the subject's current value
                 // stays selectable.
-                if (!exists && _defaultSpaceNames.All(d => d.Id != selectedSpaceNameId))
+                if (!exists && selectedSpaceNameId != null && _defaultSpaceNames.All(d => d.Id != selectedSpaceNameId))
                 {
                     RegisterSpace(selectedSpaceNameId);
                 }
