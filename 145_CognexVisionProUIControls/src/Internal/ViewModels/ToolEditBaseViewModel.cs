@@ -559,9 +559,10 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
                 Width = 500
             };
             // Every floating display is kept so that name updates, record refreshes and
-            // CloseFloatingWindows can reach it. Windows closed by the user are never removed from
-            // the list.
+            // CloseFloatingWindows can reach it. A window is removed from the list when it
+            // closes.
             _floatDisplayWindows.Add(floatDisplayWindow);
+            floatDisplayWindow.Closed += (s, e) => _floatDisplayWindows.Remove(floatDisplayWindow);
             floatDisplayWindow.Show();
         }
 
@@ -612,7 +613,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 
             // event to attached tools or wrapper controls
             OnSubjectReplaced(new SubjectChangeEventArgs(
-                                  SubjectChangeEventArgs.SubjectChangeTriggerConstants.Reset,
+                                  cause,
                                   oldSubject, newSubject));
             // Both records are rebuilt so the displays do not keep showing records from the old
             // subject.
@@ -1224,7 +1225,7 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 
         protected void CloseFloatingWindows()
         {
-            foreach (var floatDisplayWindow in _floatDisplayWindows)
+            foreach (var floatDisplayWindow in _floatDisplayWindows.ToList())
             {
                 floatDisplayWindow?.Close();
             }
@@ -1233,6 +1234,10 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
 
         public virtual void Dispose()
         {
+            if (Subject != null)
+            {
+                Subject.Ran -= Subject_Ran;
+            }
             CloseObjectEditor();
             CloseFloatingWindows();
         }
