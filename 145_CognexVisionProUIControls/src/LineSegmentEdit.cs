@@ -56,6 +56,12 @@ namespace Cognex.VisionProUI.Controls
                 ((ChangedEventShareableBase)LineSegment).Changed += new System.EventHandler<ChangedEventArgs>(this.mLineSegment_Changed);
             }
 
+            internal void Release()
+            {
+                if (null != LineSegment)
+                    ((ChangedEventShareableBase)LineSegment).Changed -= new System.EventHandler<ChangedEventArgs>(this.mLineSegment_Changed);
+            }
+
             public double EndX
             {
                 get { return LineSegment.EndX; }
@@ -324,7 +330,10 @@ namespace Cognex.VisionProUI.Controls
             {
                 if (value == null)
                 {
+                    LineSegmentPrivate oldSubject = (LineSegmentPrivate)GetSubject();
                     SetSubject(null);
+                    if (null != oldSubject)
+                        oldSubject.Release();
                     return;
                 }
 
@@ -334,7 +343,10 @@ namespace Cognex.VisionProUI.Controls
                 if (null == subject)
                     SetSubject(new LineSegmentPrivate(value));
                 else if (!StaticUtilities.IsSameReference(subject.LineSegment, value))
+                {
                     SetSubject(new LineSegmentPrivate(value));
+                    subject.Release();
+                }
             }
         }
 
@@ -354,7 +366,10 @@ namespace Cognex.VisionProUI.Controls
         {
             if (newSubject == null)
             {
+                LineSegmentPrivate oldSubject = (LineSegmentPrivate)GetSubject();
                 base.SetSubjectAndInitialize(null);
+                if (null != oldSubject)
+                    oldSubject.Release();
                 return;
             }
 
@@ -364,7 +379,10 @@ namespace Cognex.VisionProUI.Controls
             if (null == subject)
                 base.SetSubjectAndInitialize(new LineSegmentPrivate((Vision.LineSegment)newSubject));
             else if (!StaticUtilities.IsSameReference(subject.LineSegment, newSubject))
+            {
                 base.SetSubjectAndInitialize(new LineSegmentPrivate((Vision.LineSegment)newSubject));
+                subject.Release();
+            }
         }
 
 
