@@ -212,6 +212,10 @@ namespace Cognex.VisionProUI.Controls
 			{
 				// A new wrapper is built for each subject. It hooks the polygon's events and is
 				// disposed when the subject goes away.
+				if (cogPolyEditGrid.Subject != null)
+				{
+					((IDisposable) cogPolyEditGrid.Subject).Dispose();
+				}
 				var vector2Collection = new PolygonPrivate(Subject);
 				cogPolyEditGrid.SetSubjectAndInitialize(vector2Collection);
 				// These are cached because SetupEnablement reads them, and they are refreshed in
@@ -1107,7 +1111,7 @@ namespace Cognex.VisionProUI.Controls
 				{
 					return;
 				}
-				if (from > num || to > num)
+				if (from >= num || to >= num)
 				{
 					return;
 				}
