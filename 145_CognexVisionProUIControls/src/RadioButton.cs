@@ -59,7 +59,9 @@ namespace Cognex.VisionProUI.Controls
             if (ConvertValue.Equals(_widget.ParentProperty.GetValue(
                  _widget.ParentSource, null)))
             {
+                CheckedChanged -= new EventHandler(RadioButton_CheckedChanged);
                 Checked = true;
+                CheckedChanged += new EventHandler(RadioButton_CheckedChanged);
             }
         }
 
@@ -173,6 +175,9 @@ namespace Cognex.VisionProUI.Controls
             else
             {
                 _exited = false;
+                if (_mSync != null)
+                    _mSync.Unlocked -= new SyncObject.UnlockedEventHandler(
+                        mSync_Unlocked);
                 _mSync = objSync;
                 if (autoUpdate)
                 {
@@ -231,17 +236,20 @@ namespace Cognex.VisionProUI.Controls
                 // Checking the lock is skipped when the current thread already owns it, to avoid
                 // self-deadlock.
                 _gotLock = false;
+                bool locked = false;
                 try
                 {
                     if (_mSync != null && _mSync.ThreadID !=
                         System.Threading.Thread.CurrentThread.ManagedThreadId)
                     {
-                        _gotLock = _mSync.TryLock();
+                        locked = _mSync.TryLock();
+                        _gotLock = locked;
                         // If the worker holds the lock the tool is not updated now; mSync_Unlocked
                         // retries once it is released.
                         if (!_gotLock)
                             return;
                     }
+                    _gotLock = true;
                     UpdateTool();
                 }
                 catch (Exception ex)
@@ -252,9 +260,8 @@ namespace Cognex.VisionProUI.Controls
                 }
                 finally
                 {
-                    // Unlock only what this call locked; _gotLock stays false when no lock was
-                    // needed.
-                    if (_gotLock)
+                    // Unlock only what this call locked.
+                    if (locked)
                         _mSync.Unlock();
                 }
             }
