@@ -138,12 +138,16 @@ namespace Cognex.VisionProUI.Controls
         }
 
         /// <summary>
-        /// Base initialization runs first, then the space-name edit gets the same subject. The
-        /// interactive and DOF values are cached before SetupControl, because SetupEnablement reads
-        /// them. With a null subject the cached values keep whatever was stored last.
+        /// Base initialization runs after the mode setup, then the space-name edit gets the same
+        /// subject. The interactive and DOF values are cached before SetupControl, because
+        /// SetupEnablement reads them. With a null subject the cached values keep whatever was
+        /// stored last.
         /// </summary>
         protected override void InitializeFromSubject()
         {
+            // The converters are pointed at the current Subject before the base refreshes the
+            // fields through them; the SetupMode call in SetupControl then returns early.
+            SetupMode();
             base.InitializeFromSubject();
 
             ctrlSelectedSpaceNameEdit.SetSubjectAndInitialize(Subject);
@@ -397,11 +401,12 @@ namespace Cognex.VisionProUI.Controls
                 _threePointSkewConverter = new RectangleAffineThreePointSkewConverter(Subject);
             }
 
-            // Each branch returns early when its mode is already shown, so the converters,
-            // minimums and labels are only rewritten when the mode really changes.
+            // Each branch returns early when its mode is already shown for the current Subject,
+            // so the converters, minimums and labels are only rewritten when the mode or the
+            // Subject really changes.
             if (radOrigin.Checked)
             {
-                if (_mDisplayMode == RectangleAffineDisplayMode.Origin)
+                if (_mDisplayMode == RectangleAffineDisplayMode.Origin && _originXConverter._subject == Subject)
                 {
                     return;
                 }
@@ -462,7 +467,7 @@ namespace Cognex.VisionProUI.Controls
             }
             else if (radCenter.Checked)
             {
-                if (_mDisplayMode == RectangleAffineDisplayMode.Center)
+                if (_mDisplayMode == RectangleAffineDisplayMode.Center && _centerXConverter._subject == Subject)
                 {
                     return;
                 }
@@ -520,7 +525,7 @@ namespace Cognex.VisionProUI.Controls
             {
                 // The three-point branch is the fallback whenever neither the origin nor the
                 // center radio is checked.
-                if (_mDisplayMode == RectangleAffineDisplayMode.ThreePoint)
+                if (_mDisplayMode == RectangleAffineDisplayMode.ThreePoint && _threePointXConverter._subject == Subject)
                 {
                     return;
                 }
