@@ -120,10 +120,10 @@ namespace Cognex.VisionProUI.Controls
 
 			double resultX = 0, resultY=0;
 			xForm.MapPoint(x,y, out resultX, out resultY);
-			// The cast truncates toward zero: 12.7 gives 12, and -0.5 also gives 0, so points just
-			// left of or above the image read column or row 0.
-			int ix = (int)resultX;
-			int iy = (int)resultY;
+			// Flooring maps 12.7 to 12 and -0.5 to -1, so points just left of or above the image
+			// fall outside the valid index range.
+			int ix = (int)Math.Floor(resultX);
+			int iy = (int)Math.Floor(resultY);
 
 			// Indices must lie in 0..Width-1 and 0..Height-1; outside that range the subject keeps
 			// its color.
@@ -190,6 +190,7 @@ namespace Cognex.VisionProUI.Controls
 		{
 			if( disposing )
 			{
+				PointMarker = null;
 				if(components != null)
 				{
 					components.Dispose();
