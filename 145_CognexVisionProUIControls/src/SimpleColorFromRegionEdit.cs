@@ -171,6 +171,8 @@ namespace Cognex.VisionProUI.Controls
 				{
 					components.Dispose();
 				}
+				if (mRegion != null)
+					mRegion.Changed -= new EventHandler<MivaNix.ChangedEventArgs>(mRegion_Changed);
 			}
 			base.Dispose( disposing );
 		}
