@@ -45,7 +45,8 @@ public class SyncObjectControlBase : UserControl
 			// Meant for a using block, so Dispose releases the lock even when the guarded code
 			// throws.
 			if(_syncObject != null)
-                _syncObject.TryLock();
+                while (!_syncObject.TryLock())
+                    Thread.Sleep(1);
 		}
         /// <summary>
         /// Unlock the record object.
