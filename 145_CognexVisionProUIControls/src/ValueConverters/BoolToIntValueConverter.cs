@@ -25,9 +25,9 @@ namespace Cognex.VisionProUI.Controls.ValueConverters
 
     public override object ProcessGetPropertyValue(object value)
     {
-      // The incoming value must already be a bool. True becomes 1 and false becomes 0 before the
-      // previous links see it.
-      return this.BaseProcessGetPropertyValue((object) (((bool) value) ? 1 : 0));
+      // The value returned by the previous links must be a bool. True becomes 1 and false becomes
+      // 0 as a long.
+      return (object) (((bool) this.BaseProcessGetPropertyValue(value)) ? 1L : 0L);
     }
 
     public override object ProcessSetPropertyValue(object value)
