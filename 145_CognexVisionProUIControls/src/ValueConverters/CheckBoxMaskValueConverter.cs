@@ -121,7 +121,7 @@ namespace Cognex.VisionProUI.Controls.ValueConverters
     {
       // MaskEnabled determines if there even is a mask to use, else we just assume it's a bool
       return MaskEnabled ?
-        ((((uint)this.BaseProcessGetPropertyValue (value)) & Mask) == Mask) :
+        (((TypeConvertUtils.ConvertValue<uint>(this.BaseProcessGetPropertyValue (value))) & Mask) == Mask) :
         this.BaseProcessGetPropertyValue (value);
     }
 
