@@ -1169,6 +1169,9 @@ public class Cog2DSymbolEditV2 :
     // The run params tab is refreshed after the gates are bound, so the search region editor and
     // the DataMatrix-only controls reflect the new subject straight away.
     RefreshRunParamsTab();
+    RefreshTrainRegionTab();
+    RefreshTrainResultControlState();
+    RefreshControlStateLabel();
   }
 
   /// <summary>
@@ -1337,6 +1340,8 @@ public class Cog2DSymbolEditV2 :
     }
 
     OpenFileDialog ofd = new OpenFileDialog();
+    try
+    {
     ofd.Title = GString("Rk2207"); // 2D Barcode Pattern Files
     ofd.Filter = GString("Rk2208"); // Vpp files (*.vpp)|*.vpp|Data files (*.cbp)|*.cbp
     // Requiring an existing file and path means the dialog rejects typed names, so only real files
@@ -1373,7 +1378,11 @@ public class Cog2DSymbolEditV2 :
         MessageBox.Show(ofd.FileName + " " + GString("Rk2209")); // Only 2D Barcode Pattern files saved from a 2D Barcode tool can be loaded.
       }
     }
+    }
+    finally
+    {
     ofd.Dispose();
+    }
   }
   #endregion
 }
