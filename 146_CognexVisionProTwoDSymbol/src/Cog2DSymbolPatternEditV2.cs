@@ -1074,6 +1074,8 @@ namespace Cognex.VisionPro.TwoDSymbol
       }
       SaveFileDialog saveFileDialog;
       saveFileDialog = new SaveFileDialog();
+      try
+      {
       saveFileDialog.Title = GString("Rk2210");
       saveFileDialog.Filter = GString("Rk2211");
       if (saveFileDialog.ShowDialog() == DialogResult.OK)
@@ -1087,7 +1089,11 @@ namespace Cognex.VisionPro.TwoDSymbol
         }
         CogSerializer.SaveObjectToFile(Subject, saveFileDialog.FileName);
       }
-      saveFileDialog.Dispose();
+      }
+      finally
+      {
+        saveFileDialog.Dispose();
+      }
     }
 
     #endregion
