@@ -503,10 +503,15 @@ namespace Cognex.VisionPro.LinescanDistortionCorrection
 			}
 			else
 			{
+				IDisposable oldTrainPositions = ctrlTrainPositions.Subject as IDisposable;
 				CogLDCPositionCollection newTrainPositions = new CogLDCPositionCollection(Operator);
 				using (mTrainPositionsSelectionFlag.StartUsing())
 				{
 					ctrlTrainPositions.SetSubjectAndInitialize(newTrainPositions);
+				}
+				if (oldTrainPositions != null)
+				{
+					oldTrainPositions.Dispose();
 				}
 				trainPositionsSelectionChanged(ctrlTrainPositions.DataGridView, new EventArgs());
 			}
