@@ -244,8 +244,8 @@ namespace MivaNix
         public static bool WaitForInitDone(StartupWaitType type, uint timeout)
         {
             uint result = InteropSupport.InternalWaitForInitDone(type, timeout);
-            // 0 and 2 throw and 3 returns true. Any other value, such as 1, returns false.
-            if (result == (uint)VisionInitResultType.NotFinished)
+            // 1 and 2 throw and 3 returns true. Any other value, such as 0, returns false.
+            if (result == (uint)VisionInitResultType.WaitModeFailed)
             {
                 throw new Exception("Failed to initialize internal wait mode.");
             }
