@@ -1058,6 +1058,7 @@ namespace Cognex.VisionPro.CompositeColorMatch
             // radCopyImg
             // 
             this.radCopyImg.AutoSize = true;
+            this.mPropertyProvider.SetBitsToClearMask(this.radCopyImg, 1);
             this.mPropertyProvider.SetBitsToSetMask(this.radCopyImg, 2);
             this.mElectricProvider.SetElectric(this.radCopyImg, true);
             this.radCopyImg.Location = new System.Drawing.Point(260, 24);
