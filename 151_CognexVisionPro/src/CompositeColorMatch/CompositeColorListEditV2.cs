@@ -329,7 +329,10 @@ namespace Cognex.VisionPro.CompositeColorMatch
       // Bit 2 of StateFlags is taken as a change in the item count, so only then is the cached
       // count re-read.
       if ((e.StateFlags & 2L) != 0L)
+      {
         mColorCount = Subject.Count;
+        SetupEnablement();
+      }
 
       UpdateGridColor();
     }
@@ -400,7 +403,10 @@ namespace Cognex.VisionPro.CompositeColorMatch
         if (index < 0)
           return;
         Bitmap img = item.Image.ToBitmap();
+        Image oldImg = mCGV.Rows[index].Cells[1].Value as Image;
         mCGV.Rows[index].Cells[1].Value = img;
+        if (oldImg != null && oldImg != img)
+          oldImg.Dispose();
       }
     }
 
@@ -491,10 +497,8 @@ namespace Cognex.VisionPro.CompositeColorMatch
     private void mCGV_SelectionChanged(object sender, System.EventArgs e)
     {
       int index = -1;
-      // SelectedIndex is read only when there is a listener; otherwise index stays -1 and row 0 is
-      // refreshed.
-      if (SelectedChanged != null)
-        index = SelectedIndex;
+      // SelectedIndex is read always; when it is -1, row 0 is refreshed.
+      index = SelectedIndex;
 
       if (SelectedChanged != null)
         SelectedChanged(this, index);
@@ -599,13 +603,19 @@ namespace Cognex.VisionPro.CompositeColorMatch
     {
       // Assumes that every grid row has a matching item in mColors at the same index; if there are
       // more rows than items, this fails.
+      DataGridViewCell current = mCGV.CurrentCell;
       foreach (DataGridViewRow row in mCGV.Rows)
       {
         Bitmap img = mColors[row.Index].Image.ToBitmap();
-        // Setting CurrentCell on each row leaves the last row as the current cell.
+        // CurrentCell moves through each row here; the original current cell is restored afterwards.
         mCGV.CurrentCell = mCGV[0, row.Index];
+        Image oldImg = mCGV.Rows[row.Index].Cells[1].Value as Image;
         mCGV.Rows[row.Index].Cells[1].Value = img;
+        if (oldImg != null && oldImg != img)
+          oldImg.Dispose();
       }
+      if (current != null)
+        mCGV.CurrentCell = current;
     }
     #endregion
     
