@@ -59,20 +59,7 @@ namespace Cognex.VisionPro.Implementation.Internal
             {
                 // Unhook the old collection and each of its items before switching. Otherwise the
                 // old collection would keep rebuilding this grid with rows from the new one.
-                if (colors_ != null)
-                {
-                    colors_.Clearing -= new System.EventHandler(colors_Clearing);
-                    colors_.Cleared -= new System.EventHandler(colors_Cleared);
-                    colors_.InsertedItem -= new CogCollectionInsertEventHandler(colors_InsertedItem);
-                    colors_.MovedItem -= new CogCollectionMoveEventHandler(colors_MovedItem);
-                    colors_.RemovedItem -= new CogCollectionRemoveEventHandler(colors_RemovedItem);
-                    colors_.ReplacedItem -= new CogCollectionReplaceEventHandler(colors_ReplacedItem);
-                    int i, len = colors_.Count;
-                    for (i = 0; i < len; i++)
-                    {
-                        colors_[i].Changed -= new CogChangedEventHandler(CompositeColorItem_Changed);
-                    }
-                }
+                UnhookColors();
                 colors_ = value;
                 if (colors_ != null)
                 {
@@ -96,6 +83,24 @@ namespace Cognex.VisionPro.Implementation.Internal
                 // Remove disabled.
                 FillControl();
                 OnSubjectChanged();
+            }
+        }
+
+        private void UnhookColors()
+        {
+            if (colors_ != null)
+            {
+                colors_.Clearing -= new System.EventHandler(colors_Clearing);
+                colors_.Cleared -= new System.EventHandler(colors_Cleared);
+                colors_.InsertedItem -= new CogCollectionInsertEventHandler(colors_InsertedItem);
+                colors_.MovedItem -= new CogCollectionMoveEventHandler(colors_MovedItem);
+                colors_.RemovedItem -= new CogCollectionRemoveEventHandler(colors_RemovedItem);
+                colors_.ReplacedItem -= new CogCollectionReplaceEventHandler(colors_ReplacedItem);
+                int i, len = colors_.Count;
+                for (i = 0; i < len; i++)
+                {
+                    colors_[i].Changed -= new CogChangedEventHandler(CompositeColorItem_Changed);
+                }
             }
         }
 
@@ -129,9 +134,11 @@ namespace Cognex.VisionPro.Implementation.Internal
                 if (value == iOld)
                     return;
 
+                updating_ = true;
                 if (iOld >= 0)
                     grdColors.Rows[iOld].Selected = false;
                 grdColors.Rows[value].Selected = true;
+                updating_ = false;
 
                 // The rebuild reads Selected back, so the new row stays selected and the Up and
                 // Down buttons follow it.
@@ -199,7 +206,15 @@ namespace Cognex.VisionPro.Implementation.Internal
             bool bEnabled = this.Enabled;
             this.Enabled = true;
 
+            Image[] oldImages = new Image[grdColors.Rows.Count];
+            for (int r = 0; r < oldImages.Length; r++)
+                oldImages[r] = grdColors.Rows[r].Cells[1].Value as Image;
             grdColors.Rows.Clear();
+            foreach (Image img in oldImages)
+            {
+                if (img != null)
+                    img.Dispose();
+            }
 
             if (colors_ == null || colors_.Count <= 0)
             {
@@ -686,6 +701,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                 // they are unhooked here by hand.
                 grdColors.CellFormatting -= new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.grdColors_CellFormatting);
                 grdColors.CellContentClick -= new System.Windows.Forms.DataGridViewCellEventHandler(this.grdColors_CellContentClick);
+                UnhookColors();
                 btnDisableAll.Dispose();
                 btnEnableAll.Dispose();
                 toolStrip1.Dispose();
