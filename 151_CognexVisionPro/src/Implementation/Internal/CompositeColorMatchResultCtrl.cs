@@ -40,6 +40,12 @@ namespace Cognex.VisionPro.Implementation.Internal
             localizeGUI();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            updateControl();
+        }
+
         public Cognex.VisionPro.CompositeColorMatch.CogCompositeColorMatchResultSet Subject
         {
             get
@@ -88,7 +94,7 @@ namespace Cognex.VisionPro.Implementation.Internal
         {
             // The display's OCX may not exist yet (e.g. before the handle is created); without it
             // nothing is refreshed, so the grid and text boxes keep their previous contents until
-            // Subject changes again.
+            // Subject changes again or the control is loaded.
             if (ctrlBestMatchDisplay.GetOcx() == null)
             {
                 return;
@@ -98,6 +104,14 @@ namespace Cognex.VisionPro.Implementation.Internal
             int selIdx = 0;
             // Clear the grid and the display first so rows and graphics from the previous result
             // never mix with the new one.
+            foreach (DataGridViewRow row in this.grdColors.Rows)
+            {
+                Image oldImage = row.Cells[resColColor.Index].Value as Image;
+                if (oldImage != null)
+                {
+                    oldImage.Dispose();
+                }
+            }
             this.grdColors.Rows.Clear();
             this.ctrlBestMatchDisplay.StaticGraphics.Clear();
             this.ctrlBestMatchDisplay.Image = null;
@@ -125,6 +139,11 @@ namespace Cognex.VisionPro.Implementation.Internal
                     // Fit after the image and region are set so the whole best-match image is
                     // visible in the display.
                     ctrlBestMatchDisplay.Fit(true);
+                }
+                else
+                {
+                    txtName.Text = "";
+                    txtScore.Text = "";
                 }
                 for (int i = 0; i < result_.Count; i++)
                 {
@@ -199,9 +218,11 @@ namespace Cognex.VisionPro.Implementation.Internal
             {
                 components.Dispose();
             }
-            // The display is disposed on every call, including finalizer calls where disposing is
-            // false.
-            this.ctrlBestMatchDisplay.Dispose();
+            // The display is disposed only on explicit Dispose calls, not from the finalizer.
+            if (disposing)
+            {
+                this.ctrlBestMatchDisplay.Dispose();
+            }
             base.Dispose(disposing);
         }
         private void InitializeComponent()
