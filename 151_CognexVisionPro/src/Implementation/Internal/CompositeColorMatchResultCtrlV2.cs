@@ -48,6 +48,12 @@ namespace Cognex.VisionPro.Implementation.Internal
             //get runtime UI strings for localization
             LocalizeGUI();
         }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            UpdateControl();
+        }
         #endregion
 
         #region Properties
@@ -68,8 +74,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                 mResults = value;
 
                 // UpdateControl returns early while the display's OCX is not yet created. A result
-                // set assigned then is stored but not shown until a different instance is
-                // assigned.
+                // set assigned then is stored and shown when the control is loaded.
                 UpdateControl();
             }
         }
@@ -107,6 +112,12 @@ namespace Cognex.VisionPro.Implementation.Internal
 
             // Clearing first keeps rows, the region graphic and the image of a previous result set
             // from surviving when the new set is shorter or has no region.
+            foreach (DataGridViewRow row in dgvResults.Rows)
+            {
+                System.Drawing.Image oldThumbnail = row.Cells[1].Value as System.Drawing.Image;
+                if (oldThumbnail != null)
+                    oldThumbnail.Dispose();
+            }
             dgvResults.Rows.Clear();
             ctrlBestMatchDisplay.StaticGraphics.Clear();
             ctrlBestMatchDisplay.Image = null;
@@ -120,6 +131,8 @@ namespace Cognex.VisionPro.Implementation.Internal
                 // get the best result
                 CogCompositeColorMatchResult bestResult = mResults.ResultOfBestMatch;
 
+                txtName.Text = "";
+                txtScore.Text = "";
                 if (bestResult != null)
                 {
                     int indexOfBestResult = mResults.IndexOf(bestResult);
