@@ -429,6 +429,14 @@ namespace Cognex.VisionPro3D.DisplayImpl.Tako
                 Node newTakoNode = TakoNodeFromCog3DVisionDataGraphicBase(item, displaySpaceName3D, resolution, true);
                 if (newTakoNode != null)
                 {
+                    ICog3DTransform newShapeFromBase = item.GetTransform3D(displaySpaceName3D, "#");
+                    newTakoNode.SetModelMatrix(TakoTransformFromICog3DTransform(newShapeFromBase));
+                    if (!ShowGreyData(item, newTakoNode))
+                    {
+                        newTakoNode.SetColorSolid(TakoColorFromCogColorConstantAndOpacity(item.Color, item.Opacity));
+                    }
+                    newTakoNode.Opacity = (float)item.Opacity;
+                    newTakoNode.Visible = item.Visible;
                     newTakoID = this.mViewer3D.Scene.AddNode(newTakoNode);
                 }
                 // The slot is replaced in place, which keeps the parallel lists aligned. A failed
@@ -449,9 +457,12 @@ namespace Cognex.VisionPro3D.DisplayImpl.Tako
                     ICog3DTransform transformShapeFromBase = item.GetTransform3D(displaySpaceName3D, "#");
                     takoNode.SetModelMatrix(TakoTransformFromICog3DTransform(transformShapeFromBase));
                     System.Drawing.Color colorPen = TakoColorFromCogColorConstantAndOpacity(item.Color, item.Opacity);
-                    // Unlike the add path, a solid colour is applied here even when grey data is
+                    // As in the add path, a solid colour is not applied when grey data is
                     // shown.
-                    takoNode.SetColorSolid(colorPen);
+                    if (!ShowGreyData(item, takoNode))
+                    {
+                        takoNode.SetColorSolid(colorPen);
+                    }
                     takoNode.Opacity = (float)item.Opacity;
                     if (this.MouseCoordinatesChanged != null)
                     {
@@ -1090,6 +1101,7 @@ namespace Cognex.VisionPro3D.DisplayImpl.Tako
                 ICog3DTransform renderFromVizData = renderFromShape.ComposeBase( unitTransform);
                 Transform takoMatrix = TakoTransformFromICog3DTransform(renderFromVizData);
                 graphicNode.SetModelMatrix(takoMatrix);
+                this.mGeometryShapeFromRenderXforms[nDx] = renderFromShape.InverseBase();
                 graphicNode.Visible = geometryGraphic.Visible;
                 Color takoColor = TakoColorFromCogColorConstantAndOpacity(geometryGraphic.Color, geometryGraphic.Opacity);
 
