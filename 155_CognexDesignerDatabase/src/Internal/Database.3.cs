@@ -384,7 +384,6 @@ namespace Cognex.Designer.Database.Internal
             }
 
             // re-wire the queries of this table
-            if (progress != null)
             {
                 var oldProxy = GetTableProxy(tableName);
                 // Queries are collected before the old proxy is deleted, since afterwards they can
@@ -406,7 +405,7 @@ namespace Cognex.Designer.Database.Internal
                     ((IProjectComponentContainer)newProxy.Parent).AddChild(query);
                 }
 
-                progress.BeginInvoke("Completed successful update of table...", 100, null, null);
+                progress?.BeginInvoke("Completed successful update of table...", 100, null, null);
             }
         }
 
