@@ -21,9 +21,8 @@ namespace Cognex.Designer.Database.Internal
 
         public static bool CheckTableAccess(TableAccessMode currentAccessMode, TableAccessMode requiredAccess)
         {
-            // Succeeds when any required flag is also present in the current mode, not only when
-            // all of them are.
-            return (requiredAccess & currentAccessMode) != 0;
+            // Succeeds only when every required flag is also present in the current mode.
+            return (requiredAccess & currentAccessMode) == requiredAccess;
         }
 
         /// <summary>
