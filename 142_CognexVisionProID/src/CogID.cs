@@ -139,7 +139,7 @@ namespace Cognex.VisionPro.ID
                     }
                 }
                 else {
-                    throw new System.ArgumentException("NumToFind", String.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkInvalidNumToFind), "NumToFind"));
+                    throw new System.ArgumentException(String.Format(CogLocalizer.GetString(typeof(CogIDResourceKeys), CogIDResourceKeys.RkInvalidNumToFind), "NumToFind"), "NumToFind");
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace Cognex.VisionPro.ID
                     }
                 }
                 else {
-                    throw new System.ArgumentException("DecodedStringCodePage", String.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DecodedStringCodePage"));
+                    throw new System.ArgumentException(String.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "DecodedStringCodePage"), "DecodedStringCodePage");
                 }
             }
         }
@@ -226,7 +226,7 @@ namespace Cognex.VisionPro.ID
                     }
                 }
                 else {
-                    throw new System.ArgumentException("ProcessingMode", String.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "ProcessingMode"));
+                    throw new System.ArgumentException(String.Format(CogLocalizer.GetString(typeof(Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys), Cognex.VisionPro.Implementation.Resources.CogCoreResourceKeys.RkInvalidArgEnum_1), "ProcessingMode"), "ProcessingMode");
                 }
             }
         }
