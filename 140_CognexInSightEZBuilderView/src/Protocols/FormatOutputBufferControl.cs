@@ -86,6 +86,11 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         {
             // Only RowFormatting is detached here. The SelectionChanged handler is left attached.
             lstFormatOutputItems.RowFormatting -= new Telerik.WinControls.UI.RowFormattingEventHandler(this.lstFormatOutputItems_RowFormatting);
+            if (mRecomputeRegistersDebounceTimer != null)
+            {
+                mRecomputeRegistersDebounceTimer.Stop();
+                mRecomputeRegistersDebounceTimer.Dispose();
+            }
         }
 
         public event System.EventHandler Committed;
@@ -484,10 +489,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                 // fire after the control is closed.
                 mRecomputeRegistersDebounceTimer.Tick += (object o, EventArgs evt) =>
                 {
+                    mRecomputeRegistersDebounceTimer.Stop();
                     if (!this.IsDisposed)
                     {
-                        mRecomputeRegistersDebounceTimer.Stop();
-
                         // The scroll position is saved and restored, because rewriting the
                         // addresses moves the grid.
                         int scrollPosition = lstFormatOutputItems.TableElement.VScrollBar.Value;
@@ -553,7 +557,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 //Modbus requires address format in an octal format with a specified length. Example: {0:o04000}
                                 int startIndex = AddressFormat.IndexOf("{0:o");
                                 int endIndex = AddressFormat.IndexOf("}", startIndex + 1);
-                                if (startIndex > 0 && endIndex > startIndex)
+                                if (startIndex >= 0 && endIndex > startIndex)
                                 {
                                     //Parse transform format: {0:o04000}
                                     int transformFormatLength = 0;
