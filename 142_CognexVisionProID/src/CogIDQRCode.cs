@@ -460,7 +460,7 @@ namespace Cognex.VisionPro.ID
 				}
 				if (!isValidStep)
 				{
-					throw new ArgumentException("MaxGridSize", "MaxGridSize must be an integer value between 49 and 177 with a step size of 4.");
+					throw new ArgumentException("MaxGridSize must be an integer value between 49 and 177 with a step size of 4.", "MaxGridSize");
 				}
 				// The field is assigned only after both checks pass, so a rejected value leaves
 				// the previous grid size and raises no change event.
