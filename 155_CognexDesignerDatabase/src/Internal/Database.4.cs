@@ -242,7 +242,7 @@ namespace Cognex.Designer.Database.Internal
                 if (data.Count > 0)
                 {
                     Queries.InsertInto(connection, this, tableName, validColumns, data,
-                        (row, percent) => progress.Invoke(row, 5 + (int)(90.0 * percent / 100.0)));
+                        (row, percent) => { if (progress != null) progress.Invoke(row, 5 + (int)(90.0 * percent / 100.0)); });
                 }
 
                 if (progress != null)
@@ -256,7 +256,6 @@ namespace Cognex.Designer.Database.Internal
                 Queries.AddColumns(connection, tableName, columnsToAdd, progress);
             }
 
-            if (progress != null)
             {
                 // Update references in queries/reports using the table
                 var oldProxy = GetTableProxy(tableName);
@@ -276,7 +275,8 @@ namespace Cognex.Designer.Database.Internal
                     ((IProjectComponentContainer)newProxy.Parent).AddChild(queryToReAdd);
                 }
 
-                progress.BeginInvoke(Resources.SavingData, 100, null, null);
+                if (progress != null)
+                    progress.BeginInvoke(Resources.SavingData, 100, null, null);
             }
         }
 
