@@ -342,10 +342,9 @@ namespace Cognex.Designer.Database.Internal
             }
 
            // Need to refresh Tables to get correct schema.
-            if (progress != null)
             {
-                // The proxy refresh below runs only when a progress callback is supplied. Queries
-                // bound to the old proxy are collected first so they can be moved to the new one.
+                // Queries bound to the old proxy are collected first so they can be moved to the
+                // new one.
                 var oldProxy = GetTableProxy(tableName);
                 var affectedQueries = GetAll<Query>().Where(query => query.Table == oldProxy).ToList();
 
@@ -368,7 +367,10 @@ namespace Cognex.Designer.Database.Internal
                 {
                     ((Core.IProjectComponentContainer)proxy.Parent).AddChild(query);
                 }
-                progress.BeginInvoke("Update complete.", 100, null, null);
+                if (progress != null)
+                {
+                    progress.BeginInvoke("Update complete.", 100, null, null);
+                }
             }
         }
 
