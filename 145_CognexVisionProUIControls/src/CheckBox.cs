@@ -343,8 +343,8 @@ namespace Cognex.VisionProUI.Controls
 					}
 					else
 					{
-						// Int16 and Int32 properties are unboxed as int here.
-						isChecked = ( (int)pi.GetValue(widget.ParentSource, null) == CheckedValue );
+						// Int16 and Int32 properties are converted to int here.
+						isChecked = ( Convert.ToInt32(pi.GetValue(widget.ParentSource, null)) == CheckedValue );
 					}
 
 					CheckedChanged -= new EventHandler(CheckBox_CheckedChanged);
@@ -399,6 +399,8 @@ namespace Cognex.VisionProUI.Controls
 				object val;
 				if (pi.PropertyType == typeof(bool))
 					val = this.Checked;
+				else if (pi.PropertyType == typeof(Int16))
+					val = (Int16)((this.Checked) ? CheckedValue : UnCheckedValue);
 				else
 					val = (this.Checked) ? CheckedValue : UnCheckedValue;
 
@@ -496,7 +498,7 @@ namespace Cognex.VisionProUI.Controls
 					if (val is bool)
 						Checked = (bool)val;
 					else
-						Checked = ((int)val == CheckedValue);
+						Checked = (Convert.ToInt32(val) == CheckedValue);
 
 					CheckedChanged += new EventHandler(CheckBox_CheckedChanged);
 				}
