@@ -1602,8 +1602,9 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Delete removes the selected items, and the key is still passed on to the base class.
-            if (keyData == Keys.Delete)
+            // Delete removes the selected items unless the size box is being edited, and the key is
+            // still passed on to the base class.
+            if (keyData == Keys.Delete && !updSize.ContainsFocus)
             {
                 RemoveFromFormatOutput();
             }
