@@ -100,7 +100,7 @@ namespace Cognex.VisionProUI.Controls
 		{
 			using (ControlUpdate()) {
 				foreach (Type t in assembly.GetExportedTypes()) {
-					if (t.IsClass && !t.IsAbstract && baseType.IsAssignableFrom(t)) {
+					if (t.IsClass && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null && baseType.IsAssignableFrom(t)) {
 						AddClass(t, t.Name);
 					}
 				}
