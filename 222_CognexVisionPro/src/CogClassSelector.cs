@@ -47,7 +47,7 @@ namespace Cognex.VisionPro {
 				foreach (Type type in types) {
 					//If the given class can be cast to baseType, add it to the list.  Since AbstractClasses
 					//cannot be instantiated, they are skipped.
-					if (type.IsClass && !type.IsAbstract && baseType.IsAssignableFrom(type)) {
+					if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null && baseType.IsAssignableFrom(type)) {
 						AddClass(type, type.Name);
 					}
 				}
