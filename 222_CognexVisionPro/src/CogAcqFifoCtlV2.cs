@@ -301,15 +301,17 @@ namespace Cognex.VisionPro
         {
             AssertSafe();
 
-            OpenFileDialog dlg = new OpenFileDialog();
-            dlg.Title = "Load Field Calibration Data File";
-            dlg.Filter = "Files(*.car;*.ar)|*.car;*.ar;";
-            dlg.CheckFileExists = true;
-            // A cancelled dialog changes nothing. The wait cursor covers the whole load.
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                using (new CogWaitCursor())
-                    LoadFieldCalibrationDataFile(dlg.FileName);
+                dlg.Title = "Load Field Calibration Data File";
+                dlg.Filter = "Files(*.car;*.ar)|*.car;*.ar;";
+                dlg.CheckFileExists = true;
+                // A cancelled dialog changes nothing. The wait cursor covers the whole load.
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    using (new CogWaitCursor())
+                        LoadFieldCalibrationDataFile(dlg.FileName);
+                }
             }
         }
 
