@@ -281,6 +281,7 @@ namespace Cognex.VisionPro
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, ex.Message, "CogAcqFifoEditV2");
+				tbbLiveDisplay.Pushed = false;
 			}
 		}
 
