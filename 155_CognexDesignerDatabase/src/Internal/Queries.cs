@@ -95,6 +95,7 @@ namespace Cognex.Designer.Database.Internal
             StringBuilder builder = new StringBuilder();
             foreach (var column in columnsToRemove)
             {
+                builder.Append(string.Format("ALTER TABLE \"{0}\" ADD COLUMN ", EscapeIdentifier(tableName)));
                 builder.Append(string.Format("\"{0}\"", EscapeIdentifier(column.Name)));
                 builder.Append(' ');
                 builder.Append(SqlTypeConversions.GetSQLDbTypeName(column.DataType));
@@ -104,9 +105,9 @@ namespace Cognex.Designer.Database.Internal
                     builder.Append(' ');
                     builder.Append("NOT NULL PRIMARY KEY AUTOINCREMENT");
                 }
-                // AppendLine puts a line break after each comma, so the Trim call below is needed
-                // before TrimEnd can reach the last comma.
-                builder.AppendLine(",");
+                // Each column gets its own ALTER TABLE statement, ended by a semicolon and a line
+                // break.
+                builder.AppendLine(";");
 
                 count++;
             }
@@ -116,10 +117,8 @@ namespace Cognex.Designer.Database.Internal
             {
                 return;
             }
-            string inner = builder.ToString().Trim().TrimEnd(',');
-            // All columns are joined after a single ADD COLUMN; with two or more columns this
-            // produces one statement holding a comma list, and any failure is only logged.
-            query.CommandText = string.Format("ALTER TABLE\"{0}\" ADD COLUMN {1}; {2}", EscapeIdentifier(tableName), inner, Environment.NewLine);
+            // One ADD COLUMN statement is sent per column, and any failure is only logged.
+            query.CommandText = builder.ToString();
 
             try
             {
@@ -260,8 +259,9 @@ namespace Cognex.Designer.Database.Internal
             }
             catch (Exception ex)
             {
-                // Any failure while querying or reading returns the rows gathered so far.
+                // Any failure while querying or reading is logged and passed on to the caller.
                 Logger.InfoException("Cannot Update Select data from: " + tableName, ex);
+                throw;
             }
             finally
             {
@@ -323,7 +323,7 @@ namespace Cognex.Designer.Database.Internal
                 if (!column.Index.IsAutoIncrement)
                 {
                     DbParameter parameter = database.CreateParameter();
-                    parameter.ParameterName = "@" + column.Name;
+                    parameter.ParameterName = "@p" + i;
                     parameter.DbType = SqlTypeConversions.GetDbType(column.DataType);
 
                     query.Parameters.Add(parameter);
