@@ -378,9 +378,7 @@ namespace Cognex.Designer.Database.Internal
                     {
                         int i100 = (int) ((100 * k)/(double) data.Count);
                         string text = String.Format("Inserting row {0} of {1}", k, data.Count);
-                        // BeginInvoke runs the callback asynchronously on the thread pool, so
-                        // reports may arrive out of order and after this method returns.
-                        progress.BeginInvoke(text, i100, null, null);
+                        progress.Invoke(text, i100);
                     }
                 }
 
