@@ -202,7 +202,7 @@ namespace Cognex.Designer.Database.Internal
                 return;
 
             if(progress != null)
-                progress.BeginInvoke("", 0, null, null);
+                progress.Invoke("", 0);
 
             var oldColumnsList = GetColumnList(tableName).ToList();
             var newColumnsList = newColumns.ToList();
@@ -229,7 +229,7 @@ namespace Cognex.Designer.Database.Internal
             if (columnsToDelete.Count() > 0 || isColumnsChanged)
             {
                 if (progress != null)
-                    progress.BeginInvoke("Delete columns ... Step 1 of 3", 2, null, null);
+                    progress.Invoke("Delete columns ... Step 1 of 3", 2);
 
                 RenameTable(tableName, "temp_table");
                 Queries.CreateTable(connection, tableName, newColumnsList);
@@ -246,27 +246,26 @@ namespace Cognex.Designer.Database.Internal
                 }
 
                 if (progress != null)
-                    progress.BeginInvoke("Delete columns ... Step 2 of 3", 5, null, null);
+                    progress.Invoke("Delete columns ... Step 2 of 3", 5);
 
                 var listOfValues = Queries.SelectAndConvertData(this, "temp_table", dataColumnsToInsert);
 
                 if(listOfValues.Count > 0)
-                    Queries.InsertInto(connection, this, tableName, dataColumnsToInsert, listOfValues, (m, p) => { progress.Invoke(m, 5 + (int)(90d * p / 100d)); });
+                    Queries.InsertInto(connection, this, tableName, dataColumnsToInsert, listOfValues, (m, p) => { progress?.Invoke(m, 5 + (int)(90d * p / 100d)); });
 
                 if (progress != null)
-                    progress.BeginInvoke("Delete columns ... Step 3 of 3", 95, null, null);
+                    progress.Invoke("Delete columns ... Step 3 of 3", 95);
 
                 Queries.DeleteTable(connection, "temp_table");
             }
             else
             {
                 if (progress != null)
-                    progress.BeginInvoke("Add new columns ...", 10, null, null);
+                    progress.Invoke("Add new columns ...", 10);
 
                 Queries.AddColumns(connection, tableName, columnsToAdd, progress);
             }
 
-            if (progress != null)
             {
                 // The table may be recreated, so we need to update queries table.
                 var oldProxy = CurrentTables.FirstOrDefault(m => m.Name == tableName);
@@ -285,7 +284,8 @@ namespace Cognex.Designer.Database.Internal
                     ((IProjectComponentContainer)actualProxy.Parent).AddChild(query);
                 }
 
-                progress.BeginInvoke("Columns updated.", 100, null, null);
+                if (progress != null)
+                    progress.Invoke("Columns updated.", 100);
             }
         }
 
