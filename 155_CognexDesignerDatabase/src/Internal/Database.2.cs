@@ -190,7 +190,7 @@ namespace Cognex.Designer.Database.Internal
                 // An empty temporary table skips the insert, so a table that had no rows goes
                 // straight to clean-up.
                 if (data.Count > 0)
-                    Queries.InsertInto(connection, this, tableName, columnsToMove, data, (m, p) => progress(m, 5 + (int)(90.0 * p / 100.0)));
+                    Queries.InsertInto(connection, this, tableName, columnsToMove, data, (m, p) => { if (progress != null) progress(m, 5 + (int)(90.0 * p / 100.0)); });
 
                 if (progress != null)
                 {
