@@ -375,6 +375,7 @@ namespace Cognex.VisionProUI.Controls.Controls
                         guiProtectForm.SetSubject(Tool);
                         guiProtectForm.StartPosition = FormStartPosition.CenterParent;
                         guiProtectForm.ShowDialog(this);
+                        guiProtectForm.Dispose();
                     }
                     return;
                 case "FloatingDisplay":
@@ -440,12 +441,12 @@ namespace Cognex.VisionProUI.Controls.Controls
             // The designer fields must exist before the display, toolbar and status bar are wired
             // below.
             InitializeComponent();
-            // Applies the default of true, which subscribes the local display to shape and record
-            // events.
-            SetLocalDisplayVisible(_mLocalDisplayVisible);
             // A single top record instance lives for the whole lifetime of the control.
             // RebuildTopRecord only swaps its subrecords, so displays holding it see the updates.
             _mTopRecord = new Record();
+            // Applies the default of true, which subscribes the local display to shape and record
+            // events.
+            SetLocalDisplayVisible(_mLocalDisplayVisible);
             mPropertyProvider.ExecuteElectricDelegate = ElectricRunMethod;
             _mFloatingDisplays = new FloatingRecordsDisplayCollection();
             // These collection events drive FloatingDisplayAdded and FloatingDisplayRemoved.
@@ -1249,10 +1250,9 @@ namespace Cognex.VisionProUI.Controls.Controls
         /// </summary>
         protected virtual void OnResetClick()
         {
-            // The reset builds a new instance of the subject property's own type. This
-            // dereferences the property info, so a control without a subject property throws a
-            // null reference.
-            var subjectPropertyInfo = GetSubjectPropertyInfo().PropertyType;
+            // The reset builds a new instance of the subject property's own type. A control
+            // without a subject property gets the reset-only message instead.
+            var subjectPropertyInfo = GetSubjectPropertyInfo()?.PropertyType;
             if (subjectPropertyInfo == null)
             {
                 throw new ApplicationException(Properties.Resources.RkResetOnlyImpl);
