@@ -209,11 +209,9 @@ namespace Cognex.Designer.Database.Internal
                 Queries.AddColumns(connection, tableName, addedColumns, progress);
             }
 
-            // The proxy rebuild and query re-parenting only run when a progress callback was
-            // supplied. Queries bound to the old proxy are detached first, the proxy is removed
-            // and recreated by UpdateTableList, and then the same queries are attached to the new
+            // Queries bound to the old proxy are detached first, the proxy is removed and
+            // recreated by UpdateTableList, and then the same queries are attached to the new
             // proxy, so they keep their identity.
-            if(progress != null)
             {
                 var oldProxy = this.tableProxy(tableName);
                 var queries = this.GetAll<Query>().Where(q => q.Table == oldProxy).ToList();
@@ -229,7 +227,8 @@ namespace Cognex.Designer.Database.Internal
                 foreach(var q in queries)
                     ((IProjectComponentContainer)proxy.Parent).AddChild(q);
 
-                progress.BeginInvoke("Done!", 100, null, null);
+                if (progress != null)
+                    progress.BeginInvoke("Done!", 100, null, null);
             }
         }
 
