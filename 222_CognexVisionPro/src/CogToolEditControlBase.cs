@@ -760,7 +760,7 @@ namespace Cognex.VisionPro {
     /// This is a UI routine, but it calls setSubject which does all of the real work.
     /// </summary>
     protected virtual void OnResetClick() {
-      Type subjectType = GetSubjectPropertyInfo().PropertyType;
+      Type subjectType = GetSubjectPropertyInfo()?.PropertyType;
       if (subjectType == null) {
         throw (new ApplicationException(CogLocalizer.GetString(typeof(CogControlsResourceKeys), "RkResetOnlyImpl")));
       }
