@@ -64,7 +64,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
             set
             {
-                if (mFullAddress != value)
+                if (FullAddress != value)
                 {
                     mFullAddress = value;
                     ParseAddress();
@@ -366,7 +366,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             if (mFullAddress.Length > typeCode.Length)
                 Address = mFullAddress.Substring(typeCode.Length);
             else
-                Address = string.Empty;
+                ValidateAddress();
         }
 
         /// <summary>
