@@ -59,9 +59,9 @@ namespace Cognex.InSight.Controls.Display.Protocols
             }
             set
             {
-                // Parsing runs only when the text differs from the last text assigned here. Null
+                // Parsing runs only when the text differs from the current full address. Null
                 // is stored but not parsed, so type and address stay as they were.
-                if (mFullAddress != value)
+                if (this.FullAddress != value)
                 {
                     mFullAddress = value;
                     if (mFullAddress != null)
@@ -442,7 +442,7 @@ namespace Cognex.InSight.Controls.Display.Protocols
             }
             else
             {
-                this.Address = string.Empty;
+                this.ValidateAddress();
             }
         }
 
