@@ -1115,6 +1115,7 @@ namespace Cognex.VisionPro.ColorMatch
             // radCopyImg
             // 
             this.radCopyImg.AutoSize = true;
+            this.mPropertyProvider.SetBitsToClearMask(this.radCopyImg, Cognex.VisionPro.ColorMatch.CogColorMatchLastRunRecordDiagConstants.InputImageByReference);
             this.mPropertyProvider.SetBitsToSetMask(this.radCopyImg, Cognex.VisionPro.ColorMatch.CogColorMatchLastRunRecordDiagConstants.InputImageByCopy);
             this.mElectricProvider.SetElectric(this.radCopyImg, true);
             this.radCopyImg.Location = new System.Drawing.Point(272, 24);
