@@ -370,6 +370,7 @@ namespace Cognex.VisionPro.ColorSegmenter
             // radCopyImg
             // 
             this.radCopyImg.AutoSize = true;
+            this.mPropertyProvider.SetBitsToClearMask(this.radCopyImg, 1);
             this.mPropertyProvider.SetBitsToSetMask(this.radCopyImg, 2);
             this.mElectricProvider.SetElectric(this.radCopyImg, true);
             this.radCopyImg.Location = new System.Drawing.Point(258, 24);
