@@ -507,6 +507,7 @@ namespace Cognex.VisionPro.ImageProcessing
             // radCopyImg
             // 
             this.radCopyImg.AutoSize = true;
+            this.mPropertyProvider.SetBitsToClearMask(this.radCopyImg, ((uint)(1u)));
             this.mPropertyProvider.SetBitsToSetMask(this.radCopyImg, ((uint)(4u)));
             this.mElectricProvider.SetElectric(this.radCopyImg, true);
             this.mElectricProvider.SetElectricIconHidden(this.radCopyImg, true);
