@@ -611,7 +611,7 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                         catch (Exception)
                         {
                             //We should have the tool name...  So we just ignore it.
-                            break;
+                            continue;
                         }
                     }
                 }
