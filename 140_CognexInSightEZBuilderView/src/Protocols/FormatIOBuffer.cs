@@ -354,8 +354,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             List<FormatBufferElement> elems = FormatBufferElements;
             bool removed2 = false;
             List<FormatBufferElement> newElements = new List<FormatBufferElement>();
-            // Output items whose argument does not parse as a cell location are not copied into
-            // newElements. They are dropped only when some other item triggers a rewrite.
+            // Output items whose argument does not parse as a cell location are always kept in
+            // newElements.
             foreach (FormatBufferElement element in elems)
             {
                 SolmetorCellLocation loc = SolmetorCellLocation.TryParse(element.ArgumentString);
@@ -369,6 +369,10 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                     {
                         newElements.Add(element);
                     }
+                }
+                else
+                {
+                    newElements.Add(element);
                 }
             }
             if (removed2)
