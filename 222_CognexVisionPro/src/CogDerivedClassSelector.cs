@@ -174,12 +174,21 @@ namespace Cognex.VisionPro
 			Assembly[] assemblies = AppDomain.CurrentDomain.GetAssemblies();
 			foreach(Assembly assembly in assemblies)
 			{
-				Type[] allTypes = assembly.GetTypes();
+				Type[] allTypes;
+				try
+				{
+					allTypes = assembly.GetTypes();
+				}
+				catch(ReflectionTypeLoadException e)
+				{
+					// Only the types that could be loaded are searched.
+					allTypes = e.Types;
+				}
 				foreach(Type type in allTypes)
 				{
 					// Abstract classes and interfaces are never listed, because they cannot be
 					// instantiated.
-					if(type.IsClass && !type.IsAbstract)
+					if(type != null && type.IsClass && !type.IsAbstract)
 					{
 						// Type.EmptyTypes looks for a public parameterless instance constructor.
 						if(!_defaultConstructorRequired || type.GetConstructor(Type.EmptyTypes) != null)
