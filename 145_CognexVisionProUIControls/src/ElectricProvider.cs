@@ -387,7 +387,7 @@ namespace Cognex.VisionProUI.Controls
 			{
 				msg = null;
 			}
-			else if (GetElectricIconHidden(ctrl))
+			if (GetElectricIconHidden(ctrl))
 			{
 				msg = null;
 			}
