@@ -366,7 +366,7 @@ namespace Cognex.VisionPro
             {
                 msg = null;
             }
-            else if (GetElectricIconHidden(ctrl)) // all other control types
+            if (GetElectricIconHidden(ctrl)) // any control type
             {
                 msg = null;
             }
