@@ -198,10 +198,12 @@ namespace Cognex.VisionPro.Implementation.Internal
                 if (value == oldValue)
                     return;
 
+                updating_ = true;
                 if (oldValue >= 0)
                     grdColors.Rows[oldValue].Selected = false;
 
 				grdColors.Rows[value].Selected = true;
+                updating_ = false;
 
 				FillControl();
 				OnSelectedChanged(value);
