@@ -166,11 +166,13 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
                     newFullExp.Append("FormatString(");
                     formatStr.Append("\"");
+                    formatStr.Append(code[0]);
 
-                    // The first and last arguments are always kept. The arguments between them are
-                    // handled in pairs starting at even indexes, as (expression, location). A pair
-                    // is dropped as a whole, together with its two format codes, when its location
-                    // is in the deleted set. Odd indexes are consumed by the pair before them.
+                    // The first argument, and a last argument that is not part of a pair, are always
+                    // kept. The arguments between them are handled in pairs starting at even indexes,
+                    // as (expression, location). A pair is dropped as a whole, together with its two
+                    // format codes, when its location is in the deleted set. Odd indexes are consumed
+                    // by the pair before them.
                     for (i = 0; i < segments.Count; i++)
                     {
                         if (i != 0)
@@ -183,7 +185,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
                                 // as there are arguments. Otherwise code[i] is out of range.
                                 formatStr.Append("%" + code[i]);
                             }
-                            else if (i == segments.Count - 1)
+                            else if (i == segments.Count - 1 && (i % 2) == 0)
                             {
                                 // Last parameter
                                 arguments.Append("," + segments[i]);
