@@ -886,6 +886,7 @@ namespace Cognex.VisionProUI.Controls
 				{
 					Subject.DeletePoint(index);
 				}
+				RefreshPointsFrom(index);
 				OnRemoved(collectionRemoveEventArgs);
 				OnChanged(1L);
 			}
@@ -964,11 +965,24 @@ namespace Cognex.VisionProUI.Controls
 					{
 						Subject.DeletePoint(collectionRemoveEventArgs.Index);
 					}
+					RefreshPointsFrom(collectionRemoveEventArgs.Index);
 					OnRemoved(collectionRemoveEventArgs);
 					OnChanged(1L);
 					return true;
 				}
 				return false;
+			}
+
+			/// <summary>
+			/// Point wrappers are bound to an index, so after a removal the entries from that index
+			/// on are replaced with the wrappers of their new indices.
+			/// </summary>
+			private void RefreshPointsFrom(int index)
+			{
+				for (int i = index; i < _mInnerList.Count; i++)
+				{
+					_mInnerList[i] = Subject.GetPoint(i);
+				}
 			}
 		}
 
