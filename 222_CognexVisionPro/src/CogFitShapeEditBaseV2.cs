@@ -1547,6 +1547,7 @@ namespace Cognex.VisionPro
                 {
                     mRunParamsPointsAdapter.DeletePoint(index);
                 }
+                RefreshPointsFrom(index);
                 OnRemoved(e);
                 OnChanged(SfCount);
             }
@@ -1640,11 +1641,24 @@ namespace Cognex.VisionPro
                     {
                         mRunParamsPointsAdapter.DeletePoint(e.Index);
                     }
+                    RefreshPointsFrom(e.Index);
                     OnRemoved(e);
                     OnChanged(SfCount);
                     return true;
                 }
                 return false;
+            }
+
+            /// <summary>
+            /// Points are bound to an index, so after a removal the entries from that index on are
+            /// replaced with the points of their new indices.
+            /// </summary>
+            private void RefreshPointsFrom(int index)
+            {
+                for (int i = index; i < mInnerList.Count; i++)
+                {
+                    mInnerList[i] = mRunParamsPointsAdapter.GetPoint(i);
+                }
             }
 
             #endregion
