@@ -206,9 +206,9 @@ namespace Cognex.VisionProUI.Controls
       // forward which button was pressed to appropriate methods.
       if (((string) e.ClickedItem.Tag) == "FloatingChannels")
       {
-        // The button has CheckOnClick set, so its Pressed state after the click tells whether to
-        // open or close the window.
-        if (e.ClickedItem.Pressed)
+        // ItemClicked is raised before CheckOnClick toggles the button, and Pressed is true for
+        // every click, so whether the floating form exists tells whether to open or close it.
+        if (mFloatingChannelsForm == null)
           OpenFloatingChannelsWindow();
         else
           CloseFloatingChannelsWindow();
