@@ -342,7 +342,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
 
     private void updPort_Leave(object sender, EventArgs e)
     {
-      if (!mInitializingTcpSettings)
+      if (!mInitializingTcpSettings && mEasyBuilderSystem.Communication.TcpPortNumber != (int)updPort.Value)
       {
         Dirty = true;
         mEasyBuilderSystem.Communication.TcpPortNumber = (int)updPort.Value;
