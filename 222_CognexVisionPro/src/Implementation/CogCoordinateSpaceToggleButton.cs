@@ -178,11 +178,11 @@ namespace Cognex.VisionPro.Implementation
             {
                 double x, y;
                 // Maps a vector of length srcValue along x through the linear part of the
-                // "#"-to-"." transform, taken at (0,0), and returns its length. With a uniform
-                // scale of 0.5, 10 becomes 5. Only the x direction is used, so a non-uniform scale
-                // is applied by its x factor alone.
+                // "#"-to-"." transform, taken at (0,0), and returns its length with the sign of
+                // the input. With a uniform scale of 0.5, 10 becomes 5. Only the x direction is
+                // used, so a non-uniform scale is applied by its x factor alone.
                 mSpaceTreeProvider.GetTransform(mAlternateUnitsSpaceName, ".").LinearTransform(0.0, 0.0).MapVector(srcValueInDefaultUnits, 0.0, out x, out y);
-                return Math.Sqrt(x * x + y * y);
+                return srcValueInDefaultUnits < 0 ? -Math.Sqrt(x * x + y * y) : Math.Sqrt(x * x + y * y);
             }
 
             // With no provider, values pass through unchanged.
