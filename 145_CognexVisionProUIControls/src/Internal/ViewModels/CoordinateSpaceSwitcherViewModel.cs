@@ -111,8 +111,8 @@ namespace Cognex.VisionProUI.Controls.Internal.ViewModels
                 
                 var lineLength = Math.Sqrt((vectorInX * vectorInX) + (vectorInY * vectorInY));
                 
-                // Only the length is returned, so the sign is dropped: -3 at scale 2 gives 6.
-                return lineLength;
+                // The length is returned with the sign of the input: -3 at scale 2 gives -6.
+                return srcValueInDefaultUnits < 0 ? -lineLength : lineLength;
             }
 
             return srcValueInDefaultUnits;
