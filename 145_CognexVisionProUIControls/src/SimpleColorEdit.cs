@@ -246,7 +246,7 @@ namespace Cognex.VisionProUI.Controls
 		/// </summary>
 		private void cbSpace_SelectedIndexChanged(object sender, EventArgs e)
 		{
-            if (mOldColorSpace == Subject.ColorSpace)
+            if (Subject != null && mOldColorSpace == Subject.ColorSpace)
                 return; // do not convert
 
             if (cbSpace.SelectedIndex == 0)
