@@ -163,8 +163,8 @@ namespace Cognex.VisionPro.Implementation
 		/// <summary>
 		/// Implements EditingControlWantsInputKey(int keyData, bool 
 		/// dataGridViewWantsInputKey) of IDataGridViewEditingControl.  If the
-		/// key is Esc or Space return true, otherwise return the dataGridView
-		/// member's opinion.
+		/// key is Space return true, if it is Esc return false so the grid can
+		/// cancel the edit, otherwise return the dataGridView member's opinion.
 		/// </summary>
 		/// <param name="keyData"></param>
 		/// <param name="dataGridViewWantsInputKey"></param>
@@ -175,9 +175,10 @@ namespace Cognex.VisionPro.Implementation
 			// key the control claims exactly the keys the grid does not want.
 			switch (keyData & Keys.KeyCode) 
 			{
-				case Keys.Escape:
 				case Keys.Space:
 					return true;
+				case Keys.Escape:
+					return false;
 				default:
 					return !dataGridViewWantsInputKey;
 			}
