@@ -245,8 +245,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 }
                 catch (SolmetorCommunicationException)
                 {
-                    // On a communication failure the text is kept and no error marker or change
-                    // event is raised.
+                    // On a communication failure the text is kept with the error marker beside it.
+                    errorProvider.SetError(txtExpression, EZBuilderView.Resources.EZBuilderView.MathToolExpressionError);
                     return;
                 }
                 catch (ArgumentException)
