@@ -137,6 +137,8 @@ namespace Cognex.InSight.EZBuilderView.Tools
                         searchRegion.Region.Location = loc;
                     }
 
+                    searchRegion.Region.Width = Math.Max(searchRegion.Region.Width, b.Width);
+                    searchRegion.Region.Height = Math.Max(searchRegion.Region.Height, b.Height);
                     // Right overflow moves the search region right by the overshoot. A search at
                     // column 50 with width 100 ends at 150, so a model right edge of 170 moves the
                     // column to 70.
