@@ -76,7 +76,7 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         }
 
         // If we don't know what sensor we're on, just make the tool visible.
-        if (EZSystem == null) {
+        if (EZSystem == null || EZSystem.InSight == null || EZSystem.InSight.Sensor == null) {
           return true;
         }
 
