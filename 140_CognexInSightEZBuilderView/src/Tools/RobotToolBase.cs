@@ -188,8 +188,8 @@ namespace Cognex.InSight.EZBuilderView.Tools {
         protected void InternalAddTool() {
             // mEditGraphics becomes non-null here, which lets the ResultsChanged and source-image
             // handlers rebuild graphics until completion sets it back to null.
-            mEditGraphics = GetGraphics();
             mSelectedGraphics.Clear();
+            mEditGraphics = GetGraphics();
 
             // Attach
             EZSystem.ResultsChanged += EzSystemResultsChanged;
