@@ -29,7 +29,7 @@ namespace Cognex.VisionProUI.Controls.Implementation
 
         private static Type mDefaultEditType = typeof(GridViewTextBoxEditingControl);
         bool _mElectric = false;
-        ErrorIconAlignment _mElectricIconAlignment;
+        ErrorIconAlignment _mElectricIconAlignment = MDefaultElectricIconAlignment;
         bool _mElectricIconHidden = false;
         int _mElectricIconPadding;
         ErrorIconAlignment _mErrorIconAlignment = MDefaultElectricIconAlignment;
