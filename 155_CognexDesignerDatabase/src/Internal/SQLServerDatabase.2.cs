@@ -121,7 +121,8 @@ namespace Cognex.Designer.Database.Internal
             // query to read the columns of the table
             command = (DbCommand)this.Connection.CreateCommand();
             command.CommandType = CommandType.Text;
-            command.CommandText = "SELECT name from sys.tables WHERE name = '" + EscapeSqlLiteral(tableName) + "'";
+            command.CommandText = "SELECT COLUMN_NAME, DATA_TYPE, IS_NULLABLE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = @tableName ORDER BY ORDINAL_POSITION";
+            command.Parameters.Add(new SqlParameter("@tableName", tableName));
 
             // The reader needs an open connection. A connection that is already open is reused and
             // left open afterwards.
@@ -322,30 +323,22 @@ namespace Cognex.Designer.Database.Internal
             DbCommand c = this.Connection.CreateCommand();
             c.CommandType = System.Data.CommandType.Text;
 
-            string tableLiteral = EscapeSqlLiteral(tableName);
-            StringBuilder newSQLQuery = new StringBuilder("SELECT COLUMN_NAME, COLUMN_DEFAULT FROM INFORMATION_SCHEMA.COLUMNS ");
-            newSQLQuery.AppendLine(string.Format("WHERE TABLE_NAME = '{0}'", tableLiteral));
-            newSQLQuery.AppendLine("ORDER BY ORDINAL_POSITION");
+            // Primary-key rows come last, so a column in several indexes keeps its primary-key
+            // settings.
+            StringBuilder newSQLQuery = new StringBuilder("SELECT i.name, col.name, i.is_unique, i.is_unique_constraint, i.is_primary_key, col.is_identity, ic.is_descending_key, i.is_disabled ");
+            newSQLQuery.AppendLine("FROM sys.indexes i INNER JOIN sys.index_columns ic ON i.object_id = ic.object_id AND i.index_id = ic.index_id");
+            newSQLQuery.AppendLine("INNER JOIN sys.columns col ON ic.object_id = col.object_id AND ic.column_id = col.column_id");
+            newSQLQuery.AppendLine("INNER JOIN sys.tables t ON t.object_id = i.object_id");
+            newSQLQuery.AppendLine("WHERE t.name = @tableName");
+            newSQLQuery.AppendLine("ORDER BY i.is_primary_key, i.index_id, ic.key_ordinal");
             c.CommandText = newSQLQuery.ToString();
+            c.Parameters.Add(new SqlParameter("@tableName", tableName));
 
-            DbCommand command2 = (DbCommand)this.Connection.CreateCommand();
-            command2.CommandType = System.Data.CommandType.Text;
-            command2.CommandText = "SELECT Column_name FROM information_schema.key_column_usage " + string.Format(
-                @"WHERE  Constraint_name = (SELECT name
-                                                                        FROM  sysobjects
-                                                                        WHERE xtype = 'PK' and  Constraint_catalog =DB_NAME() and Constraint_schema = '{0}')",
-                tableLiteral);
-
-            // Both commands below run on this same connection, so it is opened once here if
-            // needed.
+            // The command below runs on this same connection, so it is opened here if needed.
             if (this.Connection.State == ConnectionState.Closed)
             {
                 this.Connection.Open();
             }
-
-            // This scalar is read once for the whole table and later decides, for every
-            // primary-key column, whether it is marked as auto-increment.
-            var result = command2.ExecuteScalar();
 
             using (DbDataReader reader = c.ExecuteReader())
             {
@@ -381,8 +374,8 @@ namespace Cognex.Designer.Database.Internal
                         continue;
                     }
 
-                    // Only a non-zero result marks the column as auto-increment.
-                    if (Convert.ToInt32(result) == 0)
+                    // Only an identity column marks the column as auto-increment.
+                    if (!Convert.ToBoolean(reader.GetValue(5)))
                     {
                         continue;
                     }
