@@ -115,14 +115,14 @@ namespace Cognex.Designer.Database.Internal
                     {
                         sqlErrorMessage += string.Format(
                             Properties.Resources.ColumnTypeInvalidFormatter,
-                            tableName, dbName, nameError, Environment.NewLine);
+                            tableName, dbName, dbType, Environment.NewLine);
                         continue;
                     }
                     var dbDataType = SqlTypeConversions.GetCLRType(Convert.ToString(dbType));
                     var nullable = reader.GetValue(2);
                     var dataColumn = new DataColumn(name, dbDataType, false);
 
-                    dataColumn.IsNullable = Convert.ToString(nullable).Equals("yes");
+                    dataColumn.IsNullable = Convert.ToString(nullable).Equals("yes", StringComparison.OrdinalIgnoreCase);
 
                     resultList.Add(dataColumn);
                 }
