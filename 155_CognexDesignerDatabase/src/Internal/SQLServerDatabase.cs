@@ -95,12 +95,12 @@ namespace Cognex.Designer.Database.Internal
         public override DataColumn[] GetColumnList(String tableName)
         {
             // Identity columns are filtered out here through COLUMNPROPERTY = 0, so they never
-            // appear in the result. object_id(TABLE_NAME) resolves the name against the caller's
-            // default schema.
+            // appear in the result. object_id is given the schema-qualified name, so the table
+            // resolves in whichever schema it belongs to.
             const string query =
                       "SELECT COLUMN_NAME, DATA_TYPE, IS_NULLABLE " +
                       "FROM information_schema.columns WHERE TABLE_NAME = @tableName " +
-                      "AND COLUMNPROPERTY(object_id(TABLE_NAME), COLUMN_NAME, 'IsIdentity') = 0";
+                      "AND COLUMNPROPERTY(object_id(QUOTENAME(TABLE_SCHEMA) + '.' + QUOTENAME(TABLE_NAME)), COLUMN_NAME, 'IsIdentity') = 0";
 
             var result = new List<DataColumn>();
 
@@ -141,7 +141,7 @@ namespace Cognex.Designer.Database.Internal
                     {
                         badTypes += String.Format(CultureInfo.CurrentCulture,
                                                   "Name: {0} - Type: {1} ({2}){3}",
-                                                  "Column", columnNameRaw, shortName, Environment.NewLine);
+                                                  columnNameRaw, sqlTypeRaw, "unsupported type", Environment.NewLine);
                         continue;
                     }
 
@@ -313,7 +313,7 @@ namespace Cognex.Designer.Database.Internal
                           "WHERE i.object_id = OBJECT_ID(N'[dbo].' + QUOTENAME(@tableName))");
             // The ordering decides which index a column reports when it appears in more than one,
             // because later rows overwrite earlier ones.
-            sb.AppendLine("ORDER BY i.index_id, ic.key_ordinal");
+            sb.AppendLine("ORDER BY i.is_primary_key, i.index_id, ic.key_ordinal");
             command.CommandText = sb.ToString();
             AddParameter(command, "@tableName", tableName);
 
@@ -356,8 +356,8 @@ namespace Cognex.Designer.Database.Internal
                     }
 
                     // A column that belongs to several indexes keeps the values of the last row
-                    // read. Rows come ordered by index_id and then key_ordinal, so the highest
-                    // index_id wins.
+                    // read. Rows come ordered with primary-key rows last, then by index_id and
+                    // key_ordinal, so the primary key wins over other indexes.
                     dc.Index.Name = indexName;
                     dc.Index.IsUnqiue = isUnique;
                     dc.Index.IsPrimaryKey = isPrimary;
