@@ -917,9 +917,9 @@ namespace Cognex.VisionProUI.Controls
             {
                 conv = liaison.PropertyValueConverter as RadioButtonValueConverter;
             }
-            // The cast unboxes ExternalValue as long and fails if the converter holds a boxed int,
-            // as SetValue stores.
-            return (conv == null) ? 0 : (long)conv.ExternalValue;
+            // ExternalValue is converted to long whether the converter holds a boxed int, as
+            // SetValue stores, or a long.
+            return (conv == null) ? 0 : Convert.ToInt64(conv.ExternalValue);
         }
         [DefaultValue(0)]
         public void SetValue(RadioButton radioButton, int value)
