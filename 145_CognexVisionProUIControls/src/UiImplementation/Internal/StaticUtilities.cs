@@ -33,8 +33,13 @@ namespace Cognex.VisionProUI.Implementation.Internal
             using (Bitmap bitmap = new Bitmap(image))
             {
                 IntPtr handle = bitmap.GetHicon();
-                return (Icon)Icon.FromHandle(handle).Clone();
+                Icon icon = (Icon)Icon.FromHandle(handle).Clone();
+                DestroyIcon(handle);
+                return icon;
             }
         }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr handle);
     }
 }
