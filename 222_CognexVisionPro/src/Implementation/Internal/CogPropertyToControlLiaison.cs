@@ -1976,7 +1976,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 					{
 						// Enum lists hold CogComboBoxEnumItem entries, so the enum value is taken
 						// from the item.
-						return ((CogComboBoxEnumItem)_comboBox.SelectedItem).Value;
+						return ((CogComboBoxEnumItem)_comboBox.SelectedItem)?.Value;
 					}
 					else if (_propertyDescriptor != null)
 					{
