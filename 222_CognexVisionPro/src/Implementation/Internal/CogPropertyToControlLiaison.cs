@@ -1407,7 +1407,10 @@ namespace Cognex.VisionPro.Implementation.Internal
 						else
 						{
 							_validatedText = _textBox.Text;
-							_textBox.BackColor = CogToolPropertyProvider.ValueWrittenBackColor;
+							if (_textBox.ReadOnly == false)
+							{
+								_textBox.BackColor = CogToolPropertyProvider.ValueWrittenBackColor;
+							}
 						}
 					}
 					else if ((_validatedText == _textBox.Text) && (_textBox.ReadOnly == false))
