@@ -199,7 +199,7 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                        int index = OldSourceNode.Links.IndexOf (this);
                        if (index != -1) OldSourceNode.Links.Remove (OldSourceNode.Links [index]);
                     }
-                    if (NewSourceNode != null)
+                    if (NewSourceNode != null && NewSourceNode.Links != null)
                     {
                          if (!NewSourceNode.Links.Contains(this)) NewSourceNode.Links.Add (this);
                     }
@@ -570,12 +570,18 @@ namespace Cognex.VisionProUI.Controls.Implementation.Internal
                         // cleared again afterwards, so the control does not keep showing this
                         // node's menu for later right-clicks elsewhere.
                         _treeView.ContextMenuStrip = cm;
+                        ToolStripDropDownClosedEventHandler onClosed = null;
+                        onClosed = delegate (object s, ToolStripDropDownClosedEventArgs ce)
+                        {
+                            cm.Closed -= onClosed;
+                            OnHideContextMenu(new HideContextMenuEventArgs (cm));
+                            _treeView.ContextMenuStrip = null;
+                        };
+                        cm.Closed += onClosed;
                         // The offset of one pixel places the menu just below and to the right of
                         // the cursor, inside tree-view client coordinates.
                         cm.Show (_treeView, new Point(e.X + 1, e.Y + 1));
                     }
-                    OnHideContextMenu(new HideContextMenuEventArgs (cm));
-                    _treeView.ContextMenuStrip = null;
                 }
             }
         }
