@@ -180,7 +180,7 @@ namespace Cognex.VisionPro.Implementation.Internal
                         sourceNode_.Links.Remove(sourceNode_.Links[num]);
                     }
                 }
-                if (cogTreeNode != null)
+                if (cogTreeNode != null && cogTreeNode.Links != null)
                 {
                     if (!cogTreeNode.Links.Contains(this))
                     {
