@@ -354,9 +354,7 @@ namespace Cognex.InSight.Controls.Display.Internal {
               oldSourceNode.Links.Remove(oldSourceNode.Links[indexOrg]);
             }
           }
-          // The new source must have been built as a link source candidate, since its Links is
-          // used without a null check.
-          if (newSourceNode != null && !newSourceNode.Links.Contains(this)) {
+          if (newSourceNode != null && newSourceNode.Links != null && !newSourceNode.Links.Contains(this)) {
             newSourceNode.Links.Add(this);
           }
         }
