@@ -434,7 +434,8 @@ namespace Cognex.VisionPro.Implementation
     {
       if (this.IsDataGridViewAutoSelectionCurrentlyHappening)
       {
-        if (mDefaultSelectedResultID > -1 && mDefaultSelectedResultID < mResultsGrid.Rows.Count)
+        DataGridViewRow defaultRow = GetRowWithID(mDefaultSelectedResultID);
+        if (defaultRow != null)
         {
           foreach (DataGridViewRow row in mResultsGrid.SelectedRows)
           {
@@ -445,11 +446,11 @@ namespace Cognex.VisionPro.Implementation
               row.Selected = GetIDOfRow(row) == mDefaultSelectedResultID;
             }
           }
-          if (!mResultsGrid.Rows[mDefaultSelectedResultID].Selected)
+          if (!defaultRow.Selected)
           {
             // So we don't waste time, don't bother re-selecting things that stayed
             // selected during the above loop.
-            mResultsGrid.Rows[mDefaultSelectedResultID].Selected = true;
+            defaultRow.Selected = true;
           }
         }
         else
@@ -507,8 +508,8 @@ namespace Cognex.VisionPro.Implementation
         mResultIDColumn = col;
       }
 
-      // Fit to content once. A preferred width of 0 leaves the column unmarked, so
-      // AutoSizeColumnsIfAppropriate retries later. The width change is wrapped so
+      // Fit to content. A preferred width of 0, an empty grid or a hidden one leaves the column
+      // unmarked, so AutoSizeColumnsIfAppropriate retries later. The width change is wrapped so
       // ColumnWidthChanged doesn't count it as a user resize.
       if (!IsInitiallySized(col))
       {
@@ -519,7 +520,10 @@ namespace Cognex.VisionPro.Implementation
           {
             col.Width = size;
           }
-          SetInitiallySized(col);
+          if (mResultsGrid.RowCount > 0 && mResultsGrid.Visible)
+          {
+            SetInitiallySized(col);
+          }
         }
       }
     }
@@ -718,7 +722,8 @@ namespace Cognex.VisionPro.Implementation
     }
 
     /// <summary>
-    /// Detaches the row, column and sort handlers attached in the constructor.
+    /// Detaches the row, column and sort handlers attached in the constructor, and the startup
+    /// selection handlers.
     /// </summary>
     public void Dispose()
     {
@@ -729,6 +734,9 @@ namespace Cognex.VisionPro.Implementation
       mResultsGrid.Rows.CollectionChanged -= mResultsGridRows_CollectionChanged;
       mResultsGrid.SortCompare -= mResultsGrid_SortCompare;
       mResultsGrid.Sorted -= mResultsGrid_Sorted;
+      mResultsGrid.HandleCreated -= mResultsGrid_HandleCreated;
+      mResultsGrid.SelectionChanged -= mResultsGrid_SelectionChanged;
+      mResultsGrid.Paint -= mResultsGrid_Paint;
     }
   }
 }
