@@ -167,13 +167,12 @@ namespace Cognex.VisionPro.Implementation
 
     public void PerformUndo()
     {
-      // RestoreData handlers must reset the data to its starting state, because the remaining
-      // commands are replayed on top of it. The event is raised even when there is nothing to
-      // undo.
-      this.OnRestoreData();
-
       if (this.mUndoStack.Count > 0)
       {
+        // RestoreData handlers must reset the data to its starting state, because the remaining
+        // commands are replayed on top of it.
+        this.OnRestoreData();
+
         // Undo the most recent command
         CogToolPaletteCommandArgs element = this.mUndoStack.Pop();
 
