@@ -258,7 +258,8 @@ namespace Cognex.VisionPro.Implementation
 
         void IDisposable.Dispose()
         {
-            base.Dispose(true);
+            Dispose(true);
+            GC.SuppressFinalize(this);
         }
 
         double ComputeValueFromDisplayedValue(double displayedValue)
