@@ -156,7 +156,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 if (!column.Index.IsAutoIncrement)
                 {
                     var colParam = database.CreateParameter();
-                    colParam.ParameterName = "@param" + column.Name;
+                    colParam.ParameterName = "@param" + i;
                     colParam.DbType = SqlTypeConversions.GetDbType(column.DataType);
                     insertCmd.Parameters.Add(colParam);
 
@@ -347,9 +347,9 @@ namespace Cognex.Designer.Database.Services.Internal
             }
             catch (Exception e)
             {
-                // Any failure is logged at Info level and the rows read before it are still
-                // returned.
+                // Any failure is logged at Info level and passed on to the caller.
                 logger.InfoException("Service Database:" + tableName, e);
+                throw;
             }
             finally
             {
