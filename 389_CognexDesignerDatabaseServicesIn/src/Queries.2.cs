@@ -135,7 +135,7 @@ namespace Cognex.Designer.Database.Services.Internal
                 if (!col.Index.IsAutoIncrement)
                 {
                     var parameter = database.CreateParameter();
-                    parameter.ParameterName = $"@param_{col.Name}";
+                    parameter.ParameterName = $"@param_{count}";
                     parameter.DbType = col.DataType.GetDbType();
                     command.Parameters.Add(parameter);
                     val = val + parameter.ParameterName + ",";
@@ -219,8 +219,8 @@ namespace Cognex.Designer.Database.Services.Internal
         }
 
         /// <summary>
-        /// Returns the table's rows as lists of values converted to each column's DataType. On any
-        /// reader failure, the rows read so far are returned.
+        /// Returns the table's rows as lists of values converted to each column's DataType. A reader
+        /// failure is logged and passed on to the caller.
         /// </summary>
         public static List<List<object>> SelectAndConvertData(this DatabaseBase database, string tableName, IEnumerable<DataColumn> columns)
         {
@@ -293,6 +293,7 @@ namespace Cognex.Designer.Database.Services.Internal
             catch (Exception ex)
             {
                 _logger.InfoException("SelectData : " + tableName, ex);
+                throw;
             }
             finally
             {
