@@ -356,7 +356,7 @@ namespace Cognex.Designer.Database.Internal
             // OBJECT_ID resolves the name against the connection's default schema unless it is
             // qualified. An unknown name returns NULL and yields no rows.
             builder.AppendLine("WHERE i.object_id = OBJECT_ID(@TableName)");
-            builder.AppendLine("ORDER BY i.index_id, ic.key_ordinal");
+            builder.AppendLine("ORDER BY i.is_primary_key, i.index_id, ic.key_ordinal");
 
             command.CommandText = builder.ToString();
             AddParameter(command, "@TableName", tableName);
@@ -400,9 +400,8 @@ namespace Cognex.Designer.Database.Internal
 
                     dc.Index.Name = indexName;
                     dc.Index.IsUnqiue = isUnique;
-                    // The last row read for a column wins, so a column that appears in several
-                    // indexes keeps the settings of the index with the highest index_id, because
-                    // rows are ordered by index and key position.
+                    // The last row read for a column wins. Primary-key rows come last, so a column
+                    // that appears in several indexes keeps the settings of its primary key.
                     dc.Index.IsUnqiue = isUnique || isUniqueConstraint;
                     dc.Index.IsPrimaryKey = isPrimary;
                     dc.Index.IsDescending = isDescending;
