@@ -184,6 +184,7 @@ namespace Cognex.Designer.Database.Internal
         INNER JOIN sys.tables tab ON ind.object_id = tab.object_id
 ");
       indexQuery.AppendLine("WHERE tab.name = @tableName");
+      indexQuery.AppendLine("ORDER BY ind.is_primary_key, ind.index_id, indCol.key_ordinal");
       cmd.CommandText = indexQuery.ToString();
       cmd.Parameters.Add(new SqlParameter("@tableName", tableName));
 
@@ -218,7 +219,7 @@ namespace Cognex.Designer.Database.Internal
 
           // Columns dropped during validation are not in the list, so index rows for them find no
           // match and are ignored. A column in several indexes keeps the values from the last row
-          // read.
+          // read; primary-key rows come last, so the primary key wins.
           var column = cols.FirstOrDefault(dc => dc.Name.Equals(columnName, StringComparison.OrdinalIgnoreCase));
 
           if (column != null)
