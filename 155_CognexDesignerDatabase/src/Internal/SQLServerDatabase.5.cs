@@ -168,6 +168,7 @@ namespace Cognex.Designer.Database.Internal
 
             queryText.AppendLine("order by");
             queryText.AppendLine("T.[name]");
+            queryText.AppendLine(",IX.[is_primary_key]");
             queryText.AppendLine(",IX.[index_id]");
             queryText.AppendLine(",IC.[key_ordinal]");
 
