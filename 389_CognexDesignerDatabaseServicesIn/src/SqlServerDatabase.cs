@@ -266,7 +266,7 @@ namespace Cognex.Designer.Database.Services.Internal
 			// The newline from AppendLine is what separates @tableName from the ORDER BY that
 			// follows.
 			indexQuery.AppendLine(string.Format("AND {0}.[name] = @tableName", "sys.tables"));
-			indexQuery.Append("ORDER BY ix.object_id, ix.index_id, ixc.index_column_id");
+			indexQuery.Append("ORDER BY ix.is_primary_key, ix.object_id, ix.index_id, ixc.index_column_id");
 			command.CommandText = indexQuery.ToString();
 			DbParameter indexTableNameParameter = command.CreateParameter();
 			indexTableNameParameter.ParameterName = "@tableName";
@@ -298,8 +298,8 @@ namespace Cognex.Designer.Database.Services.Internal
 			using (DbDataReader reader = command.ExecuteReader())
 			{
 				// A column in several indexes gets one row per index, and each row overwrites Name
-				// and the flags, so the last index in ORDER BY order wins. For example, a column
-				// in index_id 1 and index_id 3 ends with index 3's values.
+				// and the flags, so the last index in ORDER BY order wins. Primary-key rows come
+				// last, so a key column keeps its primary-key values.
 				while (reader.Read())
 				{
 					string indexName = Convert.ToString(reader.GetValue(0));
