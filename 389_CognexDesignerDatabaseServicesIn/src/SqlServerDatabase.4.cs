@@ -273,7 +273,7 @@ namespace Cognex.Designer.Database.Services.Internal
             query.AppendLine("FROM sys.indexes i INNER JOIN sys.index_columns ic ON i.object_id = ic.object_id and i.index_id = ic.index_id INNER JOIN sys.columns col ON ic.object_id = col.object_id AND ic.column_id = col.column_id");
             // Rows come ordered by index id. A column in several indexes ends up with the details
             // of the last index it appears in, because each row overwrites the previous values.
-            query.AppendLine("WHERE i.object_id = OBJECT_ID(@tableName) ORDER BY ic.index_id");
+            query.AppendLine("WHERE i.object_id = OBJECT_ID(@tableName) ORDER BY i.is_primary_key, ic.index_id");
             indexCommand.CommandText = query.ToString();
             AddParameter(indexCommand, "@tableName", tableName);
 
