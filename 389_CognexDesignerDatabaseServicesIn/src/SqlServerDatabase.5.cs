@@ -225,7 +225,7 @@ namespace Cognex.Designer.Database.Services.Internal
                                                 "INNER JOIN sys.columns col WITH(NOLOCK) " +
                                                     "ON ic.object_id = col.object_id AND ic.column_id = col.column_id " +
                                                 "WHERE ind.Name IS NOT NULL AND ind.object_id = OBJECT_ID(@tableName)");
-            builder.AppendLine("ORDER BY ind.name, ic.index_column_id, col.name");
+            builder.AppendLine("ORDER BY ind.is_primary_key, ind.name, ic.index_column_id, col.name");
 
             command.CommandText = builder.ToString();
 
