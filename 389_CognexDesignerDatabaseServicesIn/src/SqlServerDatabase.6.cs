@@ -230,6 +230,7 @@ namespace Cognex.Designer.Database.Services.Internal
             statements.AppendLine("    INNER JOIN sys.index_columns AS ic ON i.object_id = ic.object_id AND i.index_id = ic.index_id");
             statements.AppendLine("    INNER JOIN sys.columns AS col ON ic.object_id = col.object_id AND ic.column_id = col.column_id");
             statements.AppendLine("WHERE i.object_id = OBJECT_ID(@tableName)");
+            statements.AppendLine("ORDER BY i.is_primary_key, i.index_id, ic.key_ordinal");
             command.CommandText = statements.ToString();
             command.Parameters.Add(new SqlParameter("@tableName", QuoteTableName(tableName)));
 
