@@ -394,7 +394,7 @@ INNER JOIN sys.index_columns ic ON i.object_id = ic.object_id AND i.index_id = i
 INNER JOIN sys.columns c ON ic.object_id = c.object_id AND ic.column_id = c.column_id
 ");
             indexQuery.AppendLine("WHERE i.object_id = OBJECT_ID(@TableName)");
-            indexQuery.AppendLine("ORDER BY i.name");
+            indexQuery.AppendLine("ORDER BY i.is_primary_key, i.name");
             indexCommand.CommandText = indexQuery.ToString();
             DbParameter indexTableParameter = indexCommand.CreateParameter();
             indexTableParameter.ParameterName = "@TableName";
