@@ -134,7 +134,7 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent, IApplication
 				   type = SqlTypeConversions.GetCLRType(Convert.ToString(objDataType));
 				else
 				{
-				   strErrors += String.Format("{0}.{1}: has an unsupported data type '{2}'.{3}", new Object[] { "", objColumnName, shortName, System.Environment.NewLine });
+				   strErrors += String.Format("{0}.{1}: has an unsupported data type '{2}'.{3}", new Object[] { "", objColumnName, objDataType, System.Environment.NewLine });
 				   continue;
 				}
 
