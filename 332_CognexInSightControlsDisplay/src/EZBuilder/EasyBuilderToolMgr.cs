@@ -790,11 +790,11 @@ namespace Cognex.InSight.Controls.Display.EZBuilder
                 if (IsSupported)
                     return true;
 
-                if (EZSystem == null)
+                if (EZSystem == null || EZSystem.InSight == null || EZSystem.InSight.Sensor == null)
                     return true;
 
-                // An unsupported tool is hidden only on a 2000 series sensor. With no system yet,
-                // the tool stays visible.
+                // An unsupported tool is hidden only on a 2000 series sensor. With no system or
+                // sensor yet, the tool stays visible.
                 return !EZSystem.InSight.Sensor.Is2000Series;
             }
         }
