@@ -52,6 +52,15 @@ namespace Cognex.VisionPro
             }
 
             /// <summary>
+            /// Detaches the Changed handler from the wrapped segment when the wrapper is replaced.
+            /// </summary>
+            internal void Release()
+            {
+                if (mLineSegment != null)
+                    mLineSegment.Changed -= new CogChangedEventHandler(mLineSegment_Changed);
+            }
+
+            /// <summary>
             /// LineSegment property. Gets the wrapped LineSegment.
             /// </summary>
             public CogLineSegment LineSegment
@@ -452,7 +461,10 @@ namespace Cognex.VisionPro
                 // existing wrapper and its bindings.
                 if (value == null)
                 {
+                    CogLineSegmentPrivate oldObj = (CogLineSegmentPrivate)GetSubject();
                     SetSubject(null);
+                    if (oldObj != null)
+                        oldObj.Release();
                 }
                 else
                 {
@@ -474,6 +486,7 @@ namespace Cognex.VisionPro
                         {
                             // Set to a new private object
                             SetSubject(new CogLineSegmentPrivate(value));
+                            privObj.Release();
                         }
                     }
                 }
@@ -594,7 +607,10 @@ namespace Cognex.VisionPro
             // InvalidCastException.
             if (newSubject == null)
             {
+                CogLineSegmentPrivate oldObj = (CogLineSegmentPrivate)GetSubject();
                 base.SetSubjectAndInitialize(null);
+                if (oldObj != null)
+                    oldObj.Release();
             }
             else
             {
@@ -616,6 +632,7 @@ namespace Cognex.VisionPro
                     {
                         // Set to a new private object
                         base.SetSubjectAndInitialize(new CogLineSegmentPrivate((CogLineSegment)newSubject));
+                        privObj.Release();
                     }
                 }
             }
