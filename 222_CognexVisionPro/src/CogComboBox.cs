@@ -203,6 +203,10 @@ namespace Cognex.VisionPro
                 return;
             }
             exited = false;
+            if (mSync != null)
+            {
+                mSync.Unlocked -= new CogSyncObject.CogUnlockedEventHandler(mSync_Unlocked);
+            }
             mSync = objSync;
             if (autoUpdate)
             {
@@ -431,6 +435,7 @@ namespace Cognex.VisionPro
         private void CogComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             gotLock = false;
+            bool unlockNeeded = false;
 
             try
             {
@@ -443,8 +448,10 @@ namespace Cognex.VisionPro
                     {
                         return;
                     }
+                    unlockNeeded = true;
                 }
 
+                gotLock = true;
                 updateTool();
             }
             catch (Exception exc)
@@ -457,7 +464,7 @@ namespace Cognex.VisionPro
             finally
             {
                 // Releases only a lock this handler took.
-                if (gotLock)
+                if (unlockNeeded)
                 {
                     mSync.Unlock();
                 }
