@@ -97,6 +97,10 @@ namespace Cognex.VisionPro
 			
 			// signal valid subject
 			exited = false ;
+			if (mSync != null)
+			{
+				mSync.Unlocked -= new CogSyncObject.CogUnlockedEventHandler(mSync_Unlocked);
+			}
 			mSync = objSync ;
 			
 			if (autoUpdate)
