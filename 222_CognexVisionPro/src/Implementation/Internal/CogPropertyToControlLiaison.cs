@@ -1124,8 +1124,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 			}
 			public override object ProcessGetPropertyValue(object value)
 			{
-				// true maps to 1 and false to 0.
-				return BaseProcessGetPropertyValue((bool)value ? 1 : 0);
+				// The previous links yield the bool first; true maps to 1 and false to 0.
+				return (bool)BaseProcessGetPropertyValue(value) ? 1 : 0;
 			}
 			public override Type TargetType
 			{
