@@ -65,6 +65,8 @@ namespace Cognex.VisionProUI.Controls
 				// A non-null sync object re-arms the box; with autoUpdate, each unlock of the sync
 				// triggers a write back to the tool.
 				exited = false;
+				if (m_Sync != null)
+					m_Sync.Unlocked -= new VisionProUI.Implementation.Internal.SyncObject.UnlockedEventHandler(this.mSync_Unlocked);
 				m_Sync = objSync;
 				if (autoUpdate)
 					m_Sync.Unlocked += new VisionProUI.Implementation.Internal.SyncObject.UnlockedEventHandler(this.mSync_Unlocked);
