@@ -115,14 +115,14 @@ namespace Cognex.Designer.Database.Internal
                     {
                         sqlErrorMessage += string.Format(
                             Properties.Resources.ColumnTypeInvalidFormatter,
-                            tableName, dbName, nameError, Environment.NewLine);
+                            tableName, dbName, dbType, Environment.NewLine);
                         continue;
                     }
                     var dbDataType = SqlTypeConversions.GetCLRType(Convert.ToString(dbType));
                     var nullable = reader.GetValue(2);
                     var dataColumn = new DataColumn(name, dbDataType, false);
 
-                    dataColumn.IsNullable = Convert.ToString(nullable).Equals("yes");
+                    dataColumn.IsNullable = Convert.ToString(nullable).Equals("yes", StringComparison.OrdinalIgnoreCase);
 
                     resultList.Add(dataColumn);
                 }
@@ -168,6 +168,7 @@ namespace Cognex.Designer.Database.Internal
 
             queryText.AppendLine("order by");
             queryText.AppendLine("T.[name]");
+            queryText.AppendLine(",IX.[is_primary_key]");
             queryText.AppendLine(",IX.[index_id]");
             queryText.AppendLine(",IC.[key_ordinal]");
 

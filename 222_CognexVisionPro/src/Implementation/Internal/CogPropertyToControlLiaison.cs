@@ -1124,8 +1124,8 @@ namespace Cognex.VisionPro.Implementation.Internal
 			}
 			public override object ProcessGetPropertyValue(object value)
 			{
-				// true maps to 1 and false to 0.
-				return BaseProcessGetPropertyValue((bool)value ? 1 : 0);
+				// The previous links yield the bool first; true maps to 1 and false to 0.
+				return (bool)BaseProcessGetPropertyValue(value) ? 1 : 0;
 			}
 			public override Type TargetType
 			{
@@ -1407,7 +1407,10 @@ namespace Cognex.VisionPro.Implementation.Internal
 						else
 						{
 							_validatedText = _textBox.Text;
-							_textBox.BackColor = CogToolPropertyProvider.ValueWrittenBackColor;
+							if (_textBox.ReadOnly == false)
+							{
+								_textBox.BackColor = CogToolPropertyProvider.ValueWrittenBackColor;
+							}
 						}
 					}
 					else if ((_validatedText == _textBox.Text) && (_textBox.ReadOnly == false))
@@ -1976,7 +1979,7 @@ namespace Cognex.VisionPro.Implementation.Internal
 					{
 						// Enum lists hold CogComboBoxEnumItem entries, so the enum value is taken
 						// from the item.
-						return ((CogComboBoxEnumItem)_comboBox.SelectedItem).Value;
+						return ((CogComboBoxEnumItem)_comboBox.SelectedItem)?.Value;
 					}
 					else if (_propertyDescriptor != null)
 					{
