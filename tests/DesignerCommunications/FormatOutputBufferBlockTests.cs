@@ -2,7 +2,6 @@ using System;
 using Cognex.Designer.Communications.DataFormatProviders;
 using Cognex.Designer.Communications.Internal.Blocks.Data;
 using Cognex.Designer.Communications.Internal.Blocks.Helpers;
-using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Sequences;
 using Cognex.ServiceLocator;
 using Xunit;
@@ -31,12 +30,6 @@ namespace Tests.DesignerCommunications
 
             Assert.Equal(BlockResultStatus.Error, block.Status.Result);
             Assert.IsType<InvalidOperationException>(block.Status.Exception);
-        }
-
-        class NoWeakEvents : IWeakEventFactory
-        {
-            public void AddHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
-            public void RemoveHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
         }
     }
 }

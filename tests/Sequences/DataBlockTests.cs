@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.Sequences;
 using Cognex.Designer.Sequences.Internal.Blocks.Data;
 using Cognex.ServiceLocator;
@@ -38,12 +37,6 @@ namespace Tests.Sequences
 
             Assert.Equal(BlockResultStatus.Error, block.Status.Result);
             Assert.IsType<InvalidOperationException>(block.Status.Exception);
-        }
-
-        class NoWeakEvents : IWeakEventFactory
-        {
-            public void AddHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
-            public void RemoveHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
         }
     }
 }

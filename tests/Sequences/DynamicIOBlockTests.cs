@@ -1,5 +1,4 @@
 using System;
-using Cognex.Designer.Core.ObjectModel.Internal;
 using Cognex.Designer.ExampleBlocks;
 using Cognex.Designer.Sequences;
 using Cognex.ServiceLocator;
@@ -33,12 +32,6 @@ namespace Tests.Sequences
 
             Assert.Empty(block.Inputs);
             Assert.Empty(block.Outputs);
-        }
-
-        class NoWeakEvents : IWeakEventFactory
-        {
-            public void AddHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
-            public void RemoveHandler<TEventSource, TEventArgs>(TEventSource sender, string eventName, EventHandler<TEventArgs> handler) where TEventArgs : EventArgs { }
         }
     }
 }
