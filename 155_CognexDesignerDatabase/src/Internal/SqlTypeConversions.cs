@@ -132,6 +132,7 @@ namespace Cognex.Designer.Database.Internal
 			clrTypeToDbType.Add(typeof(char), DbType.AnsiStringFixedLength);
 			clrTypeToDbType.Add(typeof(DateTime), DbType.DateTime);
 			clrTypeToDbType.Add(typeof(DateTimeOffset), DbType.DateTimeOffset);
+			clrTypeToDbType.Add(typeof(decimal), DbType.Decimal);
 			clrTypeToDbType.Add(typeof(double), DbType.Double);
 			clrTypeToDbType.Add(typeof(Guid), DbType.Guid);
 			clrTypeToDbType.Add(typeof(short), DbType.Int16);
@@ -182,6 +183,7 @@ namespace Cognex.Designer.Database.Internal
 			mapSQLTypetoCLR("SqlType_DateTime", typeof(DateTime));
 			mapSQLTypetoCLR("SqlTypeAlias_DateTime3", typeof(DateTime));
 			mapSQLTypetoCLR("SqlType_DateTimeOffset", typeof(DateTimeOffset));
+			mapSQLTypetoCLR("SqlType_Decimal", typeof(decimal));
 			mapSQLTypetoCLR("SqlType_Double", typeof(double));
 			mapSQLTypetoCLR("SqlType_Int32", typeof(int));
 			mapSQLTypetoCLR("SqlTypeAlias_Char", typeof(char[]));
@@ -193,6 +195,7 @@ namespace Cognex.Designer.Database.Internal
 			mapSQLTypetoCLR("SqlType_String", typeof(string));
 			mapSQLTypetoCLR("SqlType_Byte", typeof(byte));
 			mapSQLTypetoCLR("SqlType_Guid", typeof(Guid));
+			mapSQLTypetoCLR("SqlType_Time", typeof(TimeSpan));
 			mapSQLTypetoCLR("SqlType_Binary", typeof(byte[]));
 			mapSQLTypetoCLR("SqlTypeAlias_String1", typeof(string));
 		}
