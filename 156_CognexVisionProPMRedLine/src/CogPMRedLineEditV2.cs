@@ -1438,6 +1438,16 @@ namespace Cognex.VisionPro.PMRedLine
 		{
 			if (disposing)
 			{
+				if (mImageMaskEditor != null)
+				{
+					mImageMaskEditor.Close();
+					if (mImageMaskEditor != null)
+					{
+						mImageMaskEditor.Dispose();
+						mImageMaskEditor = null;
+					}
+				}
+
 				foreach (ICogGate gate in mGates)
 				{
 					gate.Dispose();
