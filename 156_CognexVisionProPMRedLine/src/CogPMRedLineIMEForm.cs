@@ -167,6 +167,7 @@ namespace Cognex.VisionPro.PMRedLine
 		{
 			if (disposing)
 			{
+				DetachHandlers();
 				if (components != null)
 				{
 					components.Dispose();
