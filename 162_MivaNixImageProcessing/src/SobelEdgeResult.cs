@@ -146,11 +146,18 @@ namespace MivaNix.ImageProcessing
          {
             return false;
          }
-         // Equality rests only on matching hash codes, so the argument's own GetHashCode decides
-         // the result; a disposed right-hand result throws here.
-         int objHashCode = obj.GetHashCode();
-         int thisHashCode = GetHashCode();
-         return (objHashCode == thisHashCode);
+         SobelEdgeResult other = obj as SobelEdgeResult;
+         if ((object)other == null)
+         {
+            return false;
+         }
+         // Equality rests on the native address, so only wrappers around the same native object
+         // compare equal; a disposed operand throws here.
+         if ((object)Handle == null || (object)other.Handle == null)
+         {
+            throw new ObjectDisposedException("Handle");
+         }
+         return Handle.Address.Equals(other.Handle.Address);
       }
 
       public static bool operator == (SobelEdgeResult a, SobelEdgeResult b)
