@@ -509,6 +509,7 @@ namespace Cognex.VisionPro.DLRuntime
                     newWorkspace.Streams == null ||
                     newWorkspace.Streams.Count < 1)
                 {
+                    this.DiscardWorkspaceObject(newWorkspace);
                     throw new ArgumentException(CogLocalizer.FormatString(typeof(Resources.CogResourceKeys), "RkDLRuntimeLoadFailed", mFileName));
                 }
 
