@@ -250,7 +250,7 @@ namespace Cognex.VisionPro.DLRuntime
                 }
             }
 
-            if ((lastRunRecordEnable & (int)CogDLRuntimeLastRunRecordConstants.Results) != 0)
+            if ((lastRunRecordEnable & (int)CogDLRuntimeLastRunRecordConstants.RedScoreMaps) != 0)
             {
                 if (this.mResults != null)
                 {
