@@ -38,9 +38,8 @@ namespace Cognex.VisionPro.DLRuntime
 			mManual = other.mManual;
 			mTrain = other.mTrain;
 			mValidation = other.mValidation;
-			// FeatureMetrics is deep-cloned on copy, which throws if the source's metrics element
-			// is null.
-			mFeatureMetrics = other.mFeatureMetrics.CloneNode(true) as XmlElement;
+			// FeatureMetrics is deep-cloned on copy; a null metrics element stays null.
+			mFeatureMetrics = other.mFeatureMetrics == null ? null : other.mFeatureMetrics.CloneNode(true) as XmlElement;
 			// A null labeled collection stays null in the copy.
 			mLabeledFeatures = other.mLabeledFeatures == null ? null : new CogDLRuntimeFeatureCollection(other.mLabeledFeatures);
 			mLabeledMatches = other.mLabeledMatches == null ? null : new CogDLRuntimeMatchCollection(other.mLabeledMatches);
