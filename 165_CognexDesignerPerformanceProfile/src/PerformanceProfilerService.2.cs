@@ -136,7 +136,7 @@ namespace Cognex.Designer.PerformanceProfiler
         var targets = this._startupInfo.Get(" -PerformanceProfilerTargets").Split(new[] { ',' });
 
         // Use a unique profile folder based on the current time stamp.
-        var outputRoot = Path.Combine(this._startupInfo.Get(" -PerformanceProfilerOutputDirectory"), DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss"));
+        var outputRoot = Path.Combine(this._startupInfo.Get(" -PerformanceProfilerOutputDirectory"), DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss"));
 
         // The result folder is recorded before profiling starts, so it is published even if
         // StartProfiling throws.
