@@ -159,10 +159,10 @@ namespace Cognex.Designer.PerformanceProfiler
                 try
                 {
                     // Names are not trimmed, so "A, B" yields "A" and " B".
-                    var namesToProfile = this.startupInfo.Get(PerformanceProfilerServiceName).Split(new char[] { ',' });
+                    var namesToProfile = this.startupInfo.Get("ProfilerTargets").Split(new char[] { ',' });
                     // Colons are avoided because Windows paths do not allow them; MMM gives the
                     // month name in the current culture.
-                    string rootOutputPath = Path.Combine(this.startupInfo.Get("ProfilerTargets"), DateTime.Now.ToString("yyyy-MMM-dd_HH-mm-ss"));
+                    string rootOutputPath = Path.Combine(this.startupInfo.Get(PerformanceProfilerServiceName), DateTime.Now.ToString("yyyy-MMM-dd_HH-mm-ss"));
 
                     // The chosen folder is recorded in startup info under ProfilerOutputPath.
                     startupInfo.Add("ProfilerOutputPath", rootOutputPath);
