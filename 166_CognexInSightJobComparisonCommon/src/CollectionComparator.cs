@@ -43,9 +43,9 @@ namespace Cognex.InSight.Job.Comparison.Common
 
             if (elementComparator == null) elementComparator = (a, b) => Equals(a, b);
 
-            // OfType drops null elements, so [null, 1] and [1, null] both become [1] and compare
-            // equal.
-            return collectionA.OfType<object>().Zip(collectionB.OfType<object>(), (a, b) => elementComparator(a, b)).All(x => x);
+            // Cast keeps null elements, so [null, 1] and [1, null] are compared position by position
+            // and are unequal.
+            return collectionA.Cast<object>().Zip(collectionB.Cast<object>(), (a, b) => elementComparator(a, b)).All(x => x);
         }
     }
 }
