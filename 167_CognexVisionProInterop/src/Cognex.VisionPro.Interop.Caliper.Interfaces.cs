@@ -54,6 +54,43 @@ namespace Cognex.VisionPro.Interop
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		new void GetXYParameters([Optional] out double X0, [Optional] out double X1, [Optional] out double XC, [Optional] out double Y0, [Optional] out double Y1);
 
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		new string GetLocalComputerName();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		new ICogObject Clone();
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.IUnknown)]
+		new object CreateObject([In] [MarshalAs(UnmanagedType.BStr)] string ProgIDOrClassID);
+
+		new object Tag
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.Struct)]
+			get;
+			[param: In]
+			[param: MarshalAs(UnmanagedType.Struct)]
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			set;
+		}
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		new void let_Tag([In] [MarshalAs(UnmanagedType.Struct)] object pVal);
+
+		new bool HasChanged
+		{
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(16822289)]
+			get;
+			[param: In]
+			[MethodImpl(MethodImplOptions.InternalCall)]
+			[DispId(16822289)]
+			set;
+		}
+
 		/// <summary>
 		/// Pair each call with ResumeAndFireEvent; see EventDeliverySuspended for the current
 		/// state.
