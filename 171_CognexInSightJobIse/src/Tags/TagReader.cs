@@ -109,7 +109,7 @@ namespace Cognex.InSight.Job.Ise.Tags
       // before throwing.
       if( !Enum.IsDefined( typeof( TagDataType ), dt ) )
       {
-        var tagDataLength = _reader.ReadInt32();
+        var tagDataLength = CheckLength( _reader.ReadInt32() );
         _reader.BaseStream.Seek( tagDataLength, SeekOrigin.Current );
         throw new UnknownTagTypeException( $"Could not read key '{key}' with a datatype 0x{dt:X2}" );
       }
@@ -145,7 +145,7 @@ namespace Cognex.InSight.Job.Ise.Tags
         case TagDataType.BinaryFormatter:
         {
           // The payload is skipped, not deserialized, and the key still gets a NullTag.
-          var dataLength = _reader.ReadInt32();
+          var dataLength = CheckLength( _reader.ReadInt32() );
           _stream.Position += dataLength;
           return new NullTag();
         }
