@@ -105,7 +105,7 @@ namespace Cognex.VisionPro.Interop {
     /// __CogHistogramEdit_Event binds to. Refresh uses the same DispId as
     /// _CogHistogramEdit.Refresh, so both reach the same member.
     /// </summary>
-    [System.Runtime.InteropServices.ComImport()][System.Runtime.InteropServices.Guid("21D55511-CD3C-11D5-BD89-0050DA5D0A21")][System.Runtime.InteropServices.ClassInterface(((short)(0)))][System.Security.SuppressUnmanagedCodeSecurity()][System.Runtime.InteropServices.ComSourceInterfaces("Cognex.VisionPro.Interop.__CogHistogramEdit" + @"\0\0")][System.Runtime.InteropServices.TypeLibType(((short)(32)))] public class CogHistogramEditClass : _CogHistogramEdit, CogHistogramEdit, __CogHistogramEdit_Event {
+    [System.Runtime.InteropServices.ComImport()][System.Runtime.InteropServices.Guid("21D55511-CD3C-11D5-BD89-0050DA5D0A21")][System.Runtime.InteropServices.ClassInterface(((short)(0)))][System.Security.SuppressUnmanagedCodeSecurity()][System.Runtime.InteropServices.ComSourceInterfaces("Cognex.VisionPro.Interop.__CogHistogramEdit" + "\0\0")][System.Runtime.InteropServices.TypeLibType(((short)(32)))] public class CogHistogramEditClass : _CogHistogramEdit, CogHistogramEdit, __CogHistogramEdit_Event {
         
         [System.Runtime.InteropServices.DispId(1610809373)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
