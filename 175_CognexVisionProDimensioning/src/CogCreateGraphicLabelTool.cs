@@ -516,7 +516,7 @@ public class CogCreateGraphicLabelTool : CogToolBase
                                        mStrInputImageAnnotation);
         pNewRecord.SubRecords.Add(rec);
 
-        if ((mOutputGraphicLabel != null) &&
+        if ((mOutputGraphicLabel_LastRun != null) &&
             ((lastRunRecordDiagEnable & (int)CogCreateGraphicLabelLastRunRecordDiagConstants.OutputGraphicLabel) != 0))
         {
           rec.SubRecords.Add(new CogRecord(mStrOutputGraphicLabelKey,
