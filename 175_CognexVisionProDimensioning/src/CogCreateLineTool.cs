@@ -235,9 +235,8 @@ namespace Cognex.VisionPro.Dimensioning
             }
             catch (System.InvalidCastException)
             {
-                // A type mismatch is still treated as success, so the defaults are not applied for
-                // that case.
-                success = true;
+                // A type mismatch is treated as failure, so the defaults are applied for that case.
+                success = false;
             }
             catch (System.Exception)
             {
