@@ -97,7 +97,9 @@ namespace AddDeviceMenu
         public void Execute(IBaseNode[] nodes)
         {
             var node = (DeviceExplorerNode)nodes.First();
-            var drivers = DriverAssociations.GetDrivers(((DeviceStatusMonitor)node.Subject).Address.DeviceCategory);
+            var address = ((DeviceStatusMonitor)node.Subject).Address;
+            if (address == null) return;
+            var drivers = DriverAssociations.GetDrivers(address.DeviceCategory);
             // When several drivers exist, the choice is made through the sub items, so the top
             // entry does nothing. With zero or one driver the default is assigned.
             if (drivers.Length > 1) return;
