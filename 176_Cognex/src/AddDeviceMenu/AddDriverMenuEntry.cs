@@ -78,8 +78,8 @@ namespace AddDeviceMenu
                 }
                 var monitor = deviceNode.Subject as DeviceStatusMonitor;
                 // Offered only while the monitor has no device yet, meaning the device is not
-                // connected.
-                return monitor != null && monitor.Device == null;
+                // connected, and has an address.
+                return monitor != null && monitor.Device == null && monitor.Address != null;
             }
             return false;
         }
