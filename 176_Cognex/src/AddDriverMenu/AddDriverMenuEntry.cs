@@ -80,8 +80,9 @@ namespace AddDriverMenu
 
          // with multiple connection types the sub menu is used instead
          DeviceStatusMonitor monitor = (DeviceStatusMonitor)deviceNode.Subject;
-         // Address is read without a null check here, unlike in GetSubItems; with more than one
+         // Address is checked for null here, as in GetSubItems; with more than one
          // driver the sub entries do the work.
+         if (monitor.Address == null) return; // not connected
          if (DriverAssociations.GetDrivers(monitor.Address.DeviceCategory).Length > 1) return;
 
          // This runs with zero or one driver for the category.
