@@ -43,9 +43,9 @@ namespace App.Devices.RemoveMenu
             var connectionOptions = DriverAssociations.GetConnectionOptions(device.GetType());
 
             // An offline-only driver can be removed only while the device is disconnected; when it
-            // is connected, the check below falls through to true.
-            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.OfflineOnly && !device.IsConnected)
-                return true;
+            // is connected, the entry is hidden.
+            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.OfflineOnly && device.IsConnected)
+                return false;
             // A connected-only driver is never offered removal here, whatever the connection
             // state.
             if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.ConnectedOnly)
