@@ -98,6 +98,8 @@ namespace C5gwLuwKUEe8QdjtVm
         public void Execute(IBaseNode[] nodes)
         {
             DeviceNode item = (DeviceNode)nodes.First();
+            if (((DeviceStatusMonitor)item.Subject).Address == null)
+                return;
             string[] drivers = DriverAssociations.GetDrivers(((DeviceStatusMonitor)item.Subject).Address.DeviceCategory);
             // With several drivers the sub-entries apply the choice, so the parent entry itself
             // does nothing.
