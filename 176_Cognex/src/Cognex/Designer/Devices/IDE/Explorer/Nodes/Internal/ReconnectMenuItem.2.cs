@@ -74,9 +74,9 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 			ParameterConfigurationDialog parameterConfigurationDialog = new ParameterConfigurationDialog();
 			parameterConfigurationDialog.Title = device.Name + Cognex.Designer.Devices.IDE.Properties.Resources.IDS_Reconnect + parameterConfigurationDialog.Title;
 			ParameterLink[] parameterLinks = ObjectExplorer.GetParameterLinks(device);
-			// The Connection parameter is left out of the dialog, so it cannot be edited here.
+			// The UID parameter is left out of the dialog, so it cannot be edited here.
 			Parameter[] array = (from pr in ObjectExplorer.GetParameters(device)
-			where pr.Id != "Connection"
+			where pr.Id != "UID"
 			select pr).ToArray<Parameter>();
 			foreach (PropertyInfo propertyInfo in device.GetType().GetProperties())
 			{
