@@ -58,6 +58,7 @@ namespace ComponentPicker
       isLoading = true;
       ListBox1.Items.Clear();
       IApplicationComponent[] components = (IApplicationComponent[]) Host.Register.FindComponents(componentType);
+      ComponentEntry selectedEntry = null;
       foreach (IApplicationComponent applicationComponent in components)
       {
         IDevice device = applicationComponent as IDevice;
@@ -68,8 +69,10 @@ namespace ComponentPicker
         entry.SetComponentName(applicationComponent.Handle.Name);
         entry.DisplayName = applicationComponent.Handle.ShortName;
         ListBox1.Items.Add(entry);
+        if (selectedEntry == null && entry.GetComponentName() == selectedName)
+          selectedEntry = entry;
       }
-      ListBox1.SelectedItem = (object) selectedName;
+      ListBox1.SelectedItem = (object) selectedEntry;
       isLoading = false;
     }
 
