@@ -109,6 +109,11 @@ namespace DeviceConnectionMenus
         {
             var o = (DeviceModels.DeviceNode)e.First();
             var p = (Cognex.Designer.Devices.Internal.DeviceStatusMonitor)o.Subject;
+            if (p.Address == null)
+            {
+                return;
+            }
+
             var @as = (string[])Cognex.Designer.Devices.DriverAssociations.GetDrivers(p.Address.DeviceCategory);
             if (@as.Length <= 1)
             {
