@@ -102,8 +102,9 @@ namespace DeviceContextMenus
         {
             var node = (DeviceNode) nodes.First();
             // When several drivers fit, the click is left to the submenu entries; running Connect
-            // here would skip the user's choice.
-            if (DriverAssociations.GetDrivers(((DeviceStatusMonitor)node.Subject).Address.DeviceCategory).Count() > 1)
+            // here would skip the user's choice. Without an address there is nothing to connect.
+            var address = ((DeviceStatusMonitor)node.Subject).Address;
+            if (address == null || DriverAssociations.GetDrivers(address.DeviceCategory).Count() > 1)
             {
                 return;
             }
