@@ -636,6 +636,9 @@ namespace DeviceExplorer
 				UpdateDevice();
 				return;
 			}
+			statusMonitor.DeviceChanged -= OnDeviceChanged;
+			SetDevice(null);
+			UpdateHandleSubscription();
 			base.Remove();
 			FindDevicesNode(this).RemoveDeviceEntries(this);
 		}
@@ -688,6 +691,10 @@ namespace DeviceExplorer
 			if (GetDevice() != null)
 			{
 				handle = ((IApplicationComponent)GetDevice()).Handle;
+			}
+			else
+			{
+				handle = null;
 			}
 			if (handle != null)
 			{
