@@ -119,7 +119,9 @@ namespace DeviceExplorer
 				try
 				{
 					string path = DriverAssociations.GetPath(category);
-					((CategoryNode)this.GetOrCreateChildNodeByPath(path)).Categories.Add(category);
+					CategoryNode categoryNode = this.GetOrCreateChildNodeByPath(path) as CategoryNode;
+					if (categoryNode != null)
+						categoryNode.Categories.Add(category);
 				}
 				catch (KeyNotFoundException ex)
 				{
