@@ -312,6 +312,7 @@ namespace DeviceExplorer
             else if (e.PropertyName == nameof(GateDevice.VirtualDevice))
             {
                 OnPropertyChanged(nameof(Icon));
+                OnPropertyChanged(nameof(Text));
             }
             else
             {
@@ -650,9 +651,8 @@ namespace DeviceExplorer
         /// </returns>
         protected virtual string GetText()
         {
-            // The handle check reads the field, while the other reads go through Node.Device; both
-            // have to be set for the name to be shown.
-            if (Node.Device != null && ((IApplicationComponent)device).Handle != null)
+            // Both checks read Node.Device; it needs a handle for the name to be shown.
+            if (Node.Device != null && ((IApplicationComponent)Node.Device).Handle != null)
             {
                 // While renaming, the plain short name is edited, without the virtual device
                 // suffix.
@@ -827,9 +827,12 @@ namespace DeviceExplorer
 
             if (Device != null)
             {
-                // If there is no device, the previous handle stays stored and is subscribed again
-                // below.
+                // If there is no device, no handle is stored and nothing is subscribed below.
                 subscribedHandle = ((IApplicationComponent)Device).Handle;
+            }
+            else
+            {
+                subscribedHandle = null;
             }
 
             if (subscribedHandle != null)
