@@ -390,9 +390,9 @@ namespace DeviceExplorer
         /// <returns>This object as the display string</returns>
         protected virtual string GetText()
         {
-            // Both the DAL device and the monitored device's handle are checked, since they can
+            // Both the DAL device and its handle are checked, since the monitored device can
             // differ until UpdateDevice syncs them.
-            if (this.DalObject.Device != null && this.monitoredDevice.Handle != null)
+            if (this.DalObject.Device != null && this.DalObject.Device.Handle != null)
             {
                 // While renaming, only the bare short name is shown so the editor does not start
                 // with the virtual-device suffix.
