@@ -120,7 +120,9 @@ namespace DeviceExplorer3
                     // A category with no mapping makes GetPath throw KeyNotFoundException. It is
                     // logged, and the loop goes on with the next category.
                     var catPath = (string) DriverAssociations.GetPath(cat);
-                    ((DeviceParameterNode) FindChild(catPath)).GetTags().Add(cat);
+                    var catNode = FindChild(catPath) as DeviceParameterNode;
+                    if (catNode != null)
+                        catNode.GetTags().Add(cat);
                 }
                 catch (KeyNotFoundException e)
                 {
