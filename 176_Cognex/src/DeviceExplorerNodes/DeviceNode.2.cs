@@ -642,8 +642,12 @@ namespace DeviceExplorerNodes
 			}
 			if (this.GetDevice() != null)
 			{
-				// The stored handle is only replaced while a device is set.
+				// The stored handle follows the device and is cleared when no device is set.
 				this.deviceHandle = (Handle)this.GetDevice().Handle;
+			}
+			else
+			{
+				this.deviceHandle = null;
 			}
 			if (this.deviceHandle != null)
 			{
