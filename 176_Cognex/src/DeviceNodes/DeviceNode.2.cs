@@ -83,7 +83,7 @@ namespace DeviceNodes
                 AnalyticsTracker.Track(Strings.SettingsChanged_TelemetryEvent,
                     new Dictionary<string, string>
                     {
-                            { Strings.SettingsChanged_Driver, connection.DeviceCategory }
+                            { Strings.SettingsChanged_Driver, connection.DriverName }
                     }, null);
 
                 // Raised only after the content was added, so the displayed name is refreshed.
