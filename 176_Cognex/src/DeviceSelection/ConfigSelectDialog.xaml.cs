@@ -95,7 +95,10 @@ namespace DeviceSelection
         {
             if (this.isLoadingItems)
                 return;
-            this.SetSelectedDeviceName(((DeviceListItem)this.ListBox1.SelectedItem).GetDeviceName());
+            // Clearing the selection leaves the last chosen name in place.
+            var item = (DeviceListItem)this.ListBox1.SelectedItem;
+            if (item != null)
+                this.SetSelectedDeviceName(item.GetDeviceName());
         }
         private class DeviceListItem
         {
