@@ -56,6 +56,11 @@ namespace DeviceSelection
             }
 
             var itemInfo = (DeviceItem)ListBox1.SelectedItem;
+            if (itemInfo == null)
+            {
+                return;
+            }
+
             SetSelectedName(itemInfo.GetValue());
         }
 
