@@ -137,7 +137,8 @@ namespace DriverContextMenu
             DeviceEntry deviceNode = (DeviceEntry)selectedItems.First();
 
             // With a single driver there is no connection to choose, so a device is selected directly
-            if (DriverAssociations.GetDrivers(((DeviceStatusMonitor)deviceNode.Subject).Address.DeviceCategory).Length <= 1)
+            DeviceStatusMonitor deviceStatusMonitor = (DeviceStatusMonitor)deviceNode.Subject;
+            if (deviceStatusMonitor.Address != null && DriverAssociations.GetDrivers(deviceStatusMonitor.Address.DeviceCategory).Length <= 1)
             {
                 // With two or more drivers, execution does nothing here; the choice happens
                 // through the sub-items.
