@@ -86,8 +86,9 @@ namespace DriverContextMenus
         {
             var deviceNode = (DeviceNode)node.First();
             var status = (DeviceStatusMonitor)deviceNode.Subject;
-            // Assumes Address is non-null; IsVisible does not check it, so a node without an
-            // address throws here.
+            // IsVisible does not check Address, so a node without an address does nothing here.
+            if (status.Address == null)
+                return;
             var drivers = DriverAssociations.GetDrivers(status.Address.DeviceCategory);
             // With two or more drivers the submenu entries assign the driver, so the parent click
             // does nothing.
