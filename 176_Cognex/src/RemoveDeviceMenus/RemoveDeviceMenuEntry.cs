@@ -76,13 +76,12 @@ namespace RemoveDeviceMenus
             // The cast assumes the returned options are DriverConnectionOptions; any other type
             // throws here instead of hiding the entry.
             DriverConnectionOptions connectionOption = (DriverConnectionOptions) DriverAssociations.GetConnectionOptions(device.GetType());
-            // With the Remove option the device may be removed while it is disconnected.
-            if (connectionOption.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Remove && !device.IsConnected)
+            // With the Remove option the device may be removed only while it is disconnected.
+            if (connectionOption.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Remove && device.IsConnected)
             {
-                return true;
+                return false;
             }
-            // Reached also for a connected device with the Remove option, which still returns true
-            // because Remove differs from Disconnect. Only the Disconnect option hides the entry.
+            // Only the Disconnect option hides the entry.
             return connectionOption.SupportedDisconnectionOptions != DriverConnectionOptions.DisconnectOptions.Disconnect;
         }
 
