@@ -45,14 +45,14 @@ namespace SimulationSelectionMenus
             if (device.SimulationEnabled)
             {
                 var menu = new SimpleContextMenuEntryMetadata(Properties.Resources.ChangeSimulation);
-                menu.Category = nameof(Properties.Resources._SelectSimulation);
+                menu.Category = "1Simulation";
                 menu.Order = 1;
                 return menu;
             }
             else
             {
                 var menu = new SimpleContextMenuEntryMetadata(Properties.Resources.Simulate);
-                menu.Category = nameof(Properties.Resources._SelectSimulation);
+                menu.Category = "1Simulation";
                 menu.Order = 1;
                 return menu;
             }
