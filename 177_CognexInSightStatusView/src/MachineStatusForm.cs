@@ -95,12 +95,11 @@ namespace Cognex.InSight.StatusView
                 m_StatusClient.Disconnect();
             }
 
-            // Host.Name is read here before the null check below, so a null Host throws at this
-            // point.
-            Text = string.Format(Resources.StatusView.HostNameDialogTitle, Host.Name, Resources.StatusView.SensorStatus);
+            // The title takes the host name only when a host is present.
             SolmetorHost host = Host;
             if (host != null)
             {
+                Text = string.Format(Resources.StatusView.HostNameDialogTitle, host.Name, Resources.StatusView.SensorStatus);
                 // The timer is created once and reused across reconnects, so Tick is subscribed
                 // only once.
                 if (m_Timer == null)
