@@ -70,9 +70,10 @@ namespace Cognex.Designer.HMI.IDE.Actions
         {
             if (!CanEdit) return;
 
-            // Unlike Copy and Delete there is no null or empty check here, so Copy and the delete
-            // command receive the selection as it is.
+            // As in Copy and Delete, a null or empty selection returns before anything is copied
+            // or deleted.
             var selection = UIHelper.Selection.Multiple;
+            if (selection == null || selection.Length < 1) return;
 
             Copy(selection);
 
