@@ -52,7 +52,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
       if (!Edit.IsSelectedHMI())
         return;
       IElement[] multiple = UIHelper.Selection.Multiple;
-      if (multiple == null)
+      if (multiple == null || multiple.Length == 0)
         return;
       Edit.CopyObects((IEnumerable<IElement>) multiple);
       UIHelper.Selection.ClearSelection();
@@ -83,7 +83,7 @@ namespace Cognex.Designer.HMI.IDE.Actions
 
     public static void Lock(params IElement[] toLock)
     {
-      if (!Edit.IsSelectedHMI())
+      if (!Edit.IsSelectedHMI() || toLock == null)
         return;
       // Toggle rule: if any element is unlocked, all become locked, and they all unlock only when
       // every one is already locked. With three elements of which one is unlocked, all three end
