@@ -222,9 +222,9 @@ namespace Cognex.Designer.HMI.IDE.Actions.FindReplace
                 else if (substitution.LocatedReference.ReferencingObjectType == ReferenceOwnerType.Script)
                 {
                     ++numReplaced;
-                    // The key joins owner name and script point id with no separator, so two
-                    // different pairs whose strings concatenate alike land in the same category.
-                    categories.Add(((Handle)substitution.LocatedReference.ReferencingObject).Name + substitution.LocatedReference.ReferencingObjectPath, substitution);
+                    // The key prefixes the owner name with its length before the script point id,
+                    // so two different owner and script point pairs never share a category.
+                    categories.Add(((Handle)substitution.LocatedReference.ReferencingObject).Name.Length + ":" + ((Handle)substitution.LocatedReference.ReferencingObject).Name + substitution.LocatedReference.ReferencingObjectPath, substitution);
                 }
             }
 
