@@ -31,7 +31,7 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal.Project
     /// <summary>
     /// Unlike HmiAction, this needs no open page, so a page can be created with nothing open.
     /// </summary>
-    protected override bool CanExecute(object obj) => this._modeProvider.Mode == DevEnvMode.Runtime;
+    protected override bool CanExecute(object obj) => this._modeProvider.Mode == DevEnvMode.Program;
 
     /// <summary>
     /// An empty string is passed as the page argument.
