@@ -125,7 +125,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
         {
             get
             {
-                return SharedCurrentScale;
+                return this.scale.ScaleX;
             }
 
             set
@@ -290,8 +290,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             this.ZoomControlViewModel.SetScaleValue(value);
             this.ZoomControlViewModel.ValueChanged += this.OnZoomValueChanged;
 
-            // The scale is held in a static, so every UIEditor instance shares it and reads it
-            // through CurrentScale.
+            // The last scale set by any UIEditor instance is also kept in a static, readable
+            // through SharedCurrentScale.
             SharedCurrentScale = value;
         }
         #endregion
@@ -670,7 +670,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             {
                 // A Tag of -1 marks visuals that this editor must ignore. The mouse-move handler
                 // checks for the same marker.
-                if (Convert.ToInt32(frameworkElement.Tag) == -1)
+                if (object.Equals(frameworkElement.Tag, -1))
                 {
                     return;
                 }
