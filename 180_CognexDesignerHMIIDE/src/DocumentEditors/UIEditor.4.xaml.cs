@@ -224,6 +224,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeListDataFormat))
 			{
 				nodes = DropDataFormat.GetBaseNodeList(e.Data);
+				// Templates are pasted into the page, so the point is taken relative to the page.
+				pointFromAdorner = e.GetPosition((IInputElement)_page);
 				DropTemplates(nodes, pointFromAdorner);
 			}
 		}
