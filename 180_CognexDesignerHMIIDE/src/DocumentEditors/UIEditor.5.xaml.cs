@@ -73,7 +73,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
         {
             get
             {
-                return SharedCurrentScale;
+                return scale != null ? scale.ScaleX : SharedCurrentScale;
             }
             set
             {
@@ -192,8 +192,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             ZoomControlViewModel.ValueChanged -= ZoomControlViewModel_ValueChanged;
             ZoomControlViewModel.SetScaleValue(value);
             ZoomControlViewModel.ValueChanged += ZoomControlViewModel_ValueChanged;
-            // The scale is stored statically, so every editor instance reads the last scale set by
-            // any of them.
+            // The scale is also stored statically, so the last scale set by any editor instance
+            // stays available.
             SharedCurrentScale = value;
         }
 
@@ -211,8 +211,9 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             base.OnSubjectChanged();
             if (Subject != null)
             {
-                // Subscribes on every non-null subject. It unsubscribes only when the subject
+                // Subscribes once for a non-null subject. It unsubscribes when the subject
                 // becomes null.
+                UIHelper.Selection.SelectionChanged -= Selection_SelectionChanged;
                 UIHelper.Selection.SelectionChanged += Selection_SelectionChanged;
                 page = (Page)base.Subject;
                 ((UIElement)page).AllowDrop = true;
