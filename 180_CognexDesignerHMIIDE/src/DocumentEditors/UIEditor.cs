@@ -410,7 +410,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
     {
       // Changes under 0.005 are ignored. This also stops the zoom view model from echoing a value
       // straight back into this method.
-      if (Math.Abs(this.CurrentScale - value) < 0.005)
+      if (Math.Abs(this.CurrentScale - value) < 0.005 && this.scale != null && Math.Abs(this.scale.ScaleX - value) < 0.005)
       {
         return;
       }
