@@ -36,6 +36,15 @@ namespace Cognex.Designer.HMI.IDE.Editors
             }
         }
 
+        private static ICustomProperty ReplaceProperty(ICustomProperty oldProperty, ICustomProperty newProperty)
+        {
+            if (oldProperty != newProperty)
+            {
+                DisposeProperty(oldProperty);
+            }
+            return newProperty;
+        }
+
         public bool AutoUpdate
         {
             get
@@ -391,10 +400,10 @@ namespace Cognex.Designer.HMI.IDE.Editors
                 this.valY.Value = new double?(this.SelectedElement.Y);
                 this.valW.Value = new double?(this.SelectedElement.Width);
                 this.valH.Value = new double?(this.SelectedElement.Height);
-                this.XCustomProperty = ObjectExplorer.GetCustomProperty(this.SelectedElement, "X");
-                this.YCustomProperty = ObjectExplorer.GetCustomProperty(this.SelectedElement, "Y");
-                this.WidthCustomProperty = ObjectExplorer.GetCustomProperty(this.SelectedElement, "Width");
-                this.HeightCustomProperty = ObjectExplorer.GetCustomProperty(this.SelectedElement, "Height");
+                this.XCustomProperty = ReplaceProperty(this.XCustomProperty, ObjectExplorer.GetCustomProperty(this.SelectedElement, "X"));
+                this.YCustomProperty = ReplaceProperty(this.YCustomProperty, ObjectExplorer.GetCustomProperty(this.SelectedElement, "Y"));
+                this.WidthCustomProperty = ReplaceProperty(this.WidthCustomProperty, ObjectExplorer.GetCustomProperty(this.SelectedElement, "Width"));
+                this.HeightCustomProperty = ReplaceProperty(this.HeightCustomProperty, ObjectExplorer.GetCustomProperty(this.SelectedElement, "Height"));
             }
             else
             {
