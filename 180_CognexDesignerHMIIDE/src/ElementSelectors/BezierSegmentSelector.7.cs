@@ -39,6 +39,8 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
 
         public void SelectElement(IElement element)
         {
+            selectedElement = element;
+            segment = (IBezierSegment)element;
             UIElement content = (UIElement)element.Content;
             AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(content);
             if (adornerLayer != null)
