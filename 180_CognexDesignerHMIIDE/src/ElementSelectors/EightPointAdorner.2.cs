@@ -24,8 +24,8 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
         public void ClearSelection()
         {
             //Remove this adorner from the adorner layer of the selected element, if there is one.
-            var layer = AdornerLayer.GetAdornerLayer(SelectedElement.Content != null ? (UIElement) SelectedElement.Content : null);
-            // GetAdornerLayer is given null when the element has no content, and then no layer is
+            var layer = SelectedElement.Content != null ? AdornerLayer.GetAdornerLayer((UIElement) SelectedElement.Content) : null;
+            // GetAdornerLayer is not called when the element has no content, and then no layer is
             // found and nothing is removed.
             if (layer != null)
                 layer.Remove(this);
