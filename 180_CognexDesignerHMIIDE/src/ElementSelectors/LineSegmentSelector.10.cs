@@ -142,7 +142,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
         {
             var rec = new Rectangle
             {
-                Fill = new SolidColorBrush(Colors.Gray), Tag = -1, Cursor = cursor, Height = 10, Width = 10, Opacity = 0.4
+                Fill = new SolidColorBrush(Colors.Gray), Tag = -1, Cursor = cursor, Height = height, Width = height, Opacity = 0.4
             };
             rec.Cursor = cursor;
             rec.MouseDown += Rectangle_MouseDown;
