@@ -217,7 +217,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
 
                 point.Background = new SolidColorBrush(Colors.Gray);
 
-                point.Cursor = this.Cursor;
+                point.Cursor = cursor;
                 visualChildren.Add(point);
             }
         }
