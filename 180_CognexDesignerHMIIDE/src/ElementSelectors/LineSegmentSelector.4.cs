@@ -155,7 +155,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
                 Opacity = 0.4,
                 Background = new SolidColorBrush(Colors.Gray),
             };
-            thumb.Cursor = this.Cursor;
+            thumb.Cursor = cursor;
             m_Adorners.Add(thumb);
         }
 
