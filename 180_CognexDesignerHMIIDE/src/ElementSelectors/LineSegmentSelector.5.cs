@@ -100,7 +100,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors {
 			aControl.Tag = -1;
 			aControl.Cursor = cursor;
 			aControl.Opacity = 0.4;
-			aControl.Cursor = this.Cursor;
+			aControl.Cursor = cursor;
 			this.visuals.Add(aControl);
 		}
 
