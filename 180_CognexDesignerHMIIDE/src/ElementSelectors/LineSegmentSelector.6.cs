@@ -146,7 +146,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
             marker.Width = size;
             marker.Opacity = 0.4D;
             marker.Background = (Brush)new SolidColorBrush(Colors.Gray);
-            marker.Cursor = Cursor;
+            marker.Cursor = cursor;
             _visuals.Add(marker);
         }
     }
