@@ -96,8 +96,8 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
                Fill = new SolidColorBrush ( Colors.Gray ),
                Tag = -1,
                Cursor = cursor,
-               Height = 10,
-               Width = 10,
+               Height = size,
+               Width = size,
                Opacity = .4
             };
             controlPoint.Cursor = cursor;
