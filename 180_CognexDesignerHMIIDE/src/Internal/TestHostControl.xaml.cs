@@ -129,6 +129,8 @@ namespace Cognex.Designer.HMI.IDE.Internal
         public void Init()
         {
             m_isClosed = false;
+            ((KeyboardListener)UIService.KeyboardListener).KeyDown -= this.KeyboardListener_KeyDown;
+            ((KeyboardListener)UIService.KeyboardListener).KeyDown += this.KeyboardListener_KeyDown;
             // Default bounds must be set before the loop, because every page offset and the canvas
             // size read DefaultHmiBounds.
             UIService.SetDefaultBounds();
