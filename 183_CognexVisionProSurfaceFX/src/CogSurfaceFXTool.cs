@@ -471,7 +471,7 @@ namespace Cognex.VisionPro.SurfaceFX
                     {
                         if ((value[k] != null) && (object.ReferenceEquals(value[k],mInputVisionData[k]) == false))
                         {
-                            flags = SfLitFromLeftInputImage;
+                            flags |= (k == 0) ? SfLitFromRightInputImage : (k == 1) ? SfLitFromBottomInputImage : (k == 2) ? SfLitFromLeftInputImage : SfLitFromTopInputImage;
                         }
                     }
 
