@@ -79,7 +79,7 @@ namespace Cognex.VisionPro.EdgeInspect
 		
 		private void LocalizeStrings()
 		{
-			string numResultText = LocalizeString("RkFindResultText");
+			string numResultText = LocalizeString("RkFindResultsText");
 			lblNumResults.Text = string.Format(numResultText, 0);
 		}
 		
