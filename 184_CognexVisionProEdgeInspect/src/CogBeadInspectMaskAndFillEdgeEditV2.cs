@@ -342,7 +342,7 @@ namespace Cognex.VisionPro.EdgeInspect
             // therefore edits the list that was selected at click time, even if the selection has
             // changed since.
             ICogBoolList list = GetSelectedList(rsd.WhichList);
-            if (list is not null)
+            if (list is not null && list.Count > 0)
             {
                 int maxIndex = list.Count - 1;
                 // The up-down controls are pulled back to match the capped range. Last is lowered
