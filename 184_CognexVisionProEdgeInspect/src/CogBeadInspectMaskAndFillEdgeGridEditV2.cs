@@ -85,9 +85,9 @@ namespace Cognex.VisionPro.EdgeInspect
         public void SelectRow(int rowIndex)
         {
             AssertSafe();
-            // A null subject or an index outside 0 to Count - 1 of the bool list leaves the
+            // A null subject or an index outside 0 to Count - 1 of the range list leaves the
             // current selection unchanged, with no exception.
-            if (Subject != null && rowIndex > -1 && rowIndex < ((IReadOnlyCollection<bool>)Subject).Count)
+            if (Subject != null && rowIndex > -1 && rowIndex < Subject.GetRangeList().Count)
             {
                 //Clear grid selection
                 mMaskAndFillEdgeRangeGrid.ClearSelection();
@@ -220,7 +220,7 @@ namespace Cognex.VisionPro.EdgeInspect
             // 
             // mMaskAndFillEdgeRangeGrid
             // 
-            mMaskAndFillEdgeRangeGrid.Anchor = ((AnchorStyles.Bottom | AnchorStyles.Left));
+            mMaskAndFillEdgeRangeGrid.Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right));
             mMaskAndFillEdgeRangeGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             mMaskAndFillEdgeRangeGrid.Location = new System.Drawing.Point(0, 0);
             mMaskAndFillEdgeRangeGrid.Name = "mMaskAndFillEdgeRangeGrid";
