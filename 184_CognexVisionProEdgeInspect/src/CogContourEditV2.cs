@@ -124,8 +124,8 @@ namespace Cognex.VisionPro.EdgeInspect
                 
                 int contourDataPointIndex = 0;
                 // Existing markers are reused in order, and each is bound to segment i again.
-                // Handlers are added with += on every call, so a reused marker builds up one more
-                // Dragging and DraggingStopped subscription each time.
+                // Handlers are removed before being added again, so a reused marker keeps a single
+                // Dragging and DraggingStopped subscription.
                 for (int i = 0; i < mPointMarkerList.Count; i++)
                 {
                     // When the contour now has fewer segments than there are markers, the extra
@@ -137,7 +137,9 @@ namespace Cognex.VisionPro.EdgeInspect
 
                     mPointMarkerList[i].X = segmentIterator.StartX;
                     mPointMarkerList[i].Y = segmentIterator.StartY;
+                    mPointMarkerList[i].Dragging -= draggingEventHandler;
                     mPointMarkerList[i].Dragging += draggingEventHandler;
+                    mPointMarkerList[i].DraggingStopped -= dragEndEventHandler;
                     mPointMarkerList[i].DraggingStopped += dragEndEventHandler;
                     mMapPointMarkerToSegmentIndex[mPointMarkerList[i]] = contourDataPointIndex;
 
@@ -177,15 +179,24 @@ namespace Cognex.VisionPro.EdgeInspect
                 // segment 3.
                 if (!contour.Closed)
                 {
-                    mLastPointMarker = CreatePointMarker();
+                    if (mPointMarkerList.Count > numSegments)
+                    {
+                        mLastPointMarker = mPointMarkerList[numSegments];
+                    }
+                    else
+                    {
+                        mLastPointMarker = CreatePointMarker();
+                        mPointMarkerList.Add(mLastPointMarker);
+                    }
 
                     CogGeneralContourSegmentIterator lastIterator = contour.CreateSegmentIterator(contour.SegmentCount - 1);
                     mLastPointMarker.X = lastIterator.EndX;
                     mLastPointMarker.Y = lastIterator.EndY;
+                    mLastPointMarker.Dragging -= draggingEventHandler;
                     mLastPointMarker.Dragging += draggingEventHandler;
+                    mLastPointMarker.DraggingStopped -= dragEndEventHandler;
                     mLastPointMarker.DraggingStopped += dragEndEventHandler;
 
-                    mPointMarkerList.Add(mLastPointMarker);
                     // contourDataPointIndex has already moved one past the last segment, so
                     // subtracting 1 maps the end marker to the last segment. The drag code tells
                     // this marker apart from the start marker of the same segment through
@@ -405,6 +416,7 @@ namespace Cognex.VisionPro.EdgeInspect
 
             if (contextMenuStrip != null)
             {
+                contextMenuStrip.Closed += (s, a) => BeginInvoke(new Action(contextMenuStrip.Dispose));
                 contextMenuStrip.Show(System.Windows.Forms.Cursor.Position.X, System.Windows.Forms.Cursor.Position.Y);
             }
         }
@@ -446,6 +458,7 @@ namespace Cognex.VisionPro.EdgeInspect
                 return;
 
             CogGeneralContour tempContour = new CogGeneralContour();
+            tempContour.SelectedSpaceName = mModifiedContour.SelectedSpaceName;
 
             CogGeneralContourSegmentIterator startIterator = mModifiedContour.CreateSegmentIterator(index);
 
@@ -703,7 +716,7 @@ namespace Cognex.VisionPro.EdgeInspect
             double yPos;
             spaceToScreenTransform.MapPoint(cursorX, cursorY, out xPos, out yPos);
 
-            CogGeneralContourSegmentIterator segmentIterator = mModifiedContour.NearestSegment(xPos, yPos);
+            using (CogGeneralContourSegmentIterator segmentIterator = mModifiedContour.NearestSegment(xPos, yPos))
             if (segmentIterator != null)
             {
                 CogLineSegment line = new CogLineSegment();
@@ -824,7 +837,10 @@ namespace Cognex.VisionPro.EdgeInspect
         {
             // The working copy is assigned to Subject before cleanup, so the caller reads the
             // edited contour from Subject inside OKClicked.
-            Subject = mModifiedContour;
+            if (mModifiedContour != null)
+            {
+                Subject = mModifiedContour;
+            }
             CogContourEditEventArgs args = new CogContourEditEventArgs();
             args.Modified = mModified;
 
@@ -859,6 +875,7 @@ namespace Cognex.VisionPro.EdgeInspect
             if (mModifiedContour != null)
             {
                 mModifiedContour.Changed -= ModifiedContour_Changed;
+                mModifiedContour = null;
             }
         }
 
