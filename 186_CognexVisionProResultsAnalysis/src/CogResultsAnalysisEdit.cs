@@ -369,14 +369,14 @@ namespace Cognex.VisionPro.ResultsAnalysis
                             // if the element is a class, append the class name to the value
 
                             object obj = as1.GetValue(i);
-                            Type t = obj.GetType();
+                            Type t = (obj == null) ? null : obj.GetType();
                             // Object elements show as type name plus index, e.g. element 2 of a
                             // Point array shows "Point[2]"; value types and strings show their
                             // text.
-                            if (t.IsClass && (t != typeof(System.String)))
+                            if (t != null && t.IsClass && (t != typeof(System.String)))
                                 lines[i] = t.Name + "[" + i.ToString() + "]";
                             else
-                                lines[i] = obj.ToString();
+                                lines[i] = Convert.ToString(obj);
                         }
 
                         return true;
@@ -3095,7 +3095,8 @@ namespace Cognex.VisionPro.ResultsAnalysis
                         {
                             MessageBox.Show(Cognex.VisionPro.CogLocalizer.GetString(typeof(Cognex.VisionPro.ResultsAnalysis.Controls.Resources.CogResourceKeys), "RkCantRemoveOutputRow"));
                         }
-                        else ana_.Remove(key);
+                        else if (ana_[key] is CogResultsAnalysisInputExpression || !Object.Equals(_isOutput[key], true))
+                            ana_.Remove(key);
                     }
                     // The key is always swallowed while the grid has focus, even when nothing was
                     // removed.
