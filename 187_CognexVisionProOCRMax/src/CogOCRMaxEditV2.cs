@@ -417,7 +417,7 @@ namespace Cognex.VisionPro.OCRMax
 			else
 				btnRunParamsTabAdvanced.ImageIndex = 0;
 
-			foreach (Control control in tabControl.TabPages[2].Controls)
+			foreach (Control control in tpgRunParams.Controls)
 			{
 				// Only controls whose Tag is exactly "advanced" are toggled. Controls tagged
 				// "hidden" or with an empty tag keep their current visibility.
