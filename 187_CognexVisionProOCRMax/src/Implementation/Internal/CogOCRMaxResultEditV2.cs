@@ -68,7 +68,7 @@ void LocalizeStrings()
 {
     this.lblResultString.Text = LocalizeString("RkResultString");
     this.lblStatus.Text = "";
-    this.mToolTips.SetToolTip(this.lblStatus, "RkAcceptedTip");
+    this.mToolTips.SetToolTip(this.lblStatus, LocalizeString("RkAcceptedTip"));
 }
 
 
