@@ -40,10 +40,10 @@ namespace Cognex.Designer.Windows
             {
                 if (!String.IsNullOrEmpty(value))
                 {
-                    // Normalizes short input to the root form DriveInfo reports: "D" becomes "D:"
+                    // Normalizes short input to the root form DriveInfo reports: "D" becomes "D:\"
                     // and "D:" becomes "D:\".
                     if (value.Length == 1 && Char.IsLetter(value[0]))
-                        value += ":";
+                        value += ":\\";
                     else if (value.Length == 2 && Char.IsLetter(value[0]) && value[1] == ':')
                         value += "\\";
                 }
