@@ -192,6 +192,7 @@ namespace Cognex.Designer.Windows.Functions
                 // created.
                 if (coresToUse.All(useCore => useCore))
                 {
+                    (Scheduler as ProcessorLockedTaskScheduler)?.Dispose();
                     Scheduler = TaskScheduler.Default;
                     return;
                 }
@@ -207,9 +208,9 @@ namespace Cognex.Designer.Windows.Functions
 
                 ProcessorLockedTaskScheduler plts = new ProcessorLockedTaskScheduler(/*$LOC:*/"SystemFunctions, InvokeAsync", ThreadPriority.Normal);
 
-                // Affinity is set from CoresToUse, not from the sanitized coresToUse that was
-                // compared and stored above.
-                plts.ChangeProcessorAffinity(CoresToUse);
+                // Affinity is set from the sanitized coresToUse that was compared and stored
+                // above.
+                plts.ChangeProcessorAffinity(coresToUse);
 
                 Scheduler = plts;
             }
