@@ -139,6 +139,10 @@ namespace Cognex.Designer.Windows
             if (tickCount >= 0)
             {
                 num = tickCount - lastInputTick;
+                if (num < 0L)
+                {
+                    num = 0L;
+                }
             }
             else
             {
