@@ -115,13 +115,13 @@ namespace Cognex.Designer.Windows
                 m_storage.Insert(0, convertedItem);
             }
 
-            // Only one item is added per call, so removing one entry is enough to keep Count at
-            // BufferSize or below. With BufferSize 5, the sixth Add drops the oldest entry at
+            // Entries past BufferSize are removed, so Count stays at BufferSize or below.
+            // With BufferSize 5, the sixth Add drops the oldest entry at
             // index 5.
-            if (m_storage.Count > BufferSize)
+            while (m_storage.Count > BufferSize)
             {
                 // If BufferSize shrinks, the storage can still be larger than the new size, and
-                // one removal will not trim it down to that size.
+                // the loop trims it down to that size.
                 m_storage.RemoveAt(BufferSize);
             }
 
