@@ -71,9 +71,9 @@ namespace Cognex.Designer.Windows
             else
                 m_Buffer.Insert(0, convertedItem);
 
-            // Drops the oldest item: with BufferSize 3, [c,b,a] plus d becomes [d,c,b,a], then
+            // Drops the oldest items: with BufferSize 3, [c,b,a] plus d becomes [d,c,b,a], then
             // [d,c,b]. With BufferSize 0 the buffer stays empty.
-            if (m_Buffer.Count > BufferSize)
+            while (m_Buffer.Count > BufferSize)
                 m_Buffer.RemoveAt(BufferSize);
 
             for (int i = 0; i < m_Buffer.Count; i++)
