@@ -31,7 +31,7 @@ namespace Cognex.Designer.Windows
         public TimerComponent(IRuntimeTimerFactory timerFactory)
         {
             _sw = new Stopwatch();
-            _tickEvent = new GeneralEvent(Resources.ScriptCalledWhenTheTimerIntervalIsElapsed);
+            _tickEvent = new GeneralEvent("Tick");
             Events = new[] { _tickEvent };
 
             // The tick handler stays subscribed for the component's lifetime. Start and Stop only
