@@ -38,6 +38,8 @@ namespace Cognex.Designer.Project
                 Log.Info("EditProjectPlugins: Open " + cdpPath);
 
                 var source = CreateZipProjectSource(cdpPath);
+                if (source == null)
+                    return false;
 
                 var profileSettings = source.GetMetaData<ProjectProfileSettings>(s_PROJECT_PROFILE);
                 var profileConfiguration = ProfileManager.GetProjectProfileConfiguration(profileSettings);
