@@ -59,6 +59,7 @@ namespace Cognex.Designer.Windows
       {
         m_ex = value;
         OnPropertyChanged( "Message" );
+        OnPropertyChanged( "HasException" );
       }
     }
 
