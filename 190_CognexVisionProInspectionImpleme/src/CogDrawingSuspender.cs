@@ -45,7 +45,19 @@ namespace Cognex.VisionPro.Inspection.Implementation.Internal
 		/// </summary>
 		~CogDrawingSuspender()
 		{
-			Dispose();
+			// The control may only be touched on its own thread, so the resume is posted there.
+			if (IsDisposed_ == false && this.Control_ != null && this.Control_.IsHandleCreated && !this.Control_.IsDisposed)
+			{
+				IsDisposed_ = true;
+				Control control = this.Control_;
+				try
+				{
+					control.BeginInvoke(new MethodInvoker(() => ResumeDrawing(control)));
+				}
+				catch (InvalidOperationException)
+				{
+				}
+			}
 		}
 
 		/// <summary>
