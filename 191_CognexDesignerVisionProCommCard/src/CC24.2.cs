@@ -574,7 +574,7 @@ namespace Cognex.Designer.VisionPro.CommCard
             set
             {
                 CogPrioEventCollection newVproEventCollection =
-                  this.prioEventCollectionWrapper.WrappedObject as CogPrioEventCollection;
+                  (value as VProEventCollectionWrapper)?.WrappedObject as CogPrioEventCollection;
 
                 if (newVproEventCollection == null)
                 {
