@@ -59,6 +59,7 @@ namespace Cognex.Designer.VisionPro.CommCard
             PrioEventCollection = new CogPrioEventCollection();
             // Removing an event from this collection also drops its script association, through
             // PrioEventCollection_RemovedItem.
+            PrioEventCollection.RemovedItem -= PrioEventCollection_RemovedItem;
             PrioEventCollection.RemovedItem += PrioEventCollection_RemovedItem;
             // This runs from the base constructor, so GetNumberOfLines is called on the derived
             // type before the derived constructor body has run. Overrides must answer from state
@@ -296,7 +297,17 @@ namespace Cognex.Designer.VisionPro.CommCard
         public CogPrioEventCollection PrioEventCollection
         {
             get { return this._eventCollection; }
-            set { this._eventCollection = value; }
+            set
+            {
+                if (this._eventCollection != null)
+                    this._eventCollection.RemovedItem -= PrioEventCollection_RemovedItem;
+                this._eventCollection = value;
+                if (value != null)
+                {
+                    value.RemovedItem -= PrioEventCollection_RemovedItem;
+                    value.RemovedItem += PrioEventCollection_RemovedItem;
+                }
+            }
         }
 
         /// <summary>
@@ -736,7 +747,7 @@ namespace Cognex.Designer.VisionPro.CommCard
 
             EventAssociations.Remove(prio.ID); // remove from dictionary
             var userScript = Cognex.Designer.Devices.IO.Helpers.Utils.FindUserScript(script);
-            if (userScript?.Handle != null)
+            if (userScript?.Handle != null && !EventAssociations.ContainsValue(script))
                 userScript.Handle.NameChanged -= new EventHandler<NameChangedEventArgs>(Handle_NameChanged);
         }
 
@@ -925,7 +936,7 @@ namespace Cognex.Designer.VisionPro.CommCard
         object IPrecisionIOEventProvider.ScheduleEvent(string eventId, PrioEventScheduleType scheduleType, double scheduleValue, object relativeSource)
         {
             // relativeSource must be a CogPrioState.
-            return ScheduleEvent(eventId, scheduleType, scheduleValue, (CogPrioState)relativeSource);
+            return ScheduleEvent(eventId, (CogPrioEventScheduleTypeConstants)scheduleType, scheduleValue, (CogPrioState)relativeSource);
         }
 
         /// <summary>
