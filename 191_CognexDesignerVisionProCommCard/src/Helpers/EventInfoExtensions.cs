@@ -50,7 +50,7 @@ namespace Cognex.Designer.VisionPro.CommCard.Helpers
                                                                     Expression.Invoke(
                                                                                       Expression.Constant(triggerAction),
                                                                                       Expression.Constant(eventId),
-                                                                                      Expression.NewArrayInit(typeof(object), dparams)),
+                                                                                      Expression.NewArrayInit(typeof(object), dparams.Select(p => Expression.Convert(p, typeof(object))))),
                                                                     Expression.Default(del.ReturnType)),
                                                    false,
                                                    dparams);
