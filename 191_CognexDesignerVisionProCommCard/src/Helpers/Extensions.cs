@@ -58,9 +58,9 @@ namespace Cognex.Designer.VisionPro.CommCard.Helpers
             // For example, a method Run(a,b) on an instance of type Foo gives the name
             // "Foo.Run(a,b)".
             var name = string.Format("{0}.{1}({2})", instance.GetType().Name, method.Name, string.Join(",", method.GetAllParameters().Select(p => p.Name)));
-            var directions = method.GetAllParameters().Select(p => p.GetParameterDirection()).ToList();
+            var directions = new[] { ParameterDirection.Input }.Concat(method.GetAllParameters().Select(p => p.GetParameterDirection())).ToList();
             // Parameters without a default value get null.
-            var values = method.GetAllParameters().Select(p => p.HasDefaultValue() ? p.GetDefaultValue() : null).ToArray();
+            var values = new object[] { null }.Concat(method.GetAllParameters().Select(p => p.HasDefaultValue() ? p.GetDefaultValue() : null)).ToArray();
 
             return new ScriptablePoint(
                 name,
