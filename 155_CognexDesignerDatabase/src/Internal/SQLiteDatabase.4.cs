@@ -105,12 +105,12 @@ namespace Cognex.Designer.Database.Internal
                 return dataSource;
             }
 
-            if(!dataSource.StartsWith( ":memory:" ) || dataSource[2]=='\\')
+            if(!dataSource.StartsWith( "\\\\" ) || dataSource[2]=='\\')
             {
                 return dataSource;
             }
 
-            return ":memory:" + dataSource;
+            return "\\\\" + dataSource;
         }
 
         /// <summary>
