@@ -180,9 +180,9 @@ namespace Cognex.Designer.Database.Internal
         {
             if (dataSource != null && dataSource.Length > 2)
             {
-                if (dataSource.StartsWith("\\\\?\\") && dataSource[2] != '\\')
+                if (dataSource.StartsWith("\\\\") && dataSource[2] != '\\')
                 {
-                    return "\\\\?\\" + dataSource;
+                    return "\\\\" + dataSource;
                 }
             }
             return dataSource;
