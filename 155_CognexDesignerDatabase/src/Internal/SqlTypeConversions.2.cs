@@ -133,6 +133,8 @@ namespace Cognex.Designer.Database.Internal
 
             mClrToSqlType.Add(typeof(DateTimeOffset), DbType.DateTimeOffset);
 
+            mClrToSqlType.Add(typeof(decimal), DbType.Decimal);
+
             mClrToSqlType.Add(typeof(double), DbType.Double);
 
             mClrToSqlType.Add(typeof(Guid), DbType.Guid);
@@ -239,6 +241,8 @@ namespace Cognex.Designer.Database.Internal
 
             AddUniqueSqlType(WellknownSQLTypeNames.DATETIMEOFFSET, typeof(DateTimeOffset));
 
+            AddUniqueSqlType(WellknownSQLTypeNames.NUMERIC, typeof(decimal));
+
             AddUniqueSqlType(WellknownSQLTypeNames.FLOAT, typeof(double));
 
             AddUniqueSqlType(WellknownSQLTypeNames.INT, typeof(int));
@@ -260,6 +264,8 @@ namespace Cognex.Designer.Database.Internal
             AddUniqueSqlType(WellknownSQLTypeNames.TINYINT, typeof(byte));
 
             AddUniqueSqlType(WellknownSQLTypeNames.UNIQUEIDENTIFIER, typeof(Guid));
+
+            AddUniqueSqlType(WellknownSQLTypeNames.TIME, typeof(TimeSpan));
 
             AddUniqueSqlType(WellknownSQLTypeNames.BINARY, typeof(byte[]));
 
