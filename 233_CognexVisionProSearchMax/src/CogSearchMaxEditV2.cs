@@ -390,6 +390,11 @@ namespace Cognex.VisionPro.SearchMax
 					mLocalResultSelectorBinding = null;
 				}
 
+				if (mImageMaskEditor != null)
+				{
+					mImageMaskEditor.Close();
+				}
+
 				if (components != null)
 				{
 					components.Dispose();
