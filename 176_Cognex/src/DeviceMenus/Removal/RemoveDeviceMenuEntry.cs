@@ -73,16 +73,15 @@ namespace DeviceMenus.Removal
             // not from the device instance.
             var connectionOptions = DriverAssociations.GetConnectionOptions(device.GetType());
 
-            // A driver that requires disconnecting first allows removal once the device is
-            // disconnected; a connected device still falls through to the general check below.
+            // A driver that requires disconnecting first allows removal only once the device is
+            // disconnected; while it is connected the entry is hidden.
             if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.RequiresDisconnect
-                && !device.IsConnected)
+                && device.IsConnected)
             {
-                return true;
+                return false;
             }
 
-            // Any option other than NotSupported shows the entry, so RequiresDisconnect also
-            // returns true here even while connected.
+            // Any other option than NotSupported shows the entry.
             return connectionOptions.SupportedDisconnectionOptions != DriverConnectionOptions.DisconnectOptions.NotSupported;
         }
 
