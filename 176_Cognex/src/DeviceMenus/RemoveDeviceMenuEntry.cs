@@ -63,9 +63,10 @@ namespace DeviceMenus
             // type.
             DriverConnectionOptions connectionOptions = DriverAssociations.GetConnectionOptions(camera.GetType());
 
-            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.CloseOption && !camera.IsConnected)
+            // A CloseOption driver allows removal only while the device is disconnected.
+            if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.CloseOption && camera.IsConnected)
             {
-                return true;
+                return false;
             }
 
             // Drivers whose option is DisconnectOption never show removal. Every other option
