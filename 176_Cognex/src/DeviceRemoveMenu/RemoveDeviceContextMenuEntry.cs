@@ -54,11 +54,11 @@ namespace DeviceRemoveMenu
                 }
                 var device = statusMonitor.Device;
                 var connectionOptions = DriverAssociations.GetConnectionOptions(device.GetType());
-                // An optional-disconnect driver whose device is already disconnected can always be
-                // removed.
-                if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Optional && !device.IsConnected)
+                // An optional-disconnect driver can be removed only while its device is
+                // disconnected.
+                if (connectionOptions.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Optional && device.IsConnected)
                 {
-                    return true;
+                    return false;
                 }
                 // A driver with mandatory disconnection never offers removal, whether or not the
                 // device is connected.
@@ -66,7 +66,7 @@ namespace DeviceRemoveMenu
                 {
                     return false;
                 }
-                // Any other disconnection option shows the entry, connected or not.
+                // Any other disconnection option shows the entry.
                 return true;
             }
             return false;
