@@ -51,11 +51,10 @@ namespace RemoveDeviceMenu
                 return false;
 
             DriverConnectionOptions options = DriverAssociations.GetConnectionOptions(monitor.Device.GetType());
-            // Drivers with no disconnect support can be removed once the device is disconnected.
-            if (options.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.None && !monitor.Device.IsConnected)
-                return true;
-            // Explicit-disconnect drivers never show Remove; this test runs after the None check,
-            // and every other option, including None while still connected, falls through to true.
+            // Drivers with no disconnect support can be removed only while the device is disconnected.
+            if (options.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.None && monitor.Device.IsConnected)
+                return false;
+            // Explicit-disconnect drivers never show Remove; every other option falls through to true.
             if (options.SupportedDisconnectionOptions == DriverConnectionOptions.DisconnectOptions.Explicit)
                 return false;
             return true;
