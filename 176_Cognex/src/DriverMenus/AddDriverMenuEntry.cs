@@ -116,8 +116,9 @@ namespace DriverMenus
             DeviceNode deviceNode = (DeviceNode)nodes.First();
 
             // This is the same driver count test as GetSubItems, so the click acts only when no
-            // submenu was offered. It assumes Address is not null.
-            if (DriverAssociations.GetDrivers(((DeviceStatusMonitor)deviceNode.Subject).Address.DeviceCategory).Length <= 1)
+            // submenu was offered. Without an address there is nothing to load.
+            var address = ((DeviceStatusMonitor)deviceNode.Subject).Address;
+            if (address != null && DriverAssociations.GetDrivers(address.DeviceCategory).Length <= 1)
             {
                 deviceNode.LoadDriverNames();
             }
