@@ -93,8 +93,8 @@ namespace DeviceConnectMenus
 
 			DeviceStatusMonitor subject = (DeviceStatusMonitor)deviceNode.Subject;
 			// When several drivers fit, the choice is made through the sub-entries, so the parent
-			// entry does nothing.
-			if (subject.Address != null && DriverAssociations.GetDrivers(subject.Address.DeviceCategory).Length > 1)
+			// entry does nothing; without an address there is nothing to connect.
+			if (subject.Address == null || DriverAssociations.GetDrivers(subject.Address.DeviceCategory).Length > 1)
 				return;
 
 			deviceNode.tKIpUCR2v();
