@@ -675,6 +675,9 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
             // and from its family. Otherwise it rebinds to the current device.
             if (this.deviceStatus.Address == null && this.deviceStatus.Device == null)
             {
+                this.deviceStatus.DeviceChanged -= DeviceStatus_DeviceChanged;
+                this.Device = null;
+                UpdateState();
                 base.Remove();
                 GetFamily(this).RemoveDeviceNode(this);
                 return;
