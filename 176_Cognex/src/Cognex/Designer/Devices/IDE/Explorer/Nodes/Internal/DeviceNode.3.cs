@@ -630,9 +630,8 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
             if (handle != null)
                 handle.NameChanged -= OnHandleNameChanged;
 
-            // When the device is null the previous handle is kept and stays subscribed.
-            if (this.Device != null)
-                handle = this.Device.Handle;
+            // When the device is null no handle stays subscribed.
+            handle = this.Device != null ? this.Device.Handle : null;
 
             if (handle != null)
                 handle.NameChanged += OnHandleNameChanged;
