@@ -665,8 +665,8 @@ namespace Cognex.Designer.Devices.IDE.Explorer.Nodes.Internal
 
         private void RegisterOnNameChanged()
         {
-            // When Device is null, the previous handle is kept and re-subscribed.
-            if (this.Device != null) handle = this.Device.Handle as Handle;
+            // When Device is null, no handle is subscribed.
+            handle = this.Device != null ? this.Device.Handle as Handle : null;
 
             // add the event handler
             if (handle != null) this.handle.NameChanged += new EventHandler<NameChangedEventArgs>(this.OnNameChanged);
