@@ -728,7 +728,7 @@ namespace DeviceExplorer2
 
         /// <summary>
         /// Moves the NameChanged subscription to the current device's handle. If the device is now
-        /// null, the old handle stays subscribed, because m_ownerCmptHandle is left unchanged.
+        /// null, no handle stays subscribed.
         /// </summary>
         private void WatchProjectComponentNameChanging()
         {
@@ -741,6 +741,10 @@ namespace DeviceExplorer2
             {
                 m_ownerCmptHandle =
                     ((IApplicationComponent)GetDevice()).Handle;
+            }
+            else
+            {
+                m_ownerCmptHandle = null;
             }
 
             if (m_ownerCmptHandle != null)
