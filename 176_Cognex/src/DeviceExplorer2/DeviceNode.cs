@@ -571,7 +571,7 @@ namespace DeviceExplorer2 {
         #region Private Instance Methods
         /// <summary>
         /// The NameChanged handler moves from the old handle to the current device's handle. When
-        /// there is no device, the previous handle stays in place and is subscribed again.
+        /// there is no device, no handle is subscribed.
         /// </summary>
         private void UpdateHandle() {
             if (this.Handle != null) {
@@ -580,6 +580,8 @@ namespace DeviceExplorer2 {
 
             if (GetDevice() != null) {
                 this.Handle = GetDevice().Handle;
+            } else {
+                this.Handle = null;
             }
 
             if (this.Handle != null) {
