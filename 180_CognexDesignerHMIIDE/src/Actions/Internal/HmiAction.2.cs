@@ -12,14 +12,14 @@ namespace Cognex.Designer.HMI.IDE.Actions.Internal
     private readonly IDevEnvModeProvider _modeProvider;
 
     /// <summary>
-    /// Enabled only in Runtime mode and only while the current document is a UIEditor page.
+    /// Enabled only in Program mode and only while the current document is a UIEditor page.
     /// </summary>
     protected override bool CanExecute(object obj) => 
-      this._modeProvider.Mode == DevEnvMode.Runtime && this._documentManager.CurrentDocument is UIEditor ;
+      this._modeProvider.Mode == DevEnvMode.Program && this._documentManager.CurrentDocument is UIEditor ;
 
     /// <summary>
     /// Visibility follows the document type alone, so an action can be visible but disabled outside
-    /// Runtime mode.
+    /// Program mode.
     /// </summary>
     private void OnOpenedDocumentsChanged(object sender, EventArgs e) => 
       this.IsVisible = this._documentManager.CurrentDocument is UIEditor ;
