@@ -276,9 +276,9 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
                if (tagReference.Reference.GetReferencingKind() == ReferenceKinds.ReferencingKind.ScriptPoint)
                {
                   numReplaced += 1;
-                  // The group key is the owner name followed by the script point path, e.g.
-                  // "Panel1" and "OnLoad" give "Panel1OnLoad".
-                  ownerScriptablePoints.Add( tagReference.Reference.ReferencingObject.Name + tagReference.Reference.ReferencingObjectPath, tagReference );
+                  // The group key is the owner name's length, the owner name and the script point
+                  // path, e.g. "Panel1" and "OnLoad" give "6:Panel1OnLoad".
+                  ownerScriptablePoints.Add( tagReference.Reference.ReferencingObject.Name.Length + ":" + tagReference.Reference.ReferencingObject.Name + tagReference.Reference.ReferencingObjectPath, tagReference );
                }
             }
          }
