@@ -198,9 +198,9 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
                 if (visitor.GetSource().GetSourceSpan() == TextModel.LocatedReferenceObjectType.ScriptPoints)
                 {
                     numReplaced++;
-                    // The key is the object name plus the script point id, so one group holds
-                    // exactly the references of one script definition.
-                    textRenamings.Add(visitor.GetSource().ReferencingObject.Name + visitor.GetSource().ReferencingObjectPath, visitor);
+                    // The key is the object name's length, the object name and the script point
+                    // id, so one group holds exactly the references of one script definition.
+                    textRenamings.Add(visitor.GetSource().ReferencingObject.Name.Length + ":" + visitor.GetSource().ReferencingObject.Name + visitor.GetSource().ReferencingObjectPath, visitor);
                 }
             }
 
