@@ -510,10 +510,15 @@ namespace Cognex.Designer.HMI.IDE.Editors
 
                 // Each setter detaches from the property of the previously selected element and
                 // attaches to the property of the new one. A lookup that returns null leaves
-                // nothing attached for that property.
+                // nothing attached for that property. The previous element's properties are
+                // disposed first, as in the null-selection path.
+                DisposeCustomProperty(this.Get_BoundsMinWidthProperty());
                 this.Set_BoundsMinWidthProperty(ObjectExplorer.GetCustomProperty(this.SelectedElement, "BoundsMinWidth"));
+                DisposeCustomProperty(this.Get_BoundsMinHeightProperty());
                 this.Set_BoundsMinHeightProperty(ObjectExplorer.GetCustomProperty(this.SelectedElement, "BoundsMinHeight"));
+                DisposeCustomProperty(this.Get_RectCustomProperty());
                 this.Set_RectCustomProperty(ObjectExplorer.GetCustomProperty(this.SelectedElement, "Rect"));
+                DisposeCustomProperty(this.Get_BoundsCustomProperty());
                 this.Set_BoundsCustomProperty(ObjectExplorer.GetCustomProperty(this.SelectedElement, "Bounds"));
             }
             else
