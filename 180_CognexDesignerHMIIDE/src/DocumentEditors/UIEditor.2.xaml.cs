@@ -35,8 +35,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
     {
         private static readonly ILogger Logger;
         /// <summary>
-        /// Shared by every editor instance, so a zoom set in one editor is what CurrentScale
-        /// reports in all the others.
+        /// The last scale set by any editor instance, readable through SharedCurrentScale; each
+        /// editor's CurrentScale reports its own scale.
         /// </summary>
         private static double sharedCurrentScale = 1.0;
 
@@ -98,7 +98,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 
         public double CurrentScale
         {
-            get { return SharedCurrentScale; }
+            get { return this.scale != null ? this.scale.ScaleX : SharedCurrentScale; }
             set
             {
                 this.SetScale(value);
@@ -551,7 +551,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             if (e.Data.GetDataPresent(GetString(4288)))
             {
                 List<IBaseNode> templateNodes = DropDataFormat.GetBaseNodeList(e.Data);
-                this.ImportTemplates(templateNodes, pos);
+                // Templates are pasted into the page, so the point is taken relative to the page.
+                this.ImportTemplates(templateNodes, e.GetPosition((IInputElement)this.page));
             }
         }
 
@@ -679,7 +680,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             {
                 // Framework elements tagged -1 are excluded from editor mouse handling. Clicks on
                 // them are left to the control itself.
-                if (Convert.ToInt32(fireFrameworkElement.Tag) == -1)
+                if (object.Equals(fireFrameworkElement.Tag, -1))
                 {
                     return;
                 }
