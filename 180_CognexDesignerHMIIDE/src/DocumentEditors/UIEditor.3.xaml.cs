@@ -564,7 +564,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             else if (e.Data.GetDataPresent("__IBaseNode_GetDataPresent__"))
             {
                 List<IBaseNode> list = DropDataFormat.GetBaseNodeList(e.Data);
-                this.ImportTemplates(list, o);
+                // Templates are pasted into the page, so the point is taken relative to the page.
+                this.ImportTemplates(list, e.GetPosition((IInputElement)this.currentPage));
             }
         }
 
