@@ -67,7 +67,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 		{
 			get
 			{
-				return SharedCurrentScale;
+				return scale != null ? scale.ScaleX : SharedCurrentScale;
 			}
 			set
 			{
@@ -285,9 +285,9 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			IElement current = (IElement)ElementTreeHelper.GetElement(source, false);
 			if (current == null)
 			{
-				// A Tag of -1 marks visuals outside the page that must not react. Convert.ToInt32
-				// turns a null Tag into 0, so untagged visuals fall through to the page.
-				if (Convert.ToInt32(source.Tag) == -1)
+				// A Tag of -1 marks visuals outside the page that must not react. Untagged visuals
+				// fall through to the page.
+				if (object.Equals(source.Tag, -1))
 				{
 					return;
 				}
