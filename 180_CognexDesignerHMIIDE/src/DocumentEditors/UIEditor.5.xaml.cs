@@ -531,7 +531,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             else if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 List<IBaseNode> graphicalNodes = DropDataFormat.GetBaseNodeList(e.Data);
-                DoPasteFromDataObject(graphicalNodes, position);
+                // Templates are pasted into the page, so the point is taken relative to the page.
+                DoPasteFromDataObject(graphicalNodes, e.GetPosition((IInputElement)page));
             }
         }
 
@@ -568,9 +569,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             IElement element = ElementTreeHelper.GetElement(frameworkElement, ignoreArranged: false);
             if (element == null)
             {
-                // Visuals tagged -1 are ignored by the editor. Convert.ToInt32 turns a null Tag
-                // into 0, so untagged visuals are not skipped.
-                if (Convert.ToInt32(frameworkElement.Tag) == -1)
+                // Visuals tagged -1 are ignored by the editor. Untagged visuals are not skipped.
+                if (object.Equals(frameworkElement.Tag, -1))
                 {
                     return;
                 }
