@@ -180,12 +180,11 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
     /// </summary>
     public double CurrentScale
     {
-      // Reads the static value, so every editor reports the same zoom. A change made in one editor
-      // shows in the others' getters, but it reaches their transforms only when they next set a
-      // scale.
+      // Reads this editor's own transform; the static value keeps the last scale set by any
+      // editor.
       get
       {
-        return sharedCurrentScale;
+        return this.scale != null ? this.scale.ScaleX : sharedCurrentScale;
       }
 
       set
@@ -891,8 +890,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
         return;
       }
 
-      // The position is relative to the target container, so the new element or template is placed
-      // in that container's coordinates.
+      // The position is relative to the target container, so the new element is placed in that
+      // container's coordinates; templates are pasted into the page at the page-relative point.
       Point position = e.GetPosition((IInputElement)target);
       if (e.Data.GetDataPresent(typeof(ComponentMetadata)))
       {
@@ -902,7 +901,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
       else if (e.Data.GetDataPresent("BaseNodeList"))
       {
         List<IBaseNode> nodes = DropDataFormat.GetBaseNodeList(e.Data);
-        this.ImportAndDeployTemplate(nodes, position);
+        this.ImportAndDeployTemplate(nodes, e.GetPosition((IInputElement)this.editorPage));
       }
     }
 
@@ -924,7 +923,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
       {
         // A click on a non-element source tagged -1 is ignored. Any other click on non-element
         // space is treated as a click on the page being edited.
-        if (Convert.ToInt32(source.Tag) == -1)
+        if (object.Equals(source.Tag, -1))
         {
           return;
         }
