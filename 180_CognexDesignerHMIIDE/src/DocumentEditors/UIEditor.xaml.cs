@@ -137,13 +137,13 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 		#region Properties
 
 		/// <summary>
-		/// The scale is static, so every UIEditor reads and writes the same value. Only this
-		/// instance raises PropertyChanged for it.
+		/// Reads this editor's own scale; the static value keeps the last scale set by any
+		/// UIEditor. Only this instance raises PropertyChanged for it.
 		/// </summary>
 		public double CurrentScale
 		{
 			get
-			{ return SharedCurrentScale; }
+			{ return scale != null ? scale.ScaleX : SharedCurrentScale; }
 
 			set
 			{
@@ -580,7 +580,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			if (target == null)
 				return;
 
-			// The drop point is relative to the container found for the drop, not to the page.
+			// The drop point is relative to the container found for the drop, not to the page;
+			// templates, pasted into the page, take the page-relative point.
 			var point = e.GetPosition((IInputElement)target);
 
 			if (e.Data.GetDataPresent(typeof(ComponentMetadata)))
@@ -592,7 +593,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			{
 				//pass in list of explorer items, and drop point
 				var dragNodes = DropDataFormat.GetBaseNodeList(e.Data);
-				OnDrop(dragNodes, point);
+				OnDrop(dragNodes, e.GetPosition((IInputElement)page));
 			}
 		}
 
@@ -658,7 +659,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			if (elementClicked == null)
 			{
 				// A tag of -1 marks content that does not react to the mouse
-				if (Convert.ToInt32(sourceItem.Tag) == -1)
+				if (object.Equals(sourceItem.Tag, -1))
 					return;
 
 				//We clicked on the page and not an element
