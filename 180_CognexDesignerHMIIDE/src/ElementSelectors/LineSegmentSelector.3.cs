@@ -90,7 +90,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
                 Opacity = 0.4,
                 Background = new SolidColorBrush(Colors.Gray)
             };
-            anchor.Cursor = this.Cursor;
+            anchor.Cursor = cursor;
 
             visuals.Add(anchor);
         }
