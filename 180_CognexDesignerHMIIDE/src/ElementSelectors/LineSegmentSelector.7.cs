@@ -160,7 +160,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
 			thumb.Width = (double)widthAndHeight;
 			thumb.Opacity = 0.4;
 			thumb.Background = new SolidColorBrush(Colors.Gray);
-			thumb.Cursor = this.Cursor;
+			thumb.Cursor = cur;
 			this._visuals.Add(thumb);
 		}
 	}
