@@ -107,7 +107,7 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
             thumb.Opacity = 0.4;
             thumb.Background = new SolidColorBrush(Colors.Gray) ;
 
-            thumb.Cursor = this.Cursor;
+            thumb.Cursor = cursor;
             this.renderElements.Add(thumb);
         }
 
