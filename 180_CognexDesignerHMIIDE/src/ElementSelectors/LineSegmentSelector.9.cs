@@ -101,9 +101,9 @@ namespace Cognex.Designer.HMI.IDE.ElementSelectors
                     Opacity = 0.4,
                     Background = new SolidColorBrush(Colors.Gray)
                 };
-                // The cursor passed in is overwritten by this adorner's own Cursor. Unlike the
-                // Rectangle overload, no mouse handlers are attached here, and j sets the size.
-                rect.Cursor = this.Cursor;
+                // Unlike the Rectangle overload, no mouse handlers are attached here, and j sets
+                // the size.
+                rect.Cursor = cursor;
                 _children.Add(rect);
             }
             return;
