@@ -294,9 +294,9 @@ namespace Cognex.VisionPro.Dimensioning
                 opOk = false; // mOutputColor not serialized
             }
             catch (InvalidCastException) {
-                // The key exists but has a different stored type. It still counts as present, so
-                // defaults are not applied.
-                opOk = true;
+                // The key exists but has a different stored type, so its value cannot be used and
+                // defaults are applied.
+                opOk = false;
             }
             catch (Exception) {
                 // Any other read failure is treated like a missing key, and defaults are applied.
