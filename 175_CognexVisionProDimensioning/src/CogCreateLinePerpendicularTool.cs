@@ -248,9 +248,9 @@ namespace Cognex.VisionPro.Dimensioning
             }
             catch (System.InvalidCastException)
             {
-                // A stored entry of the wrong type still counts as success, so the defaults are
-                // not applied in that case.
-                success = true;
+                // A stored entry of the wrong type counts as failure, so the defaults are applied
+                // in that case.
+                success = false;
             }
             catch (System.Exception)
             {
