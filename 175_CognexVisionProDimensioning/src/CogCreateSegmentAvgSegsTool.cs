@@ -231,7 +231,7 @@ public partial class CogCreateSegmentAvgSegsTool : CogToolBase , System.IDisposa
 
     /// <summary>
     /// Probes the stream for an "mOutputColor" entry. A missing entry raises SerializationException
-    /// and leads to the defaults. An entry that fails the type cast still counts as present. The
+    /// and leads to the defaults. An entry that fails the type cast leads to the defaults too. The
     /// value read is not stored here.
     /// </summary>
     [Cognex.VisionPro.Implementation.Internal.CogDocNoneAttribute()]
@@ -249,8 +249,8 @@ public partial class CogCreateSegmentAvgSegsTool : CogToolBase , System.IDisposa
 		}
 		catch (System.InvalidCastException)
 		{
-			// A cast failure means the entry exists, so the defaults are not applied.
-			retVal = true;
+			// A cast failure means the stored value cannot be used, so the defaults are applied.
+			retVal = false;
 		}
 		catch (Exception)
 		{
