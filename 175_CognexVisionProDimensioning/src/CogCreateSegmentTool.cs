@@ -230,7 +230,7 @@ public partial class CogCreateSegmentTool : CogToolBase , System.IDisposable, IC
 
     /// <summary>
     /// Probes the stream for an "mOutputColor" entry. A missing entry raises SerializationException
-    /// and leads to the defaults. An entry that fails the type cast still counts as present. The
+    /// and leads to the defaults. An entry that fails the type cast leads to the defaults too. The
     /// value read is not stored here.
     /// </summary>
     [Cognex.VisionPro.Implementation.Internal.CogDocNoneAttribute()]
@@ -248,8 +248,8 @@ public partial class CogCreateSegmentTool : CogToolBase , System.IDisposable, IC
 		}
 		catch (System.InvalidCastException)
 		{
-			// A cast failure means the entry exists, so the defaults are not applied.
-			retVal = true;
+			// A cast failure means the stored value cannot be used, so the defaults are applied.
+			retVal = false;
 		}
 		catch (Exception)
 		{
