@@ -358,8 +358,7 @@ namespace Cognex.VisionPro.Dimensioning
     /// <summary>
     /// Decides whether the stream holds the drawing settings by probing the "mOutputColor" entry.
     /// If the entry is missing or unreadable, the colour, width and style fall back to their
-    /// defaults. An InvalidCastException still counts as the entry being present, so the defaults
-    /// are not applied.
+    /// defaults. An InvalidCastException counts as unreadable, so the defaults are applied.
     /// </summary>
     [CogDocNone]
     private void ExtraDotNetSerializationCtor(SerializationInfo info, StreamingContext ctxt)
@@ -377,7 +376,7 @@ namespace Cognex.VisionPro.Dimensioning
       }
       catch (InvalidCastException)
       {
-        success = true;
+        success = false;
       }
       catch (Exception)
       {
