@@ -519,11 +519,11 @@ namespace MivaNix.ImageProcessing
 
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is PixelMapComputeParams other))
                 return false;
-            if (obj.GetHashCode() != GetHashCode())
+            if (other.GetHashCode() != GetHashCode())
                 return false;
-            return true;
+            return other.Handle.Address.Equals(Handle.Address);
         }
 
         public static bool operator ==(PixelMapComputeParams a, PixelMapComputeParams b)
