@@ -523,14 +523,14 @@ namespace MivaNix
         }
 
         /// <summary>
-        /// Two objects count as equal when their hash codes match. Anything whose hash equals this
-        /// handle's address hash compares equal, and null never does.
+        /// Two objects count as equal when both are VariantCollection wrappers at the same native
+        /// address, and null never does.
         /// </summary>
         public override bool Equals(object obj)
         {
-            if (obj == null)
+            if (!(obj is VariantCollection other))
                 return false;
-            if ((obj.GetHashCode()) == this.GetHashCode())
+            if ((other.GetHashCode()) == this.GetHashCode() && other.Handle.Address.Equals(this.Handle.Address))
                 return true;
             return false;
         }
