@@ -355,13 +355,13 @@ namespace MivaNix.Display {
         /// True when equal, false otherwise.
         /// </returns>
         public override bool Equals(object obj) {
-            if ((obj) == (null)) {
+            if (!(obj is InteractiveGraphicsContainer other)) {
                 return false;
             }
-            // Equality is decided only by comparing hash codes, so two wrappers around the same
+            // Equality is decided by comparing native addresses, so two wrappers around the same
             // native address always compare equal. If obj is a disposed wrapper, its GetHashCode
             // throws rather than this method returning false.
-            return (obj.GetHashCode()) == (GetHashCode());
+            return (other.GetHashCode()) == (GetHashCode()) && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>
