@@ -116,12 +116,12 @@ namespace MivaNix.Display {
         /// True when equal, false otherwise.
         /// </returns>
         public override bool Equals(object obj) {
-            if ((obj) == (null)) {
+            if (!(obj is MouseEventArgs other)) {
                 return false;
             }
             // Comparing hash codes means a disposed argument throws from its own GetHashCode
             // instead of producing false.
-            return (obj.GetHashCode()) == (GetHashCode());
+            return (other.GetHashCode()) == (GetHashCode()) && other.Handle.Address.Equals(Handle.Address);
         }
 
         /// <summary>
