@@ -54,6 +54,7 @@ namespace Cognex.Designer.Launcher
       {
         _exception = value;
         OnPropertyChanged("Exception");
+        OnPropertyChanged("HasException");
       }
     }
 
@@ -74,8 +75,6 @@ namespace Cognex.Designer.Launcher
       set
       {
         _isInDevMode = value;
-        // HasException is re-read only here, so set Exception before IsInDevMode or the Details
-        // button keeps its old visibility.
         OnPropertyChanged("CanSave");
         OnPropertyChanged("HasException");
       }
