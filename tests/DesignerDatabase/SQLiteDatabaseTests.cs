@@ -61,6 +61,22 @@ namespace Tests.DesignerDatabase
             Locator.Reset();
         }
 
+        // Part 155's type names: decimal and TimeSpan columns read back with their own types.
+        [Fact]
+        public void DecimalAndTimeColumnsReadBackWithTheirTypes()
+        {
+            Locator.Init(new ServedInstances());
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".db3");
+            var db = new SQLiteDatabase { Filename = file };
+            db.Connect();
+            db.CreateTable("Prices", new DataColumn("Price", typeof(decimal)), new DataColumn("Duration", typeof(TimeSpan)));
+
+            Assert.Equal(new[] { typeof(decimal), typeof(TimeSpan) }, db.GetColumnList("Prices").Select(c => c.DataType));
+            db.Disconnect();
+            File.Delete(file);
+            Locator.Reset();
+        }
+
         // The rebuilt table's old proxy is deleted through the add-ins of the host.
         class Addins : IAddinLocator
         {
