@@ -47,8 +47,8 @@ namespace Cognex.VisionPro.DLRuntime
 			mLabeledRegions = new CogDLRuntimeRegionCollection(other.mLabeledRegions);
 			mLabelQuality = other.mLabelQuality;
 			// A deep clone of the XML node keeps the copy's metrics tree apart from the source
-			// document; a null Metrics would throw here.
-			mMetrics = other.mMetrics.CloneNode(true) as XmlElement;
+			// document; a null Metrics stays null.
+			mMetrics = other.mMetrics == null ? null : other.mMetrics.CloneNode(true) as XmlElement;
 		}
 
 		/// <summary>
@@ -131,7 +131,7 @@ namespace Cognex.VisionPro.DLRuntime
 			mLabelQuality = vrlv.LabelQuality;
 			// Cloning the metrics node detaches it from the runtime's XML, so editing it cannot
 			// change runtime data.
-			mMetrics = vrlv.Metrics.CloneNode(true) as XmlElement;
+			mMetrics = vrlv.Metrics == null ? null : vrlv.Metrics.CloneNode(true) as XmlElement;
 		}
 
 		//Constructor for internal use
