@@ -156,7 +156,9 @@ namespace DeviceExplorer
                 try
                 {
                     string path = DriverAssociations.GetPath(text);
-                    ((CategoryNode)GetCategoryNode(path)).rigdYKvKa().Add(text);
+                    CategoryNode categoryNode = GetCategoryNode(path) as CategoryNode;
+                    if (categoryNode != null)
+                        categoryNode.rigdYKvKa().Add(text);
                 }
                 catch (KeyNotFoundException exception)
                 {
