@@ -113,7 +113,9 @@ namespace DeviceExplorer
                     // A KeyNotFoundException for one category is logged, and that category is
                     // skipped without stopping the loop.
                     string categoryName = DriverAssociations.GetPath(devicePath);
-                    ((DeviceParametersNode)GetNode(categoryName)).CompatibleTypeNames().Add(devicePath);
+                    DeviceParametersNode categoryNode = GetNode(categoryName) as DeviceParametersNode;
+                    if (categoryNode != null)
+                        categoryNode.CompatibleTypeNames().Add(devicePath);
                 }
                 catch (System.Collections.Generic.KeyNotFoundException ex)
                 {
