@@ -138,11 +138,12 @@ namespace DeviceExplorer
                 var category = categories[index];
                 try
                 {
-                    // The node returned here is cast to a parameter node, which holds only for
-                    // folders this class creates; an empty path returns the root and the cast
-                    // fails.
+                    // Only folders this class creates are parameter nodes; an empty path returns
+                    // the root, which is skipped.
                     var folder = DriverAssociations.GetPath(category);
-                    ((DeviceParameters.DeviceParameterNode)CreateSubTreeFromPath(folder)).GetParameterNames().Add(category);
+                    var folderNode = CreateSubTreeFromPath(folder) as DeviceParameters.DeviceParameterNode;
+                    if (folderNode != null)
+                        folderNode.GetParameterNames().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
