@@ -130,7 +130,9 @@ namespace DeviceExplorer
                 try
                 {
                     string path = DriverAssociations.GetPath(category);
-                    ((DeviceParameterNode)EnsurePath(path)).GetCompatibleTypeNames().Add(category);
+                    DeviceParameterNode categoryNode = EnsurePath(path) as DeviceParameterNode;
+                    if (categoryNode != null)
+                        categoryNode.GetCompatibleTypeNames().Add(category);
                 }
                 catch (KeyNotFoundException knfe)
                 {
