@@ -123,10 +123,11 @@ namespace DeviceExplorer
                 try
                 {
                     var path = DriverAssociations.GetPath(category);
-                    // The cast assumes the node found for a category path is a DeviceNode; an
-                    // empty path returns this service node, which would make the cast throw.
-                    var drivers = (DeviceNode)this.FindByPath(path);
-                    drivers.GetCategories().Add(category);
+                    // An empty path returns this service node, which is not a DeviceNode and is
+                    // skipped.
+                    var drivers = this.FindByPath(path) as DeviceNode;
+                    if (drivers != null)
+                        drivers.GetCategories().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
