@@ -148,7 +148,9 @@ namespace DeviceExplorer
                 try
                 {
                     string path = DriverAssociations.GetPath(category);
-                    ((DeviceConfigNode)this.GetOrCreatePathNode(path)).GetTypeNames().Add(category);
+                    DeviceConfigNode categoryNode = this.GetOrCreatePathNode(path) as DeviceConfigNode;
+                    if (categoryNode != null)
+                        categoryNode.GetTypeNames().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
