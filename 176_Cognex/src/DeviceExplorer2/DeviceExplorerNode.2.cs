@@ -102,7 +102,9 @@ isEnabled = d;
                     // A category without an associated path throws KeyNotFoundException; it is
                     // logged and skipped, so the other categories still get their folders.
                     string path = DriverAssociations.GetPath( category );
-                    ((DeviceConnectionSink)FindOrCreateNode(path)).bhqpXHd74().Add(category);
+                    DeviceConnectionSink sink = FindOrCreateNode(path) as DeviceConnectionSink;
+                    if (sink != null)
+                        sink.bhqpXHd74().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
