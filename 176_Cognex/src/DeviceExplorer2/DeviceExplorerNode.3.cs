@@ -110,7 +110,9 @@ namespace DeviceExplorer2
             {
                 try
                 {
-                    ((DeviceCategoryNode)GetOrCreateNode(DriverAssociations.GetPath(category))).GetDeviceNames().Add(category);
+                    var categoryNode = GetOrCreateNode(DriverAssociations.GetPath(category)) as DeviceCategoryNode;
+                    if (categoryNode != null)
+                        categoryNode.GetDeviceNames().Add(category);
                 }
                 catch (KeyNotFoundException ex)
                 {
