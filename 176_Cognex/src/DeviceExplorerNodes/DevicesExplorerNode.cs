@@ -148,10 +148,11 @@ namespace DeviceExplorerNodes
                 try
                 {
                     var path = DriverAssociations.GetPath(device);
-                    var node = (DeviceExplorer2.DeviceExplorerNode)FindNodeByPath(path);
+                    var node = FindNodeByPath(path) as DeviceExplorer2.DeviceExplorerNode;
                     // Records the category name on its folder node. Unknown categories are logged
                     // at trace level and skipped.
-                    node.GetChildNodeNames().Add(device);
+                    if (node != null)
+                        node.GetChildNodeNames().Add(device);
                 }
                 catch (KeyNotFoundException ex)
                 {
