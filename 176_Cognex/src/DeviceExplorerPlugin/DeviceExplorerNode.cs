@@ -110,7 +110,9 @@ namespace DeviceExplorerPlugin
         try
         {
           var path = DriverAssociations.GetPath(deviceCategory);
-          ((DeviceConfigurationNode)this.PresenceNodeOfType(path)).GetLabels().Add(deviceCategory);
+          var categoryNode = this.PresenceNodeOfType(path) as DeviceConfigurationNode;
+          if (categoryNode != null)
+            categoryNode.GetLabels().Add(deviceCategory);
         }
         catch (KeyNotFoundException ex)
         {
