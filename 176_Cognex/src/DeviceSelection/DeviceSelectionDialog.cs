@@ -87,9 +87,12 @@ namespace DeviceSelection
 			{
 				return;
 			}
-			// Clearing the selection outside loading would make SelectedItem null and this
-			// cast-and-call throw.
-			SetSelectedDeviceName(((DeviceItem)ListBox1.SelectedItem).GetHandleName());
+			// Clearing the selection leaves the last chosen name in place.
+			DeviceItem item = (DeviceItem)ListBox1.SelectedItem;
+			if (item != null)
+			{
+				SetSelectedDeviceName(item.GetHandleName());
+			}
 		}
 
 		private void OnLoaded(object sender, RoutedEventArgs e)
