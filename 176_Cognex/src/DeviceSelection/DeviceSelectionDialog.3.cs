@@ -52,7 +52,9 @@ namespace DeviceSelection
             // selected.
             if (isLoading)
                 return;
-            SetSelectedDeviceName(((DeviceItem)ListBox1.SelectedItem).GetDeviceName());
+            var item = (DeviceItem)ListBox1.SelectedItem;
+            if (item != null)
+                SetSelectedDeviceName(item.GetDeviceName());
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)
