@@ -119,7 +119,11 @@ namespace DriverSelection
             }
 
             // Set the selected device name as the selection changes
-            this.deviceName = ((DriverItem)this.ListBox1.SelectedItem).GetDriverName();
+            var item = (DriverItem)this.ListBox1.SelectedItem;
+            if (item != null)
+            {
+                this.deviceName = item.GetDriverName();
+            }
         }
 
         /// <summary>
