@@ -51,12 +51,12 @@ namespace SimulationMenu
             return device.SimulationEnabled ? new ContextMenuEntryMetadata
             {
                 Header = global::Cognex.Designer.Devices.IDE.Properties.Resources.ChangeSimulation,
-                Category = Cognex.Designer.Devices.IDE.Properties.Resources._Simulation,
+                Category = "1Simulation",
                 Order = 1
             } : new ContextMenuEntryMetadata
             {
                 Header = Cognex.Designer.Devices.IDE.Properties.Resources.Simulate,
-                Category = Cognex.Designer.Devices.IDE.Properties.Resources._Simulation,
+                Category = "1Simulation",
                 Order = 1
             };
         }
