@@ -54,7 +54,7 @@ namespace SimulationMenus
 						{
 							simpleContextMenuEntryMetadata = new SimpleContextMenuEntryMetadata(Resources.Simulate);
 						}
-						simpleContextMenuEntryMetadata.Category = "Simulation";
+						simpleContextMenuEntryMetadata.Category = "1Simulation";
 						simpleContextMenuEntryMetadata.Order = 1.0;
 						return simpleContextMenuEntryMetadata;
 					}
