@@ -98,8 +98,12 @@ namespace Cognex.Designer.Windows.Functions
 
 			public void RefreshThreads()
 			{
+				TaskScheduler previous = Scheduler;
 				// The current Scheduler is passed back in, so a refresh can reuse or replace it.
 				Scheduler = ProcessorLockedThreadHelper.GetTaskScheduler(this, $"{((ICpuScheduler)this).Name} ", Scheduler);
+				// A core-locked scheduler that was replaced is disposed, so its threads end.
+				if (previous != Scheduler)
+					(previous as IDisposable)?.Dispose();
 			}
 		}
 
