@@ -207,7 +207,11 @@ namespace Cognex.Designer.Windows.Functions
             {
                 // The previous scheduler is passed in so the helper can replace it when threads
                 // are refreshed.
+                TaskScheduler previous = Scheduler;
                 Scheduler = ProcessorLockedThreadHelper.GetTaskScheduler(this, ((ICpuScheduler) this).Name + "." + "TaskScheduler", Scheduler);
+                // A core-locked scheduler that was replaced is disposed, so its threads end.
+                if (previous != Scheduler)
+                    (previous as IDisposable)?.Dispose();
             }
         }
     }
