@@ -451,7 +451,11 @@ namespace Cognex.Designer.Database.Services.Internal
                 cancellationTokenSource = new CancellationTokenSource();
 
                 // Create new scheduler
+                TaskScheduler previous = ParallelRegionScheduler;
                 ParallelRegionScheduler = ProcessorLockedThreadHelper.GetTaskScheduler(this, Resources.StateMachineIO + Name + Resources.RecordingThread, ParallelRegionScheduler);
+                // A core-locked scheduler that was replaced is disposed, so its threads end.
+                if (previous != ParallelRegionScheduler)
+                    (previous as IDisposable)?.Dispose();
             }
         }
         #endregion
