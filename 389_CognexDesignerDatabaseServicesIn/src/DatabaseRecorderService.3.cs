@@ -394,7 +394,11 @@ namespace Cognex.Designer.Database.Services.Internal
                 m_cts = new CancellationTokenSource();
                 // Passes the current scheduler to the helper, along with this service as the
                 // ICpuScheduler.
+                TaskScheduler previous = m_parallelRegionScheduler;
                 m_parallelRegionScheduler = ProcessorLockedThreadHelper.GetTaskScheduler(this, "ParallelRegion for " + Name + " database-recorder service", m_parallelRegionScheduler);
+                // A core-locked scheduler that was replaced is disposed, so its threads end.
+                if (previous != m_parallelRegionScheduler)
+                    (previous as IDisposable)?.Dispose();
             }
         }
 
