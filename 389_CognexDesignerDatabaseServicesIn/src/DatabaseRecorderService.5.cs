@@ -394,7 +394,11 @@ namespace Cognex.Designer.Database.Services.Internal
         this.Cleanup();
         this.poolShutdownHandle = new CancellationTokenSource(); // Prepare pool shutdown.
 
+        TaskScheduler previous = this.ParallelRegionScheduler;
         this.ParallelRegionScheduler = ProcessorLockedThreadHelper.GetTaskScheduler(this, "Database Recorder [" + this.Name + "]", this.ParallelRegionScheduler);
+        // A core-locked scheduler that was replaced is disposed, so its threads end.
+        if (previous != this.ParallelRegionScheduler)
+          (previous as IDisposable)?.Dispose();
       }
     }
 
