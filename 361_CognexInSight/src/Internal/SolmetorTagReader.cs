@@ -190,6 +190,7 @@ namespace Cognex.InSight.Internal
                     default:
                         {
                             int length = reader.ReadInt32();
+                            if (length < 0) throw new InvalidDataException("Invalid tag data length " + length);
                             reader.BaseStream.Position += length; // no match, skip
                         }
                         break;
