@@ -656,12 +656,14 @@ namespace DeviceNodes
         private void AttachHandleEvents()
         {
             // The name-change handler moves to the current device's handle; when there is no
-            // device, the previous handle stays attached.
+            // device, no handle stays attached.
             if (deviceHandle != null)
                 deviceHandle.NameChanged -= OnHandleNameChanged;
 
             if (this.GetDevice() != null)
                 deviceHandle = (Handle)this.GetDevice().Handle;
+            else
+                deviceHandle = null;
 
             if (deviceHandle != null)
                 deviceHandle.NameChanged += OnHandleNameChanged;
