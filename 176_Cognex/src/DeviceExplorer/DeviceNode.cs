@@ -787,8 +787,11 @@ namespace DeviceExplorer
             }
             if (this.GetDevice() != null)
             {
-                // A null device keeps the previous handle, which is then subscribed to again.
                 this.componentHandle = this.GetDevice().Handle;
+            }
+            else
+            {
+                this.componentHandle = null;
             }
             if (this.componentHandle != null)
             {
