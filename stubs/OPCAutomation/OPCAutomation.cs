@@ -22,6 +22,8 @@ namespace OPCAutomation
         OPCStatusCommFailure = 24, OPCStatusOutOfService = 28,
     }
 
+    public delegate void DIOPCServerEvent_ServerShutDownEventHandler(string Reason);
+
     public class OPCServer
     {
         internal OPCMemoryServer Memory;
@@ -42,11 +44,24 @@ namespace OPCAutomation
                 throw new COMException("The server is already connected", unchecked((int)0x80004005));
             }
             Memory = OPCMemoryServer.Find(ProgID);
+            Memory.ShutDown += OnShutDown;
             OPCGroups = new OPCGroups(this);
+        }
+
+        /// <summary>Raised when the connected server shuts down.</summary>
+        public event DIOPCServerEvent_ServerShutDownEventHandler ServerShutDown;
+
+        void OnShutDown(string reason)
+        {
+            ServerShutDown?.Invoke(reason);
         }
 
         public void Disconnect()
         {
+            if (Memory != null)
+            {
+                Memory.ShutDown -= OnShutDown;
+            }
             Memory = null;
             OPCGroups = null;
         }

@@ -42,12 +42,21 @@ namespace OPCAutomation
             }
         }
 
+        /// <summary>Raised with a reason when the server is unregistered: it shuts down for the clients connected to it.</summary>
+        internal event Action<string> ShutDown;
+
         public static void Unregister(string name)
         {
+            OPCMemoryServer server;
             lock (Servers)
             {
+                if (!Servers.TryGetValue(name, out server))
+                {
+                    return;
+                }
                 Servers.Remove(name);
             }
+            server.ShutDown?.Invoke("The server '" + name + "' was unregistered");
         }
 
         internal static string[] Names()
