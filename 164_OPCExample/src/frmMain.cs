@@ -131,7 +131,16 @@ namespace OPCExample
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
+				DIOPCServerEvent_ServerShutDownEventHandler value2 = new DIOPCServerEvent_ServerShutDownEventHandler(this.opcServer_ServerShutDown);
+				if (this._m_oServer != null)
+				{
+					this._m_oServer.ServerShutDown -= value2;
+				}
 				this._m_oServer = value;
+				if (this._m_oServer != null)
+				{
+					this._m_oServer.ServerShutDown += value2;
+				}
 			}
 		}
 
