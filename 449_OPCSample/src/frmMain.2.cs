@@ -19,6 +19,7 @@ namespace OPCSample
 				else
 				{
 					m_oServer = new OPCAutomation.OPCServerClass();
+					m_oServer.ServerShutDown += m_oServer_ServerShutDown;
 				}
 				m_oServer.Connect(sServerName, sNodeName);
 				m_bServerConnected = true;
