@@ -134,6 +134,16 @@ namespace Tests.OPC
         }
 
         [Fact]
+        public void ServerShutdownClearsTheTagsAndTheConnection()
+        {
+            StartServer();
+            Sensors.SetSelected(0, true);
+            OPCMemoryServer.Unregister(serverName);
+            Assert.False(Get<bool>("m_bServerConnected"));
+            Assert.Empty(Tags.Items);
+        }
+
+        [Fact]
         public void ServerThatIsNotThereLeavesTheWindowDisconnected()
         {
             form.Show();
