@@ -67,7 +67,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 		{
 			get
 			{
-				return SharedCurrentScale;
+				return scale != null ? scale.ScaleX : SharedCurrentScale;
 			}
 			set
 			{
@@ -224,6 +224,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			else if (e.Data.GetDataPresent(DropDataFormat.BaseNodeListDataFormat))
 			{
 				nodes = DropDataFormat.GetBaseNodeList(e.Data);
+				// Templates are pasted into the page, so the point is taken relative to the page.
+				pointFromAdorner = e.GetPosition((IInputElement)_page);
 				DropTemplates(nodes, pointFromAdorner);
 			}
 		}
@@ -283,9 +285,9 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
 			IElement current = (IElement)ElementTreeHelper.GetElement(source, false);
 			if (current == null)
 			{
-				// A Tag of -1 marks visuals outside the page that must not react. Convert.ToInt32
-				// turns a null Tag into 0, so untagged visuals fall through to the page.
-				if (Convert.ToInt32(source.Tag) == -1)
+				// A Tag of -1 marks visuals outside the page that must not react. Untagged visuals
+				// fall through to the page.
+				if (object.Equals(source.Tag, -1))
 				{
 					return;
 				}

@@ -73,7 +73,7 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
         {
             get
             {
-                return SharedCurrentScale;
+                return scale != null ? scale.ScaleX : SharedCurrentScale;
             }
             set
             {
@@ -192,8 +192,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             ZoomControlViewModel.ValueChanged -= ZoomControlViewModel_ValueChanged;
             ZoomControlViewModel.SetScaleValue(value);
             ZoomControlViewModel.ValueChanged += ZoomControlViewModel_ValueChanged;
-            // The scale is stored statically, so every editor instance reads the last scale set by
-            // any of them.
+            // The scale is also stored statically, so the last scale set by any editor instance
+            // stays available.
             SharedCurrentScale = value;
         }
 
@@ -211,8 +211,9 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             base.OnSubjectChanged();
             if (Subject != null)
             {
-                // Subscribes on every non-null subject. It unsubscribes only when the subject
+                // Subscribes once for a non-null subject. It unsubscribes when the subject
                 // becomes null.
+                UIHelper.Selection.SelectionChanged -= Selection_SelectionChanged;
                 UIHelper.Selection.SelectionChanged += Selection_SelectionChanged;
                 page = (Page)base.Subject;
                 ((UIElement)page).AllowDrop = true;
@@ -530,7 +531,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             else if (e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 List<IBaseNode> graphicalNodes = DropDataFormat.GetBaseNodeList(e.Data);
-                DoPasteFromDataObject(graphicalNodes, position);
+                // Templates are pasted into the page, so the point is taken relative to the page.
+                DoPasteFromDataObject(graphicalNodes, e.GetPosition((IInputElement)page));
             }
         }
 
@@ -567,9 +569,8 @@ namespace Cognex.Designer.HMI.IDE.DocumentEditors
             IElement element = ElementTreeHelper.GetElement(frameworkElement, ignoreArranged: false);
             if (element == null)
             {
-                // Visuals tagged -1 are ignored by the editor. Convert.ToInt32 turns a null Tag
-                // into 0, so untagged visuals are not skipped.
-                if (Convert.ToInt32(frameworkElement.Tag) == -1)
+                // Visuals tagged -1 are ignored by the editor. Untagged visuals are not skipped.
+                if (object.Equals(frameworkElement.Tag, -1))
                 {
                     return;
                 }
