@@ -2,7 +2,7 @@ namespace Cognex.Explorer.Properties
 {
 	/// <summary>
 	/// The texts that the newer explorer names in full as Properties.Strings (no .resx of them is in the
-	/// sources: each text is read from its key name, as in Strings.2.cs).
+	/// sources: each text is read from its key name, as in Strings.NewerExplorer.cs).
 	/// </summary>
 	internal sealed class Strings
 	{
