@@ -50,9 +50,7 @@ namespace Cognex.Designer.Core.Expressions.Internal
                     continue;
                 }
 
-                var nodeAttributes = allNodeAttributes;
-
-                foreach (var a in nodeAttributes)
+                foreach (var a in allNodeAttributes)
                 {
                     NodeTypes.Add(a.Semantic, c);
                 }
@@ -216,9 +214,7 @@ namespace Cognex.Designer.Core.Expressions.Internal
 
             try
             {
-                var createdNode = (ExpressionNode)Activator.CreateInstance(NodeTypes[semantic], token, semantic, children);
-
-                return createdNode;
+                return (ExpressionNode)Activator.CreateInstance(NodeTypes[semantic], token, semantic, children);
             }
             catch (ExpressionException)
             {
