@@ -93,7 +93,7 @@ namespace Cognex.Designer.InSight.Multicam.Device
             Run,
             Disconnected,
 
-            // the names the connect code (InSightDevice.9.cs) gives: the camera's design mode, and its running (online) mode
+            // the names the connect code (InSightDevice.ConnectAndAutoFocus.cs) gives: the camera's design mode, and its running (online) mode
             Design = Program,
             Online = Run
         }
