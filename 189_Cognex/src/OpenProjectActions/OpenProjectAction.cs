@@ -8,7 +8,7 @@ using Cognex.Designer.VisionPro.IDE.Internal.ProjectSelection;
 using Du6LWdhqhUwYDACWFJ;
 using Resources = Cognex.Designer.Properties.Resources;
 
-namespace GL6YyZ73QRtB5Jv3XZ
+namespace OpenProjectActions
 {
 	using StringLookup = Du6LWdhqhUwYDACWFJ.StringLookup; // a global namespace StringLookup (the obfuscator stand-in) hides the class otherwise
 	/// <summary>
