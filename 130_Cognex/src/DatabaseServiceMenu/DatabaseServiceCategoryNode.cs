@@ -8,7 +8,7 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.ServiceLocator;
 using Cognex.Designer.Core.Internal;
 using System.Composition;
-using DIdik1Ao6WJxn66Ckq;
+using DatabaseConnectionNodes;
 using ResourceAccess;
 
 namespace DatabaseServiceMenu

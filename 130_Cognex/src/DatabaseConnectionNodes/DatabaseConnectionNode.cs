@@ -14,7 +14,7 @@ using Cognex.Designer.IDE.Internal;
 using ijayMFxLFSHPvtGkPv;
 using TableExplorer;
 
-namespace DIdik1Ao6WJxn66Ckq
+namespace DatabaseConnectionNodes
 {
 	internal partial class DatabaseConnectionNode : ProjectComponentNode
 	{
