@@ -7,7 +7,7 @@ namespace Cognex.Designer.InSight.Multicam
     /// Wraps one property for an editor; each callback is optional, and a missing one means the
     /// property counts as available and showing or clicking does nothing.
     /// </summary>
-    internal class PropertyWrapper<T> : ivlHV1kE8Gv8iWaOg2.FsmwlBM4RWIpSkREJw<T>, lgTCkH7Hm5XV2WMuqF.Wuw8gXDf3c3YiPPlwN
+    internal class PropertyWrapper<T> : PropertyWrapperBase.FsmwlBM4RWIpSkREJw<T>, PropertyWrapperCallbacks.Wuw8gXDf3c3YiPPlwN
     {
         private readonly Func<T, bool> isAvailable;
         private readonly Action<T> onShow;

@@ -2,7 +2,7 @@
 // this part's DesignerProperty<T> (built, as the wrapper is, from an owner and a SimplePropertyDescriptor<T>); the
 // interface is what an editor asks of a wrapped property: whether it is available, that it is shown, that it is clicked.
 
-namespace ivlHV1kE8Gv8iWaOg2
+namespace PropertyWrapperBase
 {
     internal class FsmwlBM4RWIpSkREJw<T> : global::Designer.Properties.DesignerProperty<T>
     {
@@ -20,7 +20,7 @@ namespace ivlHV1kE8Gv8iWaOg2
     }
 }
 
-namespace lgTCkH7Hm5XV2WMuqF
+namespace PropertyWrapperCallbacks
 {
     internal interface Wuw8gXDf3c3YiPPlwN
     {
