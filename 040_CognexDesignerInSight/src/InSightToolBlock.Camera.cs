@@ -342,7 +342,7 @@ namespace Cognex.Designer.InSight
                     this.DownloadSheetNow();
                     return;
                 }
-                this.InSight.CogSocket.Sheet.SheetBlockName = (string)Handle.Name;
+                this.InSight.CogSocket.Sheet.SheetBlockName = Handle.Name;
                 this.StartSheetLoad();
                 // The initialization flag is cleared so that a later call does not start the load
                 // again.
