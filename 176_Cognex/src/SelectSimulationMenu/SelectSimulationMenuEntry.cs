@@ -1,4 +1,4 @@
-namespace ySvQuqOM88I9cddVFC
+namespace SelectSimulationMenu
 {
     using System.Collections.Generic;
     using System.Composition;
