@@ -1,4 +1,4 @@
-namespace SWCLV9J2SDqAyejhbo
+namespace ImagerSelection
 {
 	using System;
 	using System.CodeDom.Compiler;
