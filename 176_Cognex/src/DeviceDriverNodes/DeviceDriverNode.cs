@@ -1,4 +1,4 @@
-namespace IxlDgAPaH4Geq2NbqN
+namespace DeviceDriverNodes
 {
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Internal;
