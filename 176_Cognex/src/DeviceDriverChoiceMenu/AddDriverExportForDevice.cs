@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Composition;
 using System.Linq;
 
-namespace C5gwLuwKUEe8QdjtVm
+namespace DeviceDriverChoiceMenu
 {
     [Shared]
     [ExportContextMenuEntry(typeof(Resources), "_Add", null, OrderSet = 1, CategorySet="0Custom")]
