@@ -21,7 +21,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Diagnostics.Logging;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes;
 using Cognex.ServiceLocator;
-using DeviceExplorer3;
+using DeviceManagerExplorer;
 
 using static Cognex.Designer.Themes.Images;
 

@@ -23,7 +23,7 @@ using System.Composition;
 using DeviceExplorer;
 using DeviceExplorer2;
 
-namespace DeviceExplorer3
+namespace DeviceManagerExplorer
 {
     [Shared]
     [Export(typeof (IDevService))]
