@@ -7,7 +7,7 @@ namespace Cognex.Designer.InSight.Multicam
     /// Wraps one property for an editor; each callback is optional, and a missing one means the
     /// property counts as available and showing or clicking does nothing.
     /// </summary>
-    internal class PropertyWrapper<T> : PropertyWrapperBase.FsmwlBM4RWIpSkREJw<T>, PropertyWrapperCallbacks.Wuw8gXDf3c3YiPPlwN
+    internal class PropertyWrapper<T> : PropertyWrapperContracts.PropertyWrapperBase<T>, PropertyWrapperContracts.IPropertyWrapperCallbacks
     {
         private readonly Func<T, bool> isAvailable;
         private readonly Action<T> onShow;
@@ -28,25 +28,25 @@ namespace Cognex.Designer.InSight.Multicam
             this.onClick = onClick;
         }
 
-        public bool Lc3MGYiPPl()
+        public bool IsAvailable()
         {
             if (this.isAvailable != null)
             {
                 // Reads the property's current value on every call and passes it to the predicate.
-                return this.isAvailable(this.U5mXpvhb3W());
+                return this.isAvailable(this.CurrentValue());
             }
             return true;
         }
 
-        public void UN1MRgTCkH()
+        public void Show()
         {
             if (this.onShow != null)
             {
-                this.onShow(this.U5mXpvhb3W());
+                this.onShow(this.CurrentValue());
             }
         }
 
-        public void xm5MYXV2WM()
+        public void Click()
         {
             if (this.onClick != null)
             {

@@ -1,36 +1,36 @@
-// PropertyWrapper (this part) names its base class and its interface by the names the obfuscator gave them. The base is
+// The base class and the interface of PropertyWrapper (this part). The base is
 // this part's DesignerProperty<T> (built, as the wrapper is, from an owner and a SimplePropertyDescriptor<T>); the
 // interface is what an editor asks of a wrapped property: whether it is available, that it is shown, that it is clicked.
 
-namespace PropertyWrapperBase
+namespace PropertyWrapperContracts
 {
-    internal class FsmwlBM4RWIpSkREJw<T> : global::Designer.Properties.DesignerProperty<T>
+    internal class PropertyWrapperBase<T> : global::Designer.Properties.DesignerProperty<T>
     {
-        public FsmwlBM4RWIpSkREJw()
+        public PropertyWrapperBase()
         {
         }
 
-        public FsmwlBM4RWIpSkREJw(object owner, Cognex.Designer.InSight.Multicam.SimplePropertyDescriptor<T> options)
+        public PropertyWrapperBase(object owner, Cognex.Designer.InSight.Multicam.SimplePropertyDescriptor<T> options)
             : base(owner, options)
         {
         }
 
         /// <summary>The property's current value.</summary>
-        protected T U5mXpvhb3W() => GetValue();
+        protected T CurrentValue() => GetValue();
     }
 }
 
-namespace PropertyWrapperCallbacks
+namespace PropertyWrapperContracts
 {
-    internal interface Wuw8gXDf3c3YiPPlwN
+    internal interface IPropertyWrapperCallbacks
     {
         /// <summary>Whether the property is available now.</summary>
-        bool Lc3MGYiPPl();
+        bool IsAvailable();
 
         /// <summary>The property is shown.</summary>
-        void UN1MRgTCkH();
+        void Show();
 
         /// <summary>The property is clicked.</summary>
-        void xm5MYXV2WM();
+        void Click();
     }
 }
