@@ -21,7 +21,7 @@ namespace CompletionSync
         /// One shared tree for every instance. Each rebuild clears its direct children and fills
         /// them again, so two rebuilds running at the same time would mix their output.
         /// </summary>
-        private static readonly skXljuykyB4E182935.SymbolNode rootNode;
+        private static readonly OutlineNodes.SymbolNode rootNode;
 
         private static readonly ICSharpCode.NRefactory.CSharp.CSharpParser parser;
 
@@ -202,7 +202,7 @@ namespace CompletionSync
         /// Writes the node as a block and recurses into each namespace child. The indent grows by
         /// two units for each level, and each unit is one copy of a string from the string table.
         /// </summary>
-        private static void WriteNode(skXljuykyB4E182935.SymbolNode node, System.Text.StringBuilder builder, int indent = 0)
+        private static void WriteNode(OutlineNodes.SymbolNode node, System.Text.StringBuilder builder, int indent = 0)
         {
             AppendText(builder, Indent(indent));
             AppendFormat2(builder, LookupString(1642), GetNodeKey(node));
@@ -342,7 +342,7 @@ namespace CompletionSync
         {
             InitializeHost();
             log = (NLog.Logger)CreateLogger();
-            var root = new skXljuykyB4E182935.SymbolNode();
+            var root = new OutlineNodes.SymbolNode();
             SetNodeName(root, StringTable.MFHgvsMYti(1972));
             rootNode = root;
             parser = new ICSharpCode.NRefactory.CSharp.CSharpParser();
@@ -408,7 +408,7 @@ namespace CompletionSync
 
         internal static object GetNodeName(object node)
         {
-            return ((skXljuykyB4E182935.SymbolNode)node).Name;
+            return ((OutlineNodes.SymbolNode)node).Name;
         }
 
         internal static object AppendFormat3(object builder, object format, object first, object second)
@@ -463,7 +463,7 @@ namespace CompletionSync
 
         internal static void SetNodeName(object node, object name)
         {
-            ((skXljuykyB4E182935.SymbolNode)node).Name = (string)name;
+            ((OutlineNodes.SymbolNode)node).Name = (string)name;
         }
 
         internal static object AppendFormat2(object builder, object format, object argument)
@@ -488,7 +488,7 @@ namespace CompletionSync
 
         internal static object GetNodeKey(object node)
         {
-            return ((skXljuykyB4E182935.SymbolNode)node).QwdxbIBNWM();
+            return ((OutlineNodes.SymbolNode)node).QwdxbIBNWM();
         }
 
         internal static object GetFunctionManager()
@@ -503,7 +503,7 @@ namespace CompletionSync
 
         internal static void ClearNodeChildren(object children)
         {
-            ((System.Collections.Generic.Dictionary<string, skXljuykyB4E182935.SymbolNode>)children).Clear();
+            ((System.Collections.Generic.Dictionary<string, OutlineNodes.SymbolNode>)children).Clear();
         }
 
         internal static object GetTags(object tagManager)

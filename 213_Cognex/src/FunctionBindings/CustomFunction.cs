@@ -1,6 +1,6 @@
 using Cognex.Designer.Core.Functions;
 using System;
-using FunctionBase = skXljuykyB4E182935.SymbolNode;
+using FunctionBase = OutlineNodes.SymbolNode;
 using System.Runtime.CompilerServices;
 namespace FunctionBindings
 {

@@ -1,7 +1,7 @@
 using System;
 
 using Cognex.Designer.Core.Functions;
-using FunctionBase = skXljuykyB4E182935.SymbolNode;
+using FunctionBase = OutlineNodes.SymbolNode;
 
 namespace FunctionDefinitions
 {

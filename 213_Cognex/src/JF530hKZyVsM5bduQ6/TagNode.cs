@@ -1,6 +1,6 @@
 using System;
 
-using skXljuykyB4E182935;
+using OutlineNodes;
 
 namespace JF530hKZyVsM5bduQ6
 {

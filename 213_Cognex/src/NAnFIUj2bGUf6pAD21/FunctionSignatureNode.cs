@@ -1,6 +1,6 @@
 using System;
 using Cognex.Designer.Core.Functions;
-using skXljuykyB4E182935;
+using OutlineNodes;
 
 namespace NAnFIUj2bGUf6pAD21
 {

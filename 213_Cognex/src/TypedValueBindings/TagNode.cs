@@ -1,5 +1,5 @@
 using System;
-using skXljuykyB4E182935;
+using OutlineNodes;
 
 namespace TypedValueBindings
 {

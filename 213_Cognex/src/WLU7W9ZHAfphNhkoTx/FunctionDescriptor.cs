@@ -2,7 +2,7 @@ namespace WLU7W9ZHAfphNhkoTx
 {
    using System;
    using Cognex.Designer.Core.Functions;
-   using FunctionDescriptorBase = skXljuykyB4E182935.SymbolNode;
+   using FunctionDescriptorBase = OutlineNodes.SymbolNode;
 
    /// <summary>
    /// Describes the arguments and the return type of a function.

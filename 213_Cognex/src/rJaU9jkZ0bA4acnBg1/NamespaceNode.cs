@@ -1,4 +1,4 @@
-using skXljuykyB4E182935;
+using OutlineNodes;
 
 namespace rJaU9jkZ0bA4acnBg1
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using Cognex.Designer.Scripting.CSharp.IDE;
 
-namespace skXljuykyB4E182935
+namespace OutlineNodes
 {
     /// <summary>
     /// A node of the outline of tags and functions that script completion is given (as the built
