@@ -124,7 +124,7 @@ namespace CompletionSync
                 for (var index = 0; index < array.Length - 1; index++)
                 {
                     var text = array[index];
-                    var namespaceNode = new rJaU9jkZ0bA4acnBg1.NamespaceNode
+                    var namespaceNode = new OutlineNamespaces.NamespaceNode
                     {
                         Name = text
                     };
@@ -166,7 +166,7 @@ namespace CompletionSync
                     for (var index = 0; index < array.Length - 1; index++)
                     {
                         var text = array[index];
-                        var namespaceNode = new rJaU9jkZ0bA4acnBg1.NamespaceNode
+                        var namespaceNode = new OutlineNamespaces.NamespaceNode
                         {
                             Name = text
                         };
@@ -214,7 +214,7 @@ namespace CompletionSync
             {
                 // The type must match exactly, so subclasses of NamespaceNode are not treated as
                 // namespaces here.
-                if (current.Value.GetType() == typeof(rJaU9jkZ0bA4acnBg1.NamespaceNode))
+                if (current.Value.GetType() == typeof(OutlineNamespaces.NamespaceNode))
                 {
                     AppendNewLine(builder);
                     AppendText(builder, IndentString(indent));

@@ -1,6 +1,6 @@
 using OutlineNodes;
 
-namespace rJaU9jkZ0bA4acnBg1
+namespace OutlineNamespaces
 {
     /// <summary>
     /// Adds no members; its type alone marks a node of the outline as a namespace.
