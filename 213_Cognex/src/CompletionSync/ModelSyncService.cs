@@ -141,7 +141,7 @@ namespace CompletionSync
                         parent = parent.v9qxjiutX7()[text];
                     }
                 }
-                var value = new NAnFIUj2bGUf6pAD21.FunctionSignatureNode();
+                var value = new OutlineFunctions.FunctionSignatureNode();
                 value.Name = array[array.Length - 1];
                 value.ValueType = current.ReturnType;
                 value.ArgumentDescriptors = current.Arguments;
@@ -251,7 +251,7 @@ namespace CompletionSync
                         AppendLine2(builder, LookupString(1828));
                     }
                 }
-                var function = current.Value as NAnFIUj2bGUf6pAD21.FunctionSignatureNode;
+                var function = current.Value as OutlineFunctions.FunctionSignatureNode;
                 if (function != null)
                 {
                     builder.Append((string)IndentString(indent));
@@ -438,12 +438,12 @@ namespace CompletionSync
 
         internal static System.Type ReturnTypeOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ValueType;
+            return ((OutlineFunctions.FunctionSignatureNode)function).ValueType;
         }
 
         internal static object ArgumentsOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ArgumentDescriptors;
+            return ((OutlineFunctions.FunctionSignatureNode)function).ArgumentDescriptors;
         }
 
         internal static object GetFunctionDefinition(object name, System.Type returnType, object arguments, bool flag)

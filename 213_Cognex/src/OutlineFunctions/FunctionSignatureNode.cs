@@ -2,7 +2,7 @@ using System;
 using Cognex.Designer.Core.Functions;
 using OutlineNodes;
 
-namespace NAnFIUj2bGUf6pAD21
+namespace OutlineFunctions
 {
     /// <summary>
     /// Data-only node pairing argument descriptors with a value type.
