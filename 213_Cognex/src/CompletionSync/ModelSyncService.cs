@@ -180,7 +180,7 @@ namespace CompletionSync
                             parent = parent.v9qxjiutX7()[text];
                         }
                     }
-                    var value = new JF530hKZyVsM5bduQ6.TagNode();
+                    var value = new OutlineTags.TagNode();
                     value.Name = array[array.Length - 1];
                     value.pG8xRSNUnU(current.DataType);
                     // Marks the tag by whether its full name contains a fixed marker string.
@@ -226,7 +226,7 @@ namespace CompletionSync
                 }
                 // These are separate checks, not else branches, so a node that matched the
                 // namespace branch is still tested as a tag and as a function.
-                var tag = current.Value as JF530hKZyVsM5bduQ6.TagNode;
+                var tag = current.Value as OutlineTags.TagNode;
                 if (tag != null && !tag.Qv3xivkpvE())
                 {
                     AppendText(builder, IndentString(indent));
@@ -423,7 +423,7 @@ namespace CompletionSync
 
         internal static System.Type ValueTypeOf(object tag)
         {
-            return ((JF530hKZyVsM5bduQ6.TagNode)tag).ixKx4Q5y6e();
+            return ((OutlineTags.TagNode)tag).ixKx4Q5y6e();
         }
 
         internal static object GetFriendlyName(System.Type type)
@@ -433,7 +433,7 @@ namespace CompletionSync
 
         internal static bool IsNodeVisible(object tag)
         {
-            return ((JF530hKZyVsM5bduQ6.TagNode)tag).TStxh0F5Q3();
+            return ((OutlineTags.TagNode)tag).TStxh0F5Q3();
         }
 
         internal static System.Type ReturnTypeOf(object function)

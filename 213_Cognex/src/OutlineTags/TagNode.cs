@@ -2,7 +2,7 @@ using System;
 
 using OutlineNodes;
 
-namespace JF530hKZyVsM5bduQ6
+namespace OutlineTags
 {
     /// <summary>
     /// A tag of the outline: its data type, whether it is left out of the written outline, and
