@@ -1,4 +1,4 @@
-namespace WLU7W9ZHAfphNhkoTx
+namespace FunctionDescriptors
 {
    using System;
    using Cognex.Designer.Core.Functions;
