@@ -17,7 +17,7 @@ using Cognex.Designer.Scripting.CSharp;
 using aq8rgyaPghV2qS9LnH;
 using oSGcUKMjaEboIP0Q74;
 using WxeMpWUcv4A88r91JT;
-using xIHCPIbbZneQf9is1H;
+using CompletionResults;
 using yOVxIcFxjWUDkCn8KK;
 
 namespace ScriptCompletion

@@ -1,4 +1,4 @@
-namespace xIHCPIbbZneQf9is1H
+namespace CompletionResults
 {
    using System.Collections.Generic;
    using ICSharpCode.AvalonEdit.CodeCompletion;
