@@ -10,7 +10,7 @@ using Cognex.Designer.Scripting.CSharp.IDE.CodeCompletion;
 using Cognex.Designer.IDE.Internal;
 
 
-namespace CodeCompletion2
+namespace CompletionDataFactories
 {
     class CompletionDataFactory : ICompletionDataFactory
     {
