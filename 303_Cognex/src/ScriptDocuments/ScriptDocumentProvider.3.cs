@@ -18,7 +18,7 @@ using Cognex.Designer.UI.Utils;
 using Cognex.Designer.Utils;
 using Cognex.ServiceLocator;
 using ScriptEditing;
-using ScriptEditor2;
+using ScriptPropertyPane;
 using ScriptToolbox;
 
 namespace ScriptDocuments

@@ -11,7 +11,7 @@ namespace ScriptEditorWindows
   {
     private bool contentLoaded;
 
-    public ScriptEditorView(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) // as the built ScriptEditor2.ScriptEditorPane takes it
+    public ScriptEditorView(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) // as the built ScriptPropertyPane.ScriptEditorPane takes it
     {
       this.InitializeComponent();
     }

@@ -3,7 +3,7 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.ToolWindows;
 using Cognex.Designer.Scripting.IDE.Documents.Internal;
 
-namespace ScriptEditor2
+namespace ScriptPropertyPane
 {
 	internal partial class ScriptEditorPane : EditorContent
 	{
