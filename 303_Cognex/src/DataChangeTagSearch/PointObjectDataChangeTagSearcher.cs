@@ -11,7 +11,7 @@ using System.Composition;
 using System.Linq;
 using System.Text.RegularExpressions;
 
-namespace ciuaFoEcK5jPmmw3Wu
+namespace DataChangeTagSearch
 {
   [Export(typeof(ISystemSearcher))]
   internal class PointObjectDataChangeTagSearcher : ComponentReferenceSearcher<IScriptableObject>
