@@ -7,7 +7,7 @@ using Cognex.Designer.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes.Internal;
 using Cognex.Designer.Scripting.IDE.Properties;
 
-namespace C1jgZhQHhSM0kcxkIS
+namespace ScriptCategoryNewMenu
 {
     [ExportContextMenuEntry(typeof (Resources), "_NewScript",
         CategorySet = "1New",
