@@ -6,7 +6,7 @@ using Cognex.Designer.IDE.Internal;
 using Cognex.Designer.Scripting.Internal;
 using Cognex.Designer.Scripting.IDE.Explorer.Nodes;
 
-namespace BRik7SDtqAA8R3fbkd
+namespace ScriptPointMenu
 {
     /// <summary>
     /// Adds a "Scripts" submenu to explorer nodes, with one entry per script point of the node.
