@@ -1,4 +1,4 @@
-namespace ScriptContextMenu2
+namespace NodeWithScriptsMenu
 {
     using DynamicBaseNodeContextMenuEntry = Cognex.Designer.IDE.Explorer.Internal.MenuItems.DynamicBaseNodeContextMenuEntry;
     using Cognex.Designer.Editor.Modes;
