@@ -21,7 +21,7 @@ namespace CompletionSync
         /// One shared tree for every instance. Each rebuild clears its direct children and fills
         /// them again, so two rebuilds running at the same time would mix their output.
         /// </summary>
-        private static readonly skXljuykyB4E182935.SymbolNode rootNode;
+        private static readonly OutlineNodes.SymbolNode rootNode;
 
         private static readonly ICSharpCode.NRefactory.CSharp.CSharpParser parser;
 
@@ -124,7 +124,7 @@ namespace CompletionSync
                 for (var index = 0; index < array.Length - 1; index++)
                 {
                     var text = array[index];
-                    var namespaceNode = new rJaU9jkZ0bA4acnBg1.NamespaceNode
+                    var namespaceNode = new OutlineNamespaces.NamespaceNode
                     {
                         Name = text
                     };
@@ -141,7 +141,7 @@ namespace CompletionSync
                         parent = parent.v9qxjiutX7()[text];
                     }
                 }
-                var value = new NAnFIUj2bGUf6pAD21.FunctionSignatureNode();
+                var value = new OutlineFunctions.FunctionSignatureNode();
                 value.Name = array[array.Length - 1];
                 value.ValueType = current.ReturnType;
                 value.ArgumentDescriptors = current.Arguments;
@@ -166,7 +166,7 @@ namespace CompletionSync
                     for (var index = 0; index < array.Length - 1; index++)
                     {
                         var text = array[index];
-                        var namespaceNode = new rJaU9jkZ0bA4acnBg1.NamespaceNode
+                        var namespaceNode = new OutlineNamespaces.NamespaceNode
                         {
                             Name = text
                         };
@@ -180,7 +180,7 @@ namespace CompletionSync
                             parent = parent.v9qxjiutX7()[text];
                         }
                     }
-                    var value = new JF530hKZyVsM5bduQ6.TagNode();
+                    var value = new OutlineTags.TagNode();
                     value.Name = array[array.Length - 1];
                     value.pG8xRSNUnU(current.DataType);
                     // Marks the tag by whether its full name contains a fixed marker string.
@@ -202,7 +202,7 @@ namespace CompletionSync
         /// Writes the node as a block and recurses into each namespace child. The indent grows by
         /// two units for each level, and each unit is one copy of a string from the string table.
         /// </summary>
-        private static void WriteNode(skXljuykyB4E182935.SymbolNode node, System.Text.StringBuilder builder, int indent = 0)
+        private static void WriteNode(OutlineNodes.SymbolNode node, System.Text.StringBuilder builder, int indent = 0)
         {
             AppendText(builder, Indent(indent));
             AppendFormat2(builder, LookupString(1642), GetNodeKey(node));
@@ -214,7 +214,7 @@ namespace CompletionSync
             {
                 // The type must match exactly, so subclasses of NamespaceNode are not treated as
                 // namespaces here.
-                if (current.Value.GetType() == typeof(rJaU9jkZ0bA4acnBg1.NamespaceNode))
+                if (current.Value.GetType() == typeof(OutlineNamespaces.NamespaceNode))
                 {
                     AppendNewLine(builder);
                     AppendText(builder, IndentString(indent));
@@ -226,7 +226,7 @@ namespace CompletionSync
                 }
                 // These are separate checks, not else branches, so a node that matched the
                 // namespace branch is still tested as a tag and as a function.
-                var tag = current.Value as JF530hKZyVsM5bduQ6.TagNode;
+                var tag = current.Value as OutlineTags.TagNode;
                 if (tag != null && !tag.Qv3xivkpvE())
                 {
                     AppendText(builder, IndentString(indent));
@@ -251,7 +251,7 @@ namespace CompletionSync
                         AppendLine2(builder, LookupString(1828));
                     }
                 }
-                var function = current.Value as NAnFIUj2bGUf6pAD21.FunctionSignatureNode;
+                var function = current.Value as OutlineFunctions.FunctionSignatureNode;
                 if (function != null)
                 {
                     builder.Append((string)IndentString(indent));
@@ -342,7 +342,7 @@ namespace CompletionSync
         {
             InitializeHost();
             log = (NLog.Logger)CreateLogger();
-            var root = new skXljuykyB4E182935.SymbolNode();
+            var root = new OutlineNodes.SymbolNode();
             SetNodeName(root, StringTable.MFHgvsMYti(1972));
             rootNode = root;
             parser = new ICSharpCode.NRefactory.CSharp.CSharpParser();
@@ -408,7 +408,7 @@ namespace CompletionSync
 
         internal static object GetNodeName(object node)
         {
-            return ((skXljuykyB4E182935.SymbolNode)node).Name;
+            return ((OutlineNodes.SymbolNode)node).Name;
         }
 
         internal static object AppendFormat3(object builder, object format, object first, object second)
@@ -423,7 +423,7 @@ namespace CompletionSync
 
         internal static System.Type ValueTypeOf(object tag)
         {
-            return ((JF530hKZyVsM5bduQ6.TagNode)tag).ixKx4Q5y6e();
+            return ((OutlineTags.TagNode)tag).ixKx4Q5y6e();
         }
 
         internal static object GetFriendlyName(System.Type type)
@@ -433,17 +433,17 @@ namespace CompletionSync
 
         internal static bool IsNodeVisible(object tag)
         {
-            return ((JF530hKZyVsM5bduQ6.TagNode)tag).TStxh0F5Q3();
+            return ((OutlineTags.TagNode)tag).TStxh0F5Q3();
         }
 
         internal static System.Type ReturnTypeOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ValueType;
+            return ((OutlineFunctions.FunctionSignatureNode)function).ValueType;
         }
 
         internal static object ArgumentsOf(object function)
         {
-            return ((NAnFIUj2bGUf6pAD21.FunctionSignatureNode)function).ArgumentDescriptors;
+            return ((OutlineFunctions.FunctionSignatureNode)function).ArgumentDescriptors;
         }
 
         internal static object GetFunctionDefinition(object name, System.Type returnType, object arguments, bool flag)
@@ -463,7 +463,7 @@ namespace CompletionSync
 
         internal static void SetNodeName(object node, object name)
         {
-            ((skXljuykyB4E182935.SymbolNode)node).Name = (string)name;
+            ((OutlineNodes.SymbolNode)node).Name = (string)name;
         }
 
         internal static object AppendFormat2(object builder, object format, object argument)
@@ -488,7 +488,7 @@ namespace CompletionSync
 
         internal static object GetNodeKey(object node)
         {
-            return ((skXljuykyB4E182935.SymbolNode)node).QwdxbIBNWM();
+            return ((OutlineNodes.SymbolNode)node).QwdxbIBNWM();
         }
 
         internal static object GetFunctionManager()
@@ -503,7 +503,7 @@ namespace CompletionSync
 
         internal static void ClearNodeChildren(object children)
         {
-            ((System.Collections.Generic.Dictionary<string, skXljuykyB4E182935.SymbolNode>)children).Clear();
+            ((System.Collections.Generic.Dictionary<string, OutlineNodes.SymbolNode>)children).Clear();
         }
 
         internal static object GetTags(object tagManager)

@@ -1,8 +1,8 @@
-namespace WLU7W9ZHAfphNhkoTx
+namespace FunctionDescriptors
 {
    using System;
    using Cognex.Designer.Core.Functions;
-   using FunctionDescriptorBase = skXljuykyB4E182935.SymbolNode;
+   using FunctionDescriptorBase = OutlineNodes.SymbolNode;
 
    /// <summary>
    /// Describes the arguments and the return type of a function.

@@ -1,8 +1,8 @@
 using System;
 
-using skXljuykyB4E182935;
+using OutlineNodes;
 
-namespace JF530hKZyVsM5bduQ6
+namespace OutlineTags
 {
     /// <summary>
     /// A tag of the outline: its data type, whether it is left out of the written outline, and

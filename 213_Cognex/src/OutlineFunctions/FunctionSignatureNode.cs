@@ -1,8 +1,8 @@
 using System;
 using Cognex.Designer.Core.Functions;
-using skXljuykyB4E182935;
+using OutlineNodes;
 
-namespace NAnFIUj2bGUf6pAD21
+namespace OutlineFunctions
 {
     /// <summary>
     /// Data-only node pairing argument descriptors with a value type.
