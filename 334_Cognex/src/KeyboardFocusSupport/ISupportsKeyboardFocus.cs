@@ -1,4 +1,4 @@
-namespace ojJTeidYICJNvOP95P
+namespace KeyboardFocusSupport
 {
   internal interface ISupportsKeyboardFocus
   {
