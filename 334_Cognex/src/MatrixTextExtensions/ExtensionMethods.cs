@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Media;
 
-namespace qs9SRUTYKBDl7SfBtK
+namespace MatrixTextExtensions
 {
 	internal static class ExtensionMethods
 	{
