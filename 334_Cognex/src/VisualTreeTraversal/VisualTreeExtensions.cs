@@ -3,7 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 
-namespace rl0OIOfO61lGnTYcTe
+namespace VisualTreeTraversal
 {
     /// <summary>
     /// Extension helpers that walk the WPF visual tree without loading anything extra.
