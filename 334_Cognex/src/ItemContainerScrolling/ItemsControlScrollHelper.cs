@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-namespace tkI303XS0rC1EGSvid
+namespace ItemContainerScrolling
 {
     /// <summary>
     /// Finds and caches the items panel and scroll viewer of an ItemsControl, and applies styles
