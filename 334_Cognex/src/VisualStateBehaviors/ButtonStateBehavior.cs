@@ -1,4 +1,4 @@
-using hygVcbKiPivhCKP9xo;
+using ButtonStateTargets;
 using molc8R5xfG3mKOgdE7;
 using PUxBRKvPEJdQk5scH4;
 using System;

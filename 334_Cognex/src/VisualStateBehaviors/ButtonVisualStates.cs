@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace hygVcbKiPivhCKP9xo
+namespace ButtonStateTargets
 {
     /// <summary>
     /// A control that lays out its own visual states; the button-state behavior asks it to refresh them.
