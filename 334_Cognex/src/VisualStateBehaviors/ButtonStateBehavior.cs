@@ -1,6 +1,6 @@
 using ButtonStateTargets;
 using molc8R5xfG3mKOgdE7;
-using PUxBRKvPEJdQk5scH4;
+using VisualStateServices;
 using System;
 using System.Windows;
 using System.Windows.Controls;

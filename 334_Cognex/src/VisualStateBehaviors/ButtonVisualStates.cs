@@ -12,7 +12,7 @@ namespace ButtonStateTargets
     }
 }
 
-namespace PUxBRKvPEJdQk5scH4
+namespace VisualStateServices
 {
     /// <summary>
     /// Moves a control to the first of the named visual states that its template defines.
