@@ -48,7 +48,7 @@ namespace Core.Extensions
     }
 }
 
-namespace zaoqPbm0LAewJBZEdS
+namespace ControlStateTracking
 {
     /// <summary>
     /// Tracks pointer, press and enable state for one control and asks it to refresh its visual
