@@ -1,4 +1,4 @@
-namespace CHcsYZ1mINyUe1er6E
+namespace VisualStateTargets
 {
     /// <summary>
     /// A control that lays out its own visual states; the interaction extensions ask it to refresh them.

@@ -56,7 +56,7 @@ namespace ControlStateTracking
     /// </summary>
     sealed class ControlVisualStateBehavior
     {
-        private CHcsYZ1mINyUe1er6E.VisualStateTarget visualStateTarget;
+        private VisualStateTargets.VisualStateTarget visualStateTarget;
         private Control targetControl; // control
 
         private bool isPressed;
@@ -78,7 +78,7 @@ namespace ControlStateTracking
             SetTargetControl(control);
             // Null when the control does not implement the target interface; UpdateVisualState
             // then does nothing.
-            visualStateTarget = control as CHcsYZ1mINyUe1er6E.VisualStateTarget;
+            visualStateTarget = control as VisualStateTargets.VisualStateTarget;
             control.Loaded += OnLoaded;
             control.IsEnabledChanged += OnIsEnabledChanged;
         }
