@@ -41,12 +41,12 @@ namespace Builders
         {
             // One animation per target name and property pair, so setters from different groups on
             // the same property share its key frames.
-            Dictionary<H986hmQyESWEyK3tcX.TargetPropertyKey, AnimationTimeline> animations = new Dictionary<H986hmQyESWEyK3tcX.TargetPropertyKey, AnimationTimeline>();
+            Dictionary<SetterKeyFrames.TargetPropertyKey, AnimationTimeline> animations = new Dictionary<SetterKeyFrames.TargetPropertyKey, AnimationTimeline>();
             foreach (SetterGroup group in GetSetterGroups())
             {
                 foreach (Setter setter in group)
                 {
-                    H986hmQyESWEyK3tcX.TargetPropertyKey key = new H986hmQyESWEyK3tcX.TargetPropertyKey(setter.TargetName, setter.Property);
+                    SetterKeyFrames.TargetPropertyKey key = new SetterKeyFrames.TargetPropertyKey(setter.TargetName, setter.Property);
                     if (!animations.ContainsKey(key))
                     {
                         // Only double properties are supported; any other type throws

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace H986hmQyESWEyK3tcX
+namespace SetterKeyFrames
 {
     /// <summary>
     /// Setters whose values become key frames at KeyTime in a SetterKeyFrameTimeline.

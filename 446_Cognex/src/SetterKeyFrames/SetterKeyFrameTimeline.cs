@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Animation;
 
-namespace H986hmQyESWEyK3tcX
+namespace SetterKeyFrames
 {
     internal class SetterKeyFrameTimeline : ParallelTimeline
     {
