@@ -5,7 +5,7 @@ namespace ItemCollections
     /// <summary>
     /// Adds and removes raise CollectionChanged, so bound WPF views refresh themselves.
     /// </summary>
-    internal class ObservableItemList : ObservableCollection<VMgB4KaHnR7fjEmD4V.CollectionItem>
+    internal class ObservableItemList : ObservableCollection<CollectionItems.CollectionItem>
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ObservableItemList()

@@ -1,5 +1,5 @@
 using System.Collections.ObjectModel;
-using VMgB4KaHnR7fjEmD4V;
+using CollectionItems;
 
 namespace ItemCollections
 {

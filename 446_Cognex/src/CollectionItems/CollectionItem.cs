@@ -1,4 +1,4 @@
-namespace VMgB4KaHnR7fjEmD4V
+namespace CollectionItems
 {
     /// <summary>
     /// An entry of an ItemList (ItemCollections). The list's callers read no member of it, so it carries none here.
