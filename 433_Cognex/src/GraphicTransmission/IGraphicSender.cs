@@ -1,4 +1,4 @@
-namespace yq99BhLaHrhZMouQet;
+namespace GraphicTransmission;
 
 using Cognex.InSight.Controls.Display;
 using App.Graphics;
