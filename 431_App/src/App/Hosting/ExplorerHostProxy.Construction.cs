@@ -11,7 +11,7 @@ namespace App.Hosting
 		public ExplorerHostProxy(IDispatcher dispatcher, IAssemblyLoader assemblyLoader)
 		{
 			this.dispatcher = dispatcher;
-			entryPointResolver = new lRoAmWLwehSD8XPOTm.EntryPointLocator(assemblyLoader);
+			entryPointResolver = new EntryPointResolution.EntryPointLocator(assemblyLoader);
 		}
 	}
 }

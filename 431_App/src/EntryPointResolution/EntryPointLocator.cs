@@ -1,9 +1,9 @@
-using lRoAmWLwehSD8XPOTm;
+using EntryPointResolution;
 using System;
 using System.Linq;
 using System.Reflection;
 
-namespace lRoAmWLwehSD8XPOTm
+namespace EntryPointResolution
 {
 	internal class EntryPointLocator : PluginLoading.IEntryPointResolver
 	{
