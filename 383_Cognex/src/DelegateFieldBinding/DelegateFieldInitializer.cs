@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace RSn7iYgCITP7UpQesT;
+namespace DelegateFieldBinding;
 
 internal class DelegateFieldInitializer
 {
