@@ -537,7 +537,7 @@ namespace Cognex.InSight.Internal
             return missingExpressions;
         }
 
-#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: these members are built from the newer 013_CognexInSight/src/Internal/SolmetorISPClient.7.cs
+#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: these members are built from the newer 013_CognexInSight/src/Internal/SolmetorIspClient.UpdatesAndImages.cs
         internal void PatchUpExpressions()
         {
             if (!mTrimForUI &&  mState != SolmetorInSightState.Offline)

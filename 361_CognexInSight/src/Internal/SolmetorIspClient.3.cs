@@ -20,7 +20,7 @@ namespace Cognex.InSight.Internal
 
   public sealed partial class SolmetorIspClient : MarshalByRefObject, IServiceProvider
   {
-#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: SendConnect to SendBeadPath are built from 013_CognexInSight/src/Internal/SolmetorIspClient.6.cs
+#if SOLMETOR_ISP_CLIENT_REPEATED_MEMBERS // kept out: SendConnect to SendBeadPath are built from 013_CognexInSight/src/Internal/SolmetorIspClient.TestRunAndResults.cs
     private void SendConnect(string client, string username, string password,
                              byte language)
     {
