@@ -47,21 +47,21 @@ namespace SetterKeyFrames
                 foreach (Setter item in group)
                 {
                     AnimationTimeline timeline;
-                    var key = new TargetPropertyKey((string)item.TargetName, (DependencyProperty)item.Property);
+                    var key = new TargetPropertyKey(item.TargetName, item.Property);
 
                     if (!dic.ContainsKey(key))
                     {
-                        timeline = CreateAnimationTimeline(((DependencyProperty)item.Property).PropertyType);
+                        timeline = CreateAnimationTimeline(item.Property.PropertyType);
                         dic.Add(key, timeline);
                     }
                     // All groups share one timeline per target name and property, so each group
                     // adds a frame to the same animation.
                     timeline = dic[key];
 
-                    ((IList)((IKeyFrameAnimation)timeline).KeyFrames).Add(CreateKeyFrame(((DependencyProperty)item.Property).PropertyType, item.Value, group.KeyTime));
+                    ((IKeyFrameAnimation)timeline).KeyFrames.Add(CreateKeyFrame(item.Property.PropertyType, item.Value, group.KeyTime));
 
-                    Storyboard.SetTargetName(timeline, (string)item.TargetName);
-                    Storyboard.SetTargetProperty(timeline, new PropertyPath((DependencyProperty)item.Property));
+                    Storyboard.SetTargetName(timeline, item.TargetName);
+                    Storyboard.SetTargetProperty(timeline, new PropertyPath(item.Property));
                     // Every child takes this timeline's Duration, so frames after it are never
                     // reached.
                     timeline.Duration = this.Duration;
@@ -72,7 +72,7 @@ namespace SetterKeyFrames
             {
                 if (this.Active && this.Duration.HasTimeSpan)
                 {
-                    IList keyFrames = (IList)((IKeyFrameAnimation)item).KeyFrames;
+                    IList keyFrames = ((IKeyFrameAnimation)item).KeyFrames;
                     // The frame with the earliest key time, whatever the order of the groups.
                     IKeyFrame first = (IKeyFrame)keyFrames[0];
                     foreach (IKeyFrame frame in keyFrames)
