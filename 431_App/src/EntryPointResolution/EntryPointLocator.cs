@@ -11,13 +11,9 @@ namespace EntryPointResolution
 
 		public EntryPointLocator(Cognex.Dependency.IAssemblyLoader loader)
 		{
-
-			string paramName = nameof(loader);
-			
-			
 			if (loader == null)
 			{
-				throw new ArgumentNullException(paramName);
+				throw new ArgumentNullException(nameof(loader));
 			}
 			this.assemblyLoader = loader;
 		}
