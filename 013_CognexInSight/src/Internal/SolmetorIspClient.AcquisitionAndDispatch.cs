@@ -696,7 +696,7 @@ namespace Cognex.InSight.Internal {
                 this.Writer.Write((short)loc.Row);
                 this.Writer.Write((short)loc.Column);
                 this.Writer.Write((int)OcrMaxAutoTuneSubCommands.AutoTuneDialogState);
-                this.Writer.Write((int)state);
+                this.Writer.Write(state);
                 var waiter = new MsgWaiter(this, this.Writer, IspMsgType.OcrMaxAutoTuneResponse, IspMsgType.UpdateComplete, MsgWaiter.MaxWaitTime);
                 if (!waiter.MsgReceived && waiter.MessageBoxOpened == false) {
                     throw new SolmetorNetworkException(InSight.NoResponse);

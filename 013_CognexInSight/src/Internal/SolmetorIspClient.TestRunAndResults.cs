@@ -181,7 +181,7 @@ namespace Cognex.InSight.Internal
 						// together.
 						mWriter.Write((short) ((messageSize == 0) ? 1 : 0));
 						mWriter.Write((short) messageClipboardMaxSize);
-						mWriter.Write((int) clipboard.Length);
+						mWriter.Write(clipboard.Length);
 						for (int j = 0; j < size; j++)
 						{
 							mWriter.Write(clipboard[inc + j]);
