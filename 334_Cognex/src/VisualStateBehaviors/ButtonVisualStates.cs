@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace hygVcbKiPivhCKP9xo
+namespace ButtonStateTargets
 {
     /// <summary>
     /// A control that lays out its own visual states; the button-state behavior asks it to refresh them.
@@ -12,7 +12,7 @@ namespace hygVcbKiPivhCKP9xo
     }
 }
 
-namespace PUxBRKvPEJdQk5scH4
+namespace VisualStateServices
 {
     /// <summary>
     /// Moves a control to the first of the named visual states that its template defines.

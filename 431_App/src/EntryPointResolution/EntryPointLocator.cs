@@ -1,9 +1,9 @@
-using lRoAmWLwehSD8XPOTm;
+using EntryPointResolution;
 using System;
 using System.Linq;
 using System.Reflection;
 
-namespace lRoAmWLwehSD8XPOTm
+namespace EntryPointResolution
 {
 	internal class EntryPointLocator : PluginLoading.IEntryPointResolver
 	{
@@ -11,13 +11,9 @@ namespace lRoAmWLwehSD8XPOTm
 
 		public EntryPointLocator(Cognex.Dependency.IAssemblyLoader loader)
 		{
-
-			string paramName = nameof(loader);
-			
-			
 			if (loader == null)
 			{
-				throw new ArgumentNullException(paramName);
+				throw new ArgumentNullException(nameof(loader));
 			}
 			this.assemblyLoader = loader;
 		}
