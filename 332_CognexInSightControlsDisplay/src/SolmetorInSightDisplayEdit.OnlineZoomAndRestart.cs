@@ -291,8 +291,7 @@ namespace Cognex.InSight.Controls.Display
 
         internal double GetZoomInScale()
         {
-            var scale = this.FindHigherValue(mImageScales, mImageScale.Value);
-            return scale;
+            return this.FindHigherValue(mImageScales, mImageScale.Value);
         }
 
         [SolmetorShortcut(Keys.Subtract | Keys.Shift)]
@@ -306,8 +305,7 @@ namespace Cognex.InSight.Controls.Display
 
         internal double GetZoomOutScale()
         {
-            var scale = this.FindLowerValue(mImageScales, mImageScale.Value);
-            return scale;
+            return this.FindLowerValue(mImageScales, mImageScale.Value);
         }
 
         [NotInDialogMode]

@@ -576,8 +576,7 @@ namespace Cognex.InSight.Controls.Display {
     /// </summary>
     static T ValidateDialog<T>(object sender) where T : UI.Dialog, UI.Behavior.IMayRequireRestartOnAccept
     {
-      T dlg = sender as T;
-      return dlg;
+      return sender as T;
     }
 
     private static void CancelDialogClose(System.Windows.Forms.FormClosingEventArgs e, UI.Dialog dlg)
