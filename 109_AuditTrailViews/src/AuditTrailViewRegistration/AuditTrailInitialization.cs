@@ -4,7 +4,7 @@ using Cognex.Designer.Core;
 using Cognex.Designer.IDE.Views;
 using Cognex.Designer.AuditTrail;
 
-namespace puCUKPvB2uEWBJsPk2
+namespace AuditTrailViewRegistration
 {
     internal class AuditTrailInitialization : IInitialization
     {
