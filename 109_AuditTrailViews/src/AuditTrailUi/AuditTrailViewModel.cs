@@ -11,7 +11,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Collections.Generic;
 using Cognex.Designer.Core.ObjectModel;
-using KTjEASr99qMPF8lrfa;
+using AuditTrailUiDatabases;
 using TableViewModels;
 
 namespace AuditTrailUi

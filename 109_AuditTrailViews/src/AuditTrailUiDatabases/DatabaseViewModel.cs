@@ -5,7 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using TableViewModels;
 
-namespace KTjEASr99qMPF8lrfa
+namespace AuditTrailUiDatabases
 {
     internal class DatabaseViewModel : ViewModelBase<IDatabase>
     {
