@@ -5,7 +5,7 @@ using cDbOOYr8pbGX6QhMDI;
 using c0OCO7SRhLtsPkXAYH;
 using wmFGAjn7BtlIa0clO7;
 
-namespace aqsCxE7Y48ucEEY3Kj
+namespace Transitions
 {
     /// <summary>
     /// Class that represents a combination of transitions.
