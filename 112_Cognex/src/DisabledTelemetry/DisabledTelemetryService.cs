@@ -1,7 +1,7 @@
 using Cognex.Designer.Core.Internal;
 using System.Composition;
 
-namespace YfTyDeQB2eUMhKdP6K
+namespace DisabledTelemetry
 {
 	/// <summary>
 	/// Exported as the shared telemetry service; it inherits the no-op behaviour, so nothing is
