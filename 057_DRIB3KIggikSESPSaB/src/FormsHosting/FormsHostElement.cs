@@ -2,7 +2,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms.Integration;
 using System.Windows;
 
-namespace DRIB3KIggikSESPSaB
+namespace FormsHosting
 {
     /// <summary>
     /// Hosts a Windows Forms control without applying WPF display scaling to it.
