@@ -46,11 +46,10 @@ namespace ToolParameters
                 {
                     // Key is the localized display text from resources; the value is the
                     // unsupervised model identifier.
-                    var result = new Dictionary<string, string>
+                    return new Dictionary<string, string>
                     {
                         { ViDi2.Training.UI.Properties.Resources.NetworkModelUnsupervised, NetworkModelUnsupervised }
                     };
-                    return result;
                 }
                 else
                 {
