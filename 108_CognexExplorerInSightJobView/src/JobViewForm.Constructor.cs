@@ -739,21 +739,15 @@ namespace Cognex.Explorer.InSight.JobView
             Hashtable h = explorer.GetExplorerOptions();
             if (h.ContainsKey("LargeIcons"))
             {
-               bool largeIcons = (bool)h["LargeIcons"];
-
-               this.LargeIcons = largeIcons;
+               this.LargeIcons = (bool)h["LargeIcons"];
             }
             if (h.ContainsKey("LargeTreeIcons"))
             {
-               bool largeIcons = (bool)h["LargeTreeIcons"];
-
-               this.LargeTreeIcons = largeIcons;
+               this.LargeTreeIcons = (bool)h["LargeTreeIcons"];
             }
             if (h.ContainsKey("FTPPort"))
             {
-               int ftpPortNumber = (int)h["FTPPort"];
-
-               this.FtpPort = ftpPortNumber;
+               this.FtpPort = (int)h["FTPPort"];
             }
          }
 
