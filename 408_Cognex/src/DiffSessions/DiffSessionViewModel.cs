@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using Cognex.Diff.UI;
 using Cognex.Designer.ProjectDiff;
 using System.Collections.Generic;
-using WgwSfMKHTG7JAsMOKg;
+using ProjectArchiveDiff;
 using Cognex.Designer.UI.Utils; // ViewModelBase and RelayCommand of the designer's UI utilities (part 117)
 
 namespace DiffSessions

@@ -16,7 +16,7 @@ using Cognex.VisionPro.ToolBlock;
 using Startup2;
 using ToolBlockProject;
 using ToolGroupUtilities; // the file hash and name helpers (DiffHelper in this generation)
-using WgwSfMKHTG7JAsMOKg; // the project's text files (ProjectMetadata, ProjectLoader and PluginInfo in this generation: TextFileReader, FileCollector, SourceFile)
+using ProjectArchiveDiff; // the project's text files (ProjectMetadata, ProjectLoader and PluginInfo in this generation: TextFileReader, FileCollector, SourceFile)
 
 
 namespace ProjectComparison

@@ -5,7 +5,7 @@ namespace Cognex.Designer.ProjectDiff
 {
     /// <summary>
     /// The project diff's host (part 408's <see cref="ProjectHost"/>) under the name that its second start
-    /// (<c>ProjectDiffWpf.App</c>) and that start's builder (<c>WgwSfMKHTG7JAsMOKg.ProjectDiffView</c>; <c>PluginHost</c> in the
+    /// (<c>ProjectDiffWpf.App</c>) and that start's builder (<c>ProjectArchiveDiff.ProjectDiffView</c>; <c>PluginHost</c> in the
     /// builder <c>ProjectComparison.ProjectDiffBuilder</c>) give it: it loads
     /// a project that needs no password, and <see cref="Write"/> stands where the other builders shut the host down
     /// after reading the project's tool blocks.

@@ -1,7 +1,7 @@
 using System.Text;
 using ZipArchives;
 
-namespace WgwSfMKHTG7JAsMOKg
+namespace ProjectArchiveDiff
 {
     /// <summary>
     /// A project archive opened for reading its text files (part 408's <see cref="ZipArchive"/>), with the encoding

@@ -1,6 +1,6 @@
 using Documents;
 
-namespace WgwSfMKHTG7JAsMOKg
+namespace ProjectArchiveDiff
 {
     /// <summary>
     /// A text file of a project archive as the project diff's second builder reads it (part 408's <see cref="Document"/>).

@@ -5,7 +5,7 @@ using DocumentLoading;
 using ICSharpCode.SharpZipLib.Zip;
 using Sorting;
 
-namespace WgwSfMKHTG7JAsMOKg
+namespace ProjectArchiveDiff
 {
     /// <summary>
     /// Collects the text files of a project archive by their extensions (part 408's <see cref="ZipDocumentLoader"/>,

@@ -19,7 +19,7 @@ using Cognex.Designer.ProjectDiff;
 using ToolblockLoaders; // the tool block loader (ToolBlockExtractor in this generation)
 using ToolGroupUtilities; // the file hash and name helpers (FileDiffHelper in this generation)
 
-namespace WgwSfMKHTG7JAsMOKg
+namespace ProjectArchiveDiff
 {
 	/// <summary>
 	/// Builds the whole comparison in the constructor: callers read DiffNodes and GetErrors once it
