@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace qvBM3iww20M6y4ysKvy
+namespace ArtifactHints
 {
     /// <summary>
     /// Represents the situation where a set of Artifacts has been modified
