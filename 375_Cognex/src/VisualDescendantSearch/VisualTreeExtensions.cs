@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Media;
 
-namespace mgt0SZZteXOgOYFSaD
+namespace VisualDescendantSearch
 {
     /// <summary>
     /// Depth-first search of the visual tree; each child's subtree is fully searched before the
