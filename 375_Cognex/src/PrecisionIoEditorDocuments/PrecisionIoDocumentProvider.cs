@@ -7,7 +7,7 @@ using Cognex.Designer.Editor.Modes;
 using Cognex.Designer.IDE.Documents;
 using Cognex.Designer.IDE.ToolWindows;
 
-namespace dl2UGqXJ3MpXNydedp
+namespace PrecisionIoEditorDocuments
 {
     [Export(typeof(IDocumentProvider))]
     [Shared]
