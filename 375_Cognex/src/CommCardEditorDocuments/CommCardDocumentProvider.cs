@@ -6,7 +6,7 @@ using System.Composition;
 using Cognex.Designer.Editor.Modes;
 
 
-namespace XsI3uKUOLkto41uPvP
+namespace CommCardEditorDocuments
 {
   [Shared]
   [Export(typeof(IDocumentProvider))]
