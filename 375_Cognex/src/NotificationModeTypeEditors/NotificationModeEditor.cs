@@ -4,7 +4,7 @@ using Cognex.Designer.Devices.IO.Helpers;
 using Cognex.Designer.IDE.TypeEditors;
 using Cognex.Designer.IDE.TypeEditors.Internal;
 
-namespace DowOvhIfSEnNqrP05T
+namespace NotificationModeTypeEditors
 {
     [ExportTypeEditor("notificationModeEditor")]
     class NotificationModeEditor : EnumEditor
