@@ -1,4 +1,4 @@
-namespace Search2
+namespace PrecisionIODeviceSearch
 {
     using System.Collections.Generic;
     using System.Composition;
