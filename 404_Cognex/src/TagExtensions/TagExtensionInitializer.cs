@@ -1,6 +1,6 @@
 using Cognex.Designer.Core;
 using Cognex.Designer.Core.Tags.Internal.Extensions;
-using TagExtensions2;
+using AuditTrailTagField;
 
 namespace TagExtensions
 {

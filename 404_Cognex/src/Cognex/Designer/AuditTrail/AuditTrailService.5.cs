@@ -16,7 +16,7 @@ namespace Cognex.Designer.AuditTrail
     using Designer.Core.Tags.Internal;
 
     using TagAuditTrail;
-    using TagExtensions2;
+    using AuditTrailTagField;
 
     /// <summary>
     /// The Audit Trail service.

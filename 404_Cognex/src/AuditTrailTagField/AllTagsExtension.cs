@@ -1,4 +1,4 @@
-namespace TagExtensions2
+namespace AuditTrailTagField
 {
     using Cognex.Designer.Core;
     using Cognex.Designer.Core.Tags.Internal;
