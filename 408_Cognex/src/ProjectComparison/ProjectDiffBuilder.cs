@@ -13,7 +13,7 @@ using Cognex.Designer.Implementation.Project;
 using Cognex.Designer.ProjectDiff;
 using Cognex.ServiceLocator;
 using Cognex.VisionPro.ToolBlock;
-using Startup2;
+using PluginHosting;
 using ToolBlockProject;
 using ToolGroupUtilities; // the file hash and name helpers (DiffHelper in this generation)
 using ProjectArchiveDiff; // the project's text files (ProjectMetadata, ProjectLoader and PluginInfo in this generation: TextFileReader, FileCollector, SourceFile)

@@ -54,7 +54,7 @@ namespace Cognex.Designer.ProjectDiff
             this._splashScreenHostingThreadResetEvent.WaitOne();
             splashScreen.AddMessage(StringTables.ResourceStrings.TIEfSXtFi0(344));
 
-            var callback = new Startup2.PluginHost(this);
+            var callback = new PluginHosting.PluginHost(this);
             uMG09jf9i6unQfvBsn.wHqQa8rEOpXOX06Ltf viewModel;
             try
             {

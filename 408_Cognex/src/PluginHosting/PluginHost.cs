@@ -8,7 +8,7 @@ using Cognex.Designer.VisionPro.Common;
 using Cognex.Diagnostics.Logging;
 using StringTables;
 
-namespace Startup2
+namespace PluginHosting
 {
 	internal class PluginHost
 	{
