@@ -186,7 +186,7 @@ namespace ProjectArchiveDiff
 			string rightPath = "Right";
 			foreach (var tool in leftToolList)
 			{
-				var secondElement = rightToolList.FirstOrDefault(t => t.Name == (string)tool.Name);
+				var secondElement = rightToolList.FirstOrDefault(t => t.Name == tool.Name);
 
 				if (secondElement != null)
 				{
@@ -227,7 +227,7 @@ namespace ProjectArchiveDiff
 
 			foreach (var tool in rightToolList)
 			{
-				var secondElement = leftToolList.FirstOrDefault(t => t.Name == (string)tool.Name);
+				var secondElement = leftToolList.FirstOrDefault(t => t.Name == tool.Name);
 				if (secondElement == null)
 				{
 					var firstRecord = new ReflectionRecord(tool.Name, tool, false, null, false);
