@@ -35,8 +35,7 @@ namespace PluginHosting
 			for (int n = 0; n < searchPaths.Length; n++)
 			{
 				candidatePath = Path.Combine(searchPaths[n], assemblyName + ResourceStrings.TIEfSXtFi0(1256));
-				bool flag = File.Exists(candidatePath);
-				if (flag)
+				if (File.Exists(candidatePath))
 				{
 					return Assembly.LoadFrom(candidatePath);
 				}
