@@ -19,7 +19,7 @@ using Cognex.Designer.ProjectDiff;
 using ToolblockLoaders; // the tool block loader (ToolBlockExtractor in this generation)
 using ToolGroupUtilities; // the file hash and name helpers (FileDiffHelper in this generation)
 
-namespace WgwSfMKHTG7JAsMOKg
+namespace ProjectArchiveDiff
 {
 	/// <summary>
 	/// Builds the whole comparison in the constructor: callers read DiffNodes and GetErrors once it
@@ -186,7 +186,7 @@ namespace WgwSfMKHTG7JAsMOKg
 			string rightPath = "Right";
 			foreach (var tool in leftToolList)
 			{
-				var secondElement = rightToolList.FirstOrDefault(t => t.Name == (string)tool.Name);
+				var secondElement = rightToolList.FirstOrDefault(t => t.Name == tool.Name);
 
 				if (secondElement != null)
 				{
@@ -227,7 +227,7 @@ namespace WgwSfMKHTG7JAsMOKg
 
 			foreach (var tool in rightToolList)
 			{
-				var secondElement = leftToolList.FirstOrDefault(t => t.Name == (string)tool.Name);
+				var secondElement = leftToolList.FirstOrDefault(t => t.Name == tool.Name);
 				if (secondElement == null)
 				{
 					var firstRecord = new ReflectionRecord(tool.Name, tool, false, null, false);

@@ -8,7 +8,7 @@ using Cognex.Designer.VisionPro.Common;
 using Cognex.Diagnostics.Logging;
 using StringTables;
 
-namespace Startup2
+namespace PluginHosting
 {
 	internal class PluginHost
 	{
@@ -35,8 +35,7 @@ namespace Startup2
 			for (int n = 0; n < searchPaths.Length; n++)
 			{
 				candidatePath = Path.Combine(searchPaths[n], assemblyName + ResourceStrings.TIEfSXtFi0(1256));
-				bool flag = File.Exists(candidatePath);
-				if (flag)
+				if (File.Exists(candidatePath))
 				{
 					return Assembly.LoadFrom(candidatePath);
 				}
