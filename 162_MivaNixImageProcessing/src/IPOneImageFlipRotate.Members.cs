@@ -35,17 +35,17 @@ namespace MivaNix.ImageProcessing
         /// <summary>
         /// <para>Indicates the operator is enabled.</para>
         /// </summary>
-        public const System.Int64 SfEnabled = (System.Int64)1L;
+        public const System.Int64 SfEnabled = 1L;
 
         /// <summary>
         /// <para>Indicates the value of the Name property in this object.</para>
         /// </summary>
-        public const System.Int64 SfOperatorName = (System.Int64)2L;
+        public const System.Int64 SfOperatorName = 2L;
 
         /// <summary>
         /// <para>Indicates that the IPOneImageOperator is an operation in pixel space.</para>
         /// </summary>
-        public const System.Int64 SfOperationInPixelSpace = (System.Int64)4L;
+        public const System.Int64 SfOperationInPixelSpace = 4L;
 
         /// <summary>
         /// Gets the interop handle for this type. Do not use this method from your application.
