@@ -2,8 +2,8 @@ using System.Collections.Generic;
 
 namespace Cognex.VisionPro
 {
-	// The rest of the serializable item setter of CogIndexableCollection.cs (the first commit held
-	// only its constructor and comparer): the setter that CreateInstance hands to the collection.
+	// The rest of the serializable item setter of CogIndexableCollection.cs: the setter that
+	// CreateInstance hands to the collection.
 	public partial class CogIndexableCollection<T>
 	{
 		protected partial class SerializableDelegate<U>
