@@ -30,7 +30,7 @@ namespace Cognex.Designer.Remote.Project
     {
         static ControllerProjectSource()
         {
-            DxmcjON1cB = LogManager.GetLogger(typeof(ControllerProjectSource));
+            Logger = LogManager.GetLogger(typeof(ControllerProjectSource));
         }
         /// <summary>
         /// Gets the project storage path.
@@ -43,7 +43,7 @@ namespace Cognex.Designer.Remote.Project
         /// <value>Gets the settings object containing the current settings.</value>
         public GeneralSettings Settings
         {
-            get { return nOvchIRY6F; }
+            get { return settings; }
         }
         /// <summary>
         /// Gets the absolute path of a project file.
@@ -57,7 +57,7 @@ namespace Cognex.Designer.Remote.Project
         /// <inheritdoc/>
         public override void New(Uri path)
         {
-            ((Task<object>)IFbcIJrXIk.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
+            ((Task<object>)remoteConnectionService.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
             if (UriExtensions.IsFile(path))
             {
                 PrepareLocalProjectFolder(path, true);
@@ -66,10 +66,10 @@ namespace Cognex.Designer.Remote.Project
             {
                 PrepareTemporaryProjectFolder(path, true);
             }
-            dQmcYJtKMe.Unload();
+            serviceController.Unload();
             Current = new EmptyProject();
-            dQmcYJtKMe.Load();
-            nOvchIRY6F.ProjectPassword = "";
+            serviceController.Load();
+            settings.ProjectPassword = "";
             Save(path, true);
         }
         /// <inheritdoc/>
@@ -91,7 +91,7 @@ namespace Cognex.Designer.Remote.Project
                         // A first save of an unsaved project copies only the subfolders of the
                         // temporary folder into the new local folder; the project file itself is
                         // written again below.
-                        CopyProjectDirectories(new Uri(lVFcsJEcL4.Info.TemporaryProjectFolder), new Uri(LocalProjectPath));
+                        CopyProjectDirectories(new Uri(controller.Info.TemporaryProjectFolder), new Uri(LocalProjectPath));
                     }
                 }
                 else if ((isNewProject || previousPath == null) && UriExtensions.IsFtp(path))
@@ -126,16 +126,16 @@ namespace Cognex.Designer.Remote.Project
                 // When a protected component is present, the stored password is the token followed
                 // by the user's password, so the token must be prepended the same way when the
                 // project is opened.
-                password = string.Concat(wCGalsaRenIqTvy.GetToken(), Settings.ProjectPassword);
+                password = string.Concat(componentTokenService.GetToken(), Settings.ProjectPassword);
             }
             Cognex.Designer.Core.Project.IWriteableProject projectFile = CreateProjectFile(archivePath, password);
             projectFile.StoreMetaData<ProjectProfileSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3166), new ProjectProfileSettings());
             // The project token is made from the same combined password that encrypts the archive.
-            string token = gt4cZ5ereP.GenerateToken(password);
-            nOvchIRY6F.HintPath = path?.LocalPath;
-            nOvchIRY6F.Version = new Version(1, 0);
-            nOvchIRY6F.ProjectName = UriExtensions.GetProjectName(path);
-            projectFile.StoreMetaData<Cognex.Designer.Core.GeneralSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2972), nOvchIRY6F);
+            string token = tokenGenerator.GenerateToken(password);
+            settings.HintPath = path?.LocalPath;
+            settings.Version = new Version(1, 0);
+            settings.ProjectName = UriExtensions.GetProjectName(path);
+            projectFile.StoreMetaData<Cognex.Designer.Core.GeneralSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2972), settings);
             ProjectFileMetaData metaData = new ProjectFileMetaData() { Profile = MylclO7AP9.Name };
             metaData.APIVersion = MylclO7AP9.ApiVersion;
             metaData.ProjectToken = token;
@@ -164,11 +164,11 @@ namespace Cognex.Designer.Remote.Project
             }
             if (UriExtensions.IsFtp(path))
             {
-                DxmcjON1cB.Debug(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3282), new object[] { path });
+                Logger.Debug(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3282), new object[] { path });
                 // For controller projects only the newest two backups are kept before the upload,
                 // which limits what is sent to the share.
                 RemoveOldProjectBackups(projectFilePath, 2);
-                DxmcjON1cB.Debug(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3356), new object[] { path });
+                Logger.Debug(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3356), new object[] { path });
                 UploadProject(path, LocalProjectPath);
             }
             // The new path is stored only after a successful write and upload, so a failure keeps
@@ -191,7 +191,7 @@ namespace Cognex.Designer.Remote.Project
                 // A controller project is always loaded from a freshly emptied temporary folder,
                 // so leftover files from another project cannot mix in.
                 ResetTemporaryProjectFolder();
-                LocalProjectPath = lVFcsJEcL4.Info.TemporaryProjectFolder;
+                LocalProjectPath = controller.Info.TemporaryProjectFolder;
                 DownloadProject(path);
             }
             if (UriExtensions.IsFile(path))
@@ -219,27 +219,27 @@ namespace Cognex.Designer.Remote.Project
                     }
                     catch (Exception restoreException)
                     {
-                        DxmcjON1cB.DebugException("Restoring the temporary project folder failed.", restoreException);
+                        Logger.DebugException("Restoring the temporary project folder failed.", restoreException);
                     }
                 }
                 throw;
             }
-            dQmcYJtKMe.Unload();
+            serviceController.Unload();
             Current = project;
             try
             {
                 // If the controller request or loading fails, an empty project is put back,
                 // settings are reset to version 1.0.0 and the path is cleared, so the designer
                 // never keeps a half-loaded project; the original exception is then rethrown.
-                ((Task<object>)IFbcIJrXIk.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
-                dQmcYJtKMe.Load();
+                ((Task<object>)remoteConnectionService.GetDefaultConnection().Post(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3080), Array.Empty<object>())).Wait();
+                serviceController.Load();
             }
             catch (Exception)
             {
-                dQmcYJtKMe.Unload();
+                serviceController.Unload();
                 Current = new EmptyProject();
-                dQmcYJtKMe.Load();
-                nOvchIRY6F = new Cognex.Designer.Core.GeneralSettings
+                serviceController.Load();
+                settings = new Cognex.Designer.Core.GeneralSettings
                 {
                     Version = new Version(1, 0, 0),
                 };
@@ -253,8 +253,8 @@ namespace Cognex.Designer.Remote.Project
             }
             // Settings are read from the project before it is disposed; the project object is used
             // only during loading.
-            nOvchIRY6F = project.GetMetaData<Cognex.Designer.Core.GeneralSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2972));
-            nOvchIRY6F.HintPath = path.LocalPath;
+            settings = project.GetMetaData<Cognex.Designer.Core.GeneralSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2972));
+            settings.HintPath = path.LocalPath;
             if (project is IDisposable disposableProject)
             {
                 disposableProject.Dispose();
@@ -270,7 +270,7 @@ namespace Cognex.Designer.Remote.Project
             {
                 // Errors are ignored because disposal must not throw, even when the folder is
                 // locked or already gone.
-                Directory.Delete(lVFcsJEcL4.Info.TemporaryProjectFolder, true);
+                Directory.Delete(controller.Info.TemporaryProjectFolder, true);
             }
             catch (Exception)
             {
@@ -280,16 +280,16 @@ namespace Cognex.Designer.Remote.Project
         {
             try
             {
-                if (Directory.Exists(lVFcsJEcL4.Info.TemporaryProjectFolder))
+                if (Directory.Exists(controller.Info.TemporaryProjectFolder))
                 {
-                    Directory.Delete(lVFcsJEcL4.Info.TemporaryProjectFolder, true);
+                    Directory.Delete(controller.Info.TemporaryProjectFolder, true);
                 }
-                Directory.CreateDirectory(lVFcsJEcL4.Info.TemporaryProjectFolder);
+                Directory.CreateDirectory(controller.Info.TemporaryProjectFolder);
             }
             catch (Exception exception)
             {
                 // Failures are only logged; the caller goes on using the folder path as it is.
-                DxmcjON1cB.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3424), exception);
+                Logger.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3424), exception);
             }
         }
         private void DeleteProjectFiles(string folder)
@@ -306,7 +306,7 @@ namespace Cognex.Designer.Remote.Project
             }
             catch (Exception exception)
             {
-                DxmcjON1cB.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3506), exception);
+                Logger.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3506), exception);
             }
         }
         private Uri ToControllerUri(string path)
@@ -317,11 +317,11 @@ namespace Cognex.Designer.Remote.Project
             {
                 return new Uri(path);
             }
-            return new Uri(lVFcsJEcL4.Info.FtpRootUrl + path);
+            return new Uri(controller.Info.FtpRootUrl + path);
         }
         private void DownloadProject(Uri path)
         {
-            IControllerFileSystem controllerFileSystem = lVFcsJEcL4.FileSystem;
+            IControllerFileSystem controllerFileSystem = controller.FileSystem;
             Exception previousException = null;
             try
             {
@@ -375,7 +375,7 @@ namespace Cognex.Designer.Remote.Project
         }
         private void UploadProject(Uri path, string localFolder)
         {
-            IControllerFileSystem controllerFileSystem = lVFcsJEcL4.FileSystem;
+            IControllerFileSystem controllerFileSystem = controller.FileSystem;
             if (!controllerFileSystem.EnsureRootFolderExists(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3876), path.LocalPath))
             {
                 throw new ControllerFileSystemException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(3898));
@@ -387,7 +387,7 @@ namespace Cognex.Designer.Remote.Project
         }
         private void DownloadProjectChanges(Uri path, string localFolder)
         {
-            IControllerFileSystem controllerFileSystem = lVFcsJEcL4.FileSystem;
+            IControllerFileSystem controllerFileSystem = controller.FileSystem;
             // Project files are left out, so the local copy written by the save is not replaced by
             // the controller's version.
             Regex regExcludeFilter = new Regex(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4046) + Regex.Escape(ProjectExtension), RegexOptions.IgnoreCase);
@@ -399,7 +399,7 @@ namespace Cognex.Designer.Remote.Project
         }
         private void RestoreTimestamps(Uri path, string localFolder)
         {
-            IControllerFileSystem controllerFileSystem = lVFcsJEcL4.FileSystem;
+            IControllerFileSystem controllerFileSystem = controller.FileSystem;
             string projectName = UriExtensions.GetProjectName(path);
             string localProjectFileName = Path.Combine(localFolder, projectName + ProjectExtension);
             // Backup file times come from the date encoded in each name after the project name;
@@ -428,7 +428,7 @@ namespace Cognex.Designer.Remote.Project
             }
             catch (Exception)
             {
-                DxmcjON1cB.Log(LogLevel.Warning, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4128) + path.LocalPath + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4170));
+                Logger.Log(LogLevel.Warning, btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4128) + path.LocalPath + btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4170));
             }
         }
         private void CheckProjectFile(string projectFilePath, string password)
@@ -449,7 +449,7 @@ namespace Cognex.Designer.Remote.Project
             if (projectVersion.Major > apiVersion.Major ||
                 (projectVersion.Major == apiVersion.Major && projectVersion.Minor > apiVersion.Minor))
             {
-                DxmcjON1cB.Trace(string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4202), projectVersion, apiVersion));
+                Logger.Trace(string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4202), projectVersion, apiVersion));
                 throw new ProjectFileException(string.Format(Cognex.Designer.Remote.Properties.Resources.NewerProject, Path.GetFileNameWithoutExtension(projectFilePath)));
             }
             if (!XYYcWXLZa6.CheckPassword(projectFilePath, password))
@@ -494,7 +494,7 @@ namespace Cognex.Designer.Remote.Project
             }
             catch (Exception exception)
             {
-                DxmcjON1cB.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4330), exception);
+                Logger.DebugException(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4330), exception);
             }
             SetLocalProjectPath(path.LocalPath);
         }
@@ -504,7 +504,7 @@ namespace Cognex.Designer.Remote.Project
             {
                 ResetTemporaryProjectFolder();
             }
-            SetLocalProjectPath(lVFcsJEcL4.Info.TemporaryProjectFolder);
+            SetLocalProjectPath(controller.Info.TemporaryProjectFolder);
         }
         private void CopyLocalProject(Uri source, Uri target)
         {
@@ -513,23 +513,23 @@ namespace Cognex.Designer.Remote.Project
         }
         private void CopyProjectToTemporaryFolder(Uri source, Uri target)
         {
-            SetLocalProjectPath(lVFcsJEcL4.Info.TemporaryProjectFolder);
+            SetLocalProjectPath(controller.Info.TemporaryProjectFolder);
             // The path is set before the reset, so the folder is created again even if the reset
             // failed to create it.
             ResetTemporaryProjectFolder();
-            CopyProjectFiles(source, UriExtensions.GetProjectName(source), new Uri(lVFcsJEcL4.Info.TemporaryProjectFolder));
+            CopyProjectFiles(source, UriExtensions.GetProjectName(source), new Uri(controller.Info.TemporaryProjectFolder));
         }
         private void CopyTemporaryProject(Uri source, Uri target)
         {
             SetLocalProjectPath(target.LocalPath);
-            CopyProjectFiles(new Uri(lVFcsJEcL4.Info.TemporaryProjectFolder), UriExtensions.GetProjectName(source), target);
+            CopyProjectFiles(new Uri(controller.Info.TemporaryProjectFolder), UriExtensions.GetProjectName(source), target);
         }
         private void ResetTemporaryProjectFiles(Uri source, Uri target)
         {
-            SetLocalProjectPath(lVFcsJEcL4.Info.TemporaryProjectFolder);
+            SetLocalProjectPath(controller.Info.TemporaryProjectFolder);
             // Only the project files are removed; subfolders stay, and changed files are then
             // rewritten by the save.
-            DeleteProjectFiles(lVFcsJEcL4.Info.TemporaryProjectFolder);
+            DeleteProjectFiles(controller.Info.TemporaryProjectFolder);
         }
     }
 }
