@@ -49,13 +49,13 @@ namespace Cognex.Designer.Remote.Project
 			// second Post is awaited and its failure aborts New.
 			try
 			{
-				((IRemoteConnection) VKg5qRYnOK.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594))
+				((IRemoteConnection) remoteConnectionService.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594))
 					.Wait();
 			}
 			catch (Exception)
 			{
 			}
-			VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670))
+			remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670))
 				.Wait();
 			CleanProjectFolder();
 			z7l5YuAh09.Unload();
@@ -109,7 +109,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			StepDescriptor readingStep = new StepDescriptor(Cognex.Designer.Core.Properties.Resources.ReadingProjectFile, (OperationTime)100L);
 			StepDescriptor loadingStep = new StepDescriptor(Cognex.Designer.Core.Properties.Resources.LoadingProjectFileParts, (OperationTime)100L);
-			ISteppedScope scope = (ISteppedScope)whGCl9rVn7.CreateScope(Cognex.Designer.Core.Properties.Resources.LoadingJobFile, readingStep, loadingStep);
+			ISteppedScope scope = (ISteppedScope)progressScopeProvider.CreateScope(Cognex.Designer.Core.Properties.Resources.LoadingJobFile, readingStep, loadingStep);
 			try
 			{
 				scope.TransitionToStep(readingStep);
@@ -125,7 +125,7 @@ namespace Cognex.Designer.Remote.Project
 
 				//Clean temporary project folder
 				CleanProjectFolder();
-				LocalProjectPath = IG25xgUxXU.Info.TemporaryProjectFolder;
+				LocalProjectPath = controller.Info.TemporaryProjectFolder;
 
 				//Stopwatch
 				Stopwatch stopwatch = new Stopwatch();
@@ -161,7 +161,7 @@ namespace Cognex.Designer.Remote.Project
 				try
 				{
 					//Stop engine when there is loaded project
-					((IRemoteConnection)VKg5qRYnOK.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594)).Wait();
+					((IRemoteConnection)remoteConnectionService.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594)).Wait();
 				}
 				catch (Exception)
 				{
@@ -172,7 +172,7 @@ namespace Cognex.Designer.Remote.Project
 				base.Current = odcx;
 				try
 				{
-					VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
+					remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
 					z7l5YuAh09.Load();
 				}
 				catch (Exception)
@@ -233,9 +233,9 @@ namespace Cognex.Designer.Remote.Project
 			//Clean temporary project folder
 			try
 			{
-				if (Directory.Exists(IG25xgUxXU.Info.TemporaryProjectFolder))
+				if (Directory.Exists(controller.Info.TemporaryProjectFolder))
 				{
-					Directory.Delete(IG25xgUxXU.Info.TemporaryProjectFolder, true);
+					Directory.Delete(controller.Info.TemporaryProjectFolder, true);
 				}
 			}
 			catch (Exception)
@@ -248,7 +248,7 @@ namespace Cognex.Designer.Remote.Project
 			// A failed read leaves the cached token unchanged, and the base attach still runs.
 			try
 			{
-				var obj = VKg5qRYnOK.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
+				var obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
 				this.T52CCUCGN2 = ((obj != null) ? obj.ToString() : null);
 			}
 			catch
@@ -317,7 +317,7 @@ namespace Cognex.Designer.Remote.Project
 			// The archive is written to a side file first and moved over the target only once
 			// complete, so a failed write leaves the previous file in place.
 			string tempFile = Path.Combine(target?.LocalPath) + l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3868);
-			i7f5zmYJnJ.CreateSingleProjectFile(tempFile, LocalProjectPath, token);
+			singleProjectFileCreator.CreateSingleProjectFile(tempFile, LocalProjectPath, token);
 			if (File.Exists(target?.LocalPath))
 			{
 				File.Delete(target?.LocalPath);
@@ -332,7 +332,7 @@ namespace Cognex.Designer.Remote.Project
 			// The archive goes in the parent of the working folder, so it is not packed into
 			// itself.
 			string file = Path.Combine(Directory.GetParent(LocalProjectPath).FullName, target.GetProjectName());
-			i7f5zmYJnJ.CreateSingleProjectFile(file, LocalProjectPath, token);
+			singleProjectFileCreator.CreateSingleProjectFile(file, LocalProjectPath, token);
 			Logger.Debug(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3966), target);
 			UploadProjectFile(target, file);
 		}
@@ -341,7 +341,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
+				remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
 				// The cached token only moves forward after the controller accepted it.
 				T52CCUCGN2 = token;
 			}
@@ -374,7 +374,7 @@ namespace Cognex.Designer.Remote.Project
 			{
 				// With protected components the file password is the token followed by the user
 				// password; an empty user password leaves only the token.
-				text = this.ax15kSPAvJ.GetToken() + this.Settings.ProjectPassword;
+				text = this.componentTokenService.GetToken() + this.Settings.ProjectPassword;
 			}
 			return text;
 		}
@@ -383,7 +383,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			IWriteableProject writeableProject = this.CreateProjectFile(a, b);
 			writeableProject.StoreMetaData<ProjectProfileSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4218), new ProjectProfileSettings());
-			string token = this.gDX5MV5GkQ.GenerateToken(b);
+			string token = this.tokenGenerator.GenerateToken(b);
 			writeableProject.StoreMetaData<GeneralSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3576), c);
 			ProjectFileMetaData projectFileMetaData = new ProjectFileMetaData
 			{
@@ -408,11 +408,11 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				if (Directory.Exists(IG25xgUxXU.Info.TemporaryProjectFolder))
+				if (Directory.Exists(controller.Info.TemporaryProjectFolder))
 				{
-					Directory.Delete(IG25xgUxXU.Info.TemporaryProjectFolder, true);
+					Directory.Delete(controller.Info.TemporaryProjectFolder, true);
 				}
-				Directory.CreateDirectory(IG25xgUxXU.Info.TemporaryProjectFolder);
+				Directory.CreateDirectory(controller.Info.TemporaryProjectFolder);
 			}
 			catch (Exception ex)
 			{
@@ -440,14 +440,14 @@ namespace Cognex.Designer.Remote.Project
 		{
 			if (a.StartsWith(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4382)))
 			{
-				return new Uri(IG25xgUxXU.Info.FtpRootUrl + a);
+				return new Uri(controller.Info.FtpRootUrl + a);
 			}
 			return new Uri(a);
 		}
 
 		private void DownloadProjectFile(Uri a, Uri b)
 		{
-			IControllerFileSystem fileSystem = IG25xgUxXU.FileSystem;
+			IControllerFileSystem fileSystem = controller.FileSystem;
 			Exception innerException = null;
 			try
 			{
@@ -470,7 +470,7 @@ namespace Cognex.Designer.Remote.Project
 
 		private void UploadProjectFile(Uri a, string b)
 		{
-			IControllerFileSystem fileSystem = IG25xgUxXU.FileSystem;
+			IControllerFileSystem fileSystem = controller.FileSystem;
 			if (!fileSystem.Upload(b, new ControllerFile(fileSystem.ConInfo, a.LocalPath), true, null))
 			{
 				throw new ControllerFileSystemException(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4494));
@@ -485,13 +485,13 @@ namespace Cognex.Designer.Remote.Project
 			{
 				case ProjectLocation.Remote:
 					{
-						string text = Path.Combine(h5nC5yJqZn.TempPath, a.GetProjectName());
+						string text = Path.Combine(temporaryPathProvider.TempPath, a.GetProjectName());
 						DownloadProjectFile(a, new Uri(text));
-						result = i7f5zmYJnJ.RetrieveProjectFromSingleFile(text, b.LocalPath);
+						result = singleProjectFileCreator.RetrieveProjectFromSingleFile(text, b.LocalPath);
 						break;
 					}
 				case ProjectLocation.Local:
-					result = i7f5zmYJnJ.RetrieveProjectFromSingleFile(a.LocalPath, b.LocalPath);
+					result = singleProjectFileCreator.RetrieveProjectFromSingleFile(a.LocalPath, b.LocalPath);
 					break;
 				// A missing local file or an unsupported scheme yields a null token, which
 				// SendConfirmationToken sends as an empty string.
@@ -553,7 +553,7 @@ namespace Cognex.Designer.Remote.Project
 				HandleUnexpectedProjectChange();
 				return;
 			}
-			((IRemoteConnection)VKg5qRYnOK.GetDefaultConnection()).AddListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification), false).Wait();
+			((IRemoteConnection)remoteConnectionService.GetDefaultConnection()).AddListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification), false).Wait();
 		}
 
 		private void OnProjectNotification(object a, EventArgs b)
@@ -568,7 +568,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				object obj = VKg5qRYnOK.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
+				object obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
 				string text = (obj != null) ? obj.ToString() : null;
 				Logger.Trace("Previous ConfirmationToken: " + text + ", Current ConfirmationToken" + T52CCUCGN2);
 				// The comparison is against the token this instance last sent or read in Attach; a
@@ -587,8 +587,8 @@ namespace Cognex.Designer.Remote.Project
 		/// </summary>
 		private void HandleUnexpectedProjectChange()
 		{
-			VKg5qRYnOK.DefaultConnectionRestored -= OnDefaultConnectionRestored;
-			VKg5qRYnOK.GetDefaultConnection().RemoveListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification)).Wait();
+			remoteConnectionService.DefaultConnectionRestored -= OnDefaultConnectionRestored;
+			remoteConnectionService.GetDefaultConnection().RemoveListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification)).Wait();
 			z7l5YuAh09.StopServices();
 			OnUnexpectedProjectChange();
 		}
