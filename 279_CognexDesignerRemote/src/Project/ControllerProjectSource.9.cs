@@ -136,8 +136,8 @@ namespace Cognex.Designer.Remote.Project
             settings.Version = new Version(1, 0);
             settings.ProjectName = UriExtensions.GetProjectName(path);
             projectFile.StoreMetaData<Cognex.Designer.Core.GeneralSettings>(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(2972), settings);
-            ProjectFileMetaData metaData = new ProjectFileMetaData() { Profile = MylclO7AP9.Name };
-            metaData.APIVersion = MylclO7AP9.ApiVersion;
+            ProjectFileMetaData metaData = new ProjectFileMetaData() { Profile = systemInformation.Name };
+            metaData.APIVersion = systemInformation.ApiVersion;
             metaData.ProjectToken = token;
             projectFile.Save(metaData);
             try
@@ -205,7 +205,7 @@ namespace Cognex.Designer.Remote.Project
             try
             {
                 CheckProjectFile(filename, password);
-                project = XYYcWXLZa6.Open(filename, password);
+                project = contentGenerator.Open(filename, password);
             }
             catch (Exception)
             {
@@ -437,13 +437,13 @@ namespace Cognex.Designer.Remote.Project
             {
                 throw new FileNotFoundException(string.Format(Cognex.Designer.Remote.Properties.Resources.ProjectFileMissing, projectFilePath));
             }
-            ProjectFileMetaData projectFileMetaData = XYYcWXLZa6.ReadMetaData(projectFilePath);
-            if (projectFileMetaData.Profile != MylclO7AP9.Name)
+            ProjectFileMetaData projectFileMetaData = contentGenerator.ReadMetaData(projectFilePath);
+            if (projectFileMetaData.Profile != systemInformation.Name)
             {
-                throw new ProjectFileException(string.Format(Cognex.Designer.Remote.Properties.Resources.IncorrectProjectType, MylclO7AP9.Name, projectFileMetaData.Profile));
+                throw new ProjectFileException(string.Format(Cognex.Designer.Remote.Properties.Resources.IncorrectProjectType, systemInformation.Name, projectFileMetaData.Profile));
             }
             Version projectVersion = projectFileMetaData.APIVersion;
-            Version apiVersion = MylclO7AP9.ApiVersion;
+            Version apiVersion = systemInformation.ApiVersion;
             // A project is rejected only when its major version, or its minor version at the same
             // major, is newer than the API; build and revision numbers are ignored.
             if (projectVersion.Major > apiVersion.Major ||
@@ -452,7 +452,7 @@ namespace Cognex.Designer.Remote.Project
                 Logger.Trace(string.Format(btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(4202), projectVersion, apiVersion));
                 throw new ProjectFileException(string.Format(Cognex.Designer.Remote.Properties.Resources.NewerProject, Path.GetFileNameWithoutExtension(projectFilePath)));
             }
-            if (!XYYcWXLZa6.CheckPassword(projectFilePath, password))
+            if (!contentGenerator.CheckPassword(projectFilePath, password))
             {
                 throw new IncorrectProjectPasswordException();
             }
