@@ -58,9 +58,9 @@ namespace Cognex.Designer.Remote.Project
 			remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670))
 				.Wait();
 			CleanProjectFolder();
-			z7l5YuAh09.Unload();
+			serviceController.Unload();
 			Current = (IProject)new EmptyProject();
-			z7l5YuAh09.Load();
+			serviceController.Load();
 			// The password is cleared before the file is written, so a new project file is written
 			// with only the protected-component token, if any, as password.
 			Settings.ProjectPassword = "";
@@ -157,7 +157,7 @@ namespace Cognex.Designer.Remote.Project
 				}
 
 				//Unload current project
-				z7l5YuAh09.Unload();
+				serviceController.Unload();
 				try
 				{
 					//Stop engine when there is loaded project
@@ -173,14 +173,14 @@ namespace Cognex.Designer.Remote.Project
 				try
 				{
 					remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
-					z7l5YuAh09.Load();
+					serviceController.Load();
 				}
 				catch (Exception)
 				{
 					//Back to empty project
-					z7l5YuAh09.Unload();
+					serviceController.Unload();
 					Current = (IProject)new Cognex.Designer.Implementation.Project.EmptyProject();
-					z7l5YuAh09.Load();
+					serviceController.Load();
 					Settings = new GeneralSettings { Version = new Version(1, 0, 0) };
 					if (odcx is IDisposable failedProject)
 					{
@@ -387,9 +387,9 @@ namespace Cognex.Designer.Remote.Project
 			writeableProject.StoreMetaData<GeneralSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3576), c);
 			ProjectFileMetaData projectFileMetaData = new ProjectFileMetaData
 			{
-				Profile = ((IApplicationNameProvider)this.Dr65bEWAYw).Name
+				Profile = ((IApplicationNameProvider)this.systemInformation).Name
 			};
-			projectFileMetaData.APIVersion = this.Dr65bEWAYw.ApiVersion;
+			projectFileMetaData.APIVersion = this.systemInformation.ApiVersion;
 			projectFileMetaData.ProjectToken = token;
 			writeableProject.Save(projectFileMetaData);
 			// The written file is read back straight away; a failure is wrapped with the path of
@@ -530,18 +530,18 @@ namespace Cognex.Designer.Remote.Project
 				throw new FileNotFoundException(string.Format(Resources.JobFileMissing, a));
 			}
 			ProjectFileMetaData projectFileMetaData = mjt5ati4X0.ReadMetaData(a);
-			if (((IApplicationNameProvider)Dr65bEWAYw).Name != projectFileMetaData.Profile)
+			if (((IApplicationNameProvider)systemInformation).Name != projectFileMetaData.Profile)
 			{
-				throw new ProjectFileException(string.Format(Resources.IncorrectJobType, ((IApplicationNameProvider)Dr65bEWAYw).Name, projectFileMetaData.Profile));
+				throw new ProjectFileException(string.Format(Resources.IncorrectJobType, ((IApplicationNameProvider)systemInformation).Name, projectFileMetaData.Profile));
 			}
-			oD45E2Nelq.VerifyVersion(Dr65bEWAYw, projectFileMetaData, a);
+			verifier.VerifyVersion(systemInformation, projectFileMetaData, a);
 			if (!mjt5ati4X0.CheckPassword(a, b))
 			{
 				throw new IncorrectProjectPasswordException();
 			}
 			GeneralSettings generalSettings = c.GetMetaData<GeneralSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3576));
-			oD45E2Nelq.VerifyView(generalSettings.LayoutMode, a);
-			oD45E2Nelq.VerifyProject(c);
+			verifier.VerifyView(generalSettings.LayoutMode, a);
+			verifier.VerifyProject(c);
 		}
 
 		private void OnDefaultConnectionRestored(object a, EventArgs b)
@@ -589,7 +589,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			remoteConnectionService.DefaultConnectionRestored -= OnDefaultConnectionRestored;
 			remoteConnectionService.GetDefaultConnection().RemoveListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification)).Wait();
-			z7l5YuAh09.StopServices();
+			serviceController.StopServices();
 			OnUnexpectedProjectChange();
 		}
 
