@@ -54,7 +54,7 @@ namespace Cognex.Designer.Controller.Shell
                 // filling it throws.
                 var target = new ManagedTarget(Target);
                 target.DisplayType = actionProvider.GetTitle();
-                target.Icon = new XImage(actionProvider.ft7EMsfryR());
+                target.Icon = new XImage(actionProvider.GetProductImage());
                 target.AlertMessage = actionProvider.GetEmptyLabel();
                 target.Actions = actionProvider.GetActions();
                 logger.Trace("GetTarget() enter: actions = {0}, count = {1}", Target.DisplayName);
