@@ -42,7 +42,7 @@ namespace Workspace.Synchronization
 			DesignerWorkspaceManagementProvider designerWorkspaceManagementProvider = workspaceManagement as DesignerWorkspaceManagementProvider;
 			if (designerWorkspaceManagementProvider != null)
 			{
-				designerWorkspaceManagementProvider.sbdlSWhmVe();
+				designerWorkspaceManagementProvider.ShowPathTooLongWarning();
 			}
 			// Nothing is created or copied unless the controller answers true; a false answer is
 			// logged and the method returns without opening a progress scope.
