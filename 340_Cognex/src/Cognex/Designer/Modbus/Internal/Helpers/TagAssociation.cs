@@ -494,7 +494,7 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
 			{
 				array2 = array;
 			}
-			this.Server.AIpRVm4fpO(this.IOType, this.StartingAddress, array2, true);
+			this.Server.WriteBits(this.IOType, this.StartingAddress, array2, true);
 		}
 
 		private bool UpdateDevice(object value)
@@ -572,7 +572,7 @@ namespace Cognex.Designer.Modbus.Internal.Helpers
 			// Reordering runs after the bytes are packed into registers, which is the inverse of
 			// the read path, where it runs before unpacking.
 			this.ApplyByteOrder(ref array);
-			this.Server.dDeRwYXRRN(this.IOType, this.StartingAddress, array, true);
+			this.Server.WriteData(this.IOType, this.StartingAddress, array, true);
 		}
 	}
 }
