@@ -249,7 +249,7 @@ namespace Cognex.Designer.Remote.Project
 			try
 			{
 				var obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
-				this.T52CCUCGN2 = ((obj != null) ? obj.ToString() : null);
+				this.confirmationToken = ((obj != null) ? obj.ToString() : null);
 			}
 			catch
 			{
@@ -343,7 +343,7 @@ namespace Cognex.Designer.Remote.Project
 			{
 				remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
 				// The cached token only moves forward after the controller accepted it.
-				T52CCUCGN2 = token;
+				confirmationToken = token;
 			}
 			catch (Exception)
 			{
@@ -570,10 +570,10 @@ namespace Cognex.Designer.Remote.Project
 			{
 				object obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
 				string text = (obj != null) ? obj.ToString() : null;
-				Logger.Trace("Previous ConfirmationToken: " + text + ", Current ConfirmationToken" + T52CCUCGN2);
+				Logger.Trace("Previous ConfirmationToken: " + text + ", Current ConfirmationToken" + confirmationToken);
 				// The comparison is against the token this instance last sent or read in Attach; a
 				// null on both sides counts as unchanged.
-				return T52CCUCGN2 == text;
+				return confirmationToken == text;
 			}
 			catch
 			{
