@@ -49,18 +49,18 @@ namespace Cognex.Designer.Remote.Project
 			// second Post is awaited and its failure aborts New.
 			try
 			{
-				((IRemoteConnection) VKg5qRYnOK.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594))
+				((IRemoteConnection) remoteConnectionService.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594))
 					.Wait();
 			}
 			catch (Exception)
 			{
 			}
-			VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670))
+			remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670))
 				.Wait();
 			CleanProjectFolder();
-			z7l5YuAh09.Unload();
+			serviceController.Unload();
 			Current = (IProject)new EmptyProject();
-			z7l5YuAh09.Load();
+			serviceController.Load();
 			// The password is cleared before the file is written, so a new project file is written
 			// with only the protected-component token, if any, as password.
 			Settings.ProjectPassword = "";
@@ -109,7 +109,7 @@ namespace Cognex.Designer.Remote.Project
 		{
 			StepDescriptor readingStep = new StepDescriptor(Cognex.Designer.Core.Properties.Resources.ReadingProjectFile, (OperationTime)100L);
 			StepDescriptor loadingStep = new StepDescriptor(Cognex.Designer.Core.Properties.Resources.LoadingProjectFileParts, (OperationTime)100L);
-			ISteppedScope scope = (ISteppedScope)whGCl9rVn7.CreateScope(Cognex.Designer.Core.Properties.Resources.LoadingJobFile, readingStep, loadingStep);
+			ISteppedScope scope = (ISteppedScope)progressScopeProvider.CreateScope(Cognex.Designer.Core.Properties.Resources.LoadingJobFile, readingStep, loadingStep);
 			try
 			{
 				scope.TransitionToStep(readingStep);
@@ -125,7 +125,7 @@ namespace Cognex.Designer.Remote.Project
 
 				//Clean temporary project folder
 				CleanProjectFolder();
-				LocalProjectPath = IG25xgUxXU.Info.TemporaryProjectFolder;
+				LocalProjectPath = controller.Info.TemporaryProjectFolder;
 
 				//Stopwatch
 				Stopwatch stopwatch = new Stopwatch();
@@ -157,11 +157,11 @@ namespace Cognex.Designer.Remote.Project
 				}
 
 				//Unload current project
-				z7l5YuAh09.Unload();
+				serviceController.Unload();
 				try
 				{
 					//Stop engine when there is loaded project
-					((IRemoteConnection)VKg5qRYnOK.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594)).Wait();
+					((IRemoteConnection)remoteConnectionService.GetDefaultConnection()).Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3594)).Wait();
 				}
 				catch (Exception)
 				{
@@ -172,15 +172,15 @@ namespace Cognex.Designer.Remote.Project
 				base.Current = odcx;
 				try
 				{
-					VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
-					z7l5YuAh09.Load();
+					remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3670)).Wait();
+					serviceController.Load();
 				}
 				catch (Exception)
 				{
 					//Back to empty project
-					z7l5YuAh09.Unload();
+					serviceController.Unload();
 					Current = (IProject)new Cognex.Designer.Implementation.Project.EmptyProject();
-					z7l5YuAh09.Load();
+					serviceController.Load();
 					Settings = new GeneralSettings { Version = new Version(1, 0, 0) };
 					if (odcx is IDisposable failedProject)
 					{
@@ -233,9 +233,9 @@ namespace Cognex.Designer.Remote.Project
 			//Clean temporary project folder
 			try
 			{
-				if (Directory.Exists(IG25xgUxXU.Info.TemporaryProjectFolder))
+				if (Directory.Exists(controller.Info.TemporaryProjectFolder))
 				{
-					Directory.Delete(IG25xgUxXU.Info.TemporaryProjectFolder, true);
+					Directory.Delete(controller.Info.TemporaryProjectFolder, true);
 				}
 			}
 			catch (Exception)
@@ -248,8 +248,8 @@ namespace Cognex.Designer.Remote.Project
 			// A failed read leaves the cached token unchanged, and the base attach still runs.
 			try
 			{
-				var obj = VKg5qRYnOK.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
-				this.T52CCUCGN2 = ((obj != null) ? obj.ToString() : null);
+				var obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
+				this.confirmationToken = ((obj != null) ? obj.ToString() : null);
 			}
 			catch
 			{
@@ -317,7 +317,7 @@ namespace Cognex.Designer.Remote.Project
 			// The archive is written to a side file first and moved over the target only once
 			// complete, so a failed write leaves the previous file in place.
 			string tempFile = Path.Combine(target?.LocalPath) + l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3868);
-			i7f5zmYJnJ.CreateSingleProjectFile(tempFile, LocalProjectPath, token);
+			singleProjectFileCreator.CreateSingleProjectFile(tempFile, LocalProjectPath, token);
 			if (File.Exists(target?.LocalPath))
 			{
 				File.Delete(target?.LocalPath);
@@ -332,7 +332,7 @@ namespace Cognex.Designer.Remote.Project
 			// The archive goes in the parent of the working folder, so it is not packed into
 			// itself.
 			string file = Path.Combine(Directory.GetParent(LocalProjectPath).FullName, target.GetProjectName());
-			i7f5zmYJnJ.CreateSingleProjectFile(file, LocalProjectPath, token);
+			singleProjectFileCreator.CreateSingleProjectFile(file, LocalProjectPath, token);
 			Logger.Debug(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3966), target);
 			UploadProjectFile(target, file);
 		}
@@ -341,9 +341,9 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				VKg5qRYnOK.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
+				remoteConnectionService.GetDefaultConnection().Post(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4034), token ?? "").Wait();
 				// The cached token only moves forward after the controller accepted it.
-				T52CCUCGN2 = token;
+				confirmationToken = token;
 			}
 			catch (Exception)
 			{
@@ -374,7 +374,7 @@ namespace Cognex.Designer.Remote.Project
 			{
 				// With protected components the file password is the token followed by the user
 				// password; an empty user password leaves only the token.
-				text = this.ax15kSPAvJ.GetToken() + this.Settings.ProjectPassword;
+				text = this.componentTokenService.GetToken() + this.Settings.ProjectPassword;
 			}
 			return text;
 		}
@@ -383,13 +383,13 @@ namespace Cognex.Designer.Remote.Project
 		{
 			IWriteableProject writeableProject = this.CreateProjectFile(a, b);
 			writeableProject.StoreMetaData<ProjectProfileSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4218), new ProjectProfileSettings());
-			string token = this.gDX5MV5GkQ.GenerateToken(b);
+			string token = this.tokenGenerator.GenerateToken(b);
 			writeableProject.StoreMetaData<GeneralSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3576), c);
 			ProjectFileMetaData projectFileMetaData = new ProjectFileMetaData
 			{
-				Profile = ((IApplicationNameProvider)this.Dr65bEWAYw).Name
+				Profile = ((IApplicationNameProvider)this.systemInformation).Name
 			};
-			projectFileMetaData.APIVersion = this.Dr65bEWAYw.ApiVersion;
+			projectFileMetaData.APIVersion = this.systemInformation.ApiVersion;
 			projectFileMetaData.ProjectToken = token;
 			writeableProject.Save(projectFileMetaData);
 			// The written file is read back straight away; a failure is wrapped with the path of
@@ -408,11 +408,11 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				if (Directory.Exists(IG25xgUxXU.Info.TemporaryProjectFolder))
+				if (Directory.Exists(controller.Info.TemporaryProjectFolder))
 				{
-					Directory.Delete(IG25xgUxXU.Info.TemporaryProjectFolder, true);
+					Directory.Delete(controller.Info.TemporaryProjectFolder, true);
 				}
-				Directory.CreateDirectory(IG25xgUxXU.Info.TemporaryProjectFolder);
+				Directory.CreateDirectory(controller.Info.TemporaryProjectFolder);
 			}
 			catch (Exception ex)
 			{
@@ -440,14 +440,14 @@ namespace Cognex.Designer.Remote.Project
 		{
 			if (a.StartsWith(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4382)))
 			{
-				return new Uri(IG25xgUxXU.Info.FtpRootUrl + a);
+				return new Uri(controller.Info.FtpRootUrl + a);
 			}
 			return new Uri(a);
 		}
 
 		private void DownloadProjectFile(Uri a, Uri b)
 		{
-			IControllerFileSystem fileSystem = IG25xgUxXU.FileSystem;
+			IControllerFileSystem fileSystem = controller.FileSystem;
 			Exception innerException = null;
 			try
 			{
@@ -470,7 +470,7 @@ namespace Cognex.Designer.Remote.Project
 
 		private void UploadProjectFile(Uri a, string b)
 		{
-			IControllerFileSystem fileSystem = IG25xgUxXU.FileSystem;
+			IControllerFileSystem fileSystem = controller.FileSystem;
 			if (!fileSystem.Upload(b, new ControllerFile(fileSystem.ConInfo, a.LocalPath), true, null))
 			{
 				throw new ControllerFileSystemException(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4494));
@@ -485,13 +485,13 @@ namespace Cognex.Designer.Remote.Project
 			{
 				case ProjectLocation.Remote:
 					{
-						string text = Path.Combine(h5nC5yJqZn.TempPath, a.GetProjectName());
+						string text = Path.Combine(temporaryPathProvider.TempPath, a.GetProjectName());
 						DownloadProjectFile(a, new Uri(text));
-						result = i7f5zmYJnJ.RetrieveProjectFromSingleFile(text, b.LocalPath);
+						result = singleProjectFileCreator.RetrieveProjectFromSingleFile(text, b.LocalPath);
 						break;
 					}
 				case ProjectLocation.Local:
-					result = i7f5zmYJnJ.RetrieveProjectFromSingleFile(a.LocalPath, b.LocalPath);
+					result = singleProjectFileCreator.RetrieveProjectFromSingleFile(a.LocalPath, b.LocalPath);
 					break;
 				// A missing local file or an unsupported scheme yields a null token, which
 				// SendConfirmationToken sends as an empty string.
@@ -530,18 +530,18 @@ namespace Cognex.Designer.Remote.Project
 				throw new FileNotFoundException(string.Format(Resources.JobFileMissing, a));
 			}
 			ProjectFileMetaData projectFileMetaData = mjt5ati4X0.ReadMetaData(a);
-			if (((IApplicationNameProvider)Dr65bEWAYw).Name != projectFileMetaData.Profile)
+			if (((IApplicationNameProvider)systemInformation).Name != projectFileMetaData.Profile)
 			{
-				throw new ProjectFileException(string.Format(Resources.IncorrectJobType, ((IApplicationNameProvider)Dr65bEWAYw).Name, projectFileMetaData.Profile));
+				throw new ProjectFileException(string.Format(Resources.IncorrectJobType, ((IApplicationNameProvider)systemInformation).Name, projectFileMetaData.Profile));
 			}
-			oD45E2Nelq.VerifyVersion(Dr65bEWAYw, projectFileMetaData, a);
+			verifier.VerifyVersion(systemInformation, projectFileMetaData, a);
 			if (!mjt5ati4X0.CheckPassword(a, b))
 			{
 				throw new IncorrectProjectPasswordException();
 			}
 			GeneralSettings generalSettings = c.GetMetaData<GeneralSettings>(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3576));
-			oD45E2Nelq.VerifyView(generalSettings.LayoutMode, a);
-			oD45E2Nelq.VerifyProject(c);
+			verifier.VerifyView(generalSettings.LayoutMode, a);
+			verifier.VerifyProject(c);
 		}
 
 		private void OnDefaultConnectionRestored(object a, EventArgs b)
@@ -553,7 +553,7 @@ namespace Cognex.Designer.Remote.Project
 				HandleUnexpectedProjectChange();
 				return;
 			}
-			((IRemoteConnection)VKg5qRYnOK.GetDefaultConnection()).AddListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification), false).Wait();
+			((IRemoteConnection)remoteConnectionService.GetDefaultConnection()).AddListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification), false).Wait();
 		}
 
 		private void OnProjectNotification(object a, EventArgs b)
@@ -568,12 +568,12 @@ namespace Cognex.Designer.Remote.Project
 		{
 			try
 			{
-				object obj = VKg5qRYnOK.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
+				object obj = remoteConnectionService.GetDefaultConnection().Get(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3790)).Result;
 				string text = (obj != null) ? obj.ToString() : null;
-				Logger.Trace("Previous ConfirmationToken: " + text + ", Current ConfirmationToken" + T52CCUCGN2);
+				Logger.Trace("Previous ConfirmationToken: " + text + ", Current ConfirmationToken" + confirmationToken);
 				// The comparison is against the token this instance last sent or read in Attach; a
 				// null on both sides counts as unchanged.
-				return T52CCUCGN2 == text;
+				return confirmationToken == text;
 			}
 			catch
 			{
@@ -587,9 +587,9 @@ namespace Cognex.Designer.Remote.Project
 		/// </summary>
 		private void HandleUnexpectedProjectChange()
 		{
-			VKg5qRYnOK.DefaultConnectionRestored -= OnDefaultConnectionRestored;
-			VKg5qRYnOK.GetDefaultConnection().RemoveListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification)).Wait();
-			z7l5YuAh09.StopServices();
+			remoteConnectionService.DefaultConnectionRestored -= OnDefaultConnectionRestored;
+			remoteConnectionService.GetDefaultConnection().RemoveListener(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(3544), new RemoteConnectionEventHandler(OnProjectNotification)).Wait();
+			serviceController.StopServices();
 			OnUnexpectedProjectChange();
 		}
 
