@@ -74,34 +74,34 @@ namespace ControlBehaviors
             // Only the first match picks the common state names.
             if (!GetTarget().IsEnabled)
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(48), LookupString(68) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(48), LookupString(68) });
             }
             else if (GetIsSelected())
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(84), LookupString(68) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(84), LookupString(68) });
             }
             else if (GetIsArmed())
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(104), LookupString(122), LookupString(68) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(104), LookupString(122), LookupString(68) });
             }
             else if (GetIsHovered())
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(122), LookupString(68) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(122), LookupString(68) });
             }
             else
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(68) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(68) });
             }
 
             // The held state is applied in a second pass, separate from the common state group, so
             // it can combine with any of the states above.
             if (GetIsHeld())
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(144), LookupString(162) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(144), LookupString(162) });
             }
             else
             {
-                StateGroupManager.kZmGajJKuj(GetTarget(), useTransitions, new string[] { LookupString(162) });
+                StateGroupManager.GoToStates(GetTarget(), useTransitions, new string[] { LookupString(162) });
             }
         }
 

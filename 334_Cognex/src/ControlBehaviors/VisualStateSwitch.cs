@@ -7,7 +7,7 @@ namespace ControlBehaviors
     /// </summary>
     internal static class StateGroupManager
     {
-        public static void kZmGajJKuj(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
             if (control == null || stateNames == null)
                 return;
@@ -29,7 +29,7 @@ namespace InteractionBehaviors
     {
         public static void YyYDZIQXXt(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
-            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+            ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }
     }
 }
@@ -43,7 +43,7 @@ namespace VisualStateBridge
     {
         public static void um67jm7y7g(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
-            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+            ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }
     }
 }
