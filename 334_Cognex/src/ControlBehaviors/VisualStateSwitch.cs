@@ -27,7 +27,7 @@ namespace InteractionBehaviors
     /// </summary>
     internal static class VisualStateManagerHelper
     {
-        public static void YyYDZIQXXt(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
             ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }

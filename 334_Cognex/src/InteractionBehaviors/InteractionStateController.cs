@@ -121,36 +121,36 @@ namespace InteractionBehaviors
             // outranks hovered. Only one branch of this chain runs.
             if (!GetControl().IsEnabled)
             {
-                VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(82), StringTable.Psn1OvD2Xx(102) });
+                VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(82), StringTable.Psn1OvD2Xx(102) });
             }
             else
             {
                 if (GetFocused())
                 {
-                    VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(118), StringTable.Psn1OvD2Xx(102) });
+                    VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(118), StringTable.Psn1OvD2Xx(102) });
                 }
                 else if (GetPressed())
                 {
-                    VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(138), StringTable.Psn1OvD2Xx(156), StringTable.Psn1OvD2Xx(102) });
+                    VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(138), StringTable.Psn1OvD2Xx(156), StringTable.Psn1OvD2Xx(102) });
                 }
                 else if (GetHovered())
                 {
-                    VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(156), StringTable.Psn1OvD2Xx(102) });
+                    VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(156), StringTable.Psn1OvD2Xx(102) });
                 }
                 else
                 {
-                    VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(102) });
+                    VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(102) });
                 }
             }
             // The armed group is set independently of the chain above, so it is applied even while
             // the control is disabled.
             if (GetArmed())
             {
-                VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(178), StringTable.Psn1OvD2Xx(196) });
+                VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(178), StringTable.Psn1OvD2Xx(196) });
             }
             else
             {
-                VisualStateManagerHelper.YyYDZIQXXt(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(196) });
+                VisualStateManagerHelper.GoToStates(GetControl(), useTransitions, new[] { StringTable.Psn1OvD2Xx(196) });
             }
         }
         
