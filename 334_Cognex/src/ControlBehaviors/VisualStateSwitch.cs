@@ -39,9 +39,9 @@ namespace VisualStateBridge
     /// <summary>
     /// Moves a control to the first of the named visual states that its template defines (names it lacks are skipped).
     /// </summary>
-    internal static class dXPYRrqhDBvfeAFqA5
+    internal static class VisualStateSwitcher
     {
-        public static void um67jm7y7g(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
             ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }

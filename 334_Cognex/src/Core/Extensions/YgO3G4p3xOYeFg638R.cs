@@ -158,20 +158,20 @@ namespace ControlStateTracking
             // Each call passes state names in order, ending with a fallback name shared by all
             // branches.
             if (!GetTargetControl().IsEnabled)
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(82), GetLookupString(102) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(82), GetLookupString(102) });
             else if (GetIsActive())
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(118), GetLookupString(102) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(118), GetLookupString(102) });
             else if (GetIsCaptured())
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(138), GetLookupString(156), GetLookupString(102) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(138), GetLookupString(156), GetLookupString(102) });
             else if (GetIsMouseOver())
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(156), GetLookupString(102) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(156), GetLookupString(102) });
             else
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(102) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(102) });
 
             if (!GetIsPressed())
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(196) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(196) });
             else
-                VisualStateBridge.dXPYRrqhDBvfeAFqA5.um67jm7y7g(GetTargetControl(), useTransitions, new[] { GetLookupString(178), GetLookupString(196) });
+                VisualStateBridge.VisualStateSwitcher.GoToStates(GetTargetControl(), useTransitions, new[] { GetLookupString(178), GetLookupString(196) });
         }
 
         /// <summary>
