@@ -44,7 +44,7 @@ namespace VisualStateBehaviors
 		{
 			if (!IsElementEnabled(HostControl))
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[2]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[2]
 				{
 					(string)GetResourceString(82),
 					(string)GetResourceString(102)
@@ -52,7 +52,7 @@ namespace VisualStateBehaviors
 			}
 			else if (IsPointerInside)
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[2]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[2]
 				{
 					ResourceLookup.Q2ti6YM3lr(118),
 					(string)GetResourceString(102)
@@ -60,7 +60,7 @@ namespace VisualStateBehaviors
 			}
 			else if (IsFocused)
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[3]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[3]
 				{
 					(string)GetResourceString(138),
 					ResourceLookup.Q2ti6YM3lr(156),
@@ -69,7 +69,7 @@ namespace VisualStateBehaviors
 			}
 			else if (IsHovered)
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[2]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[2]
 				{
 					(string)GetResourceString(156),
 					(string)GetResourceString(102)
@@ -77,7 +77,7 @@ namespace VisualStateBehaviors
 			}
 			else
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[1]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[1]
 				{
 					(string)GetResourceString(102)
 				});
@@ -86,7 +86,7 @@ namespace VisualStateBehaviors
 			// groups are set on every call.
 			if (IsCaptured)
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[2]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[2]
 				{
 					(string)GetResourceString(178),
 					(string)GetResourceString(196)
@@ -94,7 +94,7 @@ namespace VisualStateBehaviors
 			}
 			else
 			{
-				VisualStateService.AVSfr4M6EK(HostControl, useTransitions, new string[1]
+				VisualStateService.GoToStates(HostControl, useTransitions, new string[1]
 				{
 					ResourceLookup.Q2ti6YM3lr(196)
 				});

@@ -19,7 +19,7 @@ namespace VisualStateServices
     /// </summary>
     internal static class VisualStateService
     {
-        public static void AVSfr4M6EK(Control control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(Control control, bool useTransitions, params string[] stateNames)
         {
             if (control == null || stateNames == null)
                 return;
