@@ -357,22 +357,22 @@ namespace Cognex.Designer.IDE.Controls
         {
             get
             {
-                return this.jCdCJFTPEe.Content;
+                return this.presenter.Content;
             }
             set
             {
-                SetPresenterContent(jCdCJFTPEe, value);
+                SetPresenterContent(presenter, value);
             }
         }
         /// <summary>
-        /// The visual children are those held in LoHCDF5j1B, and GetVisualChild indexes the same
+        /// The visual children are those held in visuals, and GetVisualChild indexes the same
         /// collection.
         /// </summary>
         protected override int VisualChildrenCount
         {
             get
             {
-                return GetVisualCount(LoHCDF5j1B);
+                return GetVisualCount(visuals);
             }
         }
         /// <summary>
@@ -380,8 +380,8 @@ namespace Cognex.Designer.IDE.Controls
         /// </summary>
         protected override Size MeasureOverride(Size constraint)
         {
-            MeasureElement(jCdCJFTPEe, constraint);
-            return GetDesiredSize(jCdCJFTPEe);
+            MeasureElement(presenter, constraint);
+            return GetDesiredSize(presenter);
         }
         protected override Size ArrangeOverride(Size finalSize)
         {
@@ -390,13 +390,13 @@ namespace Cognex.Designer.IDE.Controls
             // gets a negative left and extends past its left side.
             var adornedSize = GetRenderSize(GetAdornedElement(this));
             var left = adornedSize.Width - finalSize.Width;
-            ArrangeElement(jCdCJFTPEe, new Rect(left, 0d, finalSize.Width, finalSize.Height));
+            ArrangeElement(presenter, new Rect(left, 0d, finalSize.Width, finalSize.Height));
             // The presenter's arranged size is reported as the adorner's size.
-            return this.jCdCJFTPEe.RenderSize;
+            return this.presenter.RenderSize;
         }
         protected override Visual GetVisualChild(int index)
         {
-            return this.LoHCDF5j1B[index];
+            return this.visuals[index];
         }
         internal static void SetPresenterContent(object d, object e)
         {

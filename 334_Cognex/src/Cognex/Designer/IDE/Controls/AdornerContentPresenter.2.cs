@@ -15,12 +15,12 @@ namespace Cognex.Designer.IDE.Controls
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return pysEd5P91W.Content;
+				return presenter.Content;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				pysEd5P91W.Content = value;
+				presenter.Content = value;
 			}
 		}
 
@@ -36,10 +36,10 @@ namespace Cognex.Designer.IDE.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Size MeasureOverride(Size constraint)
 		{
-			pysEd5P91W.Measure(constraint);
-			// The adorner takes exactly the size pysEd5P91W asks for, so arranging never stretches
+			presenter.Measure(constraint);
+			// The adorner takes exactly the size presenter asks for, so arranging never stretches
 			// it.
-			return pysEd5P91W.DesiredSize;
+			return presenter.DesiredSize;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,8 +51,8 @@ namespace Cognex.Designer.IDE.Controls
 			// its left edge.
 			double x = size.Width - finalSize.Width;
 			Rect rect = new Rect(x, 0.0, finalSize.Width, finalSize.Height);
-			pysEd5P91W.Arrange(rect);
-			return pysEd5P91W.RenderSize;
+			presenter.Arrange(rect);
+			return presenter.RenderSize;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -23,20 +23,20 @@ namespace Cognex.Designer.IDE.Controls
 
         public object Content
         {
-            get => a5dc6b7kv8.Content;
-            set => a5dc6b7kv8.Content = value;
+            get => presenter.Content;
+            set => presenter.Content = value;
         }
 
         /// <summary>
         /// Reports the hosted children collection so WPF renders and hit-tests the content.
         /// </summary>
-        protected override int VisualChildrenCount => WELcROnapI.Count;
+        protected override int VisualChildrenCount => visuals.Count;
 
 
         protected override Size MeasureOverride(Size constraint)
         {
-            a5dc6b7kv8.Measure(constraint);
-            return a5dc6b7kv8.DesiredSize;
+            presenter.Measure(constraint);
+            return presenter.DesiredSize;
         }
 
         protected override Size ArrangeOverride(Size finalSize)
@@ -46,15 +46,15 @@ namespace Cognex.Designer.IDE.Controls
             // negative offset and extends left.
             var offsetX = adornedSize.Width - finalSize.Width;
 
-            a5dc6b7kv8.Arrange(new Rect(offsetX, 0, finalSize.Width, finalSize.Height));
+            presenter.Arrange(new Rect(offsetX, 0, finalSize.Width, finalSize.Height));
 
             // Returns the content's rendered size rather than finalSize.
-            return a5dc6b7kv8.RenderSize;
+            return presenter.RenderSize;
         }
 
         protected override Visual GetVisualChild(int index)
         {
-            return WELcROnapI[index];
+            return visuals[index];
         }
     }
 }
