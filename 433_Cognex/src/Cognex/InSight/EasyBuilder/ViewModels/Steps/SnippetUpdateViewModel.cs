@@ -34,7 +34,7 @@ namespace Cognex.InSight.EasyBuilder.ViewModels.Steps
         {
             // Supports is checked first and short-circuits, so SnippetNeedsUpdate is only asked
             // about snippets this owner handles.
-            return this.dJB8fsqfmt.Supports(guid) && this.dJB8fsqfmt.SnippetNeedsUpdate(guid, cells, range);
+            return this._snippetOwner.Supports(guid) && this._snippetOwner.SnippetNeedsUpdate(guid, cells, range);
         }
 
         /// <summary>
@@ -62,20 +62,20 @@ namespace Cognex.InSight.EasyBuilder.ViewModels.Steps
         private async Task UpdateSnippetWithProgress(Guid guid, SolmetorCellCollection cells, SolmetorCellRange range)
         {
             // Read once so the null check and pending check below judge the same manager instance.
-            IOperationProgressManager progressManager = this.HWM8xE8OWh;
+            IOperationProgressManager progressManager = this._progressManager;
             // With no manager, or while another operation is pending, the update runs without its
             // own progress indicator, so blocking indicators never stack.
             if (progressManager == null || progressManager.HasOperationsPending)
             {
-                await this.dJB8fsqfmt.UpdateSnippet(guid, cells, range);
+                await this._snippetOwner.UpdateSnippet(guid, cells, range);
                 return;
             }
 
             // Disposing the returned handle ends the blocking operation even when the update
             // throws.
-            using (this.HWM8xE8OWh?.StartBlockingOperation(Resources.mj81eoKQ8b(), Array.Empty<StepDescriptor>()))
+            using (this._progressManager?.StartBlockingOperation(Resources.mj81eoKQ8b(), Array.Empty<StepDescriptor>()))
             {
-                await this.dJB8fsqfmt.UpdateSnippet(guid, cells, range);
+                await this._snippetOwner.UpdateSnippet(guid, cells, range);
             }
         }
     }
