@@ -7,7 +7,7 @@ namespace ControlBehaviors
     /// </summary>
     internal static class StateGroupManager
     {
-        public static void kZmGajJKuj(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
             if (control == null || stateNames == null)
                 return;
@@ -27,9 +27,9 @@ namespace InteractionBehaviors
     /// </summary>
     internal static class VisualStateManagerHelper
     {
-        public static void YyYDZIQXXt(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
-            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+            ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }
     }
 }
@@ -39,11 +39,11 @@ namespace VisualStateBridge
     /// <summary>
     /// Moves a control to the first of the named visual states that its template defines (names it lacks are skipped).
     /// </summary>
-    internal static class dXPYRrqhDBvfeAFqA5
+    internal static class VisualStateSwitcher
     {
-        public static void um67jm7y7g(FrameworkElement control, bool useTransitions, params string[] stateNames)
+        public static void GoToStates(FrameworkElement control, bool useTransitions, params string[] stateNames)
         {
-            ControlBehaviors.StateGroupManager.kZmGajJKuj(control, useTransitions, stateNames);
+            ControlBehaviors.StateGroupManager.GoToStates(control, useTransitions, stateNames);
         }
     }
 }
