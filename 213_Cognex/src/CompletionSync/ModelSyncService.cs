@@ -93,7 +93,7 @@ namespace CompletionSync
             {
                 // Only the root's own dictionary is cleared. The old child nodes are not reused,
                 // because the tree is filled again from the full lists of functions and tags.
-                ClearNodeChildren(rootNode.v9qxjiutX7());
+                ClearNodeChildren(rootNode.GetChildren());
                 AddFunctions(((Cognex.Designer.Core.Functions.Internal.IFunctionManager)GetFunctionManager()).Functions);
                 AddTags((IEnumerable<Cognex.Designer.Core.Tags.ITag>)GetTags(GetTagManager()));
                 var builder = new System.Text.StringBuilder();
@@ -131,14 +131,14 @@ namespace CompletionSync
                     // A namespace is reused when a node with that segment name already exists. An
                     // existing node of any kind is taken as the parent, even if it is a tag or a
                     // function.
-                    if (!parent.v9qxjiutX7().ContainsKey(text))
+                    if (!parent.GetChildren().ContainsKey(text))
                     {
-                        parent.v9qxjiutX7().Add(text, namespaceNode);
+                        parent.GetChildren().Add(text, namespaceNode);
                         parent = namespaceNode;
                     }
                     else
                     {
-                        parent = parent.v9qxjiutX7()[text];
+                        parent = parent.GetChildren()[text];
                     }
                 }
                 var value = new OutlineFunctions.FunctionSignatureNode();
@@ -147,9 +147,9 @@ namespace CompletionSync
                 value.ArgumentDescriptors = current.Arguments;
                 // A duplicate leaf name, for example two functions with the same full name, is
                 // skipped, so the first one wins.
-                if (!parent.v9qxjiutX7().ContainsKey(value.Name))
+                if (!parent.GetChildren().ContainsKey(value.Name))
                 {
-                    parent.v9qxjiutX7().Add(value.Name, value);
+                    parent.GetChildren().Add(value.Name, value);
                 }
             }
         }
@@ -170,14 +170,14 @@ namespace CompletionSync
                         {
                             Name = text
                         };
-                        if (!parent.v9qxjiutX7().ContainsKey(text))
+                        if (!parent.GetChildren().ContainsKey(text))
                         {
-                            parent.v9qxjiutX7().Add(text, namespaceNode);
+                            parent.GetChildren().Add(text, namespaceNode);
                             parent = namespaceNode;
                         }
                         else
                         {
-                            parent = parent.v9qxjiutX7()[text];
+                            parent = parent.GetChildren()[text];
                         }
                     }
                     var value = new OutlineTags.TagNode();
@@ -190,9 +190,9 @@ namespace CompletionSync
                     // As with functions, a duplicate tag name is skipped, so the first tag wins.
                     // Functions are added first, so a tag with the same name as a function is
                     // dropped.
-                    if (!parent.v9qxjiutX7().ContainsKey(value.Name))
+                    if (!parent.GetChildren().ContainsKey(value.Name))
                     {
-                        parent.v9qxjiutX7().Add(value.Name, value);
+                        parent.GetChildren().Add(value.Name, value);
                     }
                 }
             }
@@ -210,7 +210,7 @@ namespace CompletionSync
             AppendText(builder, IndentString(indent));
             AppendLine2(builder, LookupString(1678));
             indent += 2;
-            foreach (var current in node.v9qxjiutX7())
+            foreach (var current in node.GetChildren())
             {
                 // The type must match exactly, so subclasses of NamespaceNode are not treated as
                 // namespaces here.
@@ -488,7 +488,7 @@ namespace CompletionSync
 
         internal static object GetNodeKey(object node)
         {
-            return ((OutlineNodes.SymbolNode)node).QwdxbIBNWM();
+            return ((OutlineNodes.SymbolNode)node).GetClassName();
         }
 
         internal static object GetFunctionManager()

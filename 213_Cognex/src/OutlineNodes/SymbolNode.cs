@@ -20,7 +20,7 @@ namespace OutlineNodes
         /// <summary>
         /// The node's children, keyed by their names.
         /// </summary>
-        public Dictionary<string, SymbolNode> v9qxjiutX7()
+        public Dictionary<string, SymbolNode> GetChildren()
         {
             return children;
         }
@@ -29,7 +29,7 @@ namespace OutlineNodes
         /// The name of the class the node is written as: the prefix <see cref="CSharpNode.NamespaceName"/>
         /// puts before the name, then the name.
         /// </summary>
-        public string QwdxbIBNWM()
+        public string GetClassName()
         {
             return (string)CSharpNode.GetString(34) + Name;
         }
