@@ -182,11 +182,11 @@ namespace CompletionSync
                     }
                     var value = new OutlineTags.TagNode();
                     value.Name = array[array.Length - 1];
-                    value.pG8xRSNUnU(current.DataType);
+                    value.SetDataType(current.DataType);
                     // Marks the tag by whether its full name contains a fixed marker string.
                     // WriteNode later leaves out tags for which that check is true.
-                    value.c8QxMxJ9Qj(((Cognex.Designer.Core.IApplicationComponent)current).Handle.Name.Contains(StringTable.MFHgvsMYti(1636)));
-                    value.Cy5xUxnKOV(current.IsReadOnly);
+                    value.SetIsLeftOut(((Cognex.Designer.Core.IApplicationComponent)current).Handle.Name.Contains(StringTable.MFHgvsMYti(1636)));
+                    value.SetIsReadOnly(current.IsReadOnly);
                     // As with functions, a duplicate tag name is skipped, so the first tag wins.
                     // Functions are added first, so a tag with the same name as a function is
                     // dropped.
@@ -227,12 +227,12 @@ namespace CompletionSync
                 // These are separate checks, not else branches, so a node that matched the
                 // namespace branch is still tested as a tag and as a function.
                 var tag = current.Value as OutlineTags.TagNode;
-                if (tag != null && !tag.Qv3xivkpvE())
+                if (tag != null && !tag.IsLeftOut())
                 {
                     AppendText(builder, IndentString(indent));
                     // A tag with no data type is written with the UnsupportedType name, so the
                     // generated declaration still parses.
-                    if (TypesDiffer(tag.ixKx4Q5y6e(), null))
+                    if (TypesDiffer(tag.GetDataType(), null))
                     {
                         AppendFormat3(builder, LookupString(1794), GetFriendlyName(ValueTypeOf(tag)), GetNodeName(tag));
                     }
@@ -423,7 +423,7 @@ namespace CompletionSync
 
         internal static System.Type ValueTypeOf(object tag)
         {
-            return ((OutlineTags.TagNode)tag).ixKx4Q5y6e();
+            return ((OutlineTags.TagNode)tag).GetDataType();
         }
 
         internal static object GetFriendlyName(System.Type type)
@@ -433,7 +433,7 @@ namespace CompletionSync
 
         internal static bool IsNodeVisible(object tag)
         {
-            return ((OutlineTags.TagNode)tag).TStxh0F5Q3();
+            return ((OutlineTags.TagNode)tag).IsReadOnly();
         }
 
         internal static System.Type ReturnTypeOf(object function)

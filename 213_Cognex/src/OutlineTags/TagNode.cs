@@ -14,32 +14,32 @@ namespace OutlineTags
         private bool isLeftOut;
         private bool isReadOnly;
 
-        public Type ixKx4Q5y6e()
+        public Type GetDataType()
         {
             return dataType;
         }
 
-        public void pG8xRSNUnU(Type value)
+        public void SetDataType(Type value)
         {
             dataType = value;
         }
 
-        public bool Qv3xivkpvE()
+        public bool IsLeftOut()
         {
             return isLeftOut;
         }
 
-        public void c8QxMxJ9Qj(bool value)
+        public void SetIsLeftOut(bool value)
         {
             isLeftOut = value;
         }
 
-        public bool TStxh0F5Q3()
+        public bool IsReadOnly()
         {
             return isReadOnly;
         }
 
-        public void Cy5xUxnKOV(bool value)
+        public void SetIsReadOnly(bool value)
         {
             isReadOnly = value;
         }
