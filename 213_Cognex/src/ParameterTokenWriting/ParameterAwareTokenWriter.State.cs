@@ -6,17 +6,17 @@ namespace ParameterTokenWriting
     // The writer's state: the buffer written to, the running parameter index, the index to measure and its span.
     partial class ParameterAwareTokenWriter
     {
-        private readonly StringBuilder IDHgjMPtcW;
-        private readonly int iBegv9fUI8;
-        private int cQygFJKFb3;
-        private int PDBgxcq9U6;
-        private int hl5guguZmC;
+        private readonly StringBuilder builder;
+        private readonly int targetIndex;
+        private int currentIndex;
+        private int startOffset;
+        private int length;
 
         public ParameterAwareTokenWriter(StringBuilder builder, int parameterIndex)
             : base(new StringWriter(builder))
         {
-            this.IDHgjMPtcW = builder;
-            this.iBegv9fUI8 = parameterIndex;
+            this.builder = builder;
+            this.targetIndex = parameterIndex;
         }
     }
 }

@@ -9,28 +9,28 @@ namespace ParameterTokenWriting
         [System.Runtime.CompilerServices.SpecialName]
         public int GetStartOffset()
         {
-            return PDBgxcq9U6;
+            return startOffset;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         private void SetStartOffset(int value)
         {
-            PDBgxcq9U6 = value;
+            startOffset = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         public int GetLength()
         {
-            return hl5guguZmC;
+            return length;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         private void SetLength(int value)
         {
-            hl5guguZmC = value;
+            length = value;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -38,9 +38,9 @@ namespace ParameterTokenWriting
         {
             // The start offset is recorded only for the parameter whose running index matches the
             // target, measured as the output length so far.
-            if (cQygFJKFb3 == iBegv9fUI8 && node is ParameterDeclaration)
+            if (currentIndex == targetIndex && node is ParameterDeclaration)
             {
-                SetStartOffset(IDHgjMPtcW.Length);
+                SetStartOffset(builder.Length);
             }
 
             base.StartNode(node);
@@ -55,16 +55,16 @@ namespace ParameterTokenWriting
 
             if (node is ParameterDeclaration)
             {
-                if (cQygFJKFb3 == iBegv9fUI8)
+                if (currentIndex == targetIndex)
                 {
                     // Length is the growth of the output since the start, e.g. output at 40 after
                     // starting at 28 gives 12.
-                    SetLength(IDHgjMPtcW.Length - GetStartOffset());
+                    SetLength(builder.Length - GetStartOffset());
                 }
 
                 // The index rises for every parameter, matched or not, so it counts parameters in
                 // written order.
-                cQygFJKFb3++;
+                currentIndex++;
             }
         }
     }
