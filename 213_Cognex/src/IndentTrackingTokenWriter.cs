@@ -2,11 +2,11 @@ internal partial class IndentTrackingTokenWriter : global::ICSharpCode.NRefactor
 {
     public override void StartNode(global::ICSharpCode.NRefactory.CSharp.AstNode node)
     {
-        // Only the parameter whose running index hn90fiavqq equals b270sZTeqw is recorded; its
-        // start is PE60nFadrJ.Length before its text is written.
-        if (this.hn90fiavqq == this.b270sZTeqw && node is global::ICSharpCode.NRefactory.CSharp.ParameterDeclaration)
+        // Only the parameter whose running index currentIndex equals targetIndex is recorded; its
+        // start is builder.Length before its text is written.
+        if (this.currentIndex == this.targetIndex && node is global::ICSharpCode.NRefactory.CSharp.ParameterDeclaration)
         {
-            this.SetIndentLevel(this.PE60nFadrJ.Length);
+            this.SetIndentLevel(this.builder.Length);
         }
 
         base.StartNode(node);
@@ -19,33 +19,33 @@ internal partial class IndentTrackingTokenWriter : global::ICSharpCode.NRefactor
         base.EndNode(node);
         if (node is global::ICSharpCode.NRefactory.CSharp.ParameterDeclaration)
         {
-            if (this.hn90fiavqq == this.b270sZTeqw)
+            if (this.currentIndex == this.targetIndex)
             {
-                this.SetNodeDepth(this.PE60nFadrJ.Length - this.GetIndentLevel());
+                this.SetNodeDepth(this.builder.Length - this.GetIndentLevel());
             }
 
             // The index advances for every parameter, matched or not.
-            this.hn90fiavqq++;
+            this.currentIndex++;
         }
     }
 
     public int GetIndentLevel()
     {
-        return this.Qlf0KfIZsT;
+        return this.startOffset;
     }
 
     public int GetNodeDepth()
     {
-        return this.g3C09gGTfy;
+        return this.length;
     }
 
     private void SetIndentLevel(int value)
     {
-        this.Qlf0KfIZsT = value;
+        this.startOffset = value;
     }
 
     private void SetNodeDepth(int value)
     {
-        this.g3C09gGTfy = value;
+        this.length = value;
     }
 }
