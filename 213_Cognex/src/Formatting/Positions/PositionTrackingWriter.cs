@@ -9,11 +9,11 @@ namespace Formatting.Positions
 		{
 			get
 			{
-				return this.hCXHveIG0d;
+				return this.startOffset;
 			}
 			private set
 			{
-				this.hCXHveIG0d = value;
+				this.startOffset = value;
 			}
 		}
 
@@ -21,39 +21,39 @@ namespace Formatting.Positions
 		{
 			get
 			{
-				return this.w6CHc5whaZ;
+				return this.spanLength;
 			}
 			private set
 			{
-				this.w6CHc5whaZ = value;
+				this.spanLength = value;
 			}
 		}
 
-		public override void StartNode(AstNode h)
+		public override void StartNode(AstNode node)
 		{
 			// Offset is read before base.StartNode writes anything, so it marks where the
 			// parameter's text will begin in the buffer.
-			if (this.qZNHyw6pQm == this.bawHjQNaCk && h is ParameterDeclaration)
+			if (this.currentIndex == this.targetIndex && node is ParameterDeclaration)
 			{
-				this.StartOffset = ((StringBuilder)this.hUqHd2o0lp).Length;
+				this.StartOffset = ((StringBuilder)this.builder).Length;
 			}
-			base.StartNode(h);
+			base.StartNode(node);
 		}
 
-		public override void EndNode(AstNode h)
+		public override void EndNode(AstNode node)
 		{
 			// Length is taken after base.EndNode, so the span includes everything written for the
 			// parameter.
-			base.EndNode(h);
-			if (h is ParameterDeclaration)
+			base.EndNode(node);
+			if (node is ParameterDeclaration)
 			{
-				if (this.qZNHyw6pQm == this.bawHjQNaCk)
+				if (this.currentIndex == this.targetIndex)
 				{
-					this.SpanLength = ((StringBuilder)this.hUqHd2o0lp).Length - this.StartOffset;
+					this.SpanLength = ((StringBuilder)this.builder).Length - this.StartOffset;
 				}
-				// Counts every parameter, so only the one whose index equals bawHjQNaCk is
+				// Counts every parameter, so only the one whose index equals targetIndex is
 				// measured.
-				this.qZNHyw6pQm += 1;
+				this.currentIndex += 1;
 			}
 		}
 	}
