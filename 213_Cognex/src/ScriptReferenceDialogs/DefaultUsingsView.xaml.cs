@@ -27,7 +27,7 @@ namespace ScriptReferenceDialogs
             List<string> currentReferences = new List<string>(((DefaultsViewModel)base.ViewModel).DefaultReferences);
             ScriptReferencesWindow window = new ScriptReferencesWindow();
             window.ShowScriptReferences = false;
-            window.c30xPL6hKp(currentReferences);
+            window.LoadReferences(currentReferences);
             window.Owner = Window.GetWindow(this);
             window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             bool? nullable = window.ShowDialog();

@@ -78,7 +78,7 @@ namespace ScriptReferenceEditors
       ScriptReferencesWindow window = new ScriptReferencesWindow();
       // The current value is cast to a string list, so it must be an IList of strings. Any other
       // type throws here before the window opens.
-      window.k6Nit5dKEO((IList<string>)base.Editor.Value);
+      window.LoadReferences((IList<string>)base.Editor.Value);
       window.Owner = Window.GetWindow(base.Editor);
       window.WindowStartupLocation = WindowStartupLocation.CenterOwner;
       bool? result = window.ShowDialog();

@@ -49,7 +49,7 @@ namespace hmJHWcEYjosEOnRD8t
 
             // The editor value is cast to IList<string>, so the edited property must hold a list
             // of assembly names.
-            window.TCcYb7rYpb( (IList<string>) base.Editor.Value );
+            window.LoadReferences( (IList<string>) base.Editor.Value );
 
             // Owning the dialog by the editor's window keeps it centred over and modal to that
             // window.
