@@ -269,7 +269,7 @@ namespace ScriptCompletion
         }
 
         void InsertBrowserReference() {
-            var lib = (IUnresolvedFile)ScriptSourceFactory.kR125MxUh1();
+            var lib = (IUnresolvedFile)ScriptSourceFactory.GetLatestCompletionFile();
             SetProjectContent(GetProjectContent().AddOrUpdateFiles(lib));
         }
     }
