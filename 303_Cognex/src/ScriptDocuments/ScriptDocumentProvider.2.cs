@@ -42,8 +42,8 @@ namespace ScriptDocuments
         {
             // Uses the configured editor factory when present, otherwise the locator's default
             // editor.
-            var scriptEditor = this.mKqC31obA6 != null
-                ? (ScriptEditorBase)this.mKqC31obA6.CreateEditor(subject, path)
+            var scriptEditor = this.scriptTextEditorFactory != null
+                ? (ScriptEditorBase)this.scriptTextEditorFactory.CreateEditor(subject, path)
                 : Locator.Current.GetInstance<ScriptEditorBase>(null);
 
             var c = new EditorHost(this.ModeProvider, scriptEditor)
@@ -60,7 +60,7 @@ namespace ScriptDocuments
         public DocumentEditor CreateDocument(IApplicationComponent subject, string path, string content)
         {
             var scriptable = subject as IScriptableObject;
-            IScriptDefinition definition = scriptable != null ? scriptable.GetDefinition(this.ys9C4eH5qN) : null;
+            IScriptDefinition definition = scriptable != null ? scriptable.GetDefinition(this.definitionId) : null;
             var d = definition as IEncryptableScriptDefinition;
             // Non-encryptable or missing definitions skip content restoration.
             if (d != null)
@@ -87,7 +87,7 @@ namespace ScriptDocuments
 
         protected override EditorContent GetToolboxEdit()
         {
-            return new ToolboxView(this.ModeProvider, this.mKqC31obA6);
+            return new ToolboxView(this.ModeProvider, this.scriptTextEditorFactory);
         }
     }
 }
