@@ -26,7 +26,7 @@ namespace PropertyEditing
             {
                 return;
             }
-            properties.SelectedObject = (ActiveEditor as EditorHost)?.nIqXwxlkHo();
+            properties.SelectedObject = (ActiveEditor as EditorHost)?.GetCurrentDefinition();
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace PropertyEditing
                 properties.SelectedObject = null;
                 return;
             }
-            properties.SelectedObject = CurrentEditor.nIqXwxlkHo();
+            properties.SelectedObject = CurrentEditor.GetCurrentDefinition();
         }
 
         private EditorHost CurrentEditor
@@ -62,19 +62,19 @@ namespace PropertyEditing
                 }
                 if ((object)MBtho1iA1 != null)
                 {
-                    MBtho1iA1.druXdfIX0G(new EventHandler(OnEditorSubjectChanged));
+                    MBtho1iA1.RemoveScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
                 MBtho1iA1 = value;
                 if ((object)MBtho1iA1 != null)
                 {
-                    MBtho1iA1.yrMXW9NSx4(new EventHandler(OnEditorSubjectChanged));
+                    MBtho1iA1.AddScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
             }
         }
 
         private void OnEditorSubjectChanged(object sender, EventArgs e)
         {
-            properties.SelectedObject = CurrentEditor.nIqXwxlkHo();
+            properties.SelectedObject = CurrentEditor.GetCurrentDefinition();
         }
     }
 }

@@ -74,7 +74,7 @@ namespace ScriptDocuments
             {
                 // The content is handed to the host as a secure string; a null content would fail
                 // here.
-                document.h9JXYn1Pni(content.ToSecureString());
+                document.SetPassword(content.ToSecureString());
             }
 
             return document;
