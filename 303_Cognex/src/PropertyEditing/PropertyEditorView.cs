@@ -49,25 +49,25 @@ namespace PropertyEditing
         {
             get
             {
-                return MBtho1iA1;
+                return currentEditor;
             }
             // Moves the subject-changed subscription from the old editor to the new one, so events
             // from an editor that is no longer current never reach this view. Setting the same
             // editor again does nothing, which avoids a double subscription.
             set
             {
-                if ((object)MBtho1iA1 == (object)value)
+                if ((object)currentEditor == (object)value)
                 {
                     return;
                 }
-                if ((object)MBtho1iA1 != null)
+                if ((object)currentEditor != null)
                 {
-                    MBtho1iA1.RemoveScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
+                    currentEditor.RemoveScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
-                MBtho1iA1 = value;
-                if ((object)MBtho1iA1 != null)
+                currentEditor = value;
+                if ((object)currentEditor != null)
                 {
-                    MBtho1iA1.AddScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
+                    currentEditor.AddScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
             }
         }
