@@ -29,16 +29,16 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 // User script items get two fixed leading segments ahead of the base path.
                 if (Component is UserScriptItem)
                     return new[] { LookupString(2910), LookupString(2928) }.Concat(base.Path).ToArray();
-                if (GTlvXuOlk.Id == LookupString(2892))
+                if (_scriptPoint.Id == LookupString(2892))
                     return base.Path;
-                var handle = FTyaJaBqg != null ? ((IApplicationComponent) FTyaJaBqg).Handle : null;
+                var handle = _scriptableObject != null ? ((IApplicationComponent) _scriptableObject).Handle : null;
                 // Without a handle the node has no path, which also makes path text matching in
                 // Filter compare against an empty string.
                 if (handle == null)
                     return new string[0];
-                return ((IApplicationComponent) FTyaJaBqg).Handle.Name
+                return ((IApplicationComponent) _scriptableObject).Handle.Name
                     .Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries)
-                    .Concat(new[] { LookupString(2956) + GTlvXuOlk.Id })
+                    .Concat(new[] { LookupString(2956) + _scriptPoint.Id })
                     .ToArray();
             }
         }
@@ -120,7 +120,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
             if (ServiceLocator.Locator.Current.GetInstance<IDevEnvModeProvider>().Mode != DevEnvMode.Edit)
                 return;
 
-            ServiceLocator.Locator.Current.GetInstance<IDocumentManager>().OpenEditor((IApplicationComponent) FTyaJaBqg, GTlvXuOlk.Id);
+            ServiceLocator.Locator.Current.GetInstance<IDocumentManager>().OpenEditor((IApplicationComponent) _scriptableObject, _scriptPoint.Id);
         }
 
         private static void OpenEditors(object parameter)
@@ -139,8 +139,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 if (scriptNodeInfoProvider == null)
                     continue;
                 ServiceLocator.Locator.Current.GetInstance<IDocumentManager>()
-                    .OpenEditor((IApplicationComponent) scriptNodeInfoProvider.FTyaJaBqg,
-                        scriptNodeInfoProvider.GTlvXuOlk.Id);
+                    .OpenEditor((IApplicationComponent) scriptNodeInfoProvider._scriptableObject,
+                        scriptNodeInfoProvider._scriptPoint.Id);
             }
         }
 
@@ -172,27 +172,27 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 // An open editor for the component is closed before detaching, and that path skips
                 // the password prompt, matching the rule that an open document counts as already
                 // unlocked.
-                if (documentManager.CurrentDocuments.Any(doc => doc.Subject == (object) scprovider.FTyaJaBqg))
+                if (documentManager.CurrentDocuments.Any(doc => doc.Subject == (object) scprovider._scriptableObject))
                 {
-                    documentManager.CloseEditor((IApplicationComponent) scprovider.FTyaJaBqg, scprovider.GTlvXuOlk.Id);
+                    documentManager.CloseEditor((IApplicationComponent) scprovider._scriptableObject, scprovider._scriptPoint.Id);
                 }
                 else
                 {
                     // A protected parent with no open document needs its password; if the prompt
                     // fails or is cancelled, this node is skipped and the rest of the selection
                     // still proceeds.
-                    var protectableParent = ProtectionHelper.GetProtectableParent((IApplicationComponent) scprovider.FTyaJaBqg);
+                    var protectableParent = ProtectionHelper.GetProtectableParent((IApplicationComponent) scprovider._scriptableObject);
                     if (protectableParent != null && protectableParent.IsProtected &&
                         documentManager.CurrentDocuments.All(doc => doc.Subject != (object) protectableParent) &&
                         !ProtectionHelper.TryGetComponentPassword(protectableParent, out _))
                         continue;
                 }
-                scprovider.FTyaJaBqg.DetachScript(scprovider.GTlvXuOlk.Id);
+                scprovider._scriptableObject.DetachScript(scprovider._scriptPoint.Id);
                 // Visibility is only recomputed when a filter has been applied; before the first
                 // Filter call the node keeps its current visibility.
-                if (scprovider.AB3lKdF3f == null)
+                if (scprovider._filter == null)
                     continue;
-                scprovider.IsVisible = scprovider.Filter(scprovider.AB3lKdF3f);
+                scprovider.IsVisible = scprovider.Filter(scprovider._filter);
             }
         }
 
@@ -216,7 +216,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 return;
             // The search uses the component handle name, so it finds references to the owning
             // component rather than to the single script id.
-            var handle = scprovider.FTyaJaBqg != null ? ((IApplicationComponent) scprovider.FTyaJaBqg).Handle : null;
+            var handle = scprovider._scriptableObject != null ? ((IApplicationComponent) scprovider._scriptableObject).Handle : null;
             if (handle == null)
                 return;
             Searcher.OpenSearch(handle.Name, true);
@@ -228,15 +228,15 @@ namespace Cognex.Designer.Scripting.IDE.Internal
             if (registerTreeNodeViewModel == null)
                 return;
             var scprovider = registerTreeNodeViewModel.InfoProvider as ScriptNodeInfoProvider;
-            if (scprovider?.FTyaJaBqg is UserScriptItem userScriptItem)
+            if (scprovider?._scriptableObject is UserScriptItem userScriptItem)
             {
-                ReconfigureUserScript(userScriptItem, scprovider.GTlvXuOlk.Id);
+                ReconfigureUserScript(userScriptItem, scprovider._scriptPoint.Id);
                 return;
             }
             // The first configurator that accepts the component is used, so the order returned by
             // the service locator decides which one runs.
-            if (scprovider != null && EeThlGpil.Any(sc => sc.IsReconfigurable(scprovider.FTyaJaBqg)))
-                EeThlGpil.First(sc => sc.IsReconfigurable(scprovider.FTyaJaBqg)).Configure(scprovider.FTyaJaBqg);
+            if (scprovider != null && _scriptConfigurators.Any(sc => sc.IsReconfigurable(scprovider._scriptableObject)))
+                _scriptConfigurators.First(sc => sc.IsReconfigurable(scprovider._scriptableObject)).Configure(scprovider._scriptableObject);
         }
 
         private static void ReconfigureUserScript(UserScriptItem userScriptItem, string scriptId)
@@ -265,10 +265,10 @@ namespace Cognex.Designer.Scripting.IDE.Internal
                 return false;
             var scriptNodeInfoProvider =
                 registerTreeNodeViewModel.InfoProvider as ScriptNodeInfoProvider;
-            if (scriptNodeInfoProvider?.FTyaJaBqg is UserScriptItem)
+            if (scriptNodeInfoProvider?._scriptableObject is UserScriptItem)
                 return true;
             return scriptNodeInfoProvider != null &&
-                   EeThlGpil.Any(sc => sc.IsReconfigurable(scriptNodeInfoProvider.FTyaJaBqg));
+                   _scriptConfigurators.Any(sc => sc.IsReconfigurable(scriptNodeInfoProvider._scriptableObject));
         }
 
         private static void OpenScriptEditor(object parameter)
@@ -281,8 +281,8 @@ namespace Cognex.Designer.Scripting.IDE.Internal
             if (scprovider == null)
                 return;
             ServiceLocator.Locator.Current.GetInstance<IDocumentManager>().OpenEditor(
-                (IApplicationComponent) scprovider.FTyaJaBqg,
-                (string) scprovider.GTlvXuOlk.Id);
+                (IApplicationComponent) scprovider._scriptableObject,
+                (string) scprovider._scriptPoint.Id);
         }
 
         private static bool IsMultiSelection(object parameter)
@@ -307,7 +307,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         {
             // The filter is stored before any early return so later script changes can re-run the
             // same filter and update visibility.
-            AB3lKdF3f = filter;
+            _filter = filter;
             // Empty scripts are hidden unless the filter allows them, checked before the general
             // script switch.
             if (!filter.EnableEmptyScripts && IsEmptyScript())
@@ -337,23 +337,23 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         /// A missing scriptable object counts as empty; with a null id holder but a present object
         /// the script is treated as not empty.
         /// </summary>
-        private bool IsEmptyScript() => FTyaJaBqg == null || GTlvXuOlk != null && FTyaJaBqg.GetDefinition(GTlvXuOlk.Id) == null;
+        private bool IsEmptyScript() => _scriptableObject == null || _scriptPoint != null && _scriptableObject.GetDefinition(_scriptPoint.Id) == null;
 
         protected override void OnModelChanged()
         {
             // The old handler is removed before the model is replaced so a previous object no
             // longer raises updates into this node.
             var scriptableObject = InternalModel as IScriptableObject;
-            if (FTyaJaBqg != null)
-                FTyaJaBqg.ScriptsModified -= OnScriptsModified;
-            FTyaJaBqg = scriptableObject;
-            if (FTyaJaBqg != null)
+            if (_scriptableObject != null)
+                _scriptableObject.ScriptsModified -= OnScriptsModified;
+            _scriptableObject = scriptableObject;
+            if (_scriptableObject != null)
             {
-                FTyaJaBqg.ScriptsModified += OnScriptsModified;
+                _scriptableObject.ScriptsModified += OnScriptsModified;
                 // ReturnType is kept from before when the new object has no definition for this
                 // id; it is only cleared when the object itself is null.
-                if (FTyaJaBqg.GetDefinition(GTlvXuOlk.Id) != null)
-                    ReturnType = ((IScriptDefinition) FTyaJaBqg.GetDefinition(GTlvXuOlk.Id)).ReturnType;
+                if (_scriptableObject.GetDefinition(_scriptPoint.Id) != null)
+                    ReturnType = ((IScriptDefinition) _scriptableObject.GetDefinition(_scriptPoint.Id)).ReturnType;
             }
             else
                 ReturnType = null;
@@ -364,18 +364,18 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         /// This depends on the static icons loaded in the type constructor, which run before any
         /// instance exists.
         /// </summary>
-        protected void RefreshIcon() => Icon = IsEmptyScript() ? atuN81are : OoMOP5Oko;
+        protected void RefreshIcon() => Icon = IsEmptyScript() ? EmptyScriptIcon : ScriptIcon;
 
         private void OnScriptsModified(object s, ScriptReferenceModifiedEventArgs e)
         {
             RefreshIcon();
             // The icon is refreshed first, then the return type, so the filter below sees both
             // current values.
-            if (FTyaJaBqg.GetDefinition(GTlvXuOlk.Id) != null)
-                ReturnType = ((IScriptDefinition) FTyaJaBqg.GetDefinition(GTlvXuOlk.Id)).ReturnType;
-            if (AB3lKdF3f == null)
+            if (_scriptableObject.GetDefinition(_scriptPoint.Id) != null)
+                ReturnType = ((IScriptDefinition) _scriptableObject.GetDefinition(_scriptPoint.Id)).ReturnType;
+            if (_filter == null)
                 return;
-            IsVisible = Filter(AB3lKdF3f);
+            IsVisible = Filter(_filter);
         }
 
         protected override void Dispose(bool disposing)
@@ -393,9 +393,9 @@ namespace Cognex.Designer.Scripting.IDE.Internal
         /// </summary>
         static ScriptNodeInfoProvider()
         {
-            EeThlGpil = ServiceLocator.Locator.Current.GetInstances<IScriptConfigurator>();
-            atuN81are = AssemblyResourceLoader.GetImage(new Uri(LookupString(2994)));
-            OoMOP5Oko = AssemblyResourceLoader.GetImage(new Uri(LookupString(3160)));
+            _scriptConfigurators = ServiceLocator.Locator.Current.GetInstances<IScriptConfigurator>();
+            EmptyScriptIcon = AssemblyResourceLoader.GetImage(new Uri(LookupString(2994)));
+            ScriptIcon = AssemblyResourceLoader.GetImage(new Uri(LookupString(3160)));
         }
 
         private static string LookupString(int id) =>
