@@ -20,9 +20,9 @@ namespace ToolboxBrowsing
         /// </summary>
         protected override void OnSubjectChanged()
         {
-            hn1H3CdBm = ActiveSubject as IApplicationComponent;
-            Browser.Zone = hn1H3CdBm?.Handle.Zone;
-            Browser.CustomFilter = wPQGLsGlZ?.CreateToolboxFilter(hn1H3CdBm, base.ActivePath);
+            activeComponent = ActiveSubject as IApplicationComponent;
+            Browser.Zone = activeComponent?.Handle.Zone;
+            Browser.CustomFilter = scriptTextEditorFactory?.CreateToolboxFilter(activeComponent, base.ActivePath);
             base.OnSubjectChanged();
         }
     }
