@@ -36,9 +36,9 @@ namespace ToolboxViews
         public void InitializeComponent()
         {
             Uri resourceLocater;
-            if (!Qq7qHrWMW)
+            if (!_contentLoaded)
             {
-                Qq7qHrWMW = true;
+                _contentLoaded = true;
                 resourceLocater = new Uri((string)ResourceLocator.A208jwWk70(334), UriKind.Relative);
                 Application.LoadComponent(this, resourceLocater);
             }
@@ -55,7 +55,7 @@ namespace ToolboxViews
                 return;
             }
 
-            Qq7qHrWMW = true;
+            _contentLoaded = true;
         }
     }
 }
