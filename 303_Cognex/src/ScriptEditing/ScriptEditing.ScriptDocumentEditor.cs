@@ -503,7 +503,7 @@ namespace ScriptEditing
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateAndShowScriptEditorBase()
         {
-            ScriptEditorBase scriptEditorBase = this.ht5FDIQqf;
+            ScriptEditorBase scriptEditorBase = this.scriptEditor;
             scriptEditorBase.ScriptableObject = this.ScriptableObject;
             scriptEditorBase.Path = base.Path;
             scriptEditorBase.Definition = this.ScriptDefinition;
