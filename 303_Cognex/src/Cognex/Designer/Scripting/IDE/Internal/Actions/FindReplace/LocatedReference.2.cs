@@ -71,7 +71,7 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
         /// <summary>
         /// Gets the source span of the located reference.
         /// </summary>
-        internal TextModel.yTYwXUMmpapYPGNTo2 GetSourceSpan()
+        internal TextModel.LocatedReferenceObjectType GetSourceSpan()
         {
             // No constructor assigns this field, so it returns the default value of its type
             // unless that is set elsewhere.
@@ -102,6 +102,6 @@ namespace Cognex.Designer.Scripting.IDE.Internal.Actions.FindReplace
         /// <summary>
         /// The source span of the located reference.
         /// </summary>
-        private readonly TextModel.yTYwXUMmpapYPGNTo2 mySourceSpan;
+        private readonly TextModel.LocatedReferenceObjectType mySourceSpan;
     }
 }
