@@ -72,13 +72,13 @@ namespace ScriptCompletion
             SetCompilation(GetProjectContent().CreateCompilation());
         }
 
-        public BSXSD80alprha6IS9n GetCompletionData(IDocument document,
+        public CompletionResult GetCompletionData(IDocument document,
             int offset,
             bool isShowall,
             string fileName) {
             SetDocument(document);
             CaretOffset = offset;
-            var res = new BSXSD80alprha6IS9n();
+            var res = new CompletionResult();
             SyntaxTree tree = parser.Parse(document, fileName);
             //避免线程冲突
             tree.Freeze();
