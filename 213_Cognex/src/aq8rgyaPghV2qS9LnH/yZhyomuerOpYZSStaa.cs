@@ -10,7 +10,7 @@ namespace aq8rgyaPghV2qS9LnH
     /// Loads referenced assemblies for code completion and caches them by file name, ignoring case.
     /// The loader is shared, so each load reuses one documentation provider slot.
     /// </summary>
-    internal static class yZhyomuerOpYZSStaa
+    internal static class AssemblyCache
     {
         private static readonly CecilLoader loader;
 
@@ -63,7 +63,7 @@ namespace aq8rgyaPghV2qS9LnH
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        static yZhyomuerOpYZSStaa()
+        static AssemblyCache()
         {
             // Runs before any field is created.
             InvokeExternalInitializer();
