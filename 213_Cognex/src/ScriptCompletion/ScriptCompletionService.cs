@@ -248,7 +248,7 @@ namespace ScriptCompletion
             // A reference that fails to load is logged and skipped, leaving completion to run
             // without it rather than failing.
             try {
-                var module = (IUnresolvedAssembly)AssemblyCache.LoadAssembly(file);
+                var module = AssemblyCache.LoadAssembly(file);
                 if (module != null) {
                     assemblies.Add(assemblyName, module);
                     SetProjectContent(GetProjectContent().AddAssemblyReferences(module));
