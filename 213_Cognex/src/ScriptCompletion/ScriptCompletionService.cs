@@ -72,13 +72,13 @@ namespace ScriptCompletion
             SetCompilation(GetProjectContent().CreateCompilation());
         }
 
-        public BSXSD80alprha6IS9n GetCompletionData(IDocument document,
+        public CompletionResult GetCompletionData(IDocument document,
             int offset,
             bool isShowall,
             string fileName) {
             SetDocument(document);
             CaretOffset = offset;
-            var res = new BSXSD80alprha6IS9n();
+            var res = new CompletionResult();
             SyntaxTree tree = parser.Parse(document, fileName);
             //避免线程冲突
             tree.Freeze();
@@ -248,7 +248,7 @@ namespace ScriptCompletion
             // A reference that fails to load is logged and skipped, leaving completion to run
             // without it rather than failing.
             try {
-                var module = (IUnresolvedAssembly)yZhyomuerOpYZSStaa.LoadAssembly(file);
+                var module = AssemblyCache.LoadAssembly(file);
                 if (module != null) {
                     assemblies.Add(assemblyName, module);
                     SetProjectContent(GetProjectContent().AddAssemblyReferences(module));
@@ -269,7 +269,7 @@ namespace ScriptCompletion
         }
 
         void InsertBrowserReference() {
-            var lib = (IUnresolvedFile)ScriptSourceFactory.kR125MxUh1();
+            var lib = (IUnresolvedFile)ScriptSourceFactory.GetLatestCompletionFile();
             SetProjectContent(GetProjectContent().AddOrUpdateFiles(lib));
         }
     }

@@ -26,7 +26,7 @@ namespace PropertyEditing
             {
                 return;
             }
-            properties.SelectedObject = (ActiveEditor as EditorHost)?.nIqXwxlkHo();
+            properties.SelectedObject = (ActiveEditor as EditorHost)?.GetCurrentDefinition();
         }
 
         /// <summary>
@@ -42,39 +42,39 @@ namespace PropertyEditing
                 properties.SelectedObject = null;
                 return;
             }
-            properties.SelectedObject = CurrentEditor.nIqXwxlkHo();
+            properties.SelectedObject = CurrentEditor.GetCurrentDefinition();
         }
 
         private EditorHost CurrentEditor
         {
             get
             {
-                return MBtho1iA1;
+                return currentEditor;
             }
             // Moves the subject-changed subscription from the old editor to the new one, so events
             // from an editor that is no longer current never reach this view. Setting the same
             // editor again does nothing, which avoids a double subscription.
             set
             {
-                if ((object)MBtho1iA1 == (object)value)
+                if ((object)currentEditor == (object)value)
                 {
                     return;
                 }
-                if ((object)MBtho1iA1 != null)
+                if ((object)currentEditor != null)
                 {
-                    MBtho1iA1.druXdfIX0G(new EventHandler(OnEditorSubjectChanged));
+                    currentEditor.RemoveScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
-                MBtho1iA1 = value;
-                if ((object)MBtho1iA1 != null)
+                currentEditor = value;
+                if ((object)currentEditor != null)
                 {
-                    MBtho1iA1.yrMXW9NSx4(new EventHandler(OnEditorSubjectChanged));
+                    currentEditor.AddScriptDefinitionChangedHandler(new EventHandler(OnEditorSubjectChanged));
                 }
             }
         }
 
         private void OnEditorSubjectChanged(object sender, EventArgs e)
         {
-            properties.SelectedObject = CurrentEditor.nIqXwxlkHo();
+            properties.SelectedObject = CurrentEditor.GetCurrentDefinition();
         }
     }
 }
