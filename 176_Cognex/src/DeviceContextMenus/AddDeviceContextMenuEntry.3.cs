@@ -54,7 +54,7 @@ namespace DeviceContextMenus
                         dConnection.DriverName = drivers[0];
                         baseNodeContextMenuEntry = new DynamicBaseNodeContextMenuEntry(delegate
                         {
-                            deviceCatNode.ckrBYWesw(dConnection);
+                            deviceCatNode.AddDevice(dConnection);
                         }, value, base.ModeProvider);
                     }
                     else
@@ -124,7 +124,7 @@ namespace DeviceContextMenus
             connection.DeviceCategory = category;
             string[] drivers = DriverAssociations.GetDrivers(category);
             connection.DriverName = drivers[0];
-            deviceCatNode.ckrBYWesw(connection);
+            deviceCatNode.AddDevice(connection);
         }
 
         private bool HasSubItems(DeviceParameterNode deviceCatNode)

@@ -22,14 +22,14 @@ namespace DeviceExplorer
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<string> GetTags() =>
-			r2DV1I89c;
+			tags;
 
 		public override string HelpTopic
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return TbKrnffYP;
+				return nodeText;
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace DeviceExplorer
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return TbKrnffYP;
+				return nodeText;
 			}
 		}
 
@@ -81,7 +81,7 @@ namespace DeviceExplorer
 				// The dialog's value dictionary itself becomes the content, so the path entry read
 				// above is stored inside it as well.
 				projectContent.Content = parameterConfigurationDialog.Values;
-				DeviceParameterNode.RegisterProjectContent(pLOL4mT7F, projectContent);
+				DeviceParameterNode.RegisterProjectContent(deviceService, projectContent);
 				// Raised only after registration succeeds, so the node refreshes only when content
 				// was actually added.
 				this.NotifyNodeChanged();

@@ -33,7 +33,7 @@ namespace MultiDriverMenus
                 dConnection.DriverName = driverName;
                 // The delegate captures the connection built in this pass, so each item connects
                 // with its own driver.
-                Action<IBaseNode[]> contextMenuAction = delegate { wBJFvrS94N.ckrBYWesw(dConnection);};
+                Action<IBaseNode[]> contextMenuAction = delegate { wBJFvrS94N.AddDevice(dConnection);};
                 var simpleMenuEntryMetadata = new SimpleContextMenuEntryMetadata(
                     string.Format(Cognex.Designer.Devices.IDE.Properties.Resources.Using0, driverName));
                 var item = new DynamicBaseNodeContextMenuEntry(contextMenuAction, simpleMenuEntryMetadata, base.ModeProvider);
@@ -62,7 +62,7 @@ namespace MultiDriverMenus
             if (VITFtEFo7A.Length == 1)
             {
                 connection.DriverName = VITFtEFo7A[0];
-                wBJFvrS94N.ckrBYWesw(connection);
+                wBJFvrS94N.AddDevice(connection);
             }
         }
     }
