@@ -17,13 +17,13 @@ namespace DriverMenus
 		{
 			// One entry per driver, labelled with the driver name; with a single driver there is
 			// no submenu and Execute handles it.
-			if (qyZiBEfBZi.Length > 1)
+			if (driverNames.Length > 1)
 			{
 				var entries = new List<IBaseNodeContextMenuEntry>();
-				foreach (var driver in qyZiBEfBZi)
+				foreach (var driver in driverNames)
 				{
-					var dConnection = new DeviceConnection { DeviceCategory = Q8BixeRoCo, DriverName = driver };
-					var command = new DynamicBaseNodeContextMenuEntry(ö => oPZimlhyKp.ConfigureDevice(dConnection), new SimpleContextMenuEntryMetadata(string.Format(Resources.Using0, driver)), ModeProvider);
+					var dConnection = new DeviceConnection { DeviceCategory = deviceCategory, DriverName = driver };
+					var command = new DynamicBaseNodeContextMenuEntry(ö => deviceCatNode.ConfigureDevice(dConnection), new SimpleContextMenuEntryMetadata(string.Format(Resources.Using0, driver)), ModeProvider);
 					entries.Add(command);
 				}
 				return entries;
@@ -34,7 +34,7 @@ namespace DriverMenus
 		public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] selectedNodes)
 		{
 			// The header is the category name itself.
-			return new SimpleContextMenuEntryMetadata(Q8BixeRoCo);
+			return new SimpleContextMenuEntryMetadata(deviceCategory);
 		}
 
 		public bool IsVisible(IBaseNode[] selectedNodes)
@@ -46,12 +46,12 @@ namespace DriverMenus
 		{
 			DeviceConnection dConnection = null;
 			// Only acts with a single driver; with several, selection happens through the submenu.
-			if (qyZiBEfBZi.Length == 1)
+			if (driverNames.Length == 1)
 			{
 				dConnection = new DeviceConnection();
-				dConnection.DeviceCategory = Q8BixeRoCo;
-				dConnection.DriverName = qyZiBEfBZi[0];
-				oPZimlhyKp.ConfigureDevice(dConnection);
+				dConnection.DeviceCategory = deviceCategory;
+				dConnection.DriverName = driverNames[0];
+				deviceCatNode.ConfigureDevice(dConnection);
 			}
 		}
 
