@@ -17,7 +17,7 @@ namespace MultiDriverMenus
         public MultiDriverMenuEntry(Cognex.Designer.Editor.Modes.IDevEnvModeProvider modeProvider) : base(modeProvider) { }
         public IEnumerable<IBaseNodeContextMenuEntry> GetSubItems(IBaseNode[] nodes)
         {
-            string[] drivers = VITFtEFo7A;
+            string[] drivers = driverNames;
             // Zero or one driver yields no submenu; this entry is only built for several drivers,
             // which makes this a guard.
             if (drivers.Length <= 1)
@@ -29,11 +29,11 @@ namespace MultiDriverMenus
             foreach (string driverName in array)
             {
                 DeviceConnection dConnection = new DeviceConnection();
-                dConnection.DeviceCategory = kVVFBi4wla;
+                dConnection.DeviceCategory = deviceCategory;
                 dConnection.DriverName = driverName;
                 // The delegate captures the connection built in this pass, so each item connects
                 // with its own driver.
-                Action<IBaseNode[]> contextMenuAction = delegate { wBJFvrS94N.AddDevice(dConnection);};
+                Action<IBaseNode[]> contextMenuAction = delegate { deviceCatNode.AddDevice(dConnection);};
                 var simpleMenuEntryMetadata = new SimpleContextMenuEntryMetadata(
                     string.Format(Cognex.Designer.Devices.IDE.Properties.Resources.Using0, driverName));
                 var item = new DynamicBaseNodeContextMenuEntry(contextMenuAction, simpleMenuEntryMetadata, base.ModeProvider);
@@ -45,7 +45,7 @@ namespace MultiDriverMenus
         public ContextMenuEntryMetadata GetInternalMetaData(IBaseNode[] nodes)
         {
             // The category key itself is the caption of this submenu entry.
-            return new SimpleContextMenuEntryMetadata(kVVFBi4wla);
+            return new SimpleContextMenuEntryMetadata(deviceCategory);
         }
 
         public bool IsVisible(IBaseNode[] nodes)
@@ -56,13 +56,13 @@ namespace MultiDriverMenus
         public void Execute(IBaseNode[] nodes)
         {
             var connection = new DeviceConnection();
-            connection.DeviceCategory = kVVFBi4wla;
+            connection.DeviceCategory = deviceCategory;
             // Only a single-driver entry connects on direct click; with several drivers the click
             // does nothing and a driver must be picked from the sub-items.
-            if (VITFtEFo7A.Length == 1)
+            if (driverNames.Length == 1)
             {
-                connection.DriverName = VITFtEFo7A[0];
-                wBJFvrS94N.AddDevice(connection);
+                connection.DriverName = driverNames[0];
+                deviceCatNode.AddDevice(connection);
             }
         }
     }
