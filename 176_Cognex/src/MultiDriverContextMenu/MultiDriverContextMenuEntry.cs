@@ -9,20 +9,20 @@ namespace MultiDriverContextMenu {
     public System.Collections.Generic.IEnumerable<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry> GetSubItems(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
     {
       // With one driver or none there is no submenu. One driver is handled by Execute instead.
-      if (SKhYVauwdb.Length <= 1)
+      if (driverNames.Length <= 1)
       {
         return null;
       }
 
       System.Collections.Generic.List<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry> subItems = new System.Collections.Generic.List<Cognex.Designer.IDE.Explorer.ContextMenu.IBaseNodeContextMenuEntry>();
 
-      foreach (string driver in SKhYVauwdb)
+      foreach (string driver in driverNames)
       {
         // A fresh context per driver keeps each menu action bound to its own driver's connection.
         DriverSelectionContext selection = new DriverSelectionContext ();
         selection.owner = this;
         selection.dConnection = new Cognex.Designer.Devices.IDE.Internal.DeviceConnection ();
-        selection.dConnection.DeviceCategory = this.T1UYxO7WAm;
+        selection.dConnection.DeviceCategory = this.deviceCategory;
         selection.dConnection.DriverName = driver;
         System.Action<Cognex.Designer.IDE.Explorer.IBaseNode[]> action = selection.SelectDriver;
         // Submenu items have no order or category set, so they appear in the driver array's order
@@ -38,7 +38,7 @@ namespace MultiDriverContextMenu {
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     public Cognex.Designer.IDE.Explorer.ContextMenu.ContextMenuEntryMetadata GetInternalMetaData(Cognex.Designer.IDE.Explorer.IBaseNode[] nodes)
     {
-      return new Cognex.Designer.IDE.Explorer.ContextMenu.SimpleContextMenuEntryMetadata (this.T1UYxO7WAm);
+      return new Cognex.Designer.IDE.Explorer.ContextMenu.SimpleContextMenuEntryMetadata (this.deviceCategory);
     }
     #endregion
 
@@ -53,12 +53,12 @@ namespace MultiDriverContextMenu {
     {
       // A click acts directly only with exactly one driver. With several drivers the subitems do
       // the work, and with none nothing happens.
-      if (SKhYVauwdb.Length == 1)
+      if (driverNames.Length == 1)
       {
         Cognex.Designer.Devices.IDE.Internal.DeviceConnection deviceConnection = new Cognex.Designer.Devices.IDE.Internal.DeviceConnection();
-        deviceConnection.DeviceCategory = T1UYxO7WAm;
-        deviceConnection.DriverName = SKhYVauwdb [0];
-        wWNY85YmMS.EditDeviceParameters (deviceConnection);
+        deviceConnection.DeviceCategory = deviceCategory;
+        deviceConnection.DriverName = driverNames [0];
+        deviceCatNode.EditDeviceParameters (deviceConnection);
       }
     }
 
@@ -72,7 +72,7 @@ namespace MultiDriverContextMenu {
       {
         // The connection is edited through the owning entry's field, so every driver choice
         // targets the same node.
-        owner.wWNY85YmMS.EditDeviceParameters (dConnection);
+        owner.deviceCatNode.EditDeviceParameters (dConnection);
       }
 
     }
