@@ -173,7 +173,7 @@ namespace DatabaseDialogs
             editor.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
             parent = (IApplicationComponent)database;
-            editor.BbVBNgxME4(parent.Handle.Name);
+            editor.SetParentPath(parent.Handle.Name);
             result = editor.ShowDialog();
 
             // The table is created only after confirmation. The column list is copied to an array
@@ -341,7 +341,7 @@ namespace DatabaseDialogs
             editorContext.tableDefEditor.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             editorContext.tableDefEditor.Owner = System.Windows.Application.Current.MainWindow;
 
-            editorContext.tableDefEditor.jH9BDwctSn(table);
+            editorContext.tableDefEditor.SetTable(table);
             result = editorContext.tableDefEditor.ShowDialog();
 
             if (!result.HasValue || !result.Value)
