@@ -147,7 +147,7 @@ namespace DatabaseDialogs
             dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             dialog.Owner = System.Windows.Application.Current.MainWindow;
 
-            dialog.L9IUfAPvRx(table);
+            dialog.SetTable(table);
             result = dialog.ShowDialog();
 
             // A null result, meaning the dialog was closed without an answer, is treated the same
@@ -157,7 +157,7 @@ namespace DatabaseDialogs
                 return;
             }
 
-            ((IProjectComponentContainer)table.Parent).AddChild((IProjectComponent)dialog.VQLUUh4iIn());
+            ((IProjectComponentContainer)table.Parent).AddChild((IProjectComponent)dialog.GetQuery());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -301,8 +301,8 @@ namespace DatabaseDialogs
             dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             dialog.Owner = System.Windows.Application.Current.MainWindow;
 
-            dialog.L9IUfAPvRx(parentTable);
-            dialog.JsLUBJU3NK((IQuery)query);
+            dialog.SetTable(parentTable);
+            dialog.SetQuery((IQuery)query);
 
             result = dialog.ShowDialog();
 
@@ -317,7 +317,7 @@ namespace DatabaseDialogs
             }
 
             ((IProjectComponentContainer)oldQuery.Database).RemoveChild((IProjectComponent)oldQuery);
-            ((IProjectComponentContainer)parentTable.Parent).AddChild((IProjectComponent)dialog.VQLUUh4iIn());
+            ((IProjectComponentContainer)parentTable.Parent).AddChild((IProjectComponent)dialog.GetQuery());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
