@@ -105,7 +105,7 @@ namespace DatabaseDialogs
                     // filled but never read again in this method.
                     member.Add("UseWindowsAuthentication", timeout);
 
-                    selectedValue = window.F6ZVVUHVN();
+                    selectedValue = window.GetInitialCatalog();
 
                     // When the dialog yields no name, a resource string is used in its place, so
                     // the database always gets a name.
@@ -121,7 +121,7 @@ namespace DatabaseDialogs
                         database = new SQLServerDatabase();
                         database.Name = value;
                         database.CommandTimeout = timeout;
-                        database.ConnectionString = (string)window.RuP3DfUQ4();
+                        database.ConnectionString = (string)window.GetConnectionString();
                         databaseManager.AddChild(database);
                     }
                     catch (Exception ex)
@@ -239,7 +239,7 @@ namespace DatabaseDialogs
                     sqlServerDatabase = database as SQLServerDatabase;
                     sqlView = new SqlServerConnectionDialog();
 
-                    sqlView.y1sdwWB2q(database.ConnectionString);
+                    sqlView.SetConnectionString(database.ConnectionString);
 
                     dialog = sqlView.ShowDialog();
                     if (dialog != null)
@@ -247,7 +247,7 @@ namespace DatabaseDialogs
                         if ((bool)dialog == true)
                         {
                             sqlServerDatabase.Disconnect();
-                            sqlServerDatabase.ConnectionString = (string)sqlView.RuP3DfUQ4();
+                            sqlServerDatabase.ConnectionString = (string)sqlView.GetConnectionString();
                             sqlServerDatabase.Connect();
                         }
                     }
