@@ -370,7 +370,7 @@ namespace DatabaseDialogs
             // The progress dialog invokes this action itself, so the update runs under the dialog
             // that ShowDialog opens next. The context object carries the editor, database and
             // table name into the action.
-            c.progressWindow.yk18DhJYAd = new System.Action(c.UpdateColumns);
+            c.progressWindow.ExecuteAction = new System.Action(c.UpdateColumns);
             c.progressWindow.ShowDialog();
         }
 
@@ -423,7 +423,7 @@ namespace DatabaseDialogs
                 database.UpdateColumns(tableName, Editor.tableDefEditor.DataColumns, new System.Action<string, int>(ReportProgress));
                 // This runs only after database.UpdateColumns returns without throwing, so the bar
                 // reaches 100 only when the whole column update has completed.
-                progressWindow.wX387AO3YF((string)GetString(6262), 100);
+                progressWindow.ReportProgress((string)GetString(6262), 100);
             }
 
             public void ReportProgress(string message, int progress)
@@ -431,7 +431,7 @@ namespace DatabaseDialogs
                 // Scales the per-table progress from 0–100 down to 0–95, so the bar tops out at 95
                 // while columns are updated; for example 50 becomes 47 after integer truncation.
                 // The final step to 100 is reported separately once UpdateColumns returns.
-                progressWindow.wX387AO3YF(message, (int)(95d * progress / 100d));
+                progressWindow.ReportProgress(message, (int)(95d * progress / 100d));
             }
         }
     }
