@@ -90,7 +90,7 @@ namespace QueryExplorer
 
         public override void ExecuteDefaultAction()
         {
-            DatabaseCommands.eomifKeWeH((Cognex.Designer.Database.Internal.Query)base.Subject);
+            DatabaseCommands.EditQuery((Cognex.Designer.Database.Internal.Query)base.Subject);
         }
 
         public override void OnEndRename()
