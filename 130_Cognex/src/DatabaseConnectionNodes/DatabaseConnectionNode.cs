@@ -22,9 +22,9 @@ namespace DatabaseConnectionNodes
 		{
 			get
 			{
-				if (hn1kGYAMDQ != null)
+				if (_database != null)
 				{
-					return string.Format(Resources.ConnectionString0, hn1kGYAMDQ.ConnectionString);
+					return string.Format(Resources.ConnectionString0, _database.ConnectionString);
 				}
 				return string.Empty;
 			}
@@ -36,7 +36,7 @@ namespace DatabaseConnectionNodes
 			{
 				// The icon shows the action available: the connect image while disconnected, the
 				// disconnect image while connected.
-				if (!hn1kGYAMDQ.IsConnected)
+				if (!_database.IsConnected)
 				{
 					return AssemblyResourceLoader.GetImage(new Uri("/Cognex.Designer.Database.IDE;component/Database/img/connect.x16.png", UriKind.Relative));
 				}
