@@ -23,11 +23,11 @@ namespace DatabaseExplorerNodes
 		{
 			get
 			{
-				if (this.Bu8TeA7Yls == null)
+				if (this._database == null)
 				{
 					return string.Empty;
 				}
-				return string.Format(Resources.ConnectionString0, this.Bu8TeA7Yls.ConnectionString);
+				return string.Format(Resources.ConnectionString0, this._database.ConnectionString);
 			}
 		}
 
@@ -37,7 +37,7 @@ namespace DatabaseExplorerNodes
 			{
 				// Unlike Description, this has no null check, so it reads IsConnected on a null
 				// connection.
-				if (!this.Bu8TeA7Yls.IsConnected)
+				if (!this._database.IsConnected)
 				{
 					return AssemblyResourceLoader.GetImage(new Uri(ResourceStrings.m0eTB7NjES(5810)));
 				}
