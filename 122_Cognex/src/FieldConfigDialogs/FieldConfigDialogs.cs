@@ -34,21 +34,21 @@ namespace FieldConfigDialogs
         [System.Runtime.CompilerServices.SpecialName]
         public System.Collections.Generic.List<Cognex.Designer.Authentication.Internal.UserField> GetUserFields()
         {
-            return fieldEditor.X9LjElbP0g();
+            return fieldEditor.GetUserFields();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         public void SetUserFields(System.Collections.Generic.List<Cognex.Designer.Authentication.Internal.UserField> fields)
         {
-            fieldEditor.PGgjm7pLkx(fields);
+            fieldEditor.SetUserFields(fields);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [System.Runtime.CompilerServices.SpecialName]
         public Cognex.Designer.Authentication.Internal.UserField[] GetUserFieldArray()
         {
-            return fieldEditor.yqOj4SisCY();
+            return fieldEditor.ToUserFieldArray();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -128,7 +128,7 @@ namespace FieldConfigDialogs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool HasValidationErrors(object editor)
         {
-            return ((DD9rqn5iBSlxqM7VeB.FieldEditor)editor).vOjjC48YCl();
+            return ((DD9rqn5iBSlxqM7VeB.FieldEditor)editor).IsNameInvalid();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
