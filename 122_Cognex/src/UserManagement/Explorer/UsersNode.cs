@@ -35,15 +35,15 @@ namespace UserManagement.Explorer
         {
             var dialog = new UserEditorDialog();
             var configuration = this.CloneAndDuplicateTypeUserFields(_userManagementService.Configuration);
-            dialog.Q4UM8myJy(configuration);
-            dialog.Hp69IxMsa(_userManagementService.GetAllUsers());
+            dialog.SetConfiguration(configuration);
+            dialog.SetSavedRows(_userManagementService.GetAllUsers());
 
             // The result is a nullable bool, and only true saves; false or null discards the
             // edits.
             if (WindowManager.ShowCenteredDialog(dialog) == true)
             {
-                _userManagementService.Configuration = dialog.KicRjRC9b();
-                _userManagementService.ConfigureUsers(dialog.xLYdHVARH());
+                _userManagementService.Configuration = dialog.GetConfiguration();
+                _userManagementService.ConfigureUsers(dialog.GetSavedRows());
             }
         }
 
