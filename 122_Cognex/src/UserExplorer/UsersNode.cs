@@ -70,11 +70,11 @@ namespace UserExplorer
             // The window edits a copy of the service configuration. The live configuration is
             // untouched until the user confirms, so Cancel or closing the window discards every
             // change.
-            Cognex.Designer.Authentication.Internal.UserConfiguration configuration = CopyConfiguration((Cognex.Designer.Authentication.Internal.UserConfiguration)GetServiceConfiguration(J4M7rq6JgD));
+            Cognex.Designer.Authentication.Internal.UserConfiguration configuration = CopyConfiguration((Cognex.Designer.Authentication.Internal.UserConfiguration)GetServiceConfiguration(_userManagementService));
             ApplyConfiguration(userService, configuration);
             // Users are passed as jagged object arrays. The cast throws InvalidCastException if
             // GetAllUsers returns any other shape.
-            LoadUsers(userService, (object[][])J4M7rq6JgD.GetAllUsers());
+            LoadUsers(userService, (object[][])_userManagementService.GetAllUsers());
             System.Nullable<bool> result = Cognex.Designer.UI.Utils.WindowManager.ShowCenteredDialog((System.Windows.Window)userService);
             // ShowCenteredDialog returns a nullable result. Both null and false skip saving, and
             // only an explicit true writes back.
@@ -83,8 +83,8 @@ namespace UserExplorer
                 // The configuration is assigned first, then the user records are written. This
                 // keeps the records applied after the edited field layout is in place on the
                 // service.
-                J4M7rq6JgD.Configuration = (Cognex.Designer.Authentication.Internal.UserConfiguration)GetUserConfiguration(userService);
-                J4M7rq6JgD.ConfigureUsers((System.Collections.Generic.IEnumerable<object[]>)GetUserRecords(userService));
+                _userManagementService.Configuration = (Cognex.Designer.Authentication.Internal.UserConfiguration)GetUserConfiguration(userService);
+                _userManagementService.ConfigureUsers((System.Collections.Generic.IEnumerable<object[]>)GetUserRecords(userService));
             }
         }
 
@@ -130,25 +130,25 @@ namespace UserExplorer
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ApplyConfiguration(object userService, object configuration)
         {
-            ((M37y2iJpiXaTR7r3Lc.UserService)userService).h8PemkyT3((Cognex.Designer.Authentication.Internal.UserConfiguration)configuration);
+            ((M37y2iJpiXaTR7r3Lc.UserService)userService).SetConfiguration((Cognex.Designer.Authentication.Internal.UserConfiguration)configuration);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void LoadUsers(object userService, object users)
         {
-            ((M37y2iJpiXaTR7r3Lc.UserService)userService).Pc2hFdaGJ((object[][])users);
+            ((M37y2iJpiXaTR7r3Lc.UserService)userService).SetSavedRows((object[][])users);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetUserConfiguration(object userService)
         {
-            return ((M37y2iJpiXaTR7r3Lc.UserService)userService).GkkOiVXkj();
+            return ((M37y2iJpiXaTR7r3Lc.UserService)userService).GetConfiguration();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetUserRecords(object userService)
         {
-            return ((M37y2iJpiXaTR7r3Lc.UserService)userService).kwoKUh3SY();
+            return ((M37y2iJpiXaTR7r3Lc.UserService)userService).GetSavedRows();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
