@@ -22,14 +22,14 @@ namespace DeviceConfiguration
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public List<string> GetTypeNames()
 		{
-			return BeGkApD54;
+			return typeNames;
 		}
 
 		public override string HelpTopic
 		{
 			get
 			{
-				return e5gfKu3oq;
+				return nodeText;
 			}
 		}
 
@@ -37,7 +37,7 @@ namespace DeviceConfiguration
 		{
 			get
 			{
-				return e5gfKu3oq;
+				return nodeText;
 			}
 		}
 
@@ -78,7 +78,7 @@ namespace DeviceConfiguration
 				p.Content = d.Values;
 				// Notification runs only after the content is attached, so listeners never see a
 				// change that failed.
-				AttachProjectContent(H9mv7Zx50, p);
+				AttachProjectContent(deviceService, p);
 				NotifyConfigurationChanged();
 			}
 			catch (ArgumentException ex)
