@@ -74,7 +74,7 @@ namespace DeviceExplorer
                 projectContent.ContentTypeId = SystemTypeResolver.TypeToName(DriverAssociations.GetDriverType(selectedDevice.DeviceCategory, selectedDevice.DriverName));
                 projectContent.Content = parameterConfigurationDialog.Values;
 
-                DeviceNode.hHgXGvPEi(this.deviceService, projectContent);
+                DeviceNode.AddDeviceToProject(this.deviceService, projectContent);
                 // Raised only after the content was added, so listeners do not react to a failed
                 // addition.
                 this.RaisePluginNameChanged();
