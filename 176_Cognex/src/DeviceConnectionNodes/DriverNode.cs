@@ -23,14 +23,14 @@ namespace DeviceConnectionNodes
 	{
 		public List<string> GetItems()
 		{
-			return this.c1aWRAe1Z;
+			return this.items;
 		}
 
 		public override string HelpTopic
 		{
 			get
 			{
-				return this.NeTjMmLJc;
+				return this.nodeText;
 			}
 		}
 
@@ -38,7 +38,7 @@ namespace DeviceConnectionNodes
 		{
 			get
 			{
-				return this.NeTjMmLJc;
+				return this.nodeText;
 			}
 		}
 
@@ -70,8 +70,8 @@ namespace DeviceConnectionNodes
 					};
 					// The device is created before telemetry and the change notification, so a
 					// rejected creation skips both.
-					SimulationHelper.siJle9DEf(this.p9kM3CBQf, projectContent);
-					this.kqs1w5yp3.Track("DeviceCreate", new Dictionary<string, string>
+					SimulationHelper.siJle9DEf(this.deviceService, projectContent);
+					this.telemetryService.Track("DeviceCreate", new Dictionary<string, string>
 					{
 						{
 							"Device category",
