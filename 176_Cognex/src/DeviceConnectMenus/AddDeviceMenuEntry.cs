@@ -56,7 +56,7 @@ namespace DeviceConnectMenus
 				// Copied into a loop-local so each lambda captures its own driver rather than a
 				// shared variable.
 				string driver = allCategoryDrivers[i];
-				var cm = new DynamicBaseNodeContextMenuEntry(node => deviceNode.nlPRGXYvW(driver), new SimpleContextMenuEntryMetadata(string.Format(Resources.Using0, driver)), ModeProvider);
+				var cm = new DynamicBaseNodeContextMenuEntry(node => deviceNode.Connect(driver), new SimpleContextMenuEntryMetadata(string.Format(Resources.Using0, driver)), ModeProvider);
 
 				res.Add(cm);
 			}
@@ -97,7 +97,7 @@ namespace DeviceConnectMenus
 			if (subject.Address == null || DriverAssociations.GetDrivers(subject.Address.DeviceCategory).Length > 1)
 				return;
 
-			deviceNode.tKIpUCR2v();
+			deviceNode.Connect();
 
 		}
 	}
