@@ -56,7 +56,7 @@ namespace DeviceConnectionMenus
                 // Copied into a variable declared inside the loop so each lambda captures its own
                 // driver rather than the last one.
                 var aw = @as[av];
-                Action<IBaseNode[]> ax = node => o.ljK2KRjN7(aw);
+                Action<IBaseNode[]> ax = node => o.Connect(aw);
                 // The entry header is a localized format string with the driver inserted.
                 var ay = new SimpleContextMenuEntryMetadata(string.Format(StringTable.OV3monZ9Sf(82), aw));
                 var az = new DynamicBaseNodeContextMenuEntry(ax, ay);
@@ -117,7 +117,7 @@ namespace DeviceConnectionMenus
             var @as = (string[])Cognex.Designer.Devices.DriverAssociations.GetDrivers(p.Address.DeviceCategory);
             if (@as.Length <= 1)
             {
-                o.efHd0eqJc();
+                o.Connect();
             }
         }
     }
