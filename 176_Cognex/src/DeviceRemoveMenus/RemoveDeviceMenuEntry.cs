@@ -74,7 +74,7 @@ namespace DeviceRemoveMenus
 			foreach (var _node in nodes)
 			{
 				DeviceNode deviceNode = (DeviceNode)_node;
-				deviceNode.HN6U6hu3A();
+				deviceNode.Disconnect();
 			}
 		}
 	}
