@@ -94,7 +94,7 @@ namespace SimulationMenus
 			int i = 0;
 			while (i < array.Length)
 			{
-				((SimulationHelper)array[i]).t7jkP7vHc();
+				((SimulationHelper)array[i]).SelectSimulationDevice();
 				i++;
 			}
 		}
