@@ -197,7 +197,7 @@ namespace DeviceContextMenu {
         // The comparison uses exact runtime type equality, so a subclass of deviceType does not
         // match.
         return node is DeviceServices.DeviceNode &&
-          ((DeviceServices.DeviceNode) node).dFkQT8XfN ().GetType () == deviceType;
+          ((DeviceServices.DeviceNode) node).GetDevice ().GetType () == deviceType;
       }
 
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -220,7 +220,7 @@ namespace DeviceContextMenu {
         // This applies the same exact-type test as MatchesDeviceType, but is used while deciding
         // visibility, before any connection is built.
         return node is DeviceServices.DeviceNode &&
-          ((DeviceServices.DeviceNode) node).dFkQT8XfN ().GetType () == deviceType;
+          ((DeviceServices.DeviceNode) node).GetDevice ().GetType () == deviceType;
       }
 
     }
