@@ -23,7 +23,7 @@ namespace DeviceParameterNodes
 		{
 			// Returns the list field itself, not a copy; callers that modify it change the node's
 			// state.
-			return this.OJ3YD8rqq;
+			return this.compatibleTypeNames;
 		}
 
 		public override string HelpTopic
@@ -31,7 +31,7 @@ namespace DeviceParameterNodes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return this.yriuXb264;
+				return this.nodeText;
 			}
 		}
 
@@ -42,7 +42,7 @@ namespace DeviceParameterNodes
 			{
 				// Text and HelpTopic return the same field, so the display text also serves as the
 				// help topic.
-				return this.yriuXb264;
+				return this.nodeText;
 			}
 		}
 
@@ -82,7 +82,7 @@ namespace DeviceParameterNodes
 				// The dialog's value dictionary becomes the stored content as a whole, including
 				// the entry that also supplied the content path.
 				projectContent.Content = parameterConfigurationDialog.Values;
-				DeviceParametersNode.SaveProjectContent(DeviceParametersNode.t49XS5YZD, projectContent);
+				DeviceParametersNode.SaveProjectContent(DeviceParametersNode.deviceService, projectContent);
 				// Runs only after a successful save, so a rejected entry leaves the node's
 				// displayed state unchanged.
 				this.RefreshNode();
