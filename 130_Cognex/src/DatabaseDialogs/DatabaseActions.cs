@@ -105,7 +105,7 @@ namespace DatabaseDialogs
                     // filled but never read again in this method.
                     member.Add("UseWindowsAuthentication", timeout);
 
-                    selectedValue = window.F6ZVVUHVN();
+                    selectedValue = window.GetInitialCatalog();
 
                     // When the dialog yields no name, a resource string is used in its place, so
                     // the database always gets a name.
@@ -121,7 +121,7 @@ namespace DatabaseDialogs
                         database = new SQLServerDatabase();
                         database.Name = value;
                         database.CommandTimeout = timeout;
-                        database.ConnectionString = (string)window.RuP3DfUQ4();
+                        database.ConnectionString = (string)window.GetConnectionString();
                         databaseManager.AddChild(database);
                     }
                     catch (Exception ex)
@@ -147,7 +147,7 @@ namespace DatabaseDialogs
             dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             dialog.Owner = System.Windows.Application.Current.MainWindow;
 
-            dialog.L9IUfAPvRx(table);
+            dialog.SetTable(table);
             result = dialog.ShowDialog();
 
             // A null result, meaning the dialog was closed without an answer, is treated the same
@@ -157,7 +157,7 @@ namespace DatabaseDialogs
                 return;
             }
 
-            ((IProjectComponentContainer)table.Parent).AddChild((IProjectComponent)dialog.VQLUUh4iIn());
+            ((IProjectComponentContainer)table.Parent).AddChild((IProjectComponent)dialog.GetQuery());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -173,7 +173,7 @@ namespace DatabaseDialogs
             editor.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
             parent = (IApplicationComponent)database;
-            editor.BbVBNgxME4(parent.Handle.Name);
+            editor.SetParentPath(parent.Handle.Name);
             result = editor.ShowDialog();
 
             // The table is created only after confirmation. The column list is copied to an array
@@ -239,7 +239,7 @@ namespace DatabaseDialogs
                     sqlServerDatabase = database as SQLServerDatabase;
                     sqlView = new SqlServerConnectionDialog();
 
-                    sqlView.y1sdwWB2q(database.ConnectionString);
+                    sqlView.SetConnectionString(database.ConnectionString);
 
                     dialog = sqlView.ShowDialog();
                     if (dialog != null)
@@ -247,7 +247,7 @@ namespace DatabaseDialogs
                         if ((bool)dialog == true)
                         {
                             sqlServerDatabase.Disconnect();
-                            sqlServerDatabase.ConnectionString = (string)sqlView.RuP3DfUQ4();
+                            sqlServerDatabase.ConnectionString = (string)sqlView.GetConnectionString();
                             sqlServerDatabase.Connect();
                         }
                     }
@@ -301,8 +301,8 @@ namespace DatabaseDialogs
             dialog.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             dialog.Owner = System.Windows.Application.Current.MainWindow;
 
-            dialog.L9IUfAPvRx(parentTable);
-            dialog.JsLUBJU3NK((IQuery)query);
+            dialog.SetTable(parentTable);
+            dialog.SetQuery((IQuery)query);
 
             result = dialog.ShowDialog();
 
@@ -317,7 +317,7 @@ namespace DatabaseDialogs
             }
 
             ((IProjectComponentContainer)oldQuery.Database).RemoveChild((IProjectComponent)oldQuery);
-            ((IProjectComponentContainer)parentTable.Parent).AddChild((IProjectComponent)dialog.VQLUUh4iIn());
+            ((IProjectComponentContainer)parentTable.Parent).AddChild((IProjectComponent)dialog.GetQuery());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -341,7 +341,7 @@ namespace DatabaseDialogs
             editorContext.tableDefEditor.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             editorContext.tableDefEditor.Owner = System.Windows.Application.Current.MainWindow;
 
-            editorContext.tableDefEditor.jH9BDwctSn(table);
+            editorContext.tableDefEditor.SetTable(table);
             result = editorContext.tableDefEditor.ShowDialog();
 
             if (!result.HasValue || !result.Value)
@@ -370,7 +370,7 @@ namespace DatabaseDialogs
             // The progress dialog invokes this action itself, so the update runs under the dialog
             // that ShowDialog opens next. The context object carries the editor, database and
             // table name into the action.
-            c.progressWindow.yk18DhJYAd = new System.Action(c.UpdateColumns);
+            c.progressWindow.ExecuteAction = new System.Action(c.UpdateColumns);
             c.progressWindow.ShowDialog();
         }
 
@@ -423,7 +423,7 @@ namespace DatabaseDialogs
                 database.UpdateColumns(tableName, Editor.tableDefEditor.DataColumns, new System.Action<string, int>(ReportProgress));
                 // This runs only after database.UpdateColumns returns without throwing, so the bar
                 // reaches 100 only when the whole column update has completed.
-                progressWindow.wX387AO3YF((string)GetString(6262), 100);
+                progressWindow.ReportProgress((string)GetString(6262), 100);
             }
 
             public void ReportProgress(string message, int progress)
@@ -431,7 +431,7 @@ namespace DatabaseDialogs
                 // Scales the per-table progress from 0–100 down to 0–95, so the bar tops out at 95
                 // while columns are updated; for example 50 becomes 47 after integer truncation.
                 // The final step to 100 is reported separately once UpdateColumns returns.
-                progressWindow.wX387AO3YF(message, (int)(95d * progress / 100d));
+                progressWindow.ReportProgress(message, (int)(95d * progress / 100d));
             }
         }
     }
