@@ -6,15 +6,15 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
     /// </summary>
     internal partial class ShellTargetController
     {
-        private static readonly string SUIPNuREI;
-        private static readonly string kc92mnhak;
-        private static readonly string gbW5FTTjJ;
-        private static readonly string oWy1hWYOl;
+        private static readonly string toolPath;
+        private static readonly string configurationToolPath;
+        private static readonly string gigEConfigPath;
+        private static readonly string pluginConfiguratorPath;
 
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction mwJTkKjB1;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction kUo71iDus;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction zaEG6Kljl;
-        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction fOAinyEpk;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction DXUJ4XKKp;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ToolAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ConfigurationAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction GigEConfigAction;
+        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction StartAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction PluginConfiguratorAction;
     }
 }

@@ -32,12 +32,12 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			// relative and resolve against the current directory; the tools are then usually
 			// reported absent rather than throwing.
 			string installRoot = (string)GetEnvironmentVariable(GetString(234)) ?? string.Empty;
-			SUIPNuREI = Path.Combine(installRoot, (string)GetString(256));
-			kc92mnhak = (string)CombinePath(installRoot, GetString(308));
-			gbW5FTTjJ = (string)CombinePath(installRoot, GetString(412));
+			toolPath = Path.Combine(installRoot, (string)GetString(256));
+			configurationToolPath = (string)CombinePath(installRoot, GetString(308));
+			gigEConfigPath = (string)CombinePath(installRoot, GetString(412));
 			// This tool sits beside the assembly that defines PluginConfig, not under the install
 			// root, so it is found even when the environment variable is unset.
-			oWy1hWYOl = (string)CombinePath(GetDirectoryName(new FileInfo((string)GetAssemblyLocation(typeof(PluginConfig).Assembly))), GetString(458));
+			pluginConfiguratorPath = (string)CombinePath(GetDirectoryName(new FileInfo((string)GetAssemblyLocation(typeof(PluginConfig).Assembly))), GetString(458));
 
 			ExecutableTargetAction toolAction = new ExecutableTargetAction();
 			toolAction.Name = (string)GetString(558);
@@ -50,12 +50,12 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			toolAction.MultiTargetMode = MultiTargetMode.NewMultiTargetPerTarget;
 			// Enabled state is sampled once here; installing or removing the program later is not
 			// seen until the process restarts.
-			toolAction.IsEnabled = File.Exists(SUIPNuREI);
+			toolAction.IsEnabled = File.Exists(toolPath);
 			// The same path that is checked for existence is the one launched, so the two must
 			// stay in step if either changes.
-			toolAction.ExecutablePathFormat = SUIPNuREI;
+			toolAction.ExecutablePathFormat = toolPath;
 			toolAction.Icon = (BitmapSource)LoadIcon(GetString(584));
-			mwJTkKjB1 = toolAction;
+			ToolAction = toolAction;
 
 			ExecutableTargetAction configurationAction = new ExecutableTargetAction();
 			configurationAction.Name = (string)GetString(618);
@@ -66,10 +66,10 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			configurationAction.Description = (string)GetToolDescription();
 			configurationAction.AccessMode = TargetAccessMode.Any;
 			configurationAction.MultiTargetMode = MultiTargetMode.NewMultiTargetPerTarget;
-			configurationAction.IsEnabled = FileExists(kc92mnhak);
-			configurationAction.ExecutablePathFormat = kc92mnhak;
+			configurationAction.IsEnabled = FileExists(configurationToolPath);
+			configurationAction.ExecutablePathFormat = configurationToolPath;
 			configurationAction.Icon = (BitmapSource)LoadIcon(GetString(662));
-			kUo71iDus = configurationAction;
+			ConfigurationAction = configurationAction;
 
 			ExecutableTargetAction gigEAction = new ExecutableTargetAction();
 			gigEAction.Name = (string)GetString(690);
@@ -78,10 +78,10 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			gigEAction.Description = Resources.BIfw3FSvf();
 			gigEAction.AccessMode = TargetAccessMode.Any;
 			gigEAction.MultiTargetMode = MultiTargetMode.NewMultiTargetPerTarget;
-			gigEAction.IsEnabled = FileExists(gbW5FTTjJ);
-			gigEAction.ExecutablePathFormat = gbW5FTTjJ;
+			gigEAction.IsEnabled = FileExists(gigEConfigPath);
+			gigEAction.ExecutablePathFormat = gigEConfigPath;
 			gigEAction.Icon = (BitmapSource)LoadIcon(GetString(714));
-			zaEG6Kljl = gigEAction;
+			GigEConfigAction = gigEAction;
 
 			// The start action has no external program; it opens a document in-process using this
 			// shell's editor assembly as its entry point.
@@ -96,7 +96,7 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			// Always enabled, because its entry point is a loaded assembly and therefore exists.
 			startAction.IsEnabled = true;
 			startAction.Icon = (BitmapSource)LoadIcon(GetString(748));
-			fOAinyEpk = startAction;
+			StartAction = startAction;
 
 			ExecutableTargetAction pluginConfiguratorAction = new ExecutableTargetAction();
 			pluginConfiguratorAction.Name = (string)GetString(770);
@@ -106,10 +106,10 @@ namespace Cognex.Designer.VisionPro.Shell.Controllers
 			pluginConfiguratorAction.AccessMode = TargetAccessMode.Any;
 			pluginConfiguratorAction.MultiTargetMode = MultiTargetMode.NewMultiTargetPerTarget;
 			// Enabled only when the configurator program sits next to the PluginConfig assembly.
-			pluginConfiguratorAction.IsEnabled = FileExists(oWy1hWYOl);
-			pluginConfiguratorAction.ExecutablePathFormat = oWy1hWYOl;
+			pluginConfiguratorAction.IsEnabled = FileExists(pluginConfiguratorPath);
+			pluginConfiguratorAction.ExecutablePathFormat = pluginConfiguratorPath;
 			pluginConfiguratorAction.Icon = (BitmapSource)LoadIcon(GetString(824));
-			DXUJ4XKKp = pluginConfiguratorAction;
+			PluginConfiguratorAction = pluginConfiguratorAction;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
