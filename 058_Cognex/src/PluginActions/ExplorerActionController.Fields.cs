@@ -6,15 +6,15 @@ namespace PluginActions
     /// </summary>
     internal partial class ExplorerActionController
     {
-        private static readonly string wjJ7DbVaa;
-        private static readonly string M9oP2xTwe;
-        private static readonly string jkj4gOA9T;
-        private static readonly string jUmiFJeP0;
+        private static readonly string toolPath;
+        private static readonly string shellToolPath;
+        private static readonly string gigEConfigPath;
+        private static readonly string configuratorPath;
 
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction m7WbLYkyo;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction wTmlQRMwP;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction OpbMbJXxG;
-        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction CifFcBwyJ;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction OL99OksAl;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ToolAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ShellAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction GigEConfigAction;
+        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction StartAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ConfiguratorAction;
     }
 }

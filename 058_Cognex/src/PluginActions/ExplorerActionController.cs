@@ -26,12 +26,12 @@ namespace PluginActions
             // An unset variable yields null; falling back to an empty root makes the three paths
             // below relative to the working directory instead of throwing in Path.Combine.
             object installRoot = GetEnvironmentValue(LookupString(228)) ?? "";
-            wjJ7DbVaa = (string)CombinePaths(installRoot, LookupString(250));
-            M9oP2xTwe = (string)CombinePaths(installRoot, LookupString(302));
-            jkj4gOA9T = (string)CombinePaths(installRoot, LookupString(406));
+            toolPath = (string)CombinePaths(installRoot, LookupString(250));
+            shellToolPath = (string)CombinePaths(installRoot, LookupString(302));
+            gigEConfigPath = (string)CombinePaths(installRoot, LookupString(406));
             // This path hangs off the directory of the assembly holding PluginConfig, not the
             // environment root, so it follows wherever this plug-in is deployed.
-            jUmiFJeP0 = (string)CombinePaths(
+            configuratorPath = (string)CombinePaths(
                 GetDirectoryName(new FileInfo(TypeFromHandle(typeof(PluginConfig).TypeHandle).Assembly.Location)),
                 LookupString(452));
 
@@ -48,10 +48,10 @@ namespace PluginActions
             SetMultiTargetMode(toolAction, MultiTargetMode.Multiple);
             // Enabled state is read once, at type initialization; installing or removing the tool
             // later has no effect until the process restarts.
-            SetActionEnabled(toolAction, File.Exists(wjJ7DbVaa));
-            SetExecutablePathFormat(toolAction, wjJ7DbVaa);
+            SetActionEnabled(toolAction, File.Exists(toolPath));
+            SetExecutablePathFormat(toolAction, toolPath);
             SetActionIcon(toolAction, LoadResourceImage(LookupString(578)));
-            m7WbLYkyo = toolAction;
+            ToolAction = toolAction;
 
             ExecutableTargetAction shellAction = new ExecutableTargetAction();
             SetActionName(shellAction, LookupString(612));
@@ -62,10 +62,10 @@ namespace PluginActions
             SetActionDescription(shellAction, Cognex.Designer.VisionPro.Shell.Properties.Resources.HwWLb8jcw());
             SetActionAccessMode(shellAction, TargetAccessMode.ReadWrite);
             SetMultiTargetMode(shellAction, MultiTargetMode.Multiple);
-            SetActionEnabled(shellAction, File.Exists(M9oP2xTwe));
-            SetExecutablePathFormat(shellAction, M9oP2xTwe);
+            SetActionEnabled(shellAction, File.Exists(shellToolPath));
+            SetExecutablePathFormat(shellAction, shellToolPath);
             SetActionIcon(shellAction, LoadResourceImage(LookupString(656)));
-            wTmlQRMwP = shellAction;
+            ShellAction = shellAction;
 
             ExecutableTargetAction gigEAction = new ExecutableTargetAction();
             SetActionName(gigEAction, LookupString(684));
@@ -76,10 +76,10 @@ namespace PluginActions
             SetMultiTargetMode(gigEAction, MultiTargetMode.Multiple);
             // FileExists and File.Exists above do the same check; the enabled flag must match the
             // path set as the executable format just below.
-            SetActionEnabled(gigEAction, FileExists(jkj4gOA9T));
-            SetExecutablePathFormat(gigEAction, jkj4gOA9T);
+            SetActionEnabled(gigEAction, FileExists(gigEConfigPath));
+            SetExecutablePathFormat(gigEAction, gigEConfigPath);
             SetActionIcon(gigEAction, LoadResourceImage(LookupString(708)));
-            OpbMbJXxG = gigEAction;
+            GigEConfigAction = gigEAction;
 
             XProcDocumentAction startAction = new XProcDocumentAction();
             SetDocumentName(startAction, LookupString(728));
@@ -95,7 +95,7 @@ namespace PluginActions
             startAction.IsDefault = true;
             SetDocumentEnabled(startAction, true);
             SetDocumentIcon(startAction, LoadResourceImage(LookupString(742)));
-            CifFcBwyJ = startAction;
+            StartAction = startAction;
 
             ExecutableTargetAction configuratorAction = new ExecutableTargetAction();
             SetActionName(configuratorAction, LookupString(764));
@@ -104,10 +104,10 @@ namespace PluginActions
             SetActionDescription(configuratorAction, Cognex.Designer.VisionPro.Shell.Properties.Resources.MpOAP9qdR());
             SetActionAccessMode(configuratorAction, TargetAccessMode.ReadWrite);
             SetMultiTargetMode(configuratorAction, MultiTargetMode.Multiple);
-            SetActionEnabled(configuratorAction, FileExists(jUmiFJeP0));
-            SetExecutablePathFormat(configuratorAction, jUmiFJeP0);
+            SetActionEnabled(configuratorAction, FileExists(configuratorPath));
+            SetExecutablePathFormat(configuratorAction, configuratorPath);
             SetActionIcon(configuratorAction, LoadResourceImage(LookupString(818)));
-            OL99OksAl = configuratorAction;
+            ConfiguratorAction = configuratorAction;
         }
 
         /// <summary>
