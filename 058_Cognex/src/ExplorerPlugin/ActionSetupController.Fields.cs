@@ -6,15 +6,15 @@ namespace ExplorerPlugin
     /// </summary>
     internal partial class ActionSetupController
     {
-        private static readonly string OYCoSSXff;
+        private static readonly string toolPath;
         private static readonly string EWJPxmNgK;
-        private static readonly string KX92WJhBY;
-        private static readonly string q5clX5Sw2;
+        private static readonly string gigEConfigPath;
+        private static readonly string pluginConfiguratorPath;
 
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction OIKjRHuJM;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction ToolAction;
         internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction oVphaZhuL;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction KDlc9ll7y;
-        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction QstiJ5iaQ;
-        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction yIaDbt0Vy;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction GigEConfigAction;
+        internal static readonly Cognex.Explorer.Common.Actions.XProcDocumentAction StartAction;
+        internal static readonly Cognex.Explorer.Common.Actions.ExecutableTargetAction PluginConfiguratorAction;
     }
 }

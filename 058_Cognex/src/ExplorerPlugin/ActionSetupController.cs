@@ -24,7 +24,7 @@ namespace ExplorerPlugin {
             // variable becomes "". Path.Combine then returns only the second part, a relative path
             // that File.Exists resolves against the current directory.
             object z = ReadEnvironmentVariable(GetString(228)) ?? "";
-            OYCoSSXff = (string) CombinePaths(z, GetString(250));
+            toolPath = (string) CombinePaths(z, GetString(250));
 
             // Same variable as on lines 16 and 22, read directly rather than through
             // ReadEnvironmentVariable; the result is the same.
@@ -32,10 +32,10 @@ namespace ExplorerPlugin {
             EWJPxmNgK = (string) CombinePaths(w, GetString(302));
 
             object x = ReadEnvironmentVariable(GetString(228)) ?? "";
-            KX92WJhBY = (string) CombinePaths(x, GetString(406));
+            gigEConfigPath = (string) CombinePaths(x, GetString(406));
             // This tool is looked up next to the assembly that holds PluginConfig, not under the
             // install folder, so it does not depend on the environment variable.
-            q5clX5Sw2 = System.IO.Path.Combine(
+            pluginConfiguratorPath = System.IO.Path.Combine(
                 (string) GetDirectoryName(
                     new System.IO.FileInfo((string)
                         GetAssemblyLocation(GetTypeFromHandle(typeof(Cognex.Designer.Plugin.PluginConfig).TypeHandle).Assembly))),
@@ -56,10 +56,10 @@ namespace ExplorerPlugin {
             SetMultiTargetMode(ab, ActionMultiTargetMode);
             // File.Exists returns false rather than throwing for null, empty or malformed paths,
             // so a bad path only disables the action.
-            SetEnabled(ab, System.IO.File.Exists(OYCoSSXff));
-            SetExecutablePathFormat(ab, OYCoSSXff);
+            SetEnabled(ab, System.IO.File.Exists(toolPath));
+            SetExecutablePathFormat(ab, toolPath);
             SetActionIcon(ab, LoadIcon(GetString(578)));
-            OIKjRHuJM = ab;
+            ToolAction = ab;
 
             Cognex.Explorer.Common.Actions.ExecutableTargetAction aa =
                 new Cognex.Explorer.Common.Actions.ExecutableTargetAction();
@@ -83,10 +83,10 @@ namespace ExplorerPlugin {
             SetDescription(t, Cognex.Designer.VisionPro.Shell.Properties.Resources.m6J0jNg4q());
             t.AccessMode = ActionAccessMode;
             SetMultiTargetMode(t, ActionMultiTargetMode);
-            SetEnabled(t, FileExists(KX92WJhBY));
-            SetExecutablePathFormat(t, KX92WJhBY);
+            SetEnabled(t, FileExists(gigEConfigPath));
+            SetExecutablePathFormat(t, gigEConfigPath);
             SetActionIcon(t, ResourceProvider.ImageLoader.UDmWmkaHS((string) GetString(708)));
-            KDlc9ll7y = t;
+            GigEConfigAction = t;
 
             // Unlike the executable actions, this one is always enabled and marked as the default.
             // Its entry point is the editor assembly's own file, so no existence check is made.
@@ -100,7 +100,7 @@ namespace ExplorerPlugin {
             SetIsDefault(u, true);
             SetXProcEnabled(u, true);
             SetXProcIcon(u, LoadIcon(GetString(742)));
-            QstiJ5iaQ = u;
+            StartAction = u;
 
             Cognex.Explorer.Common.Actions.ExecutableTargetAction y =
                 new Cognex.Explorer.Common.Actions.ExecutableTargetAction();
@@ -110,10 +110,10 @@ namespace ExplorerPlugin {
             SetDescription(y, GetActionDescription());
             SetAccessMode(y, ActionAccessMode);
             SetMultiTargetMode(y, ActionMultiTargetMode);
-            y.IsEnabled = FileExists(q5clX5Sw2);
-            y.ExecutablePathFormat = q5clX5Sw2;
+            y.IsEnabled = FileExists(pluginConfiguratorPath);
+            y.ExecutablePathFormat = pluginConfiguratorPath;
             SetActionIcon(y, LoadIcon(GetString(818)));
-            yIaDbt0Vy = y;
+            PluginConfiguratorAction = y;
         }
 
         /// <summary>
