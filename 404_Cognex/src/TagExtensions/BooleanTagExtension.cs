@@ -42,7 +42,7 @@ namespace TagExtensions
             // New tags start with auditing off until the value is changed.
             field.DefaultValue = false;
 
-            OO9d7QkMo = field;
+            AuditField = field;
         }
 
         #endregion Internal ctor's
