@@ -25,7 +25,7 @@ namespace Designer.BooleanTagFields
             field.Name = (string)ResolveString(478);
             field.DataType = typeof(bool);
             field.DefaultValue = false;
-            auBTdBP36 = field;
+            AuditField = field;
         }
         static internal object ResolveString(int id)
         {
