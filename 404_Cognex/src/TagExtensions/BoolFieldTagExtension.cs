@@ -21,7 +21,7 @@ namespace TagExtensions
         }
 
         /// <summary>
-        /// Builds the single field description once per type load and stores it in guO0esR5X, so
+        /// Builds the single field description once per type load and stores it in AuditField, so
         /// every instance shares the same field object rather than making a new one.
         /// </summary>
         static BoolFieldTagExtension()
@@ -32,7 +32,7 @@ namespace TagExtensions
             f.Category = (string)StringLookup.x5VH54feMABvR8rr2E.JJjQLKr3b(428);
             f.DataType = typeof(bool);
             f.DefaultValue = false;
-            guO0esR5X = f;
+            AuditField = f;
         }
 
         /// <summary>
