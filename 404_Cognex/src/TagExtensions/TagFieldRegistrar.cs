@@ -58,7 +58,7 @@ namespace TagExtensions
             field.DefaultValue = false;
             // The field is built once per type, when the static constructor runs, and is then
             // shared by every tag the extension covers.
-            gdidTgfP6 = field;
+            AuditField = field;
         }
 
         /// <summary>
