@@ -179,8 +179,8 @@ namespace Cognex.Designer.WebHMI.Controls {
 			// Children are taken in reverse so that removing one does not shift the entries not
 			// yet visited. Every resource component is removed after each load, so none survives
 			// from the loaded file.
-			foreach (var resource in XFDErssLe.ChildComponents.Reverse().OfType<WebHMIResourceComponent>())
-				XFDErssLe.RemoveChild(resource.Name);
+			foreach (var resource in resourcesContainer.ChildComponents.Reverse().OfType<WebHMIResourceComponent>())
+				resourcesContainer.RemoveChild(resource.Name);
 		}
 
 		/// <summary>
@@ -189,7 +189,7 @@ namespace Cognex.Designer.WebHMI.Controls {
 		/// <param name="pathToFolder">The parent folder for the new page</param>
 		/// <returns>The new webpage</returns>
 		public WebPage CreateNewPage(string pathToFolder) {
-			var page = movHdFB65.CreateComponent<WebPage>(null, this);
+			var page = componentFactory.CreateComponent<WebPage>(null, this);
 
 			page.Width = 1024;
 			page.Height = 768;
@@ -292,21 +292,21 @@ namespace Cognex.Designer.WebHMI.Controls {
 		private void AddDataChangeScripts() {
 			// The scripts container may be absent. The name check keeps repeated new-project
 			// starts from adding a second copy of the scripts.
-			if (gVCIo9kNI == null) {
+			if (scriptsContainer == null) {
 				return;
 			}
 
-			if (gVCIo9kNI.ContainsChild("WebHMIDataChangeScripts"))
+			if (scriptsContainer.ContainsChild("WebHMIDataChangeScripts"))
 				return;
 
-			gVCIo9kNI.AddChild(new WebHMIDataChangeScripts());
+			scriptsContainer.AddChild(new WebHMIDataChangeScripts());
 		}
 
 		/// <summary>
 		/// Only removals matter here. Adds, moves and resets return at once, so a reset that clears
 		/// the whole collection does not clear any references.
 		/// </summary>
-		private void CQwyqh9w0(object sender, NotifyCollectionChangedEventArgs e) {
+		private void OnResourcesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
 			if (e.Action != NotifyCollectionChangedAction.Remove) return;
 
 			// A collection change can report several removed children at once, so every one is
@@ -318,10 +318,10 @@ namespace Cognex.Designer.WebHMI.Controls {
 
 				// Image and icon proxies refer to a resource by name, so a removed resource would
 				// leave them pointing at nothing. Clearing the name to null removes the reference.
-				foreach (var imageProxy in b0suXMm7L.GetAll().OfType<CjsImageProxy>().Where(i => i.Resource == resource.Name))
+				foreach (var imageProxy in register.GetAll().OfType<CjsImageProxy>().Where(i => i.Resource == resource.Name))
 					imageProxy.Resource = null;
 
-				foreach (var iconProxy in b0suXMm7L.GetAll().OfType<CjsControlWithFontAndIconProxy>().Where(i => i.Icon == resource.Name))
+				foreach (var iconProxy in register.GetAll().OfType<CjsControlWithFontAndIconProxy>().Where(i => i.Icon == resource.Name))
 					iconProxy.Icon = null;
 			}
 		}
