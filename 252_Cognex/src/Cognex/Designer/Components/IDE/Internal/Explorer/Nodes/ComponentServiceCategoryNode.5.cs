@@ -72,9 +72,9 @@ namespace Cognex.Designer.Components.IDE.Internal.Explorer.Nodes
 			dialog.Owner = Application.Current.MainWindow;
 			// The service comes from Subject as set in OnStart; if OnStart has not run or the
 			// registered component is not a ComponentService, null is passed on.
-			dialog.b7VGbjeAW(base.Subject as ComponentService);
+			dialog.SetComponentService(base.Subject as ComponentService);
 			// A null pathToFolder is forwarded unchanged to the dialog.
-			dialog.V9MgQGyko(pathToFolder);
+			dialog.SetDisplayFolder(pathToFolder);
 			dialog.ShowDialog();
 		}
 
