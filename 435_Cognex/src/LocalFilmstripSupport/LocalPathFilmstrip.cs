@@ -23,11 +23,11 @@ namespace LocalFilmstripSupport
         {
             // Type check runs on the filmstrip's content type, so a file of the other kind yields
             // no record even though Initialize listed it.
-            if ( ContentTypeEnum.Images == contentType && FileTypes.FileClassifier.qyRP39iS9( file ) )
+            if ( ContentTypeEnum.Images == contentType && FileTypes.FileClassifier.IsImageFile( file ) )
             {
                 return new LocalPathRecordImageModel( file );
             }
-            if ( ContentTypeEnum.PointClouds == contentType && FileTypes.FileClassifier.KoaTOkF6v( file ) )
+            if ( ContentTypeEnum.PointClouds == contentType && FileTypes.FileClassifier.IsPointCloudFile( file ) )
             {
                 return new LocalPathRecordPointCloudModel( file );
             }
@@ -49,7 +49,7 @@ namespace LocalFilmstripSupport
 
                 // Get collection of frame files in the specified path.
                 var fileNames = Directory.EnumerateFiles( Source, Localization.Resources.RGwkbb9bBa( 114 ), SearchOption.TopDirectoryOnly )
-                    .Where( fn => FileTypes.FileClassifier.qyRP39iS9( fn ) || FileTypes.FileClassifier.KoaTOkF6v( fn ) )
+                    .Where( fn => FileTypes.FileClassifier.IsImageFile( fn ) || FileTypes.FileClassifier.IsPointCloudFile( fn ) )
                     .ToArray();
 
                 // Nothing matched either classifier, so no frames are built.
