@@ -5,7 +5,7 @@ namespace UIDesignerLib.Functionality.Theming.ControlTemplates
         /// <summary>
         /// The obfuscator's start-up hook that the constructor calls (as stubs/ObfuscatorRuntime's hooks, it does nothing here).
         /// </summary>
-        private static void YYmjcP1Nqjee5e6Kae(SetterKeyFrame instance)
+        private static void InitializeBase(SetterKeyFrame instance)
         {
         }
     }

@@ -23,7 +23,7 @@ namespace UIDesignerLib.Functionality.Theming.ControlTemplates
         public SetterKeyFrame() {
             // Runs first, before the new instance is handed to the call below.
             EnsureRuntimeInitialized();
-            YYmjcP1Nqjee5e6Kae(this);
+            InitializeBase(this);
         }
 
         internal static void EnsureRuntimeInitialized() {
