@@ -38,7 +38,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
         {
             get
             {
-                return this.sPfro2V1mr.Count;
+                return this.visuals.Count;
             }
         }
 
@@ -50,14 +50,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
             // Each handle is a 10x10 square centred on a corner or edge midpoint of the adorned
             // element, hence the -5 offset. With a 100x40 element the bottom-right handle covers
             // 95..105 by 35..45.
-            this.rxZradbFM0.Arrange(new Rect(-5, -5, 10, 10));
-            this.ALDrpAS1YY.Arrange(new Rect(width - 5, -5, 10, 10));
-            this.qxPrZE64tK.Arrange(new Rect(-5, height - 5, 10, 10));
-            this.FJYrgiDAPO.Arrange(new Rect(width - 5, height - 5, 10, 10));
-            this.tJ7rNymT2F.Arrange(new Rect(width / 2 - 5, -5, 10, 10));
-            this.aifrnSdyZq.Arrange(new Rect(width - 5, height / 2 - 5, 10, 10));
-            this.j8orH1EC6S.Arrange(new Rect(-5, height / 2 - 5, 10, 10));
-            this.WSbrXqgZAh.Arrange(new Rect(width / 2 - 5, height - 5, 10, 10));
+            this.topLeftHandle.Arrange(new Rect(-5, -5, 10, 10));
+            this.topRightHandle.Arrange(new Rect(width - 5, -5, 10, 10));
+            this.bottomLeftHandle.Arrange(new Rect(-5, height - 5, 10, 10));
+            this.bottomRightHandle.Arrange(new Rect(width - 5, height - 5, 10, 10));
+            this.topHandle.Arrange(new Rect(width / 2 - 5, -5, 10, 10));
+            this.rightHandle.Arrange(new Rect(width - 5, height / 2 - 5, 10, 10));
+            this.leftHandle.Arrange(new Rect(-5, height / 2 - 5, 10, 10));
+            this.bottomHandle.Arrange(new Rect(width / 2 - 5, height - 5, 10, 10));
 
             return finalSize;
         }
@@ -69,7 +69,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
 
         protected override Visual GetVisualChild(int index)
         {
-            return this.sPfro2V1mr[index];
+            return this.visuals[index];
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
                 r.MouseLeave += this.OnMouseLeave;
 
                 // Handles must be in this list to be counted and returned as visual children.
-                this.sPfro2V1mr.Add(r);
+                this.visuals.Add(r);
             }
         }
 
@@ -118,15 +118,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
         {
             // Positions are taken relative to the parent rather than the handle, because the
             // handle itself moves as the block resizes.
-            this.R4irtpn4bI = e.GetPosition((IInputElement)this.Parent);
+            this.mouseDown = e.GetPosition((IInputElement)this.Parent);
             (e.MouseDevice).Capture((IInputElement)sender);
-            this.iGmrRVr99O = true;
+            this.isMouseDown = true;
         }
 
         private void OnMouseUp(object sender, MouseButtonEventArgs e)
         {
             (e.MouseDevice).Capture(null);
-            this.iGmrRVr99O = false;
+            this.isMouseDown = false;
 
             // Raised on every mouse-up over a handle, including a click with no drag.
             if (this.ResizeComplete != null)
@@ -139,7 +139,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
         {
             // Move events without a preceding mouse-down on a handle are ignored, so hovering does
             // not resize.
-            if (!this.iGmrRVr99O)
+            if (!this.isMouseDown)
             {
                 return;
             }
@@ -149,47 +149,47 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
             // Offset is previous minus current, so dragging right or down gives negative
             // components. Edges moving right or down therefore subtract the offset, and edges
             // moving left or up add it.
-            Vector offset = this.R4irtpn4bI - pos;
+            Vector offset = this.mouseDown - pos;
             // The anchor is reset on every move, so each event applies only the delta since the
             // last one and deltas never accumulate twice.
-            this.R4irtpn4bI = pos;
+            this.mouseDown = pos;
 
-            if (sender == this.rxZradbFM0)
+            if (sender == this.topLeftHandle)
             {
                 this.MoveTopLeft(offset);
             }
 
-            if (sender == this.tJ7rNymT2F)
+            if (sender == this.topHandle)
             {
                 this.MoveTop(offset);
             }
 
-            if (sender == this.ALDrpAS1YY)
+            if (sender == this.topRightHandle)
             {
                 this.MoveTopRight(offset);
             }
 
-            if (sender == this.aifrnSdyZq)
+            if (sender == this.rightHandle)
             {
                 this.MoveRight(offset);
             }
 
-            if (sender == this.FJYrgiDAPO)
+            if (sender == this.bottomRightHandle)
             {
                 this.MoveBottomRight(offset);
             }
 
-            if (sender == this.WSbrXqgZAh)
+            if (sender == this.bottomHandle)
             {
                 this.MoveBottom(offset);
             }
 
-            if (sender == this.qxPrZE64tK)
+            if (sender == this.bottomLeftHandle)
             {
                 this.MoveBottomLeft(offset);
             }
 
-            if (sender == this.j8orH1EC6S)
+            if (sender == this.leftHandle)
             {
                 this.MoveLeft(offset);
             }
@@ -204,54 +204,54 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Adorners
             // Moving the top-left corner shifts the origin and grows the size by the same amount,
             // keeping the bottom-right edge fixed. Dragging 10 left and 5 up gives offset (10, 5):
             // X drops by 10 and BlockWidth grows by 10.
-            this.sayrxMdmjn.X = this.sayrxMdmjn.X - offset.X;
-            this.sayrxMdmjn.Y = this.sayrxMdmjn.Y - offset.Y;
+            this.adornedBlock.X = this.adornedBlock.X - offset.X;
+            this.adornedBlock.Y = this.adornedBlock.Y - offset.Y;
             // Nothing here clamps the size, so dragging past the opposite edge can drive
             // BlockWidth or BlockHeight to zero or below.
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth + offset.X;
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight + offset.Y;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth + offset.X;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight + offset.Y;
         }
 
         private void MoveTop(Vector offset)
         {
-            this.sayrxMdmjn.Y = this.sayrxMdmjn.Y - offset.Y;
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight + offset.Y;
+            this.adornedBlock.Y = this.adornedBlock.Y - offset.Y;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight + offset.Y;
         }
 
         private void MoveTopRight(Vector offset)
         {
-            this.sayrxMdmjn.Y = this.sayrxMdmjn.Y - offset.Y;
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth - offset.X;
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight + offset.Y;
+            this.adornedBlock.Y = this.adornedBlock.Y - offset.Y;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth - offset.X;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight + offset.Y;
         }
 
         private void MoveRight(Vector offset)
         {
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth - offset.X;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth - offset.X;
         }
 
         private void MoveBottomRight(Vector offset)
         {
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth - offset.X;
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight - offset.Y;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth - offset.X;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight - offset.Y;
         }
 
         private void MoveBottom(Vector offset)
         {
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight - offset.Y;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight - offset.Y;
         }
 
         private void MoveBottomLeft(Vector offset)
         {
-            this.sayrxMdmjn.X = this.sayrxMdmjn.X - offset.X;
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth + offset.X;
-            this.sayrxMdmjn.BlockHeight = this.sayrxMdmjn.BlockHeight - offset.Y;
+            this.adornedBlock.X = this.adornedBlock.X - offset.X;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth + offset.X;
+            this.adornedBlock.BlockHeight = this.adornedBlock.BlockHeight - offset.Y;
         }
 
         private void MoveLeft(Vector offset)
         {
-            this.sayrxMdmjn.X = this.sayrxMdmjn.X - offset.X;
-            this.sayrxMdmjn.BlockWidth = this.sayrxMdmjn.BlockWidth + offset.X;
+            this.adornedBlock.X = this.adornedBlock.X - offset.X;
+            this.adornedBlock.BlockWidth = this.adornedBlock.BlockWidth + offset.X;
         }
     }
 }
