@@ -28,13 +28,13 @@ namespace ProfilerProjectSync
     {
       // The session is opened before the running check and is disposed on both paths, including
       // the early return.
-      using (ProfilerSession profilerSession = new ProfilerSession((IProfilerSession) wTgknHW8N))
+      using (ProfilerSession profilerSession = new ProfilerSession((IProfilerSession) _profilerService))
       {
         // When the profiler is already running, a project change does not trigger an extra single
         // run.
-        if (wTgknHW8N.IsRunning)
+        if (_profilerService.IsRunning)
           return;
-        RunProfilerOnce(wTgknHW8N);
+        RunProfilerOnce(_profilerService);
       }
     }
 
@@ -47,10 +47,10 @@ namespace ProfilerProjectSync
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Serialize(IWriteableProject project)
         {
-            ProjectDataDescriptor projectData = (ProjectDataDescriptor)GetProjectData2(RmnRIwfYf);
+            ProjectDataDescriptor projectData = (ProjectDataDescriptor)GetProjectData2(_serializationService);
             // The profiler data is stored as one serialized string under resource key 362.
             // LoadProjectData reads the same key.
-            StoreProjectValue(project, GetResourceString(362), SerializeData(NtWqcfF9Q, projectData));
+            StoreProjectValue(project, GetResourceString(362), SerializeData(_serializer, projectData));
         }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -58,7 +58,7 @@ namespace ProfilerProjectSync
     {
       // Send is synchronous: Load returns only after LoadProjectData has run on the application's
       // context. This keeps the load on that context and ordered before later work.
-      SendToSynchronizationContext(GetSynchronizationContext(WNaWn27Pc), new SendOrPostCallback(LoadProjectData), (object) null);
+      SendToSynchronizationContext(GetSynchronizationContext(_syncContextProvider), new SendOrPostCallback(LoadProjectData), (object) null);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,7 +66,7 @@ namespace ProfilerProjectSync
     {
       // This is synchronous on the application context, like Load, so the reset finishes before
       // Unload returns.
-      SendToSynchronizationContext(GetSynchronizationContext(WNaWn27Pc), new SendOrPostCallback(ResetProjectData), (object) null);
+      SendToSynchronizationContext(GetSynchronizationContext(_syncContextProvider), new SendOrPostCallback(ResetProjectData), (object) null);
     }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -74,8 +74,8 @@ namespace ProfilerProjectSync
         {
             // Capabilities are pushed to the filler before base.OnStart, so they are in place when
             // the base start logic runs.
-            CapabilitiesDataDescriptor capabilities = (CapabilitiesDataDescriptor)GetCapabilities2(RmnRIwfYf);
-            FillCapabilities2(NxO9VbfyF, capabilities);
+            CapabilitiesDataDescriptor capabilities = (CapabilitiesDataDescriptor)GetCapabilities2(_serializationService);
+            FillCapabilities2(_projectFiller, capabilities);
             // Only the first ProjectSettingsService found is used.
             ProjectSettingsService settingsService = System.Linq.Enumerable.FirstOrDefault<ProjectSettingsService>((System.Collections.Generic.IEnumerable<ProjectSettingsService>)this.yNrYp840v.FindComponents<ProjectSettingsService>());
             // Settings may be absent. Processing at run-mode start is switched off only when a
@@ -91,26 +91,26 @@ namespace ProfilerProjectSync
       ProjectDataDescriptor projectData = (ProjectDataDescriptor) null;
       try
       {
-          ZipProject zipProject = GetCurrentProject(daMJYJJBA) as ZipProject;
+          ZipProject zipProject = GetCurrentProject(_projectSource) as ZipProject;
           if (zipProject != null)
           {
               // The key must match the one Serialize writes (resource 362), or the saved data will
               // not be found on load.
               string serializedData = (string)GetProjectValue(zipProject, ResourceHelper.ResourceLookup.jBQcenEpV8(362));
-              projectData = NtWqcfF9Q.Deserialize<ProjectDataDescriptor>(serializedData);
-              SetProjectData2(RmnRIwfYf, projectData);
+              projectData = _serializer.Deserialize<ProjectDataDescriptor>(serializedData);
+              SetProjectData2(_serializationService, projectData);
               // The comparison uses the first sensor entry only. If the stored model differs from
               // the connected camera's model, the stored data is set aside and the service's
               // project data is read back instead, so the current setup is kept.
-              if (IsDifferentModel(System.Linq.Enumerable.First<SensorConfigDataDescriptor>(projectData.Sensors.Sensors).modelName, ((IDisplacementSensor)GetCurrentCamera(GetAcquisition(prMU5UxtX))).ModelName))
+              if (IsDifferentModel(System.Linq.Enumerable.First<SensorConfigDataDescriptor>(projectData.Sensors.Sensors).modelName, ((IDisplacementSensor)GetCurrentCamera(GetAcquisition(_profilerTask))).ModelName))
               {
-                  LogSourceExtensions.LogWarn<ProfilerProjectComponent>(this, (string)GetResourceString(410), new object[] { System.Linq.Enumerable.First<SensorConfigDataDescriptor>(((SensorsConfigDataDescriptor)GetSensors(projectData)).Sensors).modelName, ((IDisplacementSensor)GetCurrentCamera(GetAcquisition(prMU5UxtX))).ModelName });
+                  LogSourceExtensions.LogWarn<ProfilerProjectComponent>(this, (string)GetResourceString(410), new object[] { System.Linq.Enumerable.First<SensorConfigDataDescriptor>(((SensorsConfigDataDescriptor)GetSensors(projectData)).Sensors).modelName, ((IDisplacementSensor)GetCurrentCamera(GetAcquisition(_profilerTask))).ModelName });
                   // This is read after SetProjectData2 has already received the stored data. What
                   // comes back depends on how the service handles that call.
-                  projectData = (ProjectDataDescriptor)GetProjectData2(RmnRIwfYf);
+                  projectData = (ProjectDataDescriptor)GetProjectData2(_serializationService);
               }
           }
-          else projectData = (ProjectDataDescriptor)GetProjectData2(RmnRIwfYf);
+          else projectData = (ProjectDataDescriptor)GetProjectData2(_serializationService);
       }
       catch (Exception ex)
       {
@@ -119,7 +119,7 @@ namespace ProfilerProjectSync
       }
       // These loads run on every path, including after a caught exception. In that case
       // projectData holds whatever was assigned before the throw, possibly null.
-      zEP4lwlXt.Load(projectData);
+      _projectManager.Load(projectData);
       miw5QDNLd.Load();
     }
 
@@ -129,7 +129,7 @@ namespace ProfilerProjectSync
       // The init runs before the new project is created, matching the reverse of LoadProjectData's
       // order.
       miw5QDNLd.Init();
-      CreateNewProject(zEP4lwlXt);
+      CreateNewProject(_projectManager);
     }
         #region Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
