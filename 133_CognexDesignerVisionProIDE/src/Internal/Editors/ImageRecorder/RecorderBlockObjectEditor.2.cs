@@ -16,8 +16,8 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
             RecorderBlock block = (RecorderBlock)subject;
             // Look up the remote device whose handle name matches the block's stored name; more
             // than one match throws, none leaves the selection null.
-            IRemoteRecorder device = ((IProjectComponentContainer)XN4okNpRAw).ChildComponents.OfType<IRemoteRecorder>().SingleOrDefault<IRemoteRecorder>((Func<IRemoteRecorder, bool>)(p => p.Handle.Name == block.RemoteDevice));
-			RecorderPropertiesViewModel viewModel = new RecorderPropertiesViewModel(qFPo4VrqNQ)
+            IRemoteRecorder device = ((IProjectComponentContainer)deviceService).ChildComponents.OfType<IRemoteRecorder>().SingleOrDefault<IRemoteRecorder>((Func<IRemoteRecorder, bool>)(p => p.Handle.Name == block.RemoteDevice));
+			RecorderPropertiesViewModel viewModel = new RecorderPropertiesViewModel(pathConverter)
 			                                         {
 				                                         RootDirectory = block.RootDirectory, FileFormat = block.FileFormat
 			                                         };
@@ -35,7 +35,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Editors.ImageRecorder
 			while (true)
 			{
 				RecorderProperties recorderProperties = new RecorderProperties(viewModel);
-				bool? centeredDialog = GfgoQdDjFG.ShowCenteredDialog(recorderProperties);
+				bool? centeredDialog = windowManager.ShowCenteredDialog(recorderProperties);
 				// Values are copied back only when the dialog returns true and the view model
 				// reports no error; cancel or error leaves the block unchanged.
 				if (centeredDialog.GetValueOrDefault( ) == true & centeredDialog.HasValue &&
