@@ -26,9 +26,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 		private void OnDataContextChanged( object a, DependencyPropertyChangedEventArgs b )
 		{
 			// Any data context that is not a results view model leaves the title unchanged.
-			U9hdOh9NPE = DataContext as PerformanceProfilerResultsViewModel;
-			if( U9hdOh9NPE != null ) {
-				base.Title = U9hdOh9NPE.Title;
+			viewModel = DataContext as PerformanceProfilerResultsViewModel;
+			if( viewModel != null ) {
+				base.Title = viewModel.Title;
 			}
 		}
 	}
