@@ -43,11 +43,11 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.PerformanceProfiler
 		/// </summary>
 		public override DocumentEditor CreateDocument( IApplicationComponent subject, string path )
 		{
-			PerformanceProfilerResultsEditor performanceProfilerResultsEditor = new PerformanceProfilerResultsEditor( faxdRBQ7tI )
+			PerformanceProfilerResultsEditor performanceProfilerResultsEditor = new PerformanceProfilerResultsEditor( _modeProvider )
 			{
 				Subject = subject,
 				Path = path,
-				DataContext = new PerformanceProfilerResultsViewModel( path, Nicd5txQgX )
+				DataContext = new PerformanceProfilerResultsViewModel( path, _backgroundWaiter )
 			};
 			return performanceProfilerResultsEditor;
 		}
