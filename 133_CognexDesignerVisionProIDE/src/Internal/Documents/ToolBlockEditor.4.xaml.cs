@@ -341,7 +341,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             }
         }
 
-        private void Sg7KVxiX59(object a, RoutedEventArgs e)
+        private void OnSimpleScriptClick(object a, RoutedEventArgs e)
         {
             this.IsPasswordProtected = CogGuiProtectUtils.IsProtected(this.ToolBlock.CurrentToolBlock);
             if (this.IsPasswordProtected)
@@ -356,7 +356,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.Documents
             this.ToolBlock.CurrentToolBlock.EditExistingScript();
         }
 
-        private void aV9KflK91r(object a, RoutedEventArgs e)
+        private void OnAdvancedScriptClick(object a, RoutedEventArgs e)
         {
             this.IsPasswordProtected =
 
