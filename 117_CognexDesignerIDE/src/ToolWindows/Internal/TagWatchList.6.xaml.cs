@@ -38,7 +38,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
                 return;
             }
 
-            valueColumn.IsReadOnly = !H5yvyL52tM.AreValuesEditable(args.Mode == DevEnvMode.Editing);
+            valueColumn.IsReadOnly = !propertyProvider.AreValuesEditable(args.Mode == DevEnvMode.Editing);
         }
 
         private DispatcherTimer RefreshTimer {
