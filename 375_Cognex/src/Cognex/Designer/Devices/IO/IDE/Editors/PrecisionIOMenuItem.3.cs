@@ -20,7 +20,7 @@ namespace Cognex.Designer.Devices.IO.IDE.Editors
       var monitor = subject as DeviceStatusMonitor;
       ICommunicationCard device = monitor.Device as ICommunicationCard;
       // An empty path matches what the card document provider accepts.
-      yWGnEcqiSm.OpenEditor(device, string.Empty);
+      documentManager.OpenEditor(device, string.Empty);
     }
     
     protected override bool InternalGetIsVisible(object subject)
