@@ -18,7 +18,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 {
 	public partial class SequenceEditor : DocumentEditor, ITaskFilmstripTarget, IComponentConnector
 	{
-        private partial class J2Hp4RXqwcll8k6oRN : SmartCanvas.SmartCanvasMouseMoveEventHandler
+        private partial class DrawLinkDragOperation : SmartCanvas.SmartCanvasMouseMoveEventHandler
         {
             /// <summary>
             /// Begins a link drag from the pin under the mouse; CanHandle has already required that
@@ -27,37 +27,37 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
             public override void Start(MouseEventArgs a)
             {
                 dw linkState = new dw();
-                bDWfpELeBC = (PinShapeBase)a.OriginalSource;
+                _initialPinShape = (PinShapeBase)a.OriginalSource;
                 // The preview adorner is added to the adorner layer before the pin check, so an
                 // early return below leaves it in place until Handle removes it on release.
-                linkState.EsUkJPKDe1 = CreateDrawLinkAdorner(bDWfpELeBC);
+                linkState.EsUkJPKDe1 = CreateDrawLinkAdorner(_initialPinShape);
                 // Dragging from an input pin uses a different validator and preview update than
                 // dragging from an output pin; both must accept the source pin or link mode is
                 // never entered.
                 if (a.OriginalSource is InputPinShape)
                 {
-                    VRvfYZAC1u = new pEtIJfrHSMNZKjIyMQ();
-                    if (!VRvfYZAC1u.td9WHdjeBr((bDWfpELeBC.DataContext as BlockPinViewModel).Model))
+                    _linkingStrategy = new pEtIJfrHSMNZKjIyMQ();
+                    if (!_linkingStrategy.td9WHdjeBr((_initialPinShape.DataContext as BlockPinViewModel).Model))
                     {
                         return;
                     }
-                    EMFfQF00IS = linkState.AuHkS0XIH1;
+                    _snapToPin = linkState.AuHkS0XIH1;
                 }
                 else
                 {
-                    VRvfYZAC1u = new sbOMLYWU1gJT2ByuXr();
-                    if (!VRvfYZAC1u.td9WHdjeBr((bDWfpELeBC.DataContext as BlockPinViewModel).Model))
+                    _linkingStrategy = new sbOMLYWU1gJT2ByuXr();
+                    if (!_linkingStrategy.td9WHdjeBr((_initialPinShape.DataContext as BlockPinViewModel).Model))
                     {
                         return;
                     }
-                    EMFfQF00IS = linkState.N8yknhcqjD;
+                    _snapToPin = linkState.N8yknhcqjD;
                 }
                 SetLinkMode(true);
-                Pin pin = (bDWfpELeBC.DataContext as BlockPinViewModel)?.Model;
+                Pin pin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
                 // The validator receives the editor view model and the source pin before the block
                 // view models are refreshed, so the refresh can reflect which blocks accept the
                 // pin.
-                VRvfYZAC1u.JsqWhrcqPW(DependencyObjectExtensions.FindAncestor<SequenceEditor>(Owner)?.ViewModel, pin);
+                _linkingStrategy.JsqWhrcqPW(DependencyObjectExtensions.FindAncestor<SequenceEditor>(Owner)?.ViewModel, pin);
                 UpdateBlockViewModels();
             }
 
@@ -92,7 +92,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 {
                     return false;
                 }
-                xW1fyYBwX1 = e.OriginalSource as PinShapeBase;
+                _pinShape = e.OriginalSource as PinShapeBase;
                 Pin sourcePin = null;
                 Pin targetPin = null;
                 IBlock sourceBlock = null;
@@ -101,13 +101,13 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 ResetCursor();
                 // Not over a pin: the target may still be a block that can create a matching input
                 // pin, found by walking up from the element under the mouse.
-                if (xW1fyYBwX1 == null)
+                if (_pinShape == null)
                 {
                     UpdateCanvasForSourcePin(e);
                     BlockView blockView = Cognex.Designer.IDE.Explorer.TreeHelper.TryFindParent<BlockView>(e.OriginalSource as DependencyObject);
                     IInputPinCreator inputPinCreator = blockView?.ViewModel?.Model as IInputPinCreator;
-                    sourcePin = (bDWfpELeBC.DataContext as BlockPinViewModel)?.Model;
-                    if (VRvfYZAC1u.bk4WCdWRnD(inputPinCreator as IBlock, sourcePin))
+                    sourcePin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
+                    if (_linkingStrategy.bk4WCdWRnD(inputPinCreator as IBlock, sourcePin))
                     {
                         sourceBlock = sourcePin?.Parent;
                         targetBlock = inputPinCreator as IBlock;
@@ -129,12 +129,12 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 {
                     // Over a pin, the preview snaps to that pin's hot point instead of following
                     // the raw mouse position.
-                    K9TfEcIEvj(xW1fyYBwX1.TransformToAncestor(Panel).Transform(xW1fyYBwX1.HotPoint));
-                    sourcePin = (bDWfpELeBC.DataContext as BlockPinViewModel)?.Model;
+                    K9TfEcIEvj(_pinShape.TransformToAncestor(Panel).Transform(_pinShape.HotPoint));
+                    sourcePin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
                     if (sourcePin != null)
                     {
-                        targetPin = (xW1fyYBwX1.DataContext as BlockPinViewModel)?.Model;
-                        if (targetPin != null && VRvfYZAC1u.CjPWYfA0fA(sourcePin, targetPin))
+                        targetPin = (_pinShape.DataContext as BlockPinViewModel)?.Model;
+                        if (targetPin != null && _linkingStrategy.CjPWYfA0fA(sourcePin, targetPin))
                         {
                             sourceBlock = sourcePin.Parent;
                             targetBlock = targetPin.Parent;
@@ -145,7 +145,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // the second argument tells the preview whether the current target is valid.
                 if (e.LeftButton != MouseButtonState.Released)
                 {
-                    EMFfQF00IS(h0TfkZWhv0(), AreDifferentBlocks(sourceBlock, targetBlock));
+                    _snapToPin(h0TfkZWhv0(), AreDifferentBlocks(sourceBlock, targetBlock));
                     FollowMouseCursor(e);
                     return true;
                 }
@@ -160,22 +160,22 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                         // The new pin is created on the target block first, then the source pin is
                         // read again before connecting; nothing is linked if either comes back
                         // null.
-                        targetPin = VRvfYZAC1u.XmNWgqeKtG(targetBlock, sourcePin);
-                        sourcePin = (bDWfpELeBC.DataContext as BlockPinViewModel)?.Model;
+                        targetPin = _linkingStrategy.XmNWgqeKtG(targetBlock, sourcePin);
+                        sourcePin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
                         if (sourcePin != null && targetPin != null)
                         {
                             targetBlock = targetPin.Parent;
-                            VRvfYZAC1u.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
+                            _linkingStrategy.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
                         }
                     }
                     else
                     {
-                        VRvfYZAC1u.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
+                        _linkingStrategy.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
                     }
                 }
                 // The stored adorner is swapped out for null, so capture release and adorner
                 // removal happen at most once per adorner even if this path runs again.
-                DrawLinkAdorner drawLinkAdorner = Interlocked.Exchange(ref eAsftJd45n, null);
+                DrawLinkAdorner drawLinkAdorner = Interlocked.Exchange(ref _adorner, null);
                 if (drawLinkAdorner != null)
                 {
                     Panel.ReleaseMouseCapture();
@@ -193,15 +193,15 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
             protected DrawLinkAdorner CreateDrawLinkAdorner(PinShapeBase a)
             {
-                Point position = bDWfpELeBC.TransformToAncestor(Panel).Transform(bDWfpELeBC.HotPoint);
+                Point position = _initialPinShape.TransformToAncestor(Panel).Transform(_initialPinShape.HotPoint);
                 DrawLinkAdorner drawLinkAdorner2 = new DrawLinkAdorner(Panel)
                 {
                     StartPoint = position
                 };
                 drawLinkAdorner2.HotPoint = position;
-                eAsftJd45n = drawLinkAdorner2;
-                AdornerLayer.GetAdornerLayer(Panel).Add(eAsftJd45n);
-                return eAsftJd45n;
+                _adorner = drawLinkAdorner2;
+                AdornerLayer.GetAdornerLayer(Panel).Add(_adorner);
+                return _adorner;
             }
 
             protected void SetLinkCursor()
@@ -254,7 +254,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
 
             protected void UpdateCanvasForSourcePin(MouseEventArgs a)
             {
-                Pin pin = (bDWfpELeBC.DataContext as BlockPinViewModel)?.Model;
+                Pin pin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
                 UpdateCanvasForType(a, Owner, (pin == null) ? null : QRWWV1uMbRjWLZK7dgd(pin), true);
             }
         }
