@@ -36,8 +36,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // never entered.
                 if (a.OriginalSource is InputPinShape)
                 {
-                    _linkingStrategy = new pEtIJfrHSMNZKjIyMQ();
-                    if (!_linkingStrategy.td9WHdjeBr((_initialPinShape.DataContext as BlockPinViewModel).Model))
+                    _linkingStrategy = new InputLinkingStrategy();
+                    if (!_linkingStrategy.IsConnectable((_initialPinShape.DataContext as BlockPinViewModel).Model))
                     {
                         return;
                     }
@@ -45,8 +45,8 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 }
                 else
                 {
-                    _linkingStrategy = new sbOMLYWU1gJT2ByuXr();
-                    if (!_linkingStrategy.td9WHdjeBr((_initialPinShape.DataContext as BlockPinViewModel).Model))
+                    _linkingStrategy = new OutputLinkingStrategy();
+                    if (!_linkingStrategy.IsConnectable((_initialPinShape.DataContext as BlockPinViewModel).Model))
                     {
                         return;
                     }
@@ -57,7 +57,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                 // The validator receives the editor view model and the source pin before the block
                 // view models are refreshed, so the refresh can reflect which blocks accept the
                 // pin.
-                _linkingStrategy.JsqWhrcqPW(DependencyObjectExtensions.FindAncestor<SequenceEditor>(Owner)?.ViewModel, pin);
+                _linkingStrategy.HandleDrop(DependencyObjectExtensions.FindAncestor<SequenceEditor>(Owner)?.ViewModel, pin);
                 UpdateBlockViewModels();
             }
 
@@ -107,7 +107,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     BlockView blockView = Cognex.Designer.IDE.Explorer.TreeHelper.TryFindParent<BlockView>(e.OriginalSource as DependencyObject);
                     IInputPinCreator inputPinCreator = blockView?.ViewModel?.Model as IInputPinCreator;
                     sourcePin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
-                    if (_linkingStrategy.bk4WCdWRnD(inputPinCreator as IBlock, sourcePin))
+                    if (_linkingStrategy.CanConnectToBlock(inputPinCreator as IBlock, sourcePin))
                     {
                         sourceBlock = sourcePin?.Parent;
                         targetBlock = inputPinCreator as IBlock;
@@ -134,7 +134,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                     if (sourcePin != null)
                     {
                         targetPin = (_pinShape.DataContext as BlockPinViewModel)?.Model;
-                        if (targetPin != null && _linkingStrategy.CjPWYfA0fA(sourcePin, targetPin))
+                        if (targetPin != null && _linkingStrategy.CanConnect(sourcePin, targetPin))
                         {
                             sourceBlock = sourcePin.Parent;
                             targetBlock = targetPin.Parent;
@@ -160,17 +160,17 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Controls
                         // The new pin is created on the target block first, then the source pin is
                         // read again before connecting; nothing is linked if either comes back
                         // null.
-                        targetPin = _linkingStrategy.XmNWgqeKtG(targetBlock, sourcePin);
+                        targetPin = _linkingStrategy.FindTargetPin(targetBlock, sourcePin);
                         sourcePin = (_initialPinShape.DataContext as BlockPinViewModel)?.Model;
                         if (sourcePin != null && targetPin != null)
                         {
                             targetBlock = targetPin.Parent;
-                            _linkingStrategy.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
+                            _linkingStrategy.Connect(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
                         }
                     }
                     else
                     {
-                        _linkingStrategy.aP9Ww89uX7(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
+                        _linkingStrategy.Connect(targetBlock.Parent as Cognex.Designer.Sequences.Internal.Sequence, sourceBlock, sourcePin.Name, targetBlock, targetPin.Name);
                     }
                 }
                 // The stored adorner is swapped out for null, so capture release and adorner
