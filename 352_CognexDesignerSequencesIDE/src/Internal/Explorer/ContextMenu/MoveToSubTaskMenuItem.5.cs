@@ -160,14 +160,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 				outputPin.Index = outputIndex++;
 				subTask.Outputs.Add(pinName, outputPin);
 
-				innerOutputLinks.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(bBGK9epHNM)
+				innerOutputLinks.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(LinkContext)
 				{
 					Source = innerBlock,
 					SourcePath = info.SourcePath,
 					Destination = outputsBlock,
 					DestinationPath = pinName
 				});
-				linksFromSubTask.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(bBGK9epHNM)
+				linksFromSubTask.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(LinkContext)
 				{
 					Source = subTask,
 					SourcePath = pinName,
@@ -203,14 +203,14 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Explorer.ContextMenu
 				inputPin.Index = inputIndex++;
 				subTask.Inputs.Add(pinName, inputPin);
 
-				innerInputLinks.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(bBGK9epHNM)
+				innerInputLinks.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(LinkContext)
 				{
 					Source = inputsBlock,
 					SourcePath = pinName,
 					Destination = innerBlock,
 					DestinationPath = info.DestinationPath
 				});
-				linksToSubTask.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(bBGK9epHNM)
+				linksToSubTask.Add(new Cognex.Designer.Sequences.Internal.SequenceLink(LinkContext)
 				{
 					Source = incomingLink.Source,
 					SourcePath = info.SourcePath,
