@@ -25,7 +25,7 @@ namespace Cognex.Designer.Sequences.IDE.Internal.Editors.Context
             // The dialog edits pins on the sequence that holds the block, not on the block itself.
             // Parent may not be a Sequence, and then Sequence is set to null.
             WindowManager.ShowCenteredDialog(
-                new SequencePinConfigDialog(WjAJLa1A6M) {Sequence = ((Block) block).Parent as Sequence});
+                new SequencePinConfigDialog(supportedTypes) {Sequence = ((Block) block).Parent as Sequence});
         }
     }
 }
