@@ -59,7 +59,7 @@ namespace App.Animation
             Dictionary<TargetKey, AnimationTimeline> timelines = new Dictionary<TargetKey, AnimationTimeline>();
             // Groups are visited in ascending order of their time, so keyframes are added to each
             // animation in time order.
-            foreach (KeyframeGroup group in Groups().OrderBy(g => g.Dm0wybltR()))
+            foreach (KeyframeGroup group in Groups().OrderBy(g => g.GetKeyTime()))
             {
                 foreach (Setter setter in group)
                 {
@@ -77,7 +77,7 @@ namespace App.Animation
                         timelines.Add(key, created);
                     }
                     AnimationTimeline animation = timelines[key];
-                    ((IKeyFrameAnimation)animation).KeyFrames.Add(CreateKeyFrame(setter.Property.PropertyType, setter.Value, group.Dm0wybltR()));
+                    ((IKeyFrameAnimation)animation).KeyFrames.Add(CreateKeyFrame(setter.Property.PropertyType, setter.Value, group.GetKeyTime()));
                 }
             }
             foreach (AnimationTimeline animation in timelines.Values)
