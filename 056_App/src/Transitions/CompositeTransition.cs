@@ -51,8 +51,8 @@ namespace Transitions
         /// </summary>
         public void Create()
         {
-            Dictionary<JPG56Qlay61FtMdWLM, AnimationTimeline> animations =
-                new Dictionary<JPG56Qlay61FtMdWLM, AnimationTimeline>();
+            Dictionary<TargetPropertyKey, AnimationTimeline> animations =
+                new Dictionary<TargetPropertyKey, AnimationTimeline>();
             foreach (tarSq5OhYsAnEse3DV transition in Transitions)
             {
                 // this works only for double animation, but handling the rest of them as well
@@ -62,7 +62,7 @@ namespace Transitions
                 {
                     // One animation per target element and property: setters naming the same pair
                     // in different transitions add keyframes to a single animation.
-                    JPG56Qlay61FtMdWLM key = new JPG56Qlay61FtMdWLM(setter.TargetName, setter.Property);
+                    TargetPropertyKey key = new TargetPropertyKey(setter.TargetName, setter.Property);
                     if (!animations.ContainsKey(key))
                     {
                         AnimationTimeline created = CreateAnimation(setter.Property.PropertyType);
@@ -81,7 +81,7 @@ namespace Transitions
                     ((IKeyFrameAnimation)target).KeyFrames.Add(
                         CreateKeyFrame(setter.Property.PropertyType,
                         setter.Value,
-                        transition.kHkmcjrT7Y()));
+                        transition.GetKeyTime()));
                 }
             }
             foreach (AnimationTimeline animationTimeline in animations.Values)
