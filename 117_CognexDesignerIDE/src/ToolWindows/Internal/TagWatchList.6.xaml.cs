@@ -83,7 +83,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
             timer.Interval = TimeSpan.FromSeconds(2d);
             RefreshTimer = timer;
             RefreshTimer.Start();
-            dataGrid.ItemsSource = i9Qv93XLD8.WatchedTags;
+            dataGrid.ItemsSource = watchListService.WatchedTags;
             OnDevEnvModeChanged(this, new DevEnvModeChangedEventArgs(DevEnvModeProvider.Mode, DevEnvMode.None));
         }
 
@@ -92,7 +92,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
                 return;
             }
 
-            foreach (Cognex.Designer.IDE.Internal.Services.WatchedTag tag in i9Qv93XLD8.WatchedTags) {
+            foreach (Cognex.Designer.IDE.Internal.Services.WatchedTag tag in watchListService.WatchedTags) {
                 tag.Update();
             }
         }
@@ -100,14 +100,14 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
         private void DataGrid_Drop(object sender, DragEventArgs e) {
             if (e.Data.GetDataPresent(LookupString(4374))) {
                 foreach (string tagName in (IEnumerable<string>)e.Data.GetData(LookupString(4374))) {
-                    i9Qv93XLD8.TryAddToWatchList(tagName.TrimStart(LookupString(4434).ToCharArray()));
+                    watchListService.TryAddToWatchList(tagName.TrimStart(LookupString(4434).ToCharArray()));
                 }
                 return;
             }
 
             if (e.Data.GetDataPresent(typeof(string))) {
                 string tagName = e.Data.GetData(typeof(string)).ToString().TrimStart(LookupString(4434).ToCharArray());
-                i9Qv93XLD8.TryAddToWatchList(tagName);
+                watchListService.TryAddToWatchList(tagName);
                 return;
             }
 
@@ -120,7 +120,7 @@ namespace Cognex.Designer.IDE.ToolWindows.Internal {
                     continue;
                 }
                 string tagName = ((Cognex.Designer.Core.IApplicationComponent)node.Subject).Handle.Name;
-                i9Qv93XLD8.TryAddToWatchList(tagName);
+                watchListService.TryAddToWatchList(tagName);
             }
         }
 
