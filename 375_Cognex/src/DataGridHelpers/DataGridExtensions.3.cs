@@ -20,7 +20,7 @@ namespace DataGridHelpers
 				for (int columnIndex = 0; columnIndex < dataGrid.Columns.Count; columnIndex++)
 				{
 					DataGridCell cell = dataGrid.GetCell(rowIndex, columnIndex);
-					TControl control = VisualTools.VisualTreeLookup.cusrVw6nd<TControl>(cell);
+					TControl control = VisualTools.VisualTreeLookup.FindVisualChild<TControl>(cell);
 					if (control != null)
 					{
 						yield return control;
@@ -43,7 +43,7 @@ namespace DataGridHelpers
 			{
 
 				// now in that row find the cell presenter
-				DataGridCellsPresenter presenter = VisualTools.VisualTreeLookup.cusrVw6nd<DataGridCellsPresenter>(rowContainer);
+				DataGridCellsPresenter presenter = VisualTools.VisualTreeLookup.FindVisualChild<DataGridCellsPresenter>(rowContainer);
 
 				if (presenter != null)
 				{
