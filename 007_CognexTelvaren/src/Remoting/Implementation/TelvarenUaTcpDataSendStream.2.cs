@@ -25,6 +25,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
 			_baseStream = baseStream;
 			_baseStreamDirect = baseStream as Serialization.Implementation.ITelvarenDirectMemoryStream;
 			_maxSendLength = maxSendLength;
+			// A length that leaves no room for data after the header would make every write loop
+			// without sending anything.
+			if (maxSendLength <= sizeof(TelvarenUaTcpDataMessageHeader))
+				throw new Exceptions.TelvarenCommunicationException("Invalid send buffer length " + maxSendLength);
 
 			int maxBufferSize = Math.Min(maxSendLength, MaxSendBufferSize);
 

@@ -627,17 +627,18 @@ namespace Cognex.Telvaren.Serialization.Implementation
         }
 
         /// <summary>
-        /// Checks an array length against the data left in the stream; every element
-        /// other than a null element takes at least one byte.
+        /// Checks an array length against the data left in the stream; every element takes at
+        /// least one byte, and an array of null elements is refused.
         /// </summary>
         private void VerifyArrayLength(int length, TelvarenBinaryDataTypes elementDataType)
         {
             if (length < 0)
                 throw new TelvarenSerializationTypeException("Invalid array length " + length.ToString());
 
-            // Null elements occupy no bytes, so any non-negative length is accepted for them.
+            // Null elements occupy no bytes, so no data bounds their count; the writer never writes
+            // an array of them.
             if (elementDataType == TelvarenBinaryDataTypes.Null)
-                return;
+                throw new TelvarenSerializationTypeException("Invalid array element type " + elementDataType.ToString());
 
             Stream stream = _rawBinaryReader.BaseStream;
             // Each non-null element takes at least one byte. For example, a length of 1000 with 10

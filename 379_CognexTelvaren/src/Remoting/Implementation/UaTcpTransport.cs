@@ -423,6 +423,10 @@ namespace Cognex.Telvaren.Remoting.Implementation
             _baseStream = baseStream;
             _baseStreamDirect = baseStream as ITelvarenDirectMemoryStream;
             _maxSendLength = maxSendLength;
+            // A length that leaves no room for data after the header would make every write loop
+            // without sending anything.
+            if (maxSendLength <= sizeof(TelvarenUaTcpDataMessageHeader))
+                throw new TelvarenCommunicationException("Invalid send buffer length " + maxSendLength);
             int messageTxBufferLength = Math.Min(maxSendLength, MaxSendBufferSize);
             // One extra byte past the usable area is allocated and set to a fixed value; no code
             // here reads it.
