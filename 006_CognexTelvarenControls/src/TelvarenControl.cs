@@ -1084,9 +1084,12 @@ namespace Cognex.Telvaren.Controls
 			{
 				// See if we can dynamically load the telvaren provider assembly...
 				string provider_dll = "";
-				bool fromRemovable = false;
+				bool outsideOwnFolder = false;
 				if (File.Exists("Cognex.Telvaren.Controls.UIA.CF.dll"))
+				{
 					provider_dll = Path.GetFullPath("Cognex.Telvaren.Controls.UIA.CF.dll");
+					outsideOwnFolder = true;
+				}
 				else
 				{
 					// Try the folder of this assembly...
@@ -1110,7 +1113,7 @@ namespace Cognex.Telvaren.Controls
 							// No provider assembly found, return empty handed...
 							return null;
 						}
-						fromRemovable = true;
+						outsideOwnFolder = true;
 					}
 				}
 
@@ -1120,7 +1123,7 @@ namespace Cognex.Telvaren.Controls
 					AssemblyName provider_name = new AssemblyName();
 					provider_name.CodeBase = provider_dll;
 					Assembly assembly = Assembly.Load(provider_name);
-					if (fromRemovable && !HasSamePublisher(assembly))
+					if (outsideOwnFolder && !HasSamePublisher(assembly))
 						return null;
 					providerType = assembly.GetType(telvarenProviderName, false);
 				}

@@ -1724,10 +1724,13 @@ namespace Cognex.Telvaren.Controls
 			if( telvarenProvider == null )
 			{
 				string assemblyName = "";
-				bool fromRemovable = false;
+				bool outsideOwnFolder = false;
 
 				if( System.IO.File.Exists( "Cognex.Telvaren.Controls.UIA.dll" ) )
+				{
 					assemblyName = System.IO.Path.GetFullPath( "Cognex.Telvaren.Controls.UIA.dll" );
+					outsideOwnFolder = true;
+				}
 				else
 				{
 					assemblyName = System.IO.Path.GetDirectoryName( new Uri( Assembly.GetExecutingAssembly().GetName().CodeBase ).LocalPath );
@@ -1745,7 +1748,7 @@ namespace Cognex.Telvaren.Controls
 							// returned without an exception.
 							return null;
 						}
-						fromRemovable = true;
+						outsideOwnFolder = true;
 					}
 				}
 
@@ -1755,7 +1758,7 @@ namespace Cognex.Telvaren.Controls
 					// A failure to load the assembly leaves the provider type null, so the method
 					// returns null.
 					Assembly assembly = Assembly.Load( new AssemblyName() { CodeBase = assemblyName } );
-					if( fromRemovable && !HasSamePublisher( assembly ) )
+					if( outsideOwnFolder && !HasSamePublisher( assembly ) )
 						return null;
 					telvarenProvider = assembly.GetType( telvarenProviderName, false );
 				}
@@ -1777,7 +1780,7 @@ namespace Cognex.Telvaren.Controls
 			return provider;
 		}
 
-		private static bool HasSamePublisher( Assembly assembly )
+		internal static bool HasSamePublisher( Assembly assembly )
 		{
 			byte[] expected = Assembly.GetExecutingAssembly().GetName().GetPublicKeyToken();
 			byte[] actual = assembly.GetName().GetPublicKeyToken();

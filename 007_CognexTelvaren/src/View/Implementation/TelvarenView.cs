@@ -2180,9 +2180,11 @@ namespace Cognex.Telvaren.View.Implementation {
             if (type == null)
             {
                 string filePath = "";
+                bool outsideOwnFolder = false;
                 if (System.IO.File.Exists("Cognex.Telvaren.Controls.UIA.CF.dll"))
                 {
                     filePath = System.IO.Path.GetFullPath("Cognex.Telvaren.Controls.UIA.CF.dll");
+                    outsideOwnFolder = true;
                 }
                 else
                 {
@@ -2207,6 +2209,7 @@ namespace Cognex.Telvaren.View.Implementation {
                             // Still nothing, all is lost.
                             return null;
                         }
+                        outsideOwnFolder = true;
                     }
                 }
                 try
@@ -2214,6 +2217,9 @@ namespace Cognex.Telvaren.View.Implementation {
                     AssemblyName name = new AssemblyName();
                     name.CodeBase = filePath;
                     Assembly assy = Assembly.Load(name);
+                    // A library found outside this assembly's folder is taken only from this publisher.
+                    if (outsideOwnFolder && !Cognex.Telvaren.Controls.TelvarenControl.HasSamePublisher(assy))
+                        return null;
                     type = assy.GetType(telvarenProviderName, false);
                 }
                 catch (Exception) { }

@@ -2686,9 +2686,11 @@ namespace Cognex.Telvaren.View.Implementation
             {
                 // Load in the assembly:
                 string assemblyFile = "";
+                bool outsideOwnFolder = false;
                 if (File.Exists("Cognex.Telvaren.Controls.UIA.dll"))
                 {
                     assemblyFile = Path.GetFullPath("Cognex.Telvaren.Controls.UIA.dll");
+                    outsideOwnFolder = true;
                 }
                 else
                 {
@@ -2703,6 +2705,7 @@ namespace Cognex.Telvaren.View.Implementation
                         {
                             return null;
                         }
+                        outsideOwnFolder = true;
                     }
                 }
 
@@ -2710,7 +2713,11 @@ namespace Cognex.Telvaren.View.Implementation
                 {
                     AssemblyName assemblyName = new AssemblyName();
                     assemblyName.CodeBase = assemblyFile;
-                    viewProviderType = Assembly.Load(assemblyName).GetType(telvarenProviderName, false);
+                    Assembly assembly = Assembly.Load(assemblyName);
+                    // A library found outside this assembly's folder is taken only from this publisher.
+                    if (outsideOwnFolder && !Cognex.Telvaren.Controls.TelvarenControl.HasSamePublisher(assembly))
+                        return null;
+                    viewProviderType = assembly.GetType(telvarenProviderName, false);
                 }
                 catch (Exception) { }
             }
