@@ -214,9 +214,10 @@ public class SqlServerDatabase : DatabaseBase, IConnectedComponent
         var command = Connection.CreateCommand();
         command.CommandType = CommandType.Text;
         var commandText = new StringBuilder(Resources.DB_SQL_GETMETADATA);
-        commandText.AppendLine(string.Format(Resources.DB_SQL_MUDLUELOADED, tableName));
+        commandText.AppendLine(string.Format(Resources.DB_SQL_MUDLUELOADED, "@tableName"));
         commandText.AppendLine(Resources.DB_SQL_GETCOLUMS);
         command.CommandText = commandText.ToString();
+        AddParameter(command, "@tableName", tableName);
         var checkCommand = Connection.CreateCommand();
         checkCommand.CommandType = CommandType.Text;
         checkCommand.CommandText = "SELECT name FROM sys.identity_columns WHERE object_id = OBJECT_ID(@tableName)";

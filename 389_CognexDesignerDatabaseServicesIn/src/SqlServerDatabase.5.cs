@@ -85,7 +85,11 @@ namespace Cognex.Designer.Database.Services.Internal
 
             var command = Connection.CreateCommand();
             command.CommandType = CommandType.Text;
-            command.CommandText = string.Format(SqlCommands.GetTableSchema, tableName);
+            command.CommandText = string.Format(SqlCommands.GetTableSchema, "@tableName");
+            DbParameter schemaTableParameter = command.CreateParameter();
+            schemaTableParameter.ParameterName = "@tableName";
+            schemaTableParameter.Value = (object)tableName ?? string.Empty;
+            command.Parameters.Add(schemaTableParameter);
 
             if (Connection.State == System.Data.ConnectionState.Closed)
                 Connection.Open();
@@ -171,7 +175,15 @@ namespace Cognex.Designer.Database.Services.Internal
         {
             DbCommand command = this.Connection.CreateCommand();
             command.CommandType = CommandType.Text;
-            command.CommandText = string.Format(SqlCommands.RenameTable, currentTableName, newTableName);
+            command.CommandText = string.Format(SqlCommands.RenameTable, "@currentTableName", "@newTableName");
+            DbParameter currentNameParameter = command.CreateParameter();
+            currentNameParameter.ParameterName = "@currentTableName";
+            currentNameParameter.Value = currentTableName;
+            command.Parameters.Add(currentNameParameter);
+            DbParameter newNameParameter = command.CreateParameter();
+            newNameParameter.ParameterName = "@newTableName";
+            newNameParameter.Value = newTableName;
+            command.Parameters.Add(newNameParameter);
             try
             {
                 command.ExecuteNonQuery();
@@ -237,7 +249,11 @@ namespace Cognex.Designer.Database.Services.Internal
             DbCommand identityCmd = this.Connection.CreateCommand();
             identityCmd.CommandType = CommandType.Text;
 
-            identityCmd.CommandText = string.Format(SqlCommands.GetTableIdentityColumn, tableName);
+            identityCmd.CommandText = string.Format(SqlCommands.GetTableIdentityColumn, "@tableName");
+            DbParameter identityTableParameter = identityCmd.CreateParameter();
+            identityTableParameter.ParameterName = "@tableName";
+            identityTableParameter.Value = (object)tableName ?? string.Empty;
+            identityCmd.Parameters.Add(identityTableParameter);
             if (Connection.State == System.Data.ConnectionState.Closed)
                 this.Connection.Open();
             var getIdentity = identityCmd.ExecuteScalar();

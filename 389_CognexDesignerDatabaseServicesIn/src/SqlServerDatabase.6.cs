@@ -162,8 +162,10 @@ namespace Cognex.Designer.Database.Services.Internal
             command.CommandType = CommandType.Text;
             command.CommandText = string.Format(
                Properties.Resources.SqlServerDatabase_RenameTableCommandText,
-               currentTableName,
-               newTableName);
+               "@currentTableName",
+               "@newTableName");
+            command.Parameters.Add(new SqlParameter("@currentTableName", currentTableName));
+            command.Parameters.Add(new SqlParameter("@newTableName", newTableName));
             try
             {
                command.ExecuteNonQuery();
