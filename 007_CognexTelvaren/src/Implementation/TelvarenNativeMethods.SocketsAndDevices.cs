@@ -354,10 +354,10 @@ namespace Cognex.Telvaren.Implementation
 
 		public static int ShutdownSocket(IntPtr socketHandle) {
 			if (IsCE) {
-				return _CeShutdownSocket(socketHandle);
+				return _CeShutdownSocket(socketHandle, SocketShutdown.Both);
 			}
 			else {
-				return _PcShutdownSocket(socketHandle);
+				return _PcShutdownSocket(socketHandle, SocketShutdown.Both);
 			}
 		}
 

@@ -2294,10 +2294,10 @@ GraphicsMode Mode 	// graphics mode
     private static extern int _PcCloseSocket(IntPtr socketHandle);
 
     [DllImport(CeWinSockDllName, EntryPoint = "shutdown")]
-    private static extern int _CeShutdownSocket(IntPtr socketHandle);
+    private static extern int _CeShutdownSocket(IntPtr socketHandle, SocketShutdown how);
 
     [DllImport(WinSockDllName, EntryPoint = "shutdown")]
-    private static extern int _PcShutdownSocket(IntPtr socketHandle);
+    private static extern int _PcShutdownSocket(IntPtr socketHandle, SocketShutdown how);
 
     [DllImport(CeWinSockDllName, EntryPoint = "send")]
     private static extern int _CeSend([In] IntPtr socketHandle, [In] IntPtr buffer, [In] int count, [In] SocketFlags socketFlags);

@@ -32,11 +32,15 @@ namespace Cognex.Telvaren.Data.Implementation
 				_typeCoersionNeeded = !_target.PropertyType.IsAssignableFrom(_source.PropertyType);
 
 				// The constructor pushes the initial value and subscribes, so the binding is live
-				// once constructed. OneTime subscribes to the source as TwoWay does; it only omits
-				// the reverse direction.
+				// once constructed. OneWay subscribes to the source as TwoWay does; it only omits
+				// the reverse direction. OneTime pushes the initial value and subscribes to nothing.
 				switch (mode)
 				{
 				case TelvarenBindingMode.OneTime:
+					Source_ValueChanged(null, null);
+					break;
+
+				case TelvarenBindingMode.OneWay:
 					Source_ValueChanged(null, null);
 					this.SinkSourceChanged();
 					break;

@@ -53,11 +53,11 @@ namespace Cognex.Telvaren.Drawing.Implementation
 
         public override TelvarenRectangleF GetBoundingBox(ITelvarenSurface surface)
         {
-            // Assumes the rectangle constructor takes corner coordinates, since the last two
-            // arguments are the far corner rather than a size.
-            TelvarenRectangleF r = new TelvarenRectangleF(_center.X - _halfWidth, _center.Y - _halfHeight,
+            // Built from the corners, since the last two arguments are the far corner rather than
+            // a size. Without a surface it stays in frame coordinates.
+            TelvarenRectangleF r = TelvarenRectangleF.FromStartEnd(_center.X - _halfWidth, _center.Y - _halfHeight,
                                                 _center.X + _halfWidth, _center.Y + _halfHeight);
-            return r.MapLinear(surface.FrameToClientTransform);
+            return surface != null ? r.MapLinear(surface.FrameToClientTransform) : r;
         }
 
         public override void Outline(

@@ -30,7 +30,7 @@ namespace Cognex.Telvaren.Imaging.Implementation
 			// One gray byte for each of the 65536 possible 16-bit 5-6-5 values.
 			__c565to8 = (byte*)Marshal.AllocCoTaskMem(256 * 256).ToPointer();
 
-			TelvarenNativeMethods.BITMAPINFO bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(new TelvarenVector2F(1F, 1F), TelvarenPixelFormat.bbpp24, null);
+			TelvarenNativeMethods.BITMAPINFO bitmapInfo = new TelvarenNativeMethods.BITMAPINFO(new TelvarenVector2F(1F, 1F), TelvarenPixelFormat.Format16bppRgb565, null);
 			IntPtr bits = IntPtr.Zero;
 			IntPtr hBitmap = TelvarenNativeMethods.CreateDIBSection(IntPtr.Zero, ref bitmapInfo,
 				0, out bits, IntPtr.Zero, 0);

@@ -59,8 +59,13 @@ namespace Cognex.Telvaren.Data.Implementation
                     SinkTargetChanged();
                     break;
 
-                // OneTime copies target to source once and then follows only target changes.
+                // OneTime copies source to target once and follows no changes.
                 case TelvarenBindingMode.OneTime:
+                    Source_ValueChanged(null, null);
+                    break;
+
+                // OneWayToSource copies target to source once and then follows only target changes.
+                case TelvarenBindingMode.OneWayToSource:
                     // Push the current value from target to source.
                     Target_ValueChanged(null, null);
 

@@ -35,7 +35,7 @@ namespace Cognex.Telvaren.Drawing.Implementation
         {
             // The box is built from corner coordinates; with a surface it is mapped to client
             // coordinates, and without one it stays in frame coordinates.
-            TelvarenRectangleF boundingRect = new TelvarenRectangleF(_center.X - _halfWidth, _center.Y - _halfHeight, _center.X + _halfWidth, _center.Y + _halfHeight);
+            TelvarenRectangleF boundingRect = TelvarenRectangleF.FromStartEnd(_center.X - _halfWidth, _center.Y - _halfHeight, _center.X + _halfWidth, _center.Y + _halfHeight);
 
             return (surface != null) ? boundingRect.MapLinear(surface.FrameToClientTransform) : boundingRect;
         }
