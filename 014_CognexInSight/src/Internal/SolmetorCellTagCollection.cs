@@ -198,16 +198,16 @@ namespace Cognex.InSight.Internal
     /// <param name="newTags">Tags to apply</param>
     public void ApplyNewTags(SolmetorCellTagCollection newTags)
     {
-      // Iterates over a snapshot because tags are removed and added during the loop.
-      foreach (SolmetorCellTag tag in mArray.ToArray(typeof(SolmetorCellTag)))
+      // Each new tag iterates over a fresh snapshot, because tags are removed and added during
+      // the loop and pieces split off by an earlier new tag must be tested too.
+      foreach (SolmetorCellTag newTag in newTags)
       {
-        foreach (SolmetorCellTag newTag in newTags)
+        foreach (SolmetorCellTag tag in mArray.ToArray(typeof(SolmetorCellTag)))
         {
           SolmetorCellRange intersection = SolmetorCellRange.Intersect(tag.CellRange, newTag.CellRange);
           if (!intersection.IsEmpty)
           {
-            // A tag fully covered by a new tag is dropped. Later new tags are still tested against
-            // it, but Remove on an already removed tag does nothing.
+            // A tag fully covered by a new tag is dropped, and later new tags no longer see it.
             if (intersection == tag.CellRange)
             {
               Remove(tag);

@@ -103,7 +103,7 @@ namespace Cognex.InSight.Internal {
                     mWriter.Compose(IspMsgType.ResultSetOptions, (Int16)0, 15 * 4);
                     mWriter.Write((int)ResultOp.SetCropScale);
                     // field is seqNum, but must be 1
-                    mWriter.Write(_seqNum);
+                    mWriter.Write(1);
                     //srcScale type is always ForceSize
                     mWriter.Write((int)TelvarenCropScaleType.ForceSize);
                     // cast RectangleF coordinates to float for host

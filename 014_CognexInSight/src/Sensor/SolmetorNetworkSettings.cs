@@ -608,8 +608,9 @@ namespace Cognex.InSight.Sensor
 
         /// <summary>
         /// Returns the new flag set after enabling one service, starting from currentService.
-        /// Modbus and IQSS carry over in every case. Any other previous choice, including PTP, is
-        /// replaced. An unlisted or combined value returns currentService unchanged.
+        /// Modbus and IQSS carry over in every case. Enabling Modbus or IQSS adds it to all existing
+        /// bits; enabling any other service replaces any other previous choice, including PTP. An
+        /// unlisted or combined value returns currentService unchanged.
         /// </summary>
         public static SolmetorProtocolServices SetEnableProtocolService(SolmetorProtocolServices serviceToEnable, SolmetorProtocolServices currentService)
         {
@@ -682,9 +683,9 @@ namespace Cognex.InSight.Sensor
                 }
                 case SolmetorProtocolServices.Modbus:
                 {
-                    // Modbus is kept only if it was already on in currentService; this case never
-                    // turns it on by itself.
-                    SolmetorProtocolServices services = currentService & SolmetorProtocolServices.Modbus;
+                    // Like IQSS, Modbus is added to all existing bits rather than replacing the
+                    // main service.
+                    SolmetorProtocolServices services = currentService | SolmetorProtocolServices.Modbus;
                     if ((currentService & SolmetorProtocolServices.IQSS) == SolmetorProtocolServices.IQSS)
                     {
                         services |= SolmetorProtocolServices.IQSS;

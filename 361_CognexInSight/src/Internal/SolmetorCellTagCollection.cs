@@ -190,10 +190,11 @@ namespace Cognex.InSight.Internal {
         /// <param name="newTags">new tags to apply.</param>
         public void ApplyNewTags(SolmetorCellTagCollection newTags)
         {
-            // The loop runs over a snapshot because Remove and Add change mCellTags during it.
-            foreach (SolmetorCellTag cellTag in new List<SolmetorCellTag>(mCellTags))
+            // Each new tag is tested against a fresh snapshot, so pieces split off by an earlier
+            // new tag are tested too; Remove and Add change mCellTags during the inner loop.
+            foreach (SolmetorCellTag newTag in newTags)
             {
-                foreach (SolmetorCellTag newTag in newTags)
+                foreach (SolmetorCellTag cellTag in new List<SolmetorCellTag>(mCellTags))
                 { // Anything overlapping new tag range is removed
                     SolmetorCellRange tagRange = SolmetorCellRange.Intersect(cellTag.CellRange, newTag.CellRange);
                     if (!tagRange.IsEmpty)
