@@ -94,9 +94,9 @@ namespace Cognex.Telvaren.JobValidation.TestActions
 
         protected override object InternalRepairTagValue(object currentValue, TelvarenValidationStatus status, bool hypothetical, ITelvarenVisionValidationService valService)
         {
-            // A Fail status hands back the current value unchanged. Any other status hands back
-            // the inverted value.
-            object newValue = (status == TelvarenValidationStatus.Fail ? currentValue : Invert(currentValue));
+            // A repair is asked for when the observed result differs from the expected outcome
+            // (status), so the inverted value is the one that gives that outcome.
+            object newValue = Invert(currentValue);
             // A hypothetical repair only reports the value and never writes to the tag.
             if (!hypothetical)
                 valService.SetValue(Tag, newValue);

@@ -448,12 +448,13 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         }
 
         /// <summary>
-        /// On Fail the current value is written back unchanged. On any other status the value is
-        /// inverted. With hypothetical set, the new value is only returned and not written.
+        /// A repair is asked for when the observed result differs from the expected outcome
+        /// (status), so the value is inverted to give that outcome. With hypothetical set, the new
+        /// value is only returned and not written.
         /// </summary>
         protected override object InternalRepairTagValue(object currentValue, TelvarenValidationStatus status, bool hypothetical, ITelvarenVisionValidationService valService)
         {
-            object newValue = status == TelvarenValidationStatus.Fail ? currentValue : this.Invert(currentValue);
+            object newValue = this.Invert(currentValue);
 
             if (!hypothetical)
             {

@@ -74,8 +74,7 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         /// the output is False. </summary>
         protected override bool InternalRepairable(TelvarenValidationStatus status)
         {
-            // Every status is treated as repairable, because the value can always be inverted or
-            // kept.
+            // Every status is treated as repairable, because the value can always be inverted.
             return true;
         }
 
@@ -86,9 +85,10 @@ namespace Cognex.Telvaren.JobValidation.TestActions
         protected override object InternalRepairTagValue(object currentValue, TelvarenValidationStatus status, Boolean hypothetical,
             ITelvarenVisionValidationService valService)
         {
-            // On Fail the current value is kept as it is; on any other status it is inverted so
-            // the tag gives the opposite outcome. For example, true becomes false and 0 becomes 1.
-            object val = (status == TelvarenValidationStatus.Fail) ? currentValue : Invert(currentValue);
+            // A repair is asked for when the observed result differs from the expected outcome
+            // (status), so the value is inverted to give that outcome. For example, true becomes
+            // false and 0 becomes 1.
+            object val = Invert(currentValue);
             // In the hypothetical case the value is only computed and returned, and the system is
             // left unchanged.
             if (!hypothetical) valService.SetValue(Tag, val);

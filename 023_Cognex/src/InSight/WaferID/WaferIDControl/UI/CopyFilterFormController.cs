@@ -4,6 +4,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
     using System.Globalization;
     using System.Text;
     using System.Windows.Forms;
+    using Cognex.Telvaren.ComponentModel;
     using Cognex.InSight.WaferID.WaferIDControl.Communication;
     using Cognex.InSight.WaferID.WaferIDControl.Resources;
 
@@ -17,6 +18,8 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
         private CopyFilterForm gui;
 
         private readonly CopyFilterForm dialog;
+
+        private readonly SensorConnection sensor;
 
         private readonly string[] filterNames;
 
@@ -38,6 +41,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
         {
             this.gui = gui;
             this.dialog = gui;
+            this.sensor = sensor;
             this.filterNames = filterNames;
             this.fromFilterIndex = fromFilter;
 
@@ -74,7 +78,27 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI
             // Selecting the only item raises SelectedIndexChanged, which fills the Copy To list
             // before the dialog appears.
             this.gui.CopyFromListBox.SelectedIndex = 0;
+            // While the dialog is shown, a change of the sensor's state or of live acquisition
+            // cancels it.
+            ITelvarenLiveAcquisitionService liveAcquisition = (this.sensor == null || this.sensor.TelvarenSystem == null) ? null :
+                (ITelvarenLiveAcquisitionService) this.sensor.TelvarenSystem.GetService(typeof(ITelvarenLiveAcquisitionService));
+            if (this.sensor != null)
+            {
+                this.sensor.StateChanged += this.SensorConnectionStateChanged;
+            }
+            if (liveAcquisition != null)
+            {
+                liveAcquisition.LiveAcquisitionChanged += this.SensorConnectionLiveAcquisitionChanged;
+            }
             this.gui.ShowDialog(owner);
+            if (this.sensor != null)
+            {
+                this.sensor.StateChanged -= this.SensorConnectionStateChanged;
+            }
+            if (liveAcquisition != null)
+            {
+                liveAcquisition.LiveAcquisitionChanged -= this.SensorConnectionLiveAcquisitionChanged;
+            }
             // After the dialog closes, gui is cleared so CancelDialog becomes a no-op once it is
             // no longer shown.
             this.gui = null;
