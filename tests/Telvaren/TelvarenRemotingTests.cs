@@ -73,5 +73,40 @@ namespace Tests.Telvaren
             var data = new MemoryStream(new byte[] { 0x80, 0x40, 0x42, 0x0F, 0x00 });
             Assert.Throws<TelvarenSerializationTypeException>(() => new TelvarenBinaryFormatter().Deserialize(data));
         }
+
+        // A message with no serialization schema: writing it throws before any of it is sent.
+        class UnserializableMessage : ITelvarenTransportMessage
+        {
+            public int RequestId { get { return 7; } }
+        }
+
+        [Fact]
+        public void SendingAMessageThatFailsToSerializeSendsAnAbort()
+        {
+            int port = FreePort();
+            var listener = new TelvarenUaTcpListener(new IPEndPoint(IPAddress.Loopback, port));
+            listener.Start();
+            try
+            {
+                using (var raw = new TcpClient())
+                {
+                    raw.Connect(IPAddress.Loopback, port);
+                    byte[] hello = Hello(8192);
+                    raw.GetStream().Write(hello, 0, hello.Length);
+                    ITelvarenTransport served = listener.AcceptTransport();
+                    Assert.Throws<TelvarenSerializationTypeException>(() => served.SendMessage(new UnserializableMessage()));
+                    served.Close();
+
+                    // The acknowledge (40 bytes) and the empty last segment of the message (36 bytes), then the abort.
+                    var reader = new BinaryReader(raw.GetStream());
+                    reader.ReadBytes(40 + 36);
+                    Assert.Equal(1095582037, reader.ReadInt32());
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }

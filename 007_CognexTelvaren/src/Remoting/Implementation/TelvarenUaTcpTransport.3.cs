@@ -211,8 +211,8 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					// send an abort message and stop sending a service message.
 					try
 					{
-						_dataSendStream.EndSendServiceMessage();
 						_dataSendStream.Flush();
+						_dataSendStream.EndSendServiceMessage();
 						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, message.RequestId));
 					}
 					catch {

@@ -1293,7 +1293,7 @@ namespace Cognex.Telvaren.View.Implementation
 					? TelvarenBrushes.Magenta
 					: TelvarenBrushes.DarkMagenta;
 
-				using (TelvarenImage colorImage = new TelvarenImage(bwImage.BufferBounds.Size, TelvarenPixelFormat.Grey8))
+				using (TelvarenImage colorImage = new TelvarenImage(bwImage.BufferBounds.Size, TelvarenPixelFormat.Unknown))
 				{
 					using (ITelvarenSurface surface = TelvarenDrawing.CreateSurface(colorImage))
 					{
@@ -1312,7 +1312,7 @@ namespace Cognex.Telvaren.View.Implementation
 
 					// Not disposed here because it becomes the cached icon returned to callers;
 					// colorImage is only an intermediate and is disposed by the enclosing using.
-					TelvarenImage maskedColorImage = new TelvarenImage(bwImage.BufferBounds.Size, TelvarenPixelFormat.Grey8);
+					TelvarenImage maskedColorImage = new TelvarenImage(bwImage.BufferBounds.Size, TelvarenPixelFormat.Unknown);
 
 					using (ITelvarenSurface surface = TelvarenDrawing.CreateSurface(maskedColorImage))
 					{

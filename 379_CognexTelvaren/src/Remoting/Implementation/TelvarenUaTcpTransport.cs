@@ -142,8 +142,8 @@ namespace Cognex.Telvaren.Remoting.Implementation
 					TelvarenTrace.TraceError("Unexpected exception while sending a service message\n" + e.ToString());
 					try
 					{
-						_dataSendStream.EndSendServiceMessage();
 						_dataSendStream.Flush();
+						_dataSendStream.EndSendServiceMessage();
 						WriteMessage(new TelvarenUaTcpMessageAbort(_connectionId, message.RequestId));
 					}
 					catch
