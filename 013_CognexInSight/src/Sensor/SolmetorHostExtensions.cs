@@ -16,6 +16,7 @@ namespace Cognex.InSight.Sensor
                 case SolmetorHostSubtype.InSight7000Series:
                 case SolmetorHostSubtype.InSightEZ700Series:
                 case SolmetorHostSubtype.InSightMotoSightSeries:
+                case SolmetorHostSubtype.InSight7000G2Series:
                     return true;
                 default:
                     return false;

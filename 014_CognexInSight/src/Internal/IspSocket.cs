@@ -273,7 +273,10 @@ namespace Cognex.InSight.Internal
             int nTotRead = 0;
             while (nTotRead < len)
             {
-                nTotRead += mSocket.Receive( buffer, nTotRead, len - nTotRead, SocketFlags.None );
+                int nRead = mSocket.Receive( buffer, nTotRead, len - nTotRead, SocketFlags.None );
+                if (nRead == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset); // the sensor closed the connection
+                nTotRead += nRead;
             }
             TelvarenTrace.Comm.Isp.Socket.TraceMessage("Rx: {0}", len);
         }

@@ -537,6 +537,7 @@ namespace Cognex.InSight.Sensor {
       case SolmetorHostSubtype.InSight7000EZSeries:
       case SolmetorHostSubtype.InSightDRAVEVIOSeries:
       case SolmetorHostSubtype.InSightMotoSightSeries:
+      case SolmetorHostSubtype.InSight7000G2Series:
         return true;
       }
       return false;

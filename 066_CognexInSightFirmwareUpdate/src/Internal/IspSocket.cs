@@ -533,7 +533,10 @@ namespace Cognex.InSight.FirmwareUpdate.Internal
 
 			while(cnt < len)
 			{
-				cnt += mSocket.Receive(buffer,cnt,len-cnt,SocketFlags.None);
+				int read = mSocket.Receive(buffer,cnt,len-cnt,SocketFlags.None);
+				if(read == 0)
+					throw new SocketException((int)SocketError.ConnectionReset); // the sensor closed the connection
+				cnt += read;
 			}
 		}
 

@@ -12,9 +12,9 @@ namespace Cognex.InSight.Sensor
 		/// </summary>
 		public static bool IsBasedOn7000Series(this SolmetorHostSubtype subtype)
 		{
-			// Matches exactly four subtypes; any subtype outside this list, including new ones,
+			// Matches exactly five subtypes; any subtype outside this list, including new ones,
 			// returns false.
-			return subtype == SolmetorHostSubtype.InSight7000Series || subtype == SolmetorHostSubtype.InSightEZ700Series || subtype == SolmetorHostSubtype.InSightDRAVEVIOSeries || subtype == SolmetorHostSubtype.InSightMotoSightSeries;
+			return subtype == SolmetorHostSubtype.InSight7000Series || subtype == SolmetorHostSubtype.InSightEZ700Series || subtype == SolmetorHostSubtype.InSightDRAVEVIOSeries || subtype == SolmetorHostSubtype.InSightMotoSightSeries || subtype == SolmetorHostSubtype.InSight7000G2Series;
 		}
 	}
 }

@@ -268,7 +268,10 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
 
             while (offset < len)
             {
-                offset += mSocket.Receive(buffer, offset, len - offset, SocketFlags.None);
+                int read = mSocket.Receive(buffer, offset, len - offset, SocketFlags.None);
+                if (read == 0)
+                    throw new SocketException((int)SocketError.ConnectionReset); // the device closed the connection
+                offset += read;
             }
         }
 
