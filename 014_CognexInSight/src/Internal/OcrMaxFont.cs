@@ -765,8 +765,8 @@ namespace Cognex.InSight.Internal
 				mArgValues[ArgumentKey.ImageProcessing] = br.ReadInt32();
 				mArgValues[ArgumentKey.IgnoreUnfieldedCharacters] = br.ReadInt32() != 0;
 				mArgValues[ArgumentKey.StringLengthMode] = br.ReadInt32();
-				mArgValues[ArgumentKey.MinimumStringLength] = br.ReadInt32();
 				mArgValues[ArgumentKey.MaximumStringLength] = br.ReadInt32();
+				mArgValues[ArgumentKey.MinimumStringLength] = br.ReadInt32();
 				mArgValues[ArgumentKey.MaximumFirstFieldedIndex] = br.ReadInt32();
 				mArgValues[ArgumentKey.MinimumLastFieldedIndex] = br.ReadInt32();
 			}

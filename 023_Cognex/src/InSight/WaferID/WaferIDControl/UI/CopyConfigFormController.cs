@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
+using Cognex.Telvaren.ComponentModel;
 using Cognex.InSight.WaferID.WaferIDControl.Communication;
 using Cognex.InSight.WaferID.WaferIDControl.Resources;
 
@@ -11,6 +12,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI {
 
     public class CopyConfigFormController {
         private CopyConfigurationForm gui;
+        private readonly SensorConnection sensor;
         private readonly string[] configNames;
         private int _fromIndex;
         private CopyConfigData copyConfigData;
@@ -18,6 +20,7 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI {
 
         public CopyConfigFormController(SensorConnection sensor, CopyConfigurationForm gui, string[] configNames, int fromConfig) {
             this.gui = gui;
+            this.sensor = sensor;
             this.configNames = configNames;
             this._fromIndex = fromConfig;
             ConfigItem configItem = new ConfigItem(configNames[fromConfig], fromConfig);
@@ -32,7 +35,19 @@ namespace Cognex.InSight.WaferID.WaferIDControl.UI {
             // Selecting the only source item raises SelectedIndexChanged, which fills the target
             // list before the dialog opens.
             gui.CopyFromListBox.SelectedIndex = 0;
+            // While the dialog is shown, a change of the sensor's state or of live acquisition
+            // cancels it.
+            ITelvarenLiveAcquisitionService liveAcquisition = (sensor == null || sensor.TelvarenSystem == null) ? null :
+                (ITelvarenLiveAcquisitionService) sensor.TelvarenSystem.GetService(typeof(ITelvarenLiveAcquisitionService));
+            if (sensor != null)
+                sensor.StateChanged += SensorConnectionStateChanged;
+            if (liveAcquisition != null)
+                liveAcquisition.LiveAcquisitionChanged += SensorConnectionLiveAcquisitionChanged;
             gui.ShowDialog(owner);
+            if (sensor != null)
+                sensor.StateChanged -= SensorConnectionStateChanged;
+            if (liveAcquisition != null)
+                liveAcquisition.LiveAcquisitionChanged -= SensorConnectionLiveAcquisitionChanged;
             // Cleared after the dialog closes so a later CancelDialog call returns early instead
             // of touching a closed form.
             gui = null;
