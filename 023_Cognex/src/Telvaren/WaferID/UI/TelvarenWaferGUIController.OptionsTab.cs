@@ -637,10 +637,8 @@ namespace Cognex.Telvaren.WaferID.UI
 
         private void SensorToGuiProtocol()
         {
-            // The items are cleared before the handler is detached. Clearing changes the
-            // selection, which can raise SelectedIndexChanged and send an index to the camera.
-            _control.ProtocolComboBox.Items.Clear();
             _control.ProtocolComboBox.SelectedIndexChanged -= new EventHandler(ProtocolComboBox_SelectedIndexChanged);
+            _control.ProtocolComboBox.Items.Clear();
             _control.ProtocolComboBox.SelectedIndex = -1;
             if (_connection != null && _connection.ValidWaferJob)
             {
