@@ -1017,11 +1017,15 @@ namespace Cognex.DataMan.SDK
 						string fileName = _configFileName;
 						FileStream configFile = null;
 						try {
-							// CreateNew fails if the file already exists; the payload is then left
-							// unread in the stream and is parsed as if it were headers.
+							// CreateNew fails if the file already exists; the payload is then still
+							// read off the stream, so the next header is parsed where it starts.
 							configFile = new FileStream(fileName, FileMode.CreateNew);
 						} catch (Exception ex) {
 							_eventNotifier.OnNotify(new GetConfigEventArgs(true, ex.Message), false);
+							size = Convert.ToInt32(data);
+							if(size > 0 && CreateMemoryStream(responseStream, size, buf, n, ref index) == null) {
+								return;
+							}
 							continue;
 						}
 						size = Convert.ToInt32(data);
