@@ -39,9 +39,9 @@ namespace Cognex.Designer.InSight.IO
 		[Published("PrioEventScheduling")]
 		public PrioScheduledEventToken ScheduleEvent(string eventName, int scheduleType, double scheduleValue, PrioState relativeState)
 		{
-			// "as" gives null, rather than throwing, when the provider returns a token of another
-			// type, so callers must handle a null result.
-			return ((IPrecisionIOEventProvider)this).ScheduleEvent(eventName, (Cognex.Designer.Devices.IO.Helpers.PrioEventScheduleType)scheduleType, scheduleValue, relativeState) as PrioScheduledEventToken;
+			// "as" gives null, rather than throwing, when this device is no provider or the provider
+			// returns a token of another type, so callers must handle a null result.
+			return (this as IPrecisionIOEventProvider)?.ScheduleEvent(eventName, (Cognex.Designer.Devices.IO.Helpers.PrioEventScheduleType)scheduleType, scheduleValue, relativeState) as PrioScheduledEventToken;
 		}
 
 		[ComponentZoneAttribute("Runtime")]
@@ -56,8 +56,8 @@ namespace Cognex.Designer.InSight.IO
 		public bool CancelEvent(PrioScheduledEventToken token)
 		{
 			// Forwards the token unchanged, so the provider decides what a null or
-			// already-cancelled token returns.
-			return ((IPrecisionIOEventProvider)this).CancelEvent(token);
+			// already-cancelled token returns; a device that is no provider cancels nothing.
+			return (this as IPrecisionIOEventProvider)?.CancelEvent(token) ?? false;
 		}
 
 		[ComponentZoneAttribute("Runtime")]
