@@ -60,8 +60,8 @@ namespace Cognex.Designer.InSight.IDE.Exports.Menu
 
         protected override bool CanExecute(object obj)
         {
-            // Opening is only offered in Runtime mode.
-            return _modeProvider.Mode == DevEnvMode.Runtime;
+            // Opening is only offered in Edit mode, as creating a project is.
+            return _modeProvider.Mode == DevEnvMode.Edit;
         }
 
         protected override void OnExecute(object obj)
