@@ -41,7 +41,7 @@ namespace Cognex.Designer.InSight.Multicam.IDE.Exports
             _viewManager = viewManager;
             // A weak handler keeps the view manager from holding this export alive; when the
             // current view changes, the status-message flag is raised again.
-            WeakEventManager<IDevEnvViewManager, UserViewModeChanged>.AddHandler(_viewManager, nameof(_viewManager.CurrentView), OnCurrentViewChanged);
+            WeakEventManager<IDevEnvViewManager, UserViewModeChanged>.AddHandler(_viewManager, nameof(IDevEnvViewManager.ViewModeChanged), OnCurrentViewChanged);
 
             _projectSource = projectSource;
         }

@@ -1,6 +1,7 @@
 using System.Composition;
 using System.IO;
 using System.Linq;
+using AppHost;
 using Cognex.Designer.InSight.IDE.Actions.Help;
 using Cognex.Explorer.Common;
 using Cognex.Explorer.Common.AppServices;
@@ -11,6 +12,11 @@ namespace HelpItems
 	[Shared]
 	internal class HelpItemsProvider : IHelpItems
 	{
+		public HelpItemsProvider()
+		{
+			this.helpItemService = AppServiceLocator.GetAppService().GetService<IHelpItemService>();
+		}
+
 		public IHelpItem GetExplorerUserGuide()
 		{
 			return this.CreateHelpItem(ResourceStrings.sSu1hRQkJ(598));

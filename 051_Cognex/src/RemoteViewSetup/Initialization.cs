@@ -4,6 +4,7 @@ using Cognex.Designer.IDE.Views;
 using Cognex.Designer.Remote.IDE;
 using Cognex.Designer.Remote.Modes.Internal;
 using Cognex.Diagnostics.Logging;
+using RuntimeSettingsViewModels;
 
 namespace RemoteViewSetup
 {
@@ -18,7 +19,7 @@ namespace RemoteViewSetup
         {
             // Pairs each settings model type with its view model and view so the view manager can
             // build them.
-            ViewManager.RegisterView(typeof(ControllerRuntimeSettings), typeof(ControllerRuntimeSettingsModel), typeof(ControllerRuntimeSettingsView));
+            ViewManager.RegisterView(typeof(ControllerRuntimeSettings), typeof(ControllerRuntimeSettingsViewModel), typeof(ControllerRuntimeSettingsView));
             ViewManager.RegisterView(typeof(SecuritySettings), typeof(SecuritySettingsViewModel), typeof(SecuritySettingsView));
 
             RegisterReservedNames();

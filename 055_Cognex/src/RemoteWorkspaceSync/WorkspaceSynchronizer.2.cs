@@ -31,27 +31,34 @@ namespace RemoteWorkspaceSync
         }
 
         /// <summary>
-        /// Async void: the caller cannot await it, and an exception thrown after the first await is
-        /// not returned to the caller.
+        /// Async void: the caller cannot await it, so a failure of the reply or of a fetch is
+        /// caught and logged here.
         /// </summary>
         private async void CopyFromController(IRemoteConnection connection)
         {
-            // The reply is cast to object[] and each item to string, so any other reply shape
-            // throws here.
-            var controllerFiles = (object[])await connection.Post(StringTable.GetString(10040), new object[] { ResolveStringA() });
-            var runtimeWorkspaces = workspaceManagement.GetAllRuntimeWorkspaces();
-
-            // Only fetch the workspace files that are not present locally yet.
-            var missingFiles = controllerFiles
-                .Select(s => (string)s)
-                .Where(f => f.EndsWith(StringTable.GetString(680)))
-                .Where(f => !runtimeWorkspaces.Any(fi => fi.Name.Equals(f)));
-
-            // Files are fetched one after another; the query above is lazy and is evaluated as
-            // this loop runs.
-            foreach (var fileName in missingFiles)
+            try
             {
-                await FetchRemoteFileAsync(connection, fileName);
+                // The reply is cast to object[] and each item to string, so any other reply shape
+                // throws here.
+                var controllerFiles = (object[])await connection.Post(StringTable.GetString(10040), new object[] { ResolveStringA() });
+                var runtimeWorkspaces = workspaceManagement.GetAllRuntimeWorkspaces();
+
+                // Only fetch the workspace files that are not present locally yet.
+                var missingFiles = controllerFiles
+                    .Select(s => (string)s)
+                    .Where(f => f.EndsWith(StringTable.GetString(680)))
+                    .Where(f => !runtimeWorkspaces.Any(fi => fi.Name.Equals(f)));
+
+                // Files are fetched one after another; the query above is lazy and is evaluated as
+                // this loop runs.
+                foreach (var fileName in missingFiles)
+                {
+                    await FetchRemoteFileAsync(connection, fileName);
+                }
+            }
+            catch (Exception ex)
+            {
+                logger.ErrorException("Copying files from the controller failed.", ex);
             }
         }
 

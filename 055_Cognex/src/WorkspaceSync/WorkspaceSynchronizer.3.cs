@@ -28,25 +28,33 @@ namespace WorkspaceSync
         /// <param name="connection"> The connection to the device. </param>
         public async void SynchronizeRuntimeWorkspaces(IRemoteConnection connection)
         {
-            // The post result is cast to Task<object> and its value to object[] of strings; any
-            // other shape throws an InvalidCastException.
-            var tr = (Task<object>)connection.Post(Resources.ToolLocatorTrainingDataDir, new object[] { GetRemoteRootPath() });
-            var files = (object[])await tr;
-
-            var localFiles = workspaceManager.GetAllRuntimeWorkspaces();
-
-            // Only names with the runtime suffix that no local runtime workspace matches exactly
-            // are fetched. The comparison is ordinal and case-sensitive, so a name differing only
-            // in case counts as missing.
-            var missingFiles = files
-                               .Select((s) => (string)s)
-                               .Where((f) => f.EndsWith(Circuit.RuntimeSuffix))
-                               .Where((f) => !localFiles.Any((fi) => fi.Name.Equals(f)));
-
-            // Downloads run one at a time, each awaited before the next begins.
-            foreach (string f in missingFiles)
+            try
             {
-                await DownloadRemoteFile(connection, f);
+                // The post result is cast to Task<object> and its value to object[] of strings; any
+                // other shape throws an InvalidCastException, which is logged below.
+                var tr = (Task<object>)connection.Post(Resources.ToolLocatorTrainingDataDir, new object[] { GetRemoteRootPath() });
+                var files = (object[])await tr;
+
+                var localFiles = workspaceManager.GetAllRuntimeWorkspaces();
+
+                // Only names with the runtime suffix that no local runtime workspace matches exactly
+                // are fetched. The comparison is ordinal and case-sensitive, so a name differing only
+                // in case counts as missing.
+                var missingFiles = files
+                                   .Select((s) => (string)s)
+                                   .Where((f) => f.EndsWith(Circuit.RuntimeSuffix))
+                                   .Where((f) => !localFiles.Any((fi) => fi.Name.Equals(f)));
+
+                // Downloads run one at a time, each awaited before the next begins.
+                foreach (string f in missingFiles)
+                {
+                    await DownloadRemoteFile(connection, f);
+                }
+            }
+            catch (Exception ex)
+            {
+                // Async void: a failed download is logged here, as nothing can catch it above.
+                logger.ErrorException("Synchronizing the runtime workspaces failed.", ex);
             }
         }
     }
