@@ -68,6 +68,11 @@ namespace Cognex.Telvaren.Serialization.Implementation
 				this.Capacity = capacity;
 			}
 
+			// Extend the stream to cover the bytes written (before the copy, as SetLength clears the new bytes)
+			if ( capacity > this.Length ) {
+				this.SetLength( capacity );
+			}
+
 			// Copy the bytes from the source buffer
 			Marshal.Copy( buffer, this.GetBuffer(), _startIndex + (int)this.Position, count );
 

@@ -64,6 +64,9 @@ namespace Cognex.Launcher.Sdk.InSight.Internal
             int position = ((int)Position) + count;
             if (position > Capacity)
                 Capacity = position;
+            // Extend the stream to cover the bytes written (before the copy, as SetLength clears the new bytes)
+            if (position > Length)
+                SetLength(position);
 
             Marshal.Copy(buffer, GetBuffer(), (int)(_startIndex + Position), count);
             Position = Position + count;
