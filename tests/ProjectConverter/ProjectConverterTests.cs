@@ -1,6 +1,7 @@
 extern alias ProjectConverter;
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Ionic.Zip;
 using Newtonsoft.Json.Linq;
@@ -17,6 +18,7 @@ using ScriptObjectCollection = ProjectConverter::Cognex.Designer.ProjectConverte
 using ScriptReference = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal.ScriptReference;
 using ScriptFolders = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Scripting.Internal.ScriptFolders;
 using DeviceConfiguration = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.Devices.Internal.DeviceConfiguration;
+using AuditTrailSettings = ProjectConverter::Cognex.Designer.ProjectConverter.DataContracts.AuditTrail.AuditTrailSettings;
 
 namespace Tests.ProjectConverter
 {
@@ -179,6 +181,28 @@ namespace Tests.ProjectConverter
             Assert.Equal("parts made", (string)tag["Content"]["Comment"]);
             Assert.True((bool)tag["Content"]["IsPersistent"]);
             Assert.Contains("Load MemoryTagService", Entry(output, "cognex.project.settings.json"));
+        }
+
+        // Tags "Tag1" and "Tag10", each audited: each tag gets its own audit field, under the extension's name.
+        [Fact]
+        public void TagWhoseNameBeginsAnotherTagsNameGetsOnlyItsOwnExtensions()
+        {
+            var settingsProto = new MemoryStream();
+            ProtoBuf.Serializer.Serialize(settingsProto, new AuditTrailSettings { Enabled = true });
+            var settings = new DataStateDictionary();
+            settings.State.Add("$HwAccess/Settings", new KeyDataState { Name = "$HwAccess/Settings", SerializerID = "proto", TypeID = typeof(AuditTrailSettings).AssemblyQualifiedName, Data = settingsProto.ToArray() });
+            var audit = new DataStateDictionary();
+            audit.State.Add("Tag1.Audited", new KeyDataState { Name = "Tag1.Audited", SerializerID = "ls5_int", TypeID = "int", Data = BitConverter.GetBytes(1) });
+            audit.State.Add("Tag10.Audited", new KeyDataState { Name = "Tag10.Audited", SerializerID = "ls5_int", TypeID = "int", Data = BitConverter.GetBytes(10) });
+            var tags = new[] { new MemoryTagState { Name = "Tag1", DataTypeId = "int" }, new MemoryTagState { Name = "Tag10", DataTypeId = "int" } };
+
+            string output = Temp(".zip");
+            Assert.Equal(0, Run("ProjectConverter", "format:.cpj sourcePath:" + WriteProject(("MemoryTags", tags), ("StateDictionary", settings), ("Audit", audit)) + " destinationPath:" + output).ExitCode);
+            var content = JObject.Parse(Entry(output, "objects/MemoryTags.json"));
+            var extensions = (JObject)content["SubContents"][0]["Content"]["Extensions"];
+            Assert.Equal(new[] { "AuditTrail/Audited" }, extensions.Properties().Select(p => p.Name).Where(name => name != "$type"));
+            Assert.Equal(1, (int)extensions["AuditTrail/Audited"]);
+            Assert.Equal(10, (int)content["SubContents"][1]["Content"]["Extensions"]["AuditTrail/Audited"]);
         }
 
         [Fact]

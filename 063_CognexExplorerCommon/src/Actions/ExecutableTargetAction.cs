@@ -33,9 +33,8 @@ namespace Cognex.Explorer.Common.Actions
             Icon = Utils.ArrayToImageSource((byte[])info.GetValue("Icon", typeof(byte[])));
             MultiTargetMode = (MultiTargetMode)info.GetValue("MultiTargetMode", typeof(MultiTargetMode));
             // Freezing makes the restored bitmap read-only and usable from threads other than the
-            // one that decoded it. This runs after the Icon assignment, so a null result from
-            // ArrayToImageSource throws here and the object is never created.
-            Icon.Freeze();
+            // one that decoded it; the null check covers an action serialized without an icon.
+            Icon?.Freeze();
             Arguments = (Dictionary<string, object>)info.GetValue("Arguments", typeof(Dictionary<string, object>));
             ArgumentFormat = info.GetString("ArgumentFormat");
             ExecutablePathFormat = info.GetString("ExecutablePathFormat");

@@ -39,19 +39,20 @@ namespace Cognex.Designer.ProjectConverter.DataContracts.Core.Tags.Internal
             // renaming again.
             if (Extensions == null)
             {
-                var name = $"{Name}";
+                // The trailing dot keeps tag "Tag1" from matching the state keys of a tag named "Tag10".
+                var name = $"{Name}.";
                 var extensions = new Dictionary<string, object>();
                 foreach (var service in Project.GetService<MemoryTagService>().Extensions)
                 {
                     var serviceKey = service.Key;
                     foreach (var kvp in service.Value.State)
                     {
-                        // Only state keys that begin with this tag's name belong to the tag.
+                        // Only state keys that begin with this tag's name and a dot belong to the tag.
                         if (!kvp.Key.StartsWith(name))
                             continue;
 
                         // The tag-name prefix is replaced by the service key. For example, tag
-                        // "Tag1", service "Vision" and state key "Tag1Offset" give
+                        // "Tag1", service "Vision" and state key "Tag1.Offset" give
                         // "Vision/Offset".
                         var key = $"{serviceKey}/{kvp.Key.Substring(name.Length)}";
 
