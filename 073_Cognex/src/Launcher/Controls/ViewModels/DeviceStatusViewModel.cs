@@ -67,7 +67,8 @@ namespace Cognex.Launcher.Controls.ViewModels
 						UpdateDevice(dev);
 						if (dev.OperationError is null)
 						{
-							_scanSrc.AddDevice(dev);
+							// Null once a reject has stopped the scan while discovery ran.
+							_scanSrc?.AddDevice(dev);
 						}
 					}
 
@@ -96,14 +97,14 @@ namespace Cognex.Launcher.Controls.ViewModels
 
 		/// <summary>
 		/// While work is running, it is cancelled, waited for, and completed with false; otherwise
-		/// the step completes with true.
+		/// the step completes with true. The primary operation that finishes is no such work.
 		/// </summary>
 		private async Task FinishOperation()
 		{
-			if (OperationsInProgressIndicator.IsBusy)
+			if (OperationsInProgressIndicator.IsBusy && PrimaryOperationStatus != SingleOperationStatus.OperatingRunning)
 			{
 				_cancelSrc.Cancel();
-				_scanSrc.Dispose();
+				_scanSrc?.Dispose();
 				_scanSrc = null;
 				await OperationsInProgressIndicator.WaitForComplete();
 				Complete(false);

@@ -198,8 +198,9 @@ namespace Cognex.Launcher.Controls.ViewModels
 
 						if (device.OperationError == null)
 						{
-							// Only devices resolved without error are handed to the scan service.
-							_scanService.AddDevice(device);
+							// Only devices resolved without error are handed to the scan service (none
+							// once a reject has disposed it while discovery ran).
+							_scanService?.AddDevice(device);
 						}
 					}
 
@@ -388,11 +389,11 @@ namespace Cognex.Launcher.Controls.ViewModels
 					serializer.Serialize(writer, export);
 
 					// The StreamWriter must be flushed before it is disposed and before the file
-					// stream flush, otherwise buffered text may not yet be in the file.
+					// stream flush, otherwise buffered text may not yet be in the file; both come
+					// before the writer's dispose, which closes the file stream.
 					await writer.FlushAsync().ConfigureAwait(false);
+					await fileStream.FlushAsync().ConfigureAwait(false);
 				}
-
-				await fileStream.FlushAsync().ConfigureAwait(false);
 			}
 		}
 
@@ -418,8 +419,9 @@ namespace Cognex.Launcher.Controls.ViewModels
 			{
 				_cancelSrc.Cancel();
 
-				// Dispose of our _scanService, since the scan is cancelled
-				_scanService.Dispose();
+				// Dispose of our _scanService, since the scan is cancelled (an earlier reject may
+				// have done so already)
+				_scanService?.Dispose();
 				_scanService = null;
 
 				// Wait until the running operation has finished.

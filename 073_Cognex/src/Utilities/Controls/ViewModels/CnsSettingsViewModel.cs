@@ -91,10 +91,11 @@ namespace Cognex.Utilities.Controls.ViewModels
             // Set first so that HostName is already current when the Address and Password changes
             // are signalled.
             this.HostName = hostName;
-            this.Address = cns?.Address;
             // An absent Cns or null password still yields an empty, non-null SecureString, so
-            // IsValid is false rather than throwing.
+            // IsValid is false rather than throwing. Set before Address, so that the IsValid
+            // change Address raises can be read.
             this.Password = this.GetSecureString(cns?.Password);
+            this.Address = cns?.Address;
         }
 
         private SecureString GetSecureString(string inputString)
