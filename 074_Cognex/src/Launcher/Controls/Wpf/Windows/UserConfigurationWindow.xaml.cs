@@ -16,9 +16,10 @@ namespace Cognex.Launcher.Controls.Wpf.Windows
     public partial class UserConfigurationWindow : IViewFor<UserConfigurationViewModel>
     {
         /// <summary>
-        /// This is the combination of the launcher viewmodel and a data collection to display in the table.
+        /// This is the combination of the launcher viewmodel and a data collection to display in the table: the
+        /// window's data context, which is set after construction.
         /// </summary>
-        private readonly UserConfigurationViewModel _viewModel;
+        private UserConfigurationViewModel _viewModel => (UserConfigurationViewModel)this.DataContext;
 
         /// <summary>
         /// Provides a CollectionView against my data in the view model with new sort/filter capabilities.
@@ -48,7 +49,7 @@ namespace Cognex.Launcher.Controls.Wpf.Windows
             // Editing must end before the refresh; refreshing the view while an item is still
             // being edited is not allowed.
             this._viewModel.EndUserEditing();
-            this._userViewSource.View.Refresh();
+            this._controllerDataGrid.Items.Refresh();
         }
     }
 }

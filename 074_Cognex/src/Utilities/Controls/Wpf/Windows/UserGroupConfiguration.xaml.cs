@@ -15,7 +15,8 @@ namespace Cognex.Utilities.Controls.Wpf.Windows
     /// </summary>
     public partial class UserConfigurationWindow : BaseViewModelWindow, IViewFor<UserConfigurationViewModel>
     {
-        private readonly UserConfigurationViewModel userConfigurationViewModel;
+        // The window's view model is its data context, which is set after construction.
+        private UserConfigurationViewModel userConfigurationViewModel => (UserConfigurationViewModel)this.DataContext;
         private readonly CollectionViewSource dataGridSource;
 
         public UserConfigurationWindow()
@@ -44,7 +45,7 @@ namespace Cognex.Utilities.Controls.Wpf.Windows
                 this.userConfigurationViewModel.EndUserEditing();
             }
 
-            ((ICollectionView)this.dataGridSource.View).Refresh();
+            this._controllerDataGrid.Items.Refresh();
         }
     }
 }
