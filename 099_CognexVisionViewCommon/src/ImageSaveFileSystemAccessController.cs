@@ -204,7 +204,11 @@ namespace Cognex.VisionView.Common
                         // images go to the FTP root with a name prefix instead of a subfolder.
                         if (!InSightFtpSpecialCase)
                         {
-                            if (!string.IsNullOrEmpty(_ftpSettings.FtpRootFolder) && FtpDirectoryExist(_ftpSettings.FtpRootFolder))
+                            // FtpDirectoryExist looks inside the root folder itself, so the root
+                            // is looked for by name in its parent's listing (the login folder for
+                            // a single name) and created only when it is not there.
+                            string rootFolder = string.IsNullOrEmpty(_ftpSettings.FtpRootFolder) ? null : _ftpSettings.FtpRootFolder.TrimEnd('/');
+                            if (!string.IsNullOrEmpty(rootFolder) && !_ftpClient.GetFileList(Path.GetDirectoryName(rootFolder)).Exists(d => d.IsDirectory && string.Compare(d.Name, Path.GetFileName(rootFolder), true) == 0))
                             {
                                 try
                                 {
