@@ -370,8 +370,8 @@ namespace Cognex.Explorer.InSight.JobView {
         void mTrackPositionPacingTimer_Tick (object sender, EventArgs e) {
             try {
                 if (mMoveFocusToTrackPositionPending && !mModel.Sending) {
-                    MoveFocusToTrackPosition ();
                     mMoveFocusToTrackPositionPending = false;
+                    MoveFocusToTrackPosition ();
                     // The baseline is updated after the retry so the same slider value is not sent
                     // twice.
                     mOldTrackValue = mCurrentFocusPosition;
