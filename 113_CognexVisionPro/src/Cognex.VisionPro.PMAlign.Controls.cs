@@ -252,7 +252,7 @@ namespace Cognex.VisionPro {
 
                 if (doMap) {
                     tempSM = (ICogShapeModel)this.MapShape((ICogShape)Subject[i], false);
-                    ((ICogChangedEvent)tempSM).Changed += new CogChangedEventHandler(this.ShapeState_Changed);
+                    if (tempSM != null) ((ICogChangedEvent)tempSM).Changed += new CogChangedEventHandler(this.ShapeState_Changed);
                 } else {
                     tempSM = Subject[i];
                 }
