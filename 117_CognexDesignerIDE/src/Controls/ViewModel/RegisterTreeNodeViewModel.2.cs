@@ -371,11 +371,9 @@ namespace Cognex.Designer.IDE.Controls.ViewModel
 
 		protected override void OnChildrenChanged( System.Collections.Specialized.NotifyCollectionChangedEventArgs e )
 		{
-			// Visible children are recounted only while the provider is visible.
-			if( InfoProvider.IsVisible )
-			{
-				UpdateHasVisibleChildren();
-			}
+			// Visible children are recounted on every change, so a node whose provider is not
+			// visible shows once a visible child is added.
+			UpdateHasVisibleChildren();
 
 			base.OnChildrenChanged( e );
 		}
