@@ -72,9 +72,9 @@ namespace Cognex.Designer.IDE.ToolWindows
 
 		protected virtual void OnDevEnvModeChanged(object sender, DevEnvModeChangedEventArgs args)
 		{
-			// Editing is allowed only in Research mode. Disabling also disables every child
+			// Editing is allowed only in design mode. Disabling also disables every child
 			// control.
-			IsEnabled = args.Mode == DevEnvMode.Research;
+			IsEnabled = args.Mode == DevEnvMode.Program;
 		}
 	}
 }

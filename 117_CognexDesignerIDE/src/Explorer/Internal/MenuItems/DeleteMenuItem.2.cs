@@ -43,8 +43,8 @@ namespace Cognex.Designer.IDE.Explorer.Internal.MenuItems
 
         public override bool IsEnabled(IBaseNode[] selectedNodes)
         {
-            // Deleting is allowed only in the default edit mode.
-            if (this.ModeProvider.Mode != DevEnvMode.Default)
+            // Deleting is allowed only in design mode.
+            if (this.ModeProvider.Mode != DevEnvMode.Program)
             {
                 return false;
             }
