@@ -205,7 +205,7 @@ namespace Cognex.Designer.IDE.Internal.Services
             }
             DocumentManager.CloseAllDocuments();
          }
-         else if (acDialog.Result==SaveDialogResult.Discard)
+         else if (acDialog.Result==SaveDialogResult.Cancel)
          {
             e.Cancel = true;
             return;
