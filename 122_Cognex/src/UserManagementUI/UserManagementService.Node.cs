@@ -13,7 +13,7 @@ namespace UserManagementUI
 {
     internal class UserManagementNode : SystemBaseNode
     {
-        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new System.Uri(""));
+        public override ImageSource Icon => AssemblyResourceLoader.GetImage(new System.Uri("/Cognex.Designer.Authentication.IDE;component/Resources/Users.png", System.UriKind.RelativeOrAbsolute));
 
         public override string Text => "User Management";
 
