@@ -28,9 +28,9 @@ namespace Cognex.Designer.Database.IDE.Internal.Actions
 
         protected override bool CanExecute(object obj)
         {
-            // Enabled only while the environment is offline; in every other mode the command
+            // Enabled only while the environment is in edit mode; in every other mode the command
             // cannot run.
-            return this.modeProvider.Mode == DevEnvMode.Offline;
+            return this.modeProvider.Mode == DevEnvMode.Edit;
         }
 
         protected override void OnExecute(object obj)
