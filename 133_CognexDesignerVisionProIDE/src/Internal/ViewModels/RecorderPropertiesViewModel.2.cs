@@ -134,10 +134,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
             {
                 recorderTypes = value;
                 OnPropertyChanged(nameof(RecorderTypes));
-                // A new list selects its first entry only when nothing is selected yet. An
-                // existing selection is kept even if the new list no longer contains it. First()
-                // throws if the list is empty.
-                if (SelectedRecorderType == null)
+                // A new list selects its first entry when nothing is selected yet or when it no
+                // longer contains the selection. First() throws if the list is empty.
+                if (SelectedRecorderType == null || !RecorderTypes.Contains(SelectedRecorderType))
                     SelectedRecorderType = RecorderTypes.First();
             }
         }

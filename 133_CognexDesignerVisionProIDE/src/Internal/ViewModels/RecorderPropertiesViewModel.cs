@@ -144,8 +144,7 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
       {
         this.recorderTarget = value;
         // Remote and Both offer only recorders that support remote recording. The RecorderTypes
-        // setter replaces only a null selection, so an existing SelectedRecorderType is kept even
-        // if the new list leaves it out.
+        // setter replaces a selection that the new list leaves out with the list's first entry.
         if (this.recorderTarget == RecorderBlockTarget.Remote || this.recorderTarget == RecorderBlockTarget.LocalAndRemote)
         {
           this.RecorderTypes = ImageRecorderFactory.GetRecorderList().Where(r => r.IsRemoteRecordSupported);
@@ -178,9 +177,9 @@ namespace Cognex.Designer.VisionPro.IDE.Internal.ViewModels
       {
         this.recorderTypes = value;
         this.OnPropertyChanged(nameof(this.RecorderTypes));
-        // Only a missing selection is filled in. First throws InvalidOperationException if the
-        // list is empty.
-        if (this.SelectedRecorderType == null)
+        // A missing selection, or one the new list leaves out, becomes the first entry. First
+        // throws InvalidOperationException if the list is empty.
+        if (this.SelectedRecorderType == null || !this.RecorderTypes.Contains(this.SelectedRecorderType))
         {
           this.SelectedRecorderType = this.RecorderTypes.First();
         }
