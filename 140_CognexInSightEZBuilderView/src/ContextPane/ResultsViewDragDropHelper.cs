@@ -178,13 +178,8 @@ namespace Cognex.InSight.EZBuilderView.ContextPane
                 // Removal comes before the permission check so the circular-reference test in
                 // IsToolAllowedInGroup sees the tool detached from its old group.
                 srcOldGroup.RemoveTool(srcTool);
-                // When the destination is null the tool only leaves a group, and no refresh or
-                // ToolsChanged event is raised at this point.
-                if (dstGroup != null)
-                {
-                    mOwner.EZSystem.UpdateResults();
-                    mOwner.EZSystem.FireToolsChanged(ToolsChangedCauses.ToolRemovedFromGroup);
-                }
+                mOwner.EZSystem.UpdateResults();
+                mOwner.EZSystem.FireToolsChanged(ToolsChangedCauses.ToolRemovedFromGroup);
             }
             
             if (dstGroup != null && isMovingBetweenGroups)
