@@ -684,7 +684,7 @@ namespace Cognex.InSight.EZBuilderView.ContextPane {
           var item = cboManufacturer.Items[i].Value as EasyBuilderDevice;
           if (item != null) {
             foreach (var protocolMgr in ProtocolMgrs) {
-              if (protocolMgr.IsSupportedDevice( device ) && item.IsSupportedProtocol( protocolMgr ) && !cboProtocol.Items.Any( l => l.Value == protocolMgr )) {
+              if (protocolMgr.IsSupportedDevice( item ) && item.IsSupportedProtocol( protocolMgr ) && !cboProtocol.Items.Any( l => l.Value == protocolMgr )) {
                 cboProtocol.Items.Add( CreateItem( protocolMgr ) );
               }
             }
