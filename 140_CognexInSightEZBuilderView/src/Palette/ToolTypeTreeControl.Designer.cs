@@ -247,7 +247,6 @@ namespace Cognex.InSight.EZBuilderView.Palette
 		private void treeView_SelectedNodeChanged(object sender, RadTreeViewEventArgs e)
 		{
 			this.UpdateAddEnabled();
-			this.FireSelectedToolChanged();
 			object objTag = e.Node.Tag;
 
 			if (objTag is IEasyBuilderToolMgr)
@@ -272,6 +271,7 @@ namespace Cognex.InSight.EZBuilderView.Palette
 			{
 				mSelectedManager = null;
 			}
+			this.FireSelectedToolChanged();
 		}
 
 		private void treeView_EnabledChanged(object sender, EventArgs e)
