@@ -68,8 +68,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             {
                 get
                 {
-                    // Clamped to 64 bytes; with model 1 and 3 reserved stations the raw size is
-                    // 80, so 64 is returned.
+                    // Clamped to 64 bytes; with model 2, 4 reserved and 8 occupied stations the
+                    // raw size is 126, so 64 is returned.
                     int bufferSize = this.CalculateInputBitBufferSize();
 
                     if (bufferSize > 64)
@@ -110,7 +110,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             private int CalculateInputBitBufferSize()
             {
                 // These defaults are used whenever GetSettings throws, giving model 1 with one
-                // station, so the input bit size is 16.
+                // station, so the input bit size is 2.
                 Boolean remote = true;
                 int settingsModel = 1;
                 int settingsResponseMs = 5000;
@@ -127,23 +127,23 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
                 }
 
-                // Each station adds 32, less 16 overall; model 1 with 2 reserved stations gives
-                // 48. Any model other than 1 or 2 gives 16.
+                // Each station adds 32 bits, less 16 overall, counted in bytes; model 1 with 2
+                // reserved stations gives 48 / 8 = 6. Any model other than 1 or 2 gives 2.
                 switch (settingsModel)
                 {
                     case 1:
                         {
-                            return 32 * settingsReservedStations - 16;
+                            return (32 * settingsReservedStations - 16) / 8;
                         }
 
                     case 2:
                         {
-                            return 32 * (settingsReservedStations * settingsOccupiedStations) - 16;
+                            return (32 * (settingsReservedStations * settingsOccupiedStations) - 16) / 8;
                         }
 
                     default:
                         {
-                            return 16;
+                            return 2;
                         }
                 }
             }
@@ -177,8 +177,8 @@ namespace Cognex.InSight.EZBuilderView.Protocols
             }
 
             /// <summary>
-            /// Same station formula as the input bit size, divided by 8; model 1 with 1 reserved
-            /// station gives 16 / 8 = 2.
+            /// Same station formula as the input bit size; model 1 with 1 reserved station gives
+            /// 16 / 8 = 2.
             /// </summary>
             private int CalculateOutputBitBufferSize()
             {
