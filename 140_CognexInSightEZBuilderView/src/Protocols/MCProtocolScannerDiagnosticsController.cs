@@ -22,7 +22,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 
     #region Accessors
     /// <summary>
-    /// Assigning a non-null sensor reads every counter at once and sets enables from its online
+    /// Assigning a non-null sensor reads every counter at once and sets enables from its offline
     /// state; assigning null leaves the view's last values in place.
     /// </summary>
     public SolmetorInSight InSight
@@ -34,7 +34,7 @@ namespace Cognex.InSight.EZBuilderView.Protocols
         if (this.mInSight != null)
         {
           this.GetDiagnosticsInfo();
-          this.mView.UpdateEnables(this.mInSight.State == SolmetorInSightState.Online);
+          this.mView.UpdateEnables(this.mInSight.State == SolmetorInSightState.Offline);
         }
       }
     }
