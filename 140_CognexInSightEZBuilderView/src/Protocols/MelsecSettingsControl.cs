@@ -918,16 +918,16 @@ namespace Cognex.InSight.EZBuilderView.Protocols
 				// A non-empty write error triggers a single commit, which sends zeroes back to
 				// reset the handshake registers. The guard stays set until the error text is
 				// cleared to null or empty, so further errors in the same run do not commit again.
-				// Only the next error after a clear commits again. The guard is set after the
-				// commit returns, not before it.
+				// Only the next error after a clear commits again. The guard is set before the
+				// commit, so an error set during the commit does not commit again.
 				if (!string.IsNullOrEmpty(lblDestinationError.Text))
 				{
 					if (!mPendingCommit)
 					{
-						// Send back zeroes to reset handshake registers on error.
-						mController.OnCommit();
 						// Set guard so we don't infinitely recurse.
 						mPendingCommit = true;
+						// Send back zeroes to reset handshake registers on error.
+						mController.OnCommit();
 					}
 				}
 				else
