@@ -42,6 +42,11 @@ namespace Cognex.InSight.EZBuilderView.Tools
 
         private List<SolmetorCellLocation> mDependentCells;
 
+        /// <summary>
+        /// The tag map without the tags of cells that depend on this tool, as Init gave it to the parser
+        /// </summary>
+        private SolmetorSymbolicTagCollection mStrippedTagCollection;
+
         #endregion
 
         #region Constructors
@@ -151,6 +156,7 @@ namespace Cognex.InSight.EZBuilderView.Tools
                     strippedTagCollection.Add(tag);
                 
                 txtExpression.Init(text, cell.Location, false, strippedTagCollection);
+                mStrippedTagCollection = strippedTagCollection;
                 mExpressionInitialized = true;
             }
             treeData.Nodes.AddRange(GetDataNodes());
@@ -633,11 +639,11 @@ namespace Cognex.InSight.EZBuilderView.Tools
                 formulaExpression = cell != null ? mEasyBuilderSystem.ConvertExpressionToTags(cell.GetExpression()) : "0";
             }
 
-            // The box is re-initialised with the full tag map here, not the one filtered in Init,
-            // so dependent-cell tags become recognisable again after the first send. The text
-            // passed in is the value that went to the sensor, the "0" used for an empty formula,
-            // or the sensor's current formula if the edit was too long.
-            txtExpression.Init(formulaExpression, mCellLocation, false, mEasyBuilderSystem.InSight.GetInternalIsp().EvMessageHandler.TagMapCollection);            
+            // The box is re-initialised with the tag map filtered in Init, so dependent-cell tags
+            // stay unrecognised after the send. The text passed in is the value that went to the
+            // sensor, the "0" used for an empty formula, or the sensor's current formula if the
+            // edit was too long.
+            txtExpression.Init(formulaExpression, mCellLocation, false, mStrippedTagCollection);            
             if (this.ExpressionChanged != null)
             {
                 this.ExpressionChanged(this, EventArgs.Empty);
